@@ -1,0 +1,16 @@
+using mivanor.jalrevo.dali.util;
+using mivanor.framework;
+
+namespace mivanor.jalrevo.dali.ems
+{
+    public class EMSDailyRecord :TimeSectionReport
+    {
+        /// <summary>
+        /// Covers one day as 24 hourly sections.
+        /// </summary>
+        public EMSDailyRecord() : base()
+        {
+            timeHourRange = 24;
+        }
+    }
+}

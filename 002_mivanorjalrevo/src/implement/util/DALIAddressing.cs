@@ -1,0 +1,9 @@
+namespace mivanor.jalrevo.implement.util
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class DALIAddressing
+	{
+	}
+}

@@ -1,0 +1,5 @@
+using mivanor.jalrevo.implement.v3old;
+
+namespace mivanor.jalrevo.implement.v3old
+{
+}
