@@ -3,8 +3,7 @@ namespace mivanor.jalrevo.dali {
     using System.Collections.Generic;
     using mivanor.jalrevo.dali.objs;
     using mivanor.jalrevo.dali.util;
-    using mivanor.jalrevo.cydanex.vrt;
-    using mivanor.vrt;
+    using mivanor.jalrevo.dali.api;
     /*
      * Package definition for DALID2.3242-GearControl.
      * Following
@@ -16,7 +15,7 @@ namespace mivanor.jalrevo.dali {
      * requiements and conditions should we use them. Check the source codes below once the compiler reports
      * unsupported function calls.
      */
-    public class DALI102GenericGearCtrl {
+    public class DALI102GenericGearCtrl : APIDALI102GenericGearCtrl {
         private IntermediaAccessLayer physicalLaer;
         private DALIChannelControl daliController = null;
         private UInt16 ChannelID;

@@ -1,4 +1,3 @@
-using ZaldeRel.DORVEVO.dorvevo.log;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali.util;
 using com.zalderel.talnetor.daliobj;

@@ -3,6 +3,7 @@ namespace mivanor.jalrevo.dali
     using mivanor.jalrevo.dali;
     using mivanor.jalrevo.dali.objs;
     using mivanor.jalrevo.dali.util;
+    using mivanor.jalrevo.dali.api;
     using System;
 
     /// <summary>
@@ -11,7 +12,7 @@ namespace mivanor.jalrevo.dali
     /// command, activate) from one thread is never interleaved with frames from another thread
     /// using the same controller.
     /// </summary>
-    public class DALI209ColorGearCtrl
+    public class DALI209ColorGearCtrl : APIDALI209ColorGearCtrl
     {
         private IntermediaAccessLayer physicalLaer;
         private DALIChannelControl daliController;

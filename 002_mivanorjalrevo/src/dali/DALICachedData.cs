@@ -3,8 +3,6 @@ namespace mivanor.jalrevo.dali {
     using System.Collections.Generic;
     using mivanor.jalrevo.dali.objs;
     using mivanor.jalrevo.dali.util;
-    using mivanor.jalrevo.cydanex.vrt;
-    using mivanor.vrt;
     /*
      * Package definition for DALID2.3242-GearControl.
      * Following
@@ -53,7 +51,7 @@ namespace mivanor.jalrevo.dali {
             if (gr.Type == DALIAddress.ADDRESS_TYPE.GROUP && gr.Address < this.GearGroups.Length && gr.Address >= 0) {
                 return this.GearGroups[gr.Address];
             }
-            if (gr.Type == DALIAddress.ADDRESS_TYPE.SINGLE && gr.Address < this.Gears.Length && gr.Address >= 0) {
+            if (gr.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL && gr.Address < this.Gears.Length && gr.Address >= 0) {
                 return this.Gears[gr.Address];
             }
             return this.GearAll;
@@ -69,7 +67,7 @@ namespace mivanor.jalrevo.dali {
             if (gr.Type == DALIAddress.ADDRESS_TYPE.GROUP && gr.Address < this.InputGroups.Length && gr.Address >= 0) {
                 return this.InputGroups[gr.Address];
             }
-            if (gr.Type == DALIAddress.ADDRESS_TYPE.SINGLE && gr.Address < this.Inputs.Length && gr.Address >= 0) {
+            if (gr.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL && gr.Address < this.Inputs.Length && gr.Address >= 0) {
                 return this.Inputs[gr.Address];
             }
             return this.InputAll;

@@ -123,7 +123,7 @@ namespace mivanor.jalrevo.dali {
             if (physicalLayer.isConnected()) return true;
             physicalLayer.setOnline();
             TestConnectionResult result = physicalLayer.sendTest(2000);
-            if (result == TestConnectionResult.OK || result == TestConnectionResult.LOGIN_PASSED) return true;
+            if (result == TestConnectionResult.PASSED || result == TestConnectionResult.LOGIN_PASSED) return true;
             else return false;
         }
         #endregion

@@ -1448,7 +1448,7 @@ public class DALIQuickAccess {
             if ( cancel )
                 return false;
             chn.CtrlInstance.setGeneralMagnitude (saddr,
-                    iinst, dinst.GeneralMagnitude);
+                    iinst, (int)dinst.GeneralMagnitude);
             if ( cancel )
                 return false;
             chn.CtrlInstance.setGeneralReportTimer (saddr,

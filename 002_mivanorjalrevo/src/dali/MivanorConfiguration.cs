@@ -1,6 +1,5 @@
 using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.dali.defines;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.util;
 using System;

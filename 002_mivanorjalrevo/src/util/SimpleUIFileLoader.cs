@@ -1,6 +1,5 @@
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.dali.io;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.util;
 using System;

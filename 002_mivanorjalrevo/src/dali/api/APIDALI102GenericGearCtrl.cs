@@ -162,9 +162,9 @@ public interface APIDALI102GenericGearCtrl
 	/// </summary>
 	Int32 readBankMemoryByte(DALIAddress addr, Int32 bankNo, Int32 dataLoc);
 
-	Byte[] readBankMemoryRange(DALIAddress addr, Int32 bankNo, Int32 dataLoc, Int32 len);
+	Byte[] readBankMemoryRange(DALIAddress addr, Int32 bankNo, Int32 dataLoc, Int32 len, Int32 def = 255);
 
-	Byte[] readWholeBank(DALIAddress addr, Int32 bankNo);
+	Byte[] readWholeBank(DALIAddress addr, Int32 bankNo, Int32 def = 255);
 
 	/// <summary>
 	/// There are two overloads: one writes a single value, the other writes a byte array starting

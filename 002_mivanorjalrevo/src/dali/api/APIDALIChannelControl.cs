@@ -1,5 +1,4 @@
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.serial;
 
 namespace mivanor.jalrevo.dali.api
 {

@@ -1,4 +1,3 @@
-using mivanor.jalrevo.ble;
 using System;
 
 namespace mivanor.jalrevo.dali.api

@@ -40,8 +40,8 @@ namespace mivanor.jalrevo.dali.config
 
         public ulong DeviceUUID1;
         public ulong DeviceUUID2;
-        public uint VersionCode;
-        public uint VersionDate;
+        public long VersionCode;
+        public long VersionDate;
         public string DeviceName;
         public LORBETOR4ExtendDeviceInformation LORBETOR4Extend = new LORBETOR4ExtendDeviceInformation();
         public LORBETOR3ExtendDeviceInformation LORBETOR3Extend = new LORBETOR3ExtendDeviceInformation();

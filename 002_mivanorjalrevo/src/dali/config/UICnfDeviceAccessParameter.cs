@@ -1,4 +1,3 @@
-using mivanor.jalrevo.apchart.util;
 using mivanor.jalrevo.dali.ems;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.util;

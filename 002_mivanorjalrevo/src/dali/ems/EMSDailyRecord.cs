@@ -1,5 +1,4 @@
 using mivanor.jalrevo.dali.util;
-using mivanor.framework;
 
 namespace mivanor.jalrevo.dali.ems
 {

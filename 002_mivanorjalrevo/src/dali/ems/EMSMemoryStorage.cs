@@ -353,6 +353,125 @@ namespace mivanor.jalrevo.dali.ems
             }
             return rtn;
         }
+        public EMSRecordEnumeration getLastRecords(DALI102Gear gear, int cnt)
+        {
+            return getLastRecords(new DALI102Gear[] { gear }, cnt);
+        }
+        public EMSRecordEnumeration getLastRecords(DALI102Gear[] grs, int cnt)
+        {
+            return collectPeriods(grs, cnt, DateTime.MinValue, DateTime.MaxValue);
+        }
+        public EMSRecordEnumeration getLastRecords(DALI102Gear gear, DateTime from, DateTime end)
+        {
+            return getLastRecords(new DALI102Gear[] { gear }, from, end);
+        }
+        public EMSRecordEnumeration getLastRecords(DALI102Gear[] grs, DateTime from, DateTime end)
+        {
+            return collectPeriods(grs, int.MaxValue, from, end);
+        }
+
+        /// <summary>
+        /// Walks back one sector a period from the newest, as the file storage does, and keeps at
+        /// most cnt periods whose time lies in from..end, oldest first. A sector never written
+        /// (all-zero time) or one older than from ends the walk. With gears given, each page holds
+        /// their records in that order, slot = short address + 64 per EMS channel; without, the
+        /// whole sector.
+        /// </summary>
+        private EMSRecordEnumeration collectPeriods(DALI102Gear[] grs, int cnt, DateTime from, DateTime end)
+        {
+            MemoryEMSRecordEnumeration rtn = new MemoryEMSRecordEnumeration();
+            rtn.gears.AddRange(grs);
+            if (MaxRecordCount <= 0)
+            {
+                return rtn;
+            }
+            int periods = Math.Min(getRecordCount(), MaxRecordCount) / sectorSize;
+            for (int p = 1; p <= periods && rtn.pages.Count < cnt; ++p)
+            {
+                int start = RecordStartIndex - p * sectorSize;
+                while (start < 0)
+                {
+                    start += MaxRecordCount;
+                }
+                EMSRecord first = new EMSRecord();
+                readRecord(start % MaxRecordCount, first);
+                if (first.getRecordYMDHMS() == 0 || first.getRecordTime() < from)
+                {
+                    break;
+                }
+                if (first.getRecordTime() > end)
+                {
+                    continue;
+                }
+                List<EMSRecord> page = new List<EMSRecord>();
+                int slots = grs.Length == 0 ? sectorSize : grs.Length;
+                for (int i = 0; i < slots; ++i)
+                {
+                    int slot = i;
+                    if (grs.Length > 0)
+                    {
+                        slot = grs[i].ShortAddress.Address + grs[i].OwnerChannel.EMSChannelID * 64;
+                    }
+                    EMSRecord r = new EMSRecord();
+                    readRecord((start + slot) % MaxRecordCount, r);
+                    page.Add(r);
+                }
+                rtn.pages.Insert(0, page);
+            }
+            return rtn;
+        }
+
+        /// <summary>
+        /// Pages collected in advance; nextRecord steps through them.
+        /// </summary>
+        class MemoryEMSRecordEnumeration : EMSRecordEnumeration
+        {
+            internal List<List<EMSRecord>> pages = new List<List<EMSRecord>>();
+            internal List<DALI102Gear> gears = new List<DALI102Gear>();
+            List<EMSRecord> records = new List<EMSRecord>();
+            int pos = 0;
+
+            public bool nextRecord()
+            {
+                if (pos >= pages.Count)
+                {
+                    return false;
+                }
+                records = pages[pos++];
+                return true;
+            }
+            public DateTime getRecordDate()
+            {
+                if (records.Count == 0)
+                {
+                    return DateTime.Now;
+                }
+                return records[0].getRecordTime();
+            }
+            public EMSRecord getEMSRecord(int inx)
+            {
+                if (inx < 0 || inx >= records.Count)
+                {
+                    return null;
+                }
+                return records[inx];
+            }
+            public EMSRecord getEMSRecordBy(DALI102Gear gear)
+            {
+                int i = gears.IndexOf(gear);
+                return i < 0 ? null : records[i];
+            }
+            public List<EMSRecord> getAllRecords()
+            {
+                List<EMSRecord> rds = new List<EMSRecord>();
+                while (nextRecord())
+                {
+                    rds.AddRange(records);
+                }
+                return rds;
+            }
+        }
+
         public void releaseResource()
         {
 

@@ -9,6 +9,12 @@ namespace mivanor.jalrevo.dali.objs
         public static readonly uint ReplyError_BadData = 896;
         public static readonly uint ReplyError_Procced = 640;
         public static readonly uint ReplyError_Unknown = 384;
+        /// <summary>
+        /// Layout of one chunk of a whole-bank read: after the 8-byte header come 8 bitmap bytes,
+        /// one bit a memory byte, then the 64 memory bytes.
+        /// </summary>
+        public static readonly int OFSDF021PartialBitmap = 8;
+        public static readonly int OFSDALIMemory = 16;
         public byte[] buffer;
         public byte[] MemoryMask;
         public byte[] MemoryData;

@@ -511,14 +511,14 @@ public class DALI209Color
 	{
 		for (int i = 0; i < Scenes.Length; i++)
 		{
-			SerializeSaver.saveToStream(otBuf, "Scenes_" + $"{i}", Scenes[i].serializeSave(), isLast: true);
+			SerializeSaver.saveToStream(otBuf, "Scenes_" + $"{i}", Scenes[i].serializeSave(), addCommon: true);
 		}
-		SerializeSaver.saveToStream(otBuf, "PowerOnLevel", PowerOnLevel.serializeSave(), isLast: true);
-		SerializeSaver.saveToStream(otBuf, "SystemFailureLevel", SystemFailureLevel.serializeSave(), isLast: true);
-		SerializeSaver.saveToStream(otBuf, "FeatureStatus", $"{FeatureStatus.ToAsByte()}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "RGBWAFControl", $"{RGBWAFControl.ToAsByte()}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "ColorStatus", $"{ColorStatus.ToAsByte()}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "TypeFeatures", $"{TypeFeatures.ToAsByte()}", isLast: true);
+		SerializeSaver.saveToStream(otBuf, "PowerOnLevel", PowerOnLevel.serializeSave(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "SystemFailureLevel", SystemFailureLevel.serializeSave(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "FeatureStatus", $"{FeatureStatus.ToAsByte()}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "RGBWAFControl", $"{RGBWAFControl.ToAsByte()}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "ColorStatus", $"{ColorStatus.ToAsByte()}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "TypeFeatures", $"{TypeFeatures.ToAsByte()}", addCommon: true);
 		List<string> list = new List<string>();
 		list.Add(CurrentColorType.ToString());
 		// Unused placeholder kept so the CurrentValues array positions match what the loader
@@ -542,9 +542,9 @@ public class DALI209Color
 		}
 		// CurrentValues holds 11 scalar values plus 6 groups of 4 primary values, 35 tokens in
 		// total.
-		SerializeSaver.saveToStream(otBuf, "CurrentValues", list.ToArray(), isLast: true);
-		SerializeSaver.saveToStream(otBuf, "EnabledChannels", $"{EnabledChannels}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "PowerRatio", $"{PowerRatio}", isLast: true);
+		SerializeSaver.saveToStream(otBuf, "CurrentValues", list.ToArray(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "EnabledChannels", $"{EnabledChannels}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "PowerRatio", $"{PowerRatio}", addCommon: true);
 		otBuf.WriteLine("\"End\":\"End\"");
 	}
 

@@ -57,13 +57,13 @@ namespace mivanor.jalrevo.dali.objs
         /// <summary>
         /// Retrieving the stored GTIN of the Luminaire
         /// </summary>
-        public util.GTINCalculator getLuminaireGTIN()
+        public mivanor.jalrevo.util.GTINCalculator getLuminaireGTIN()
         {
             // Each getter checks the bank count and the byte count before indexing. A device that
             // is short of either returns an empty calculator or the default instead of throwing.
             if (actDevice == null || actDevice.Banks == null ||
                 actDevice.Banks.Count < 2 || actDevice.Banks[0x1].Memory.Count < 9)
-                return new util.GTINCalculator();
+                return new mivanor.jalrevo.util.GTINCalculator();
             // Offsets 3..8 form a 48-bit big-endian number. It is turned into a 13-digit GTIN.
             UInt64 lngvl = actDevice.Banks[0x1].Memory[0x3];
             lngvl = (lngvl * 256) + actDevice.Banks[0x1].Memory[0x4];
@@ -71,7 +71,7 @@ namespace mivanor.jalrevo.dali.objs
             lngvl = (lngvl * 256) + actDevice.Banks[0x1].Memory[0x6];
             lngvl = (lngvl * 256) + actDevice.Banks[0x1].Memory[0x7];
             lngvl = (lngvl * 256) + actDevice.Banks[0x1].Memory[0x8];
-            util.GTINCalculator gtin = new util.GTINCalculator();
+            mivanor.jalrevo.util.GTINCalculator gtin = new mivanor.jalrevo.util.GTINCalculator();
             gtin.caculateGTINNo(lngvl, 13);
             return gtin;
         }

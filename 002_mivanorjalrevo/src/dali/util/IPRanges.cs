@@ -1,6 +1,3 @@
-using mivanor.jalrevo.dali.constants;
-using mivanor.jalrevo.dali.math;
-using mivanor.jalrevo.dali.model;
 
 namespace mivanor.jalrevo.dali.util
 {

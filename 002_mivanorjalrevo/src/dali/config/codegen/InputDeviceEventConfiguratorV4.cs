@@ -276,7 +276,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             }
             else
             {
-                // Used for Momentory, TwoState and any other non-dimmer type. Null entries in
+                // Used for OneState, TwoState and any other non-dimmer type. Null entries in
                 // InputInstance are skipped.
                 for (int idx = 0; idx < uctl.InputInstance.Count; idx++)
                 {
@@ -306,11 +306,11 @@ namespace mivanor.jalrevo.dali.config.codegen
                             inpInst.OwnerDevice.Status.ApplicationActive = false;
                         }
 
-                        // Timers and the event filter are set only for Momentory and TwoState.
+                        // Timers and the event filter are set only for OneState and TwoState.
                         // Other types keep whatever filter they already had. Each behaviour
                         // selects one bit: 1 press/release, 2 press only, 3 paddles, 4 short
                         // click, 8 double click, 16 long start, 32 long press.
-                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.Momentory ||
+                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.OneState ||
                             uctl.ControlType == UICnfUserInputControls.ControlTypes.TwoState)
                         {
                             if (uctl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Paddles)
@@ -321,7 +321,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                             {
                                 inpInst.EventFilter = 1;
                             }
-                            if (uctl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressOnly)
+                            if (uctl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressDown)
                             {
                                 inpInst.EventFilter = 2;
                             }
@@ -365,7 +365,7 @@ namespace mivanor.jalrevo.dali.config.codegen
 
                         // Only a TwoState button is bound to the region's group as its primary
                         // group. Every other type uses 255 (no group).
-                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.Momentory)
+                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.OneState)
                         {
                             inpInst.PrimaryGroup = 255;
                         }
@@ -917,7 +917,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                         }
                         if (!CodeGenProductGTINList.AdvanceTouchSwitchGTINS.Contains(bnk0p)) continue;
 
-                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.Momentory)
+                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.OneState)
                         {
                             if (bnkCnt <= CodeGenProductGTINList.INP_CTRL_BANK + inpInstIdx) return false;
                             if (inpDev.Banks[CodeGenProductGTINList.INP_CTRL_BANK + inpInstIdx].Memory.Count <
@@ -1225,7 +1225,7 @@ namespace mivanor.jalrevo.dali.config.codegen
 
                     if (!CodeGenProductGTINList.AdvanceTouchSwitchGTINS.Contains(bnk0p)) continue;
 
-                    if (uctl.ControlType == UICnfUserInputControls.ControlTypes.Momentory || 
+                    if (uctl.ControlType == UICnfUserInputControls.ControlTypes.OneState || 
                         uctl.ControlType == UICnfUserInputControls.ControlTypes.TwoState ||
                         uctl.ControlType == UICnfUserInputControls.ControlTypes.Dimmer)
                     {
@@ -1481,7 +1481,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                         }
                         if (!CodeGenProductGTINList.AdvanceTouchSwitchGTINS.Contains(bnk0p)) continue;
 
-                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.Momentory)
+                        if (uctl.ControlType == UICnfUserInputControls.ControlTypes.OneState)
                         {
                             if (bnkCnt <= CodeGenProductGTINList.INP_CTRL_BANK + inpInstIdx) return false;
                             if (inpDev.Banks[CodeGenProductGTINList.INP_CTRL_BANK + inpInstIdx].Memory.Count < CodeGenProductGTINList.ExpectBankSize) return false;
@@ -1706,7 +1706,7 @@ namespace mivanor.jalrevo.dali.config.codegen
         }
 
         /// <summary>
-        /// Writes only bank ranges 18 to 27, 30 to 45, 48 to 59 and byte 63, and only for Momentory
+        /// Writes only bank ranges 18 to 27, 30 to 45, 48 to 59 and byte 63, and only for OneState
         /// and TwoState controls. Bytes 2 and 3, the enable flag and the brightnesses are not sent
         /// here.
         /// </summary>
@@ -1735,7 +1735,7 @@ namespace mivanor.jalrevo.dali.config.codegen
 
                     if (!CodeGenProductGTINList.AdvanceTouchSwitchGTINS.Contains(bnk0p)) continue;
 
-                    if (uctl.ControlType == UICnfUserInputControls.ControlTypes.Momentory || uctl.ControlType == UICnfUserInputControls.ControlTypes.TwoState)
+                    if (uctl.ControlType == UICnfUserInputControls.ControlTypes.OneState || uctl.ControlType == UICnfUserInputControls.ControlTypes.TwoState)
                     {
                         if (bnkCnt <= CodeGenProductGTINList.INP_CTRL_BANK + inpInstIdx) return false;
                         if (inpDev.Banks[CodeGenProductGTINList.INP_CTRL_BANK + inpInstIdx].Memory.Count < CodeGenProductGTINList.ExpectBankSize) return false;

@@ -127,7 +127,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             int targetAd = 0;
             int stopCmd = 0;
 
-            if (usrCtrl.ControlType == UICnfUserInputControls.ControlTypes.Simple)
+            if (usrCtrl.ControlType == UICnfUserInputControls.ControlTypes.OneState)
             {
                 for (int i = 0; i < usrCtrl.InputInstance.Count; i++)
                 {

@@ -774,7 +774,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 {
                     UICnfRegionUserInputControl tMem = tRgn.UserInputControls[iCtrl];
 
-                    if (tMem.ControlType == UICnfUserInputControls.ControlTypes.SceneRecall)
+                    if (tMem.ControlType == UICnfUserInputControls.ControlTypes.OneState)
                     {
 
                         for (int iInst = 0; iInst < tMem.InputInstance.Count; iInst++)
@@ -991,7 +991,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                         {
                             Int32 srcData = ((ppInst.InstanceSequence & 0x1F) << 2) | 0x80;
                             srcData = (srcData << 8) | ((ppInst.OwnerDevice.ShortAddress.Address & 0x3F) << 1);
-                            if (usrCtrls[iCtrl].InputBehaviour == UICnfUserInputControls.InputBehaviours.PressOnly)
+                            if (usrCtrls[iCtrl].InputBehaviour == UICnfUserInputControls.InputBehaviours.PressDown)
                             {
                                 srcData |= (1 << 16);
                             }
@@ -1269,7 +1269,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                                 && (ppInst.OwnerDevice.OwnerChannel.ChannelID == k))
                             {
                                 Codes.AppendLine("#InstEventCommandPoint_" + iCtrl + "_" + iCtrl + "_" + iInst);
-                                if (tMem.ControlType == UICnfUserInputControls.ControlTypes.SceneRecall)
+                                if (tMem.ControlType == UICnfUserInputControls.ControlTypes.OneState)
                                 {
                                     String tCurrentComand = tMem.getCommandCode(iInst);
                                     LORBETOR3InputDeviceDimmingGenerator.appendDALICodes(tMem, iInst, Codes);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.impl;
 using mivanor.jalrevo.implement.smpip;
 using mivanor.jalrevo.smartengine;
 using mivanor.jalrevo.util;
@@ -486,7 +485,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             uint ret = (uint)(((addr.Address & 0x3F) << 17) | ((sq & 0x1F) << 10) | (0x08 << 12));
             // The low bits give the event type: 1 press, 0 release, 2 short click, 5 double click,
             // 9 long-press start, 11 long-press repeat. Any other behaviour is treated as release.
-            if (usrCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Press) return ret | 1u;
+            if (usrCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressDown) return ret | 1u;
             else if (usrCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressRelease) return ret | 0u;
             else if (usrCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.ShortClick) return ret | 2u;
             else if (usrCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.DoubleClick) return ret | 5u;

@@ -1,10 +1,5 @@
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.config.codegen.inter;
-using mivanor.jalrevo.dali.config.uiv1;
-using mivanor.jalrevo.dali.config.util;
-using mivanor.jalrevo.dali.io;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.emf;
 using mivanor.jalrevo.util;
 using System;
 using System.Collections.Generic;
