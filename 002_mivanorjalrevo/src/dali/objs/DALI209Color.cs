@@ -576,9 +576,9 @@ public class DALI209Color
 		EnabledChannels = tks.getSubTokenIntByName("EnabledChannels", 0);
 		PowerRatio = tks.getSubTokenIntByName("PowerRatio", 0);
 		serialTokens2 = tks.findSubTokenByName("CurrentValues");
-		// The array needs at least 39 entries or all current values are left unchanged; it is 35
-		// entries long when written by saveToStream.
-		if (serialTokens2 != null && serialTokens2.isArray && serialTokens2.values.Count >= 39)
+		// The array needs all 35 entries saveToStream writes, or all current values are left
+		// unchanged.
+		if (serialTokens2 != null && serialTokens2.isArray && serialTokens2.values.Count >= 35)
 		{
 			// A failed TryParse writes 0 into the target field, so it does not keep its earlier
 			// value.
