@@ -126,6 +126,8 @@ namespace mivanor.jalrevo.dali.config
             if (nm == "Short Click") return InputBehaviours.ShortClick;
             if (nm == "Double Click") return InputBehaviours.DoubleClick;
             if (nm == "Long Press") return InputBehaviours.LongPress;
+            if (nm == "Long Start") return InputBehaviours.LongStart;
+            if (nm == "Paddles") return InputBehaviours.Paddles;
             if (nm == "Along CCT") return InputBehaviours.AlongCCT;
             return InputBehaviours.Unknown;
         }
@@ -149,6 +151,8 @@ namespace mivanor.jalrevo.dali.config
             if (nm == InputBehaviours.ShortClick) return "Short Click";
             if (nm == InputBehaviours.DoubleClick) return "Double Click";
             if (nm == InputBehaviours.LongPress) return "Long Press";
+            if (nm == InputBehaviours.LongStart) return "Long Start";
+            if (nm == InputBehaviours.Paddles) return "Paddles";
             if (nm == InputBehaviours.AlongCCT) return "Along CCT";
             return "Unknown";
         }
