@@ -7,7 +7,6 @@ using System.Runtime.InteropServices.WindowsRuntime;
 using System.Security.Cryptography;
 using Windows.Devices.Bluetooth.GenericAttributeProfile;
 using Windows.Foundation;
-using Windows.Security.Cryptography;
 using Windows.Storage.Streams;
 using Windows.Devices.Enumeration;
 using Windows.Devices.Bluetooth;
