@@ -21,6 +21,14 @@ namespace mivanor.jalrevo.configurator
 
         public static int ExecutorControlFlag = 0;
 
+        /// <summary>
+        /// What Main runs after the configurator's window closes: TABLET opens the tablet UI.
+        /// </summary>
+        public enum ExecutorControlFlags
+        {
+            TABLET = 1
+        }
+
         public static DateTime DALI_MuteTempStop = DateTime.Now;
         public static bool DALI_MuteAllDevices = false;
         public static bool DALI_AutoUploadChanges = false;
