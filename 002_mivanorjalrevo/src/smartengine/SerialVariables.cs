@@ -15,11 +15,11 @@ namespace mivanor.jalrevo.smartengine {
         /// </summary>
         public int VriableSubAddress;
         public enum DATA_TYPE {
-            BIT, BYTE, SHORT, INT, ADDRESS
+            BIT, BYTE, SHORT, INT, ADDRESS, CHAR
         };
         public DATA_TYPE VariableDataType;
         public enum DATA_REGION {
-            FLASH, NVM, LOCAL, GLOBAL, CONSTANT, CODE
+            FLASH, NVM, LOCAL, GLOBAL, CONSTANT, CODE, NVRAM, NONE, UNKNOWN
         }
         public DATA_REGION VariableRegion;
 
