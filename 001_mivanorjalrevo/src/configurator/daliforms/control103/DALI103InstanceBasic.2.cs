@@ -1,16 +1,10 @@
 using System;
 using System.Windows.Forms;
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.factory;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.json;
-using mivanor.jalrevo.dali.tools;
-using mivanor.jalrevo.configurator.ModelView;
 using mivanor.jalrevo.configurator.util;
-using mivanor.jalrevo.configurator.daliforms.control;
 using mivanor.jalrevo.configurator.daliforms.control103;
 using mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst;
-using mivanor.jalrevo.configurator.daliforms.control103.DALI103ModuleFeaturesPanels;
 
 namespace mivanor.jalrevo.configurator.daliforms.control103
 {

@@ -9,12 +9,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using mivanor.jalrevo.core;
-using mivanor.jalrevo.core.daliconfg;
-using mivanor.jalrevo.configurator.core;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.configurator.daliforms.control103.subform;
-using AGDALIEngine_BAS103Configurator;
 
 #if DALI103Enable
 namespace mivanor.jalrevo.configurator.daliforms.control103

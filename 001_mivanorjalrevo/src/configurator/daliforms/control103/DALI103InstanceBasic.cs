@@ -1,11 +1,7 @@
-using mivanor.jalrevo.configurator.ctrl;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using mivanor.jalrevo.configurator.daliforms.fktforms;
-using mivanor.jalrevo.configurator.daliforms.control87;
 using mivanor.jalrevo.configurator.util;
-using mivanor.jalrevo.configurator.lang;
 
 namespace mivanor.jalrevo.configurator.daliforms.control103
 {
@@ -22,7 +18,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             {
                 // With no instance selected, changeGroupBox is called with no arguments and
                 // nothing else on the screen is touched.
-                if (actInstance == null) { gboxReoder.changeGroupBox(); return; }
+                if (actInstance == null) { gboxReoder.changeGroupBox(new GroupBox[0]); return; }
 
                 updateInstInputValueDisplay();
 

@@ -1,10 +1,6 @@
-using mivanor.jalrevo.configurator.helper;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.dali.device;
-using mivanor.jalrevo.dali.device.cache;
-using mivanor.jalrevo.logic;
 using System;
 using System.Windows.Forms;
 namespace mivanor.jalrevo.configurator.daliforms.control103
