@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.scripting;
 
 namespace mivanor.jalrevo.smartengine
 {

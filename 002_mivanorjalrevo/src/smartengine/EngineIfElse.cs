@@ -1,5 +1,4 @@
 using System;
-using APIDataExchange;
 using System.IO.MemoryMappedFiles;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using APIDataExchange;
 using System.IO.MemoryMappedFiles;
 using System.IO;
 

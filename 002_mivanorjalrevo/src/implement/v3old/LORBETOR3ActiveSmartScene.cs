@@ -38,9 +38,9 @@ public class LORBETOR3ActiveSmartScene
 
 	public void saveToStream(StreamWriter otBuf)
 	{
-		SerializeSaver.saveToStream(otBuf, "Index", Index.ToString(), considerIsStringOrNumber: true);
-		SerializeSaver.saveToStream(otBuf, "State", State.ToString(), considerIsStringOrNumber: true);
-		SerializeSaver.saveToStream(otBuf, "SceneID", SceneID.ToString(), considerIsStringOrNumber: true);
+		SerializeSaver.saveToStream(otBuf, "Index", Index.ToString(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "State", State.ToString(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "SceneID", SceneID.ToString(), addCommon: true);
 		SerializeSaver.saveToStream(otBuf, "VARS", SceneVariables.ToArray());
 	}
 

@@ -1,3 +1,4 @@
+using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.implement.v3old;
 using System;
 using System.Collections.Concurrent;
@@ -353,6 +354,13 @@ namespace mivanor.jalrevo.implement.v3old
         public static bool SILENT = false;
 
         public static bool CLOSING = false;
+
+        /// <summary>
+        /// Connection test results, as MivanorV3AccessImp.sendTest reports them.
+        /// </summary>
+        public const TestConnectionResult ConnectionAvailable = TestConnectionResult.PASSED;
+        public const TestConnectionResult ConnectionReadOnly = TestConnectionResult.LOGIN_PASSED;
+        public const TestConnectionResult ConnectionSignInRequired = TestConnectionResult.LOGIN_REQUIRED;
         public readonly LORBETOR3SecurityCtrl Security;
         public readonly LORBETOR3SmartDALITracerSubCtrl DALITracer;
         public readonly LORBETOR3ConfiguratorCtrl Configurator;

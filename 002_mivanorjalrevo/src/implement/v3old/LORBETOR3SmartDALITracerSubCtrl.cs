@@ -1,5 +1,4 @@
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.mini;
 using mivanor.jalrevo.util;
 
 

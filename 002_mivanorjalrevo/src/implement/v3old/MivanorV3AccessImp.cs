@@ -192,7 +192,7 @@ namespace mivanor.jalrevo.implement.v3old
                     {
                         this.lorbetor3Imp.svrReadTimeout = timeout;
                         var oldRequire = this.lorbetor3Imp.Security.isLoginRequired();
-                        if (oldRequire == LORBETOR3SecurityCtrl.LOGINREQUIREMENT.PASSED)
+                        if (oldRequire == LORBETOR3SecurityCtrl.LOGINREQUIREMENT.NO_LOGIN_REQUIRED)
                         {
                             echoResult = TestConnectionResult.PASSED;
                         }

@@ -483,4 +483,74 @@ namespace mivanor.jalrevo.implement.v3old
             return true;
         }
     }
+
+    /// <summary>
+    /// Clock trigger. Parameter layout: 0-1 scene, 2 second, 3 minute, 4 hour, 5 day (1-31, or
+    /// 128-134 for Monday-Sunday), 6 month (1-12), 7 zero, 8-15 the next run time in the
+    /// LORBETOR3ServerTime wire form, filled in by the gateway. A field out of its range means any.
+    /// </summary>
+    public class LORBETOR3TriggerTimer : LORBETOR3Trigger
+    {
+        public byte Second = 255;
+        public byte Minute = 255;
+        public byte Hour = 255;
+        public byte Day;
+        public byte Month;
+        public DateTime NextTriggerDateTime = DateTime.MinValue;
+
+        public LORBETOR3TriggerTimer()
+        {
+            this.Type = 2;
+        }
+
+        public override bool CopyFromChars(byte[] buf, int offset)
+        {
+            if (buf.Length < (offset + 2 + Parameters.Length))
+            {
+                return false;
+            }
+
+            this.State = buf[offset + 0];
+            this.Type = 2;
+            for (int i = 0; i < Parameters.Length; i++)
+            {
+                Parameters[i] = buf[offset + 2 + i];
+            }
+
+            this.DynamicSceneID = (ushort)(buf[offset + 2] + (buf[offset + 3] * 256));
+            this.Second = buf[offset + 4];
+            this.Minute = buf[offset + 5];
+            this.Hour = buf[offset + 6];
+            this.Day = buf[offset + 7];
+            this.Month = buf[offset + 8];
+            LORBETOR3ServerTime nt = new LORBETOR3ServerTime();
+            byte[] tb = new byte[8];
+            Array.Copy(buf, offset + 10, tb, 0, 8);
+            nt.CopyFromChars(tb);
+            this.NextTriggerDateTime = nt.asDateTime();
+
+            return true;
+        }
+        public override bool CopyToChars(byte[] output, int offset)
+        {
+            this.Type = (byte)TYPE_TIME;
+            output[offset + 0] = this.State;
+            output[offset + 1] = 2;
+            output[offset + 2] = (byte)(this.DynamicSceneID & 255);
+            output[offset + 3] = (byte)((this.DynamicSceneID >> 8) & 255);
+            output[offset + 4] = this.Second;
+            output[offset + 5] = this.Minute;
+            output[offset + 6] = this.Hour;
+            output[offset + 7] = this.Day;
+            output[offset + 8] = this.Month;
+            output[offset + 9] = 0;
+            // The next run time is the gateway's to fill, so the bytes it sent are kept.
+            for (int i = 8; i < Parameters.Length; i++)
+            {
+                output[offset + 2 + i] = Parameters[i];
+            }
+
+            return true;
+        }
+    }
 }
