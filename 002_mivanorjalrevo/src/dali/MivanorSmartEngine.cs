@@ -8,7 +8,7 @@ using mivanor.jalrevo.dali.extFlash;
 using mivanor.jalrevo.implement.smpip;
 
 namespace mivanor.jalrevo.dali {
-    public class MivanorSmartEngine
+    public class MivanorSmartEngine : IntermediaGatewayControlLayer
     {
         /// <summary>
         /// Flash shares the transport and channel given to this engine, so both sets of commands go
