@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using mivanor.jalrevo.implement.v3old.dscompiler;
+using Xunit;
+
+namespace mivanor.jalrevo.tests
+{
+    public class TransportEngineTests
+    {
+        private static List<List<string>> tokenize(params string[] script)
+        {
+            List<List<string>> lines = new List<List<string>>();
+            foreach (string s in script)
+            {
+                List<string> t = MacroCode_Syntex.tokenParser(s);
+                if (t.Count > 0)
+                {
+                    lines.Add(t);
+                }
+            }
+            return lines;
+        }
+
+        [Fact]
+        public void V3SceneScriptCompilesToOneInstructionPerStatement()
+        {
+            List<List<string>> lines = tokenize(
+                "# Region-Hall >> GV#0",
+                "#RootStartPoint",
+                "GV0 = NVM0",
+                "Wait 1S",
+                "#DALIEventCheckPoint",
+                "Trace.GetData LV11, LV12, LV13, LV14 ",
+                "If (LV11 IsDALI.Available[ANY, NEW]) Jump #Handler",
+                "if (GV0==3) JUMP #DALIEventCheckPoint",
+                "Jump #DALIEventCheckPoint",
+                "#Handler",
+                "LV15 = LV13 & 0x00FFFFFF",
+                "LV11 = SetByte(100, 1)",
+                "Dali.Arc L[1], G[2], 200",
+                "DALI.Direct L[0], 3, LV9",
+                "Jump #RootStartPoint");
+            List<byte> code = new List<byte>();
+            List<string> labels = new List<string>();
+            List<string> addresses = new List<string>();
+
+            Assert.Equal(lines.Count, new MacroCompiler().compileMacro(lines, code, labels, addresses));
+
+            Assert.Equal(11 * 16, code.Count);
+            MicroInstruction[] mi = new MicroInstruction[11];
+            for (int i = 0; i < mi.Length; i++)
+            {
+                mi[i] = new MicroInstruction();
+                mi[i].CopyFromBytes(code.ToArray(), i * 16);
+            }
+            // "Wait 1S" waits 1000 ms.
+            Assert.Equal(MacroCode_Definition.BMACRO_OPCODE_TIME, mi[1].OpcodeType);
+            Assert.Equal(1000u, mi[1].Value5);
+            // The check jumps forward to #Handler, instruction 6; the jump back to #DALIEventCheckPoint, 2.
+            Assert.Equal(MacroCode_Definition.BMACRO_OPCODE_CHECK, mi[3].OpcodeType);
+            Assert.Equal(6u, mi[3].Value5);
+            Assert.Equal(MacroCode_Definition.BMACRO_OPCODE_JUMP_EQ, mi[4].OpcodeSubtype);
+            Assert.Equal(2u, mi[4].Value5);
+            // The wide mask goes in Value5, the variables in their slots.
+            Assert.Equal(0x00FFFFFFu, mi[6].Value5);
+            Assert.Equal(13, mi[6].Value2);
+            // Group 2 is target 64 + 2.
+            Assert.Equal(66, mi[8].Value2);
+            Assert.Equal(new[] { "#RootStartPoint", "#DALIEventCheckPoint", "#Handler" }, labels.ToArray());
+        }
+
+        [Fact]
+        public void V3SceneScriptErrorsReportTheirLine()
+        {
+            List<byte> code = new List<byte>();
+            MacroCompiler mc = new MacroCompiler();
+            // An unknown label, an operator the language lacks, and a short module call.
+            Assert.Equal(2, mc.compileMacro(tokenize("#A", "LV1 = 2", "Jump #B"), code, new List<string>(), new List<string>()));
+            Assert.Equal(0, mc.compileMacro(tokenize("LV1 = LV2 ** 3"), code, new List<string>(), new List<string>()));
+            Assert.Equal(0, mc.compileMacro(tokenize("Trace.GetData LV1, LV2"), code, new List<string>(), new List<string>()));
+            Assert.Empty(code);
+        }
+    }
+}
