@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using mivanor.jalrevo.implement.v3old.dscompiler;
+using mivanor.jalrevo.smartengine;
 using Xunit;
 
 namespace mivanor.jalrevo.tests
@@ -78,6 +79,26 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(0, mc.compileMacro(tokenize("LV1 = LV2 ** 3"), code, new List<string>(), new List<string>()));
             Assert.Equal(0, mc.compileMacro(tokenize("Trace.GetData LV1, LV2"), code, new List<string>(), new List<string>()));
             Assert.Empty(code);
+        }
+        [Fact]
+        public void V4SmartEngineScriptCompilesToBytecode()
+        {
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            ScriptTokenBlock stb = cl.compileCodes(
+                "#@DECLARATION\n" +
+                "SHORT #RGVAR_0 @RAM[0,0]\n" +
+                "#@END\n" +
+                "@Loop:\n" +
+                "LV#0 = LV#15 & 0x010000\n" +
+                "IF (LV#0 != 0) GOTO @Loop\n" +
+                "#RGVAR_0 = 5\n" +
+                "GOTO @Loop\n");
+            Assert.Empty(cl.CompileErrorLines);
+            // The closing GOTO is patched to the absolute address of @Loop, the start of the code.
+            Assert.Equal(new byte[] { 0x78, 0, 0, 0 }, stb.Codes.GetRange(stb.Codes.Count - 4, 4).ToArray());
+
+            cl.compileCodes("LV#1 = 1\nNOSUCHFUNCTION(1)\n");
+            Assert.Equal(new[] { 1 }, cl.CompileErrorLines.ToArray());
         }
     }
 }
