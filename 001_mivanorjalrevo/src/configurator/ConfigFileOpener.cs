@@ -97,20 +97,20 @@ namespace mivanor.jalrevo.configurator
                         if (portNames.Contains(comKey)) { gateway.AccessLayer.setOnline(); }
                         TestConnectionResult r = gateway.testConnection(1000);
 
-                        if (r == TestConnectionResult.PASSWORD_NEED_CHANGE)
+                        if (r == TestConnectionResult.LOGIN_REQUIRED)
                         {
-                            // On PASSWORD_NEED_CHANGE, a sign-in with an empty user and the stored
+                            // On LOGIN_REQUIRED, a sign-in with an empty user and the stored
                             // configurator password is tried.
                             if (gateway.signIn("", (String)(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD])))
                             {
-                                r = TestConnectionResult.SIGNED_IN;
+                                r = TestConnectionResult.LOGIN_PASSED;
                             }
                         }
 
                         switch (r)
                         {
-                            case TestConnectionResult.CONNECTED:
-                            case TestConnectionResult.SIGNED_IN:
+                            case TestConnectionResult.PASSED:
+                            case TestConnectionResult.LOGIN_PASSED:
                                 // This continue skips the setOffline below for a working gateway.
                                 continue;
                         }
@@ -132,18 +132,18 @@ namespace mivanor.jalrevo.configurator
                     {
                         TestConnectionResult r = gateway.testConnection(1000);
 
-                        if (r == TestConnectionResult.PASSWORD_NEED_CHANGE)
+                        if (r == TestConnectionResult.LOGIN_REQUIRED)
                         {
                             if (gateway.signIn("", (String)(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD])))
                             {
-                                r = TestConnectionResult.SIGNED_IN;
+                                r = TestConnectionResult.LOGIN_PASSED;
                             }
                         }
 
                         switch (r)
                         {
-                            case TestConnectionResult.CONNECTED:
-                            case TestConnectionResult.SIGNED_IN:
+                            case TestConnectionResult.PASSED:
+                            case TestConnectionResult.LOGIN_PASSED:
                                 continue;
                         }
 
@@ -157,18 +157,18 @@ namespace mivanor.jalrevo.configurator
                     // A longer timeout is used here than for the local USB and BLE links.
                     TestConnectionResult r = gateway.testConnection(3000);
 
-                    if (r == TestConnectionResult.PASSWORD_NEED_CHANGE)
+                    if (r == TestConnectionResult.LOGIN_REQUIRED)
                     {
                         if (gateway.signIn("", (String)(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD])))
                         {
-                            r = TestConnectionResult.SIGNED_IN;
+                            r = TestConnectionResult.LOGIN_PASSED;
                         }
                     }
 
                     switch (r)
                     {
-                        case TestConnectionResult.CONNECTED:
-                        case TestConnectionResult.SIGNED_IN:
+                        case TestConnectionResult.PASSED:
+                        case TestConnectionResult.LOGIN_PASSED:
                             continue;
                     }
 
@@ -190,7 +190,7 @@ namespace mivanor.jalrevo.configurator
                     bool alreadyConnected = false;
                     gateway.AccessLayer.setOnline();
                     TestConnectionResult r = gateway.testConnection(500);
-                    if (r == TestConnectionResult.PASSWORD_NEED_CHANGE)
+                    if (r == TestConnectionResult.LOGIN_REQUIRED)
                     {
                         String u = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_USERNAME, "");
                         String p = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, "");
@@ -209,7 +209,7 @@ namespace mivanor.jalrevo.configurator
                     {
                         imp.lorbetor3Imp.changeToNATMode();
                         r = gateway.testConnection(1000);
-                        if (r == TestConnectionResult.PASSWORD_NEED_CHANGE)
+                        if (r == TestConnectionResult.LOGIN_REQUIRED)
                         {
                             String u = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_USERNAME, "");
                             String p = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, "");
@@ -225,7 +225,7 @@ namespace mivanor.jalrevo.configurator
                     {
                         imp.lorbetor3Imp.changeToCloudMode();
                         r = gateway.testConnection(1000);
-                        if (r == TestConnectionResult.PASSWORD_NEED_CHANGE)
+                        if (r == TestConnectionResult.LOGIN_REQUIRED)
                         {
                             String u = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_USERNAME, "");
                             String p = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, "");
@@ -238,7 +238,7 @@ namespace mivanor.jalrevo.configurator
                     }
 
                     // Here r is the result of the last mode tried.
-                    if (!alreadyConnected && r != TestConnectionResult.SIGNED_IN && r != TestConnectionResult.CONNECTED)
+                    if (!alreadyConnected && r != TestConnectionResult.LOGIN_PASSED && r != TestConnectionResult.PASSED)
                     {
                         gateway.AccessLayer.setOffline();
                     }
@@ -272,7 +272,7 @@ namespace mivanor.jalrevo.configurator
                         ((ZenriVanModbusTCPAccessImp)gateway.AccessLayer).changeConnection(mwhost, portNum);
 
                         gateway.AccessLayer.setOnline();
-                        if (gateway.testConnection(1000) != TestConnectionResult.CONNECTED)
+                        if (gateway.testConnection(1000) != TestConnectionResult.PASSED)
                         {
                             gateway.AccessLayer.setOffline();
                         }

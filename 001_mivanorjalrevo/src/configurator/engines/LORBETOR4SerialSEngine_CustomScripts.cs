@@ -1,10 +1,6 @@
-using ArtMetaIO.AED;
-using mivanor.jalrevo.configurator.engines.ext;
 using mivanor.jalrevo.configurator.util;
-using mivanor.jalrevo.configurator.util.UNDO;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.dali.file;
 using mivanor.jalrevo.smartengine;
 using System;
 using System.Collections.Generic;

@@ -320,7 +320,7 @@ namespace mivanor.jalrevo.configurator.engines
                 string eMsg = "";
                 // Keeps DALI_MuteTempStop 30 minutes ahead for the whole upload. The finally block
                 // sets it back to now, even on an early return or an exception.
-                MivanorConfiguration.CommonAttributes.DALI_MuteTempStop = DateTime.Now.AddMinutes(30);
+                CommonAttributes.DALI_MuteTempStop = DateTime.Now.AddMinutes(30);
                 // Indexes follow the array built in button4_Click. Changing the order there
                 // without changing it here sends the wrong flags to stepUpdateLuminaires.
                 bool[] bvalue = (bool[])pm.Parameter1;
@@ -352,15 +352,15 @@ namespace mivanor.jalrevo.configurator.engines
                         {
                             gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer = new implement.v3old.LORBETOR3RemoteServerInfo();
                         }
-                        gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerType = MivanorConfiguration.MivanorConstant.DALIPACK_REMOTE_TYPE_USETTING_CLOUD;
+                        gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerType = MivanorConstant.DALIPACK_REMOTE_TYPE_USETTING_CLOUD;
                         gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerIP = this.suplTexts2["msgCLIP"];
                         // The port comes from text in suplTexts2. If parsing fails, the out
                         // argument leaves ServerPort at 0.
                         int.TryParse(this.suplTexts2["msgCLPR"], out gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerPort);
-                        gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerType = MivanorConfiguration.MivanorConstant.DALIPACK_REMOTE_TYPE_USETTING_CLOUD;
+                        gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerType = MivanorConstant.DALIPACK_REMOTE_TYPE_USETTING_CLOUD;
                     } else
                     {
-                        gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerType = MivanorConfiguration.MivanorConstant.DALIPACK_REMOTE_TYPE_UNDEFINED;
+                        gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerType = MivanorConstant.DALIPACK_REMOTE_TYPE_UNDEFINED;
                         gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerIP = "0.0.0.0";
                         gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerPort = 0;
                     }
@@ -438,7 +438,7 @@ namespace mivanor.jalrevo.configurator.engines
                     }
                     if (pm.Cancel.Value) { return; }
                     // Passes the inverse of DALI_MuteAllDevices.
-                    if (!generatorv3.stepLastRestartEngine(ref pm.Cancel.Value, !MivanorConfiguration.CommonAttributes.DALI_MuteAllDevices))
+                    if (!generatorv3.stepLastRestartEngine(ref pm.Cancel.Value, !CommonAttributes.DALI_MuteAllDevices))
                     {
                         this.showErrorText("stepLastRestartEngine"); return;
                     }
@@ -596,7 +596,7 @@ namespace mivanor.jalrevo.configurator.engines
                     if (pm.Cancel.Value) { return; }
                     // The argument order differs from the V3 generator: the flag comes first and
                     // the cancel reference second.
-                    if (!generator.stepLastRestartEngine(!MivanorConfiguration.CommonAttributes.DALI_MuteAllDevices, ref pm.Cancel.Value))
+                    if (!generator.stepLastRestartEngine(!CommonAttributes.DALI_MuteAllDevices, ref pm.Cancel.Value))
                     { this.showErrorText("stepLastRestartEngine"); return; }
                     pm.setMessage(suplTexts["msgK07"]);
 
@@ -646,7 +646,7 @@ namespace mivanor.jalrevo.configurator.engines
             {
                 // Ends the mute window set at the start of this method, whichever way the method
                 // exits.
-                MivanorConfiguration.CommonAttributes.DALI_MuteTempStop = DateTime.Now;
+                CommonAttributes.DALI_MuteTempStop = DateTime.Now;
             }
 
         }

@@ -555,7 +555,7 @@ namespace mivanor.jalrevo.configurator.engines
                             ppr = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.Dimmer);
                         }
                         ppr.ControlRegion = region;
-                        ppr.InputBehaviour = UICnfUserInputControls.InputBehaviours.StateGroup;
+                        ppr.InputBehaviour = UICnfUserInputControls.InputBehaviours.PressDown;
                         ppr.ControlType = ctl;
 
                     }
@@ -1699,7 +1699,7 @@ namespace mivanor.jalrevo.configurator.engines
                     }
 
                     ppr.ControlRegion = reg;
-                    ppr.InputBehaviour = UICnfUserInputControls.InputBehaviours.StateGroup;
+                    ppr.InputBehaviour = UICnfUserInputControls.InputBehaviours.PressDown;
                     ppr.ControlType = yourCt;
                     if (yourCt == mivanor.jalrevo.dali.config.UICnfUserInputControls.ControlTypes.OneState)
                     {

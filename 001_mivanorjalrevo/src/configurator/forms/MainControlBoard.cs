@@ -15,11 +15,6 @@ using mivanor.jalrevo.dali.api;
 using System.IO;
 using mivanor.jalrevo.dali.util;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.objs.cmd;
-using mivanor.jalrevo.dali.devcache;
-using mivanor.jalrevo.configurator.util.WinForm;
-using mivanor.jalrevo.dali.force.xlights;
-using mivanor.jalrevo.dali.devcache.xload;
 using mivanor.jalrevo.uipages.daemons;
 using mivanor.jalrevo.configurator.forms.testlabs;
 using mivanor.jalrevo.configurator.gateways;
@@ -138,7 +133,7 @@ namespace mivanor.jalrevo.configurator.forms {
 
             // Kept in sync with the Auto Upload box, which makes the same call when toggled.
             DaemonBackAccessManager.setExecutionLevel(CommonAttributes.DALI_AutoUploadChanges ? 0 : 1);
-            AGAdv.AdvanceSelector.initPages();
+            daliforms.gear102.AGAdv.AdvanceSelector.initPages();
 
             DALILogBoardForm.createNewLogMonitorForm();
 
@@ -199,7 +194,7 @@ namespace mivanor.jalrevo.configurator.forms {
                                         if (acc.isOffline()) {
                                             continue;
                                         }
-                                        if (acc.sendTest(300) == TestConnectionResult.CONNECTION_FAIL) {
+                                        if (acc.sendTest(300) == TestConnectionResult.FAILED) {
                                             ag.closeConnection();
                                         }
                                     }
@@ -368,12 +363,12 @@ namespace mivanor.jalrevo.configurator.forms {
                         MivanorV3AccessImp acc = (MivanorV3AccessImp)(configs.Gateways[i].AccessLayer);
                         string username = configs.Gateways[i].Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME];
                         string password = configs.Gateways[i].Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD];
-                        // NAT is tried first. Sign-in happens only when the probe reports a cloud
-                        // connection, and a failed sign-in closes the connection.
+                        // NAT is tried first. Sign-in happens only when the probe asks for it, and a
+                        // failed sign-in closes the connection.
                         if (System.Net.IPAddress.TryParse(((LORBETOR3ServerParameters)configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend).AGCloudServer.NATIP, out var tmpIP)) {
                             acc.lorbetor3Imp.changeToNATMode();
                             configs.Gateways[i].setOnline();
-                            if (acc.sendTest(1500) == TestConnectionResult.USE_CLOUD_CONNECT) {
+                            if (acc.sendTest(1500) == TestConnectionResult.LOGIN_REQUIRED) {
                                 if (!acc.signIn(username, password)) {
                                     acc.closeConnection();
                                 }
@@ -387,7 +382,7 @@ namespace mivanor.jalrevo.configurator.forms {
                         if (System.Net.IPAddress.TryParse(((LORBETOR3ServerParameters)configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend).AGCloudServer.ServerIP, out tmpIP)) {
                             acc.lorbetor3Imp.changeToCloudMode();
                             configs.Gateways[i].setOnline();
-                            if (acc.sendTest(1500) == TestConnectionResult.USE_CLOUD_CONNECT) {
+                            if (acc.sendTest(1500) == TestConnectionResult.LOGIN_REQUIRED) {
                                 if (!acc.signIn(username, password)) {
                                     acc.closeConnection();
                                 }

@@ -1,4 +1,3 @@
-using mivanor.jalrevo.lorbetor;
 using mivanor.jalrevo.configurator.daliforms;
 using mivanor.jalrevo.configurator.daliforms.others;
 using mivanor.jalrevo.configurator.util;
@@ -6,13 +5,9 @@ using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.extFlash;
 using mivanor.jalrevo.dali.util;
-using mivanor.jalrevo.implement.mqtt.common;
 using mivanor.jalrevo.implement.smpip;
 using mivanor.jalrevo.smartengine.cloud;
 using mivanor.jalrevo.util;
-using mivanor.jalrevo.util.mqtt;
-using mivanor.jalrevo.util.mqtt.smpip;
-using mivanor.jalrevo.util.zpl;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.configurator.gui;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali.util;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.dali.errors;
 
 namespace mivanor.jalrevo.configurator.gateways
 {

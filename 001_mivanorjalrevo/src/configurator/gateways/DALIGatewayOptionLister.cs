@@ -6,8 +6,6 @@ using System.Drawing;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.device;
-using mivanor.jalrevo.configurator.device;
 using mivanor.jalrevo.implement.serial;
 using mivanor.jalrevo.implement.ble;
 using mivanor.jalrevo.implement.smpip;

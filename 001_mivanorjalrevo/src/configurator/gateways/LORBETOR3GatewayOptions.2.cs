@@ -6,12 +6,8 @@ namespace mivanor.jalrevo.configurator.gateways
 	using DALI = mivanor.jalrevo.dali;
 	using LORBETOR3 = mivanor.jalrevo.implement.v3old;
 	using LORBETOR3CMD = mivanor.jalrevo.implement.v3old.cmdobj;
-	using LORBETOR3SMG = mivanor.jalrevo.implement.v3old.smartgrid;
-	using LORBETOR3OTA = mivanor.jalrevo.implement.v3old.ota;
-	using LORBETOR3HTP = mivanor.jalrevo.implement.v3old.httpsvr;
 	using util = mivanor.jalrevo.implement.util;
 	using pmsg = mivanor.jalrevo.configurator.util.ProcessingMessage;
-	using mivanor.jalrevo.configurator.service;
 	using mivanor.jalrevo.configurator.util;
 	using mivanor.jalrevo.configurator.gateways;
 	
@@ -117,25 +113,25 @@ namespace mivanor.jalrevo.configurator.gateways
 			// Temperatures need four readings; with fewer, the channel boxes keep their earlier
 			// text. A channel beyond DALIChannelCount shows "--" instead of a value.
 			if(this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature.Length >= 4) {
-				util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[0], 10);
+				LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[0], 10);
 				
 				if(this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelCount > 0) {
-					this.dalichnl1.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[0], 10).ToString("0.00");
+					this.dalichnl1.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[0], 10).ToString("0.00");
 				} else {
 					this.dalichnl1.Text = "--";
 				}
 				if(this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelCount > 1) {
-					this.dalichnl2.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[1], 10).ToString("0.00");
+					this.dalichnl2.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[1], 10).ToString("0.00");
 				} else {
 					this.dalichnl2.Text = "--";
 				}
 				if(this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelCount > 2) {
-					this.dalichnl3.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[2], 10).ToString("0.00");
+					this.dalichnl3.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[2], 10).ToString("0.00");
 				} else {
 					this.dalichnl3.Text = "--";
 				}
 				if(this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelCount > 3) {
-					this.dalichnl4.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[3], 10).ToString("0.00");
+					this.dalichnl4.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelTemperature[3], 10).ToString("0.00");
 				} else {
 					this.dalichnl4.Text = "--";
 				}
@@ -173,10 +169,10 @@ namespace mivanor.jalrevo.configurator.gateways
 			}
 			// The threshold points are converted with the same 3.3 and 10 arguments as the channel
 			// readings, so all values on the panel are on the same scale.
-			this.textBox7.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.RecoverPoint, 10).ToString("0.00");
-			this.textBox8.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.OverheatPoint, 10).ToString("0.00");
-			this.textBox9.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.FanTurnOffPoint, 10).ToString("0.00");
-			this.textBox10.Text = util.DALIThermalTableV3.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.FanTurnOnPoint, 10).ToString("0.00");
+			this.textBox7.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.RecoverPoint, 10).ToString("0.00");
+			this.textBox8.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.OverheatPoint, 10).ToString("0.00");
+			this.textBox9.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.FanTurnOffPoint, 10).ToString("0.00");
+			this.textBox10.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, this.gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints.FanTurnOnPoint, 10).ToString("0.00");
 			
 			this.ver1.Text = convertToString(this.gateway.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion);
 			this.ver2.Text = convertToString(this.gateway.Cache.DeviceInformation.LORBETOR3Extend.HardwareVersion);
@@ -340,13 +336,13 @@ namespace mivanor.jalrevo.configurator.gateways
 			tr = this.lorbetor3Imp.sendTest(300);
 			switch(tr)
 			{
-				case LORBETOR3.LORBETOR3Server.ConnectionAvailable:
+				case DALI.api.TestConnectionResult.PASSED:
 					break;
-				case LORBETOR3.LORBETOR3Server.ConnectionReadOnly:
+				case DALI.api.TestConnectionResult.LOGIN_PASSED:
 					break;
 				// Signs in with the stored configurator credentials; a rejected sign-in stops
 				// loading.
-				case LORBETOR3.LORBETOR3Server.ConnectionSignInRequired:
+				case DALI.api.TestConnectionResult.LOGIN_REQUIRED:
 					if(! this.lorbetor3Imp.signIn(this.gateway.Configurations[DALI.api.APIMivanorGateway.CONFIGURATOR_USERNAME],
 					                    this.gateway.Configurations[DALI.api.APIMivanorGateway.CONFIGURATOR_PASSWORD])) {
 						return;

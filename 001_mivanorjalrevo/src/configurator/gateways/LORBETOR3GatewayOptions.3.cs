@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
 
 using mivanor.jalrevo.configurator.util;
+using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.dali.config.codegen;
@@ -20,13 +22,13 @@ namespace mivanor.jalrevo.configurator.gateways
         {
             if (gateway == null) return;
 
-            // Every read is skipped unless the connection test succeeds. A time adjustment during
-            // the test counts as a success.
+            // Every read is skipped unless the connection test succeeds. A passed sign-in counts as a
+            // success.
             TestConnectionResult ret = lorbetor3Imp.sendTest(300);
             switch (ret)
             {
-                case TestConnectionResult.Success:
-                case TestConnectionResult.TimeAdjusted:
+                case TestConnectionResult.PASSED:
+                case TestConnectionResult.LOGIN_PASSED:
                     {
                         gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer =
                             lorbetor3Imp.lorbetor3Imp.Configurator.getCloudServer();
@@ -215,8 +217,8 @@ namespace mivanor.jalrevo.configurator.gateways
             TestConnectionResult ret = lorbetor3Imp.sendTest(300);
             switch (ret)
             {
-                case TestConnectionResult.Success:
-                case TestConnectionResult.TimeAdjusted:
+                case TestConnectionResult.PASSED:
+                case TestConnectionResult.LOGIN_PASSED:
                     {
                         LORBETOR3SmartGridServerConfig[] cgs;
 
@@ -442,8 +444,8 @@ namespace mivanor.jalrevo.configurator.gateways
             TestConnectionResult ret = lorbetor3Imp.sendTest(300);
             switch (ret)
             {
-                case TestConnectionResult.Success:
-                case TestConnectionResult.TimeAdjusted:
+                case TestConnectionResult.PASSED:
+                case TestConnectionResult.LOGIN_PASSED:
                     {
                         // The current flags are read from the device first, so that only these
                         // three flags are switched on and all the others keep their device values.
@@ -486,8 +488,8 @@ namespace mivanor.jalrevo.configurator.gateways
             TestConnectionResult ret = lorbetor3Imp.sendTest(300);
             switch (ret)
             {
-                case TestConnectionResult.Success:
-                case TestConnectionResult.TimeAdjusted:
+                case TestConnectionResult.PASSED:
+                case TestConnectionResult.LOGIN_PASSED:
                     {
                         // ardc and currcr are the same object, so the GRIDID match below compares
                         // every server against the cache's own myGRIDID.
@@ -617,5 +619,278 @@ namespace mivanor.jalrevo.configurator.gateways
             gateway.Cache.DeviceInformation.LORBETOR3Extend.SmartGrid.GRIDMulticastPort =
                 (uint)port;
         }
+
+        #region PARAMETER AND GRID EDITS
+        private void button12_Click(object sender, EventArgs e)
+        {
+            if (gateway == null) return;
+            // The names typed on the first page are written to the gateway, and the cache keeps
+            // what the gateway answers.
+            gateway.Cache.DeviceInformation.LORBETOR3Extend.ServiceHostName =
+                lorbetor3Imp.lorbetor3Imp.Configurator.setServiceHostName(svrHost.Text);
+            gateway.Cache.DeviceInformation.LORBETOR3Extend.ServiceInstanceName =
+                lorbetor3Imp.lorbetor3Imp.Configurator.setServiceInstanceName(svrInstance.Text);
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(suplTexts["msgK3"], suplTexts["msgK4"], MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                return;
+            }
+            DaemonBackAccessManager.startProcessWaitForm(uploadDeviceParameterInformation, null);
+        }
+
+        /// <summary>
+        /// Writes the parameters page back: the counterpart of loadDeviceParameterInformation.
+        /// </summary>
+        private void uploadDeviceParameterInformation(ProcessingMessage pm)
+        {
+            if (stopHandleEvents || gateway == null) return;
+            TestConnectionResult ret = lorbetor3Imp.sendTest(300);
+            if (ret != TestConnectionResult.PASSED && ret != TestConnectionResult.LOGIN_PASSED) return;
+            LORBETOR3ExtendDeviceInformation inf = gateway.Cache.DeviceInformation.LORBETOR3Extend;
+            lorbetor3Imp.lorbetor3Imp.Configurator.setTimeSyncServer(inf.TimeServer);
+            lorbetor3Imp.lorbetor3Imp.Configurator.setCloudServer(inf.AGCloudServer);
+            lorbetor3Imp.lorbetor3Imp.Configurator.setCloudServiceID(inf.CloudServiceKeys);
+            lorbetor3Imp.lorbetor3Imp.Configurator.setSecurityControl(inf.SecurityFlag);
+            lorbetor3Imp.lorbetor3Imp.Configurator.setChannleThermalBoundary(inf.DALIThermalPoints);
+            lorbetor3Imp.lorbetor3Imp.Configurator.setModBusTCPDelay((uint)inf.ModBusDelay);
+            lorbetor3Imp.lorbetor3Imp.Configurator.setEthernetIPSinSDCard(inf.getEthernetIPConfig());
+            lorbetor3Imp.lorbetor3Imp.Configurator.setChannelPowerSaving(inf.DALIChannelPowerFlag);
+        }
+
+        private void dhcpUSE_CheckedChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            gateway.Cache.DeviceInformation.LORBETOR3Extend.EthernetUseStatic = dhcpUSE.Checked;
+        }
+
+        private void dhcpIP_TextChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            IPAddress ip, gp, mk;
+            // The three addresses are stored together, once all of them parse.
+            if (!IPAddress.TryParse(dhcpIP.Text, out ip) || !IPAddress.TryParse(dhcpGP.Text, out gp)
+                || !IPAddress.TryParse(dhcpMK.Text, out mk)) return;
+            gateway.Cache.DeviceInformation.LORBETOR3Extend.setEthernetIPv4s(ip, gp, mk);
+        }
+
+        private void tmrIP_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            tmrIP_TextChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Shared by the time server boxes. The zone is stored as in updateViews: Parameter1 is
+        /// the sign and Parameter2 the magnitude, so "-8" gives 1 and 8.
+        /// </summary>
+        private void tmrIP_TextChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            LORBETOR3RemoteServerInfo ts = gateway.Cache.DeviceInformation.LORBETOR3Extend.TimeServer;
+            IPAddress ip;
+            int v;
+            if (IPAddress.TryParse(tmrIP.Text, out ip)) ts.ServerIP = ip.ToString();
+            if (int.TryParse(tmrPort.Text, out v)) ts.ServerPort = v;
+            if (int.TryParse(tmrZone.Text, out v))
+            {
+                ts.Parameter1 = v < 0 ? 1 : 0;
+                ts.Parameter2 = Math.Abs(v);
+            }
+            if (comboBox1.SelectedIndex >= 0) ts.Parameter3 = comboBox1.SelectedIndex;
+        }
+
+        /// <summary>
+        /// Shared by the cloud server boxes. A server picked from the list also takes the port at
+        /// the same position of cloudPrtlist. The service ID boxes hold two 16-digit hex keys
+        /// joined by a dot, as updateViews shows them.
+        /// </summary>
+        private void cloudIP_TextChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            LORBETOR3ExtendDeviceInformation inf = gateway.Cache.DeviceInformation.LORBETOR3Extend;
+            if (sender == cloudIP)
+            {
+                IPAddress ip;
+                if (!IPAddress.TryParse(cloudIP.Text, out ip)) return;
+                inf.AGCloudServer.ServerIP = ip.ToString();
+                int idx = Array.IndexOf(cloudIPlist, cloudIP.Text);
+                if (idx >= 0 && idx < cloudPrtlist.Length) cloudPort.Text = cloudPrtlist[idx];
+                return;
+            }
+            int first = sender == cloudSID ? 0 : 2;
+            string[] keys = ((TextBox)sender).Text.Split('.');
+            ulong k1, k2;
+            if (keys.Length != 2 || !ulong.TryParse(keys[0], System.Globalization.NumberStyles.HexNumber, null, out k1)
+                || !ulong.TryParse(keys[1], System.Globalization.NumberStyles.HexNumber, null, out k2)) return;
+            inf.CloudServiceKeys[first] = k1;
+            inf.CloudServiceKeys[first + 1] = k2;
+        }
+
+        /// <summary>
+        /// Shared by the four thermal boxes. The degrees typed are turned back into the 12-bit
+        /// reading that updateViews converts with table 10.
+        /// </summary>
+        private void textBox9_TextChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            double t;
+            if (!double.TryParse(((TextBox)sender).Text, out t)) return;
+            uint point = (uint)(LORBETOR3GatewayThermalTable.getADCPoint(3.3, t, 10) * 4096 / 3.3);
+            LORBETOR3DALIChannelThermalBoundary tp = gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIThermalPoints;
+            if (sender == textBox7) tp.RecoverPoint = point;
+            if (sender == textBox8) tp.OverheatPoint = point;
+            if (sender == textBox9) tp.FanTurnOffPoint = point;
+            if (sender == textBox10) tp.FanTurnOnPoint = point;
+        }
+
+        private void sSecDis_CheckedChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            LORBETOR3SecurityControlStatus sf = gateway.Cache.DeviceInformation.LORBETOR3Extend.SecurityFlag;
+            sf.DisableSecurity = sSecDis.Checked;
+            sf.AllowUnencryptedCommands = sSecPlain.Checked;
+            sf.AllowModbusTCPClient = sSecModbus.Checked;
+            sf.AllowSimpleTCPConnection = sSecSplTCP.Checked;
+            sf.AllowInternetUser = sSecInternet.Checked;
+            sf.AllowInternetRootUser = sSecRoot.Checked;
+            sf.AllowInternetUpdate = sSecUpdate.Checked;
+            sf.AllowInternetSensitiveData = sSecSensitive.Checked;
+        }
+
+        private void modbusdelay_TextChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            int v;
+            // Shown in ms, stored in units of ten as updateViews reads it.
+            if (int.TryParse(modbusdelay.Text, out v)) gateway.Cache.DeviceInformation.LORBETOR3Extend.ModBusDelay = v / 10;
+        }
+
+        private void grIP_TextChanged(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
+            IPAddress ip;
+            if (IPAddress.TryParse(grIP.Text, out ip))
+                gateway.Cache.DeviceInformation.LORBETOR3Extend.SmartGrid.GRIDMulticastIP = ip.ToString();
+        }
+
+        /// <summary>
+        /// Shows the keys of the selected grid entry: the two ID keys in decimal and the AES key in
+        /// hex.
+        /// </summary>
+        private void gridSvrs_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            LORBETOR3SmartGridServerConfig c = e.Node == null ? null : e.Node.Tag as LORBETOR3SmartGridServerConfig;
+            if (c == null) return;
+            bool old = stopHandleEvents;
+            stopHandleEvents = true;
+            grSvrID.Text = c.GRIDID.ToString();
+            grSvrKey1.Text = c.IDKey1.ToString();
+            grSvrKey2.Text = c.IDKey2.ToString();
+            grSvrKeyAES.Text = BitConverter.ToString(c.AESKey).Replace("-", "");
+            stopHandleEvents = old;
+        }
+
+        private LORBETOR3SmartGridServerConfig selectedGridServer()
+        {
+            if (stopHandleEvents || gridSvrs.SelectedNode == null) return null;
+            return gridSvrs.SelectedNode.Tag as LORBETOR3SmartGridServerConfig;
+        }
+
+        private void grSvrID_TextChanged(object sender, EventArgs e)
+        {
+            LORBETOR3SmartGridServerConfig c = selectedGridServer();
+            uint v;
+            if (c != null && uint.TryParse(grSvrID.Text, out v)) c.GRIDID = v;
+        }
+
+        private void grSvrKey1_TextChanged(object sender, EventArgs e)
+        {
+            LORBETOR3SmartGridServerConfig c = selectedGridServer();
+            ushort v;
+            if (c != null && ushort.TryParse(grSvrKey1.Text, out v)) c.IDKey1 = v;
+        }
+
+        private void grSvrKey2_TextChanged(object sender, EventArgs e)
+        {
+            LORBETOR3SmartGridServerConfig c = selectedGridServer();
+            ushort v;
+            if (c != null && ushort.TryParse(grSvrKey2.Text, out v)) c.IDKey2 = v;
+        }
+
+        /// <summary>
+        /// Takes the key only when all 64 hex digits are there.
+        /// </summary>
+        private void grSvrKeyAES_TextChanged(object sender, EventArgs e)
+        {
+            LORBETOR3SmartGridServerConfig c = selectedGridServer();
+            string tx = grSvrKeyAES.Text.Trim();
+            if (c == null || tx.Length != c.AESKey.Length * 2) return;
+            byte[] key = new byte[c.AESKey.Length];
+            for (int i = 0; i < key.Length; i++)
+            {
+                if (!byte.TryParse(tx.Substring(i * 2, 2), System.Globalization.NumberStyles.HexNumber, null, out key[i])) return;
+            }
+            c.AESKey = key;
+        }
+
+        /// <summary>
+        /// A tick marks an entry that belongs to a gateway of this file. The user may only untick:
+        /// the first entry (to all) and entries without a gateway cannot be ticked.
+        /// </summary>
+        private void gridSvrs_BeforeCheck(object sender, TreeViewCancelEventArgs e)
+        {
+            if (stopHandleEvents || e.Action == TreeViewAction.Unknown) return;
+            e.Cancel = e.Node.Index == 0 || !e.Node.Checked;
+        }
+
+        /// <summary>
+        /// Unticking an entry removes it from this gateway's grid list.
+        /// </summary>
+        private void gridSvrs_AfterCheck(object sender, TreeViewEventArgs e)
+        {
+            if (stopHandleEvents || e.Action == TreeViewAction.Unknown || e.Node.Checked) return;
+            LORBETOR3SmartGridParameter grid = gateway.Cache.DeviceInformation.LORBETOR3Extend.SmartGrid;
+            List<LORBETOR3SmartGridServerConfig> svrs = new List<LORBETOR3SmartGridServerConfig>(grid.GRIDServers);
+            svrs.Remove((LORBETOR3SmartGridServerConfig)e.Node.Tag);
+            grid.GRIDServers = svrs.ToArray();
+            BeginInvoke(new Action(() => updateGRIData(gateway.Cache.DeviceInformation.LORBETOR3Extend)));
+        }
+
+        /// <summary>
+        /// Sync All: every gateway listed on the right gets a grid ID, when it has none, and an
+        /// entry with new keys in this gateway's grid list, after the first entry (to all).
+        /// </summary>
+        private void button19_Click(object sender, EventArgs e)
+        {
+            if (stopHandleEvents || gateway == null || configFile == null) return;
+            LORBETOR3SmartGridParameter grid = gateway.Cache.DeviceInformation.LORBETOR3Extend.SmartGrid;
+            List<LORBETOR3SmartGridServerConfig> svrs = new List<LORBETOR3SmartGridServerConfig>(grid.GRIDServers);
+            if (svrs.Count == 0)
+            {
+                svrs.Add(new LORBETOR3SmartGridServerConfig());
+                svrs[0].regenerateKeys();
+            }
+            uint nextID = 1;
+            foreach (MivanorGateway gw in configFile.Gateways)
+            {
+                nextID = Math.Max(nextID, gw.Cache.DeviceInformation.LORBETOR3Extend.SmartGrid.myGRIDID + 1);
+            }
+            foreach (TreeNode n in svrlist.Nodes)
+            {
+                LORBETOR3SmartGridParameter g = ((MivanorGateway)n.Tag).Cache.DeviceInformation.LORBETOR3Extend.SmartGrid;
+                if (g.myGRIDID == 0) g.myGRIDID = nextID++;
+                if (svrs.FindIndex(1, s => s.GRIDID == g.myGRIDID) >= 0) continue;
+                LORBETOR3SmartGridServerConfig c = new LORBETOR3SmartGridServerConfig();
+                c.GRIDID = g.myGRIDID;
+                c.regenerateKeys();
+                svrs.Add(c);
+            }
+            grid.GRIDServers = svrs.ToArray();
+            updateGRIData(gateway.Cache.DeviceInformation.LORBETOR3Extend);
+        }
+        #endregion
+
     }
 }

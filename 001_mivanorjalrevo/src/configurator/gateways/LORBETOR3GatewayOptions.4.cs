@@ -6,7 +6,6 @@ using mivanor.jalrevo.configurator.daliforms.others;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.implement.util;
 using mivanor.jalrevo.implement.v3old;
 using mivanor.jalrevo.implement.v3old.cmdobj;
 
@@ -83,14 +82,14 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 		try
 		{
 			TestConnectionResult testConnectionResult = lorbetor3Imp.sendTest(300);
-			if (testConnectionResult == TestConnectionResult.NETWORK_NOT_CONNECTED)
+			if (testConnectionResult == TestConnectionResult.FAILED)
 			{
 				MessageBox.Show(suplTexts["msgK5"]);
 				return;
 			}
-			// Sign-in is tried only when the server is available. Any other result except no
-			// network also shows msgK7.
-			if (testConnectionResult == TestConnectionResult.SERVER_AVAILABLE && !((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]))
+			// Sign-in is tried only when the server asks for it. Any other result except a
+			// failure also shows msgK7.
+			if (testConnectionResult == TestConnectionResult.LOGIN_REQUIRED && !((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]))
 			{
 				MessageBox.Show(suplTexts["msgK6"]);
 			}
@@ -217,9 +216,9 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 					break;
 				}
 				TestConnectionResult testConnectionResult = gateway.AccessLayer.sendTest(600);
-				// Gateways that do not answer with one of the two secure states are skipped
+				// Gateways that do not answer with a passed test or a passed sign-in are skipped
 				// silently, so a partial push leaves no error.
-				if (testConnectionResult != TestConnectionResult.SERVER_SECURE_READY && testConnectionResult != TestConnectionResult.SERVER_SECURE_NOT_READY)
+				if (testConnectionResult != TestConnectionResult.PASSED && testConnectionResult != TestConnectionResult.LOGIN_PASSED)
 				{
 					continue;
 				}
@@ -274,7 +273,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 
 	private void button2_Click_1(object sender, EventArgs e)
 	{
-		LORBETOR3FirmwareUpdater.confirmFirmwareupdate(gateway, lorbetor3Imp, bStrict: true);
+		LORBETOR3FirmwareUpdater.confirmFirmwareupdate(gateway, lorbetor3Imp, forceUpdate: true);
 	}
 
 	private void cloudPort_TextChanged(object sender, EventArgs e)
@@ -335,10 +334,10 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 				// DALIChannelCount show "--" instead of a reading.
 				if (lorbeTor3Extend.DALIChannelTemperature.Length >= 4)
 				{
-					_ = DALIThermalTableV3.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[0], 10);
+					_ = LORBETOR3GatewayThermalTable.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[0], 10);
 					if (lorbeTor3Extend.DALIChannelCount > 0)
 					{
-						dalichnl1.Text = DALIThermalTableV3.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[0], 10).ToString("0.00");
+						dalichnl1.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[0], 10).ToString("0.00");
 					}
 					else
 					{
@@ -346,7 +345,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 					}
 					if (lorbeTor3Extend.DALIChannelCount > 1)
 					{
-						dalichnl2.Text = DALIThermalTableV3.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[1], 10).ToString("0.00");
+						dalichnl2.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[1], 10).ToString("0.00");
 					}
 					else
 					{
@@ -354,7 +353,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 					}
 					if (lorbeTor3Extend.DALIChannelCount > 2)
 					{
-						dalichnl3.Text = DALIThermalTableV3.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[2], 10).ToString("0.00");
+						dalichnl3.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[2], 10).ToString("0.00");
 					}
 					else
 					{
@@ -362,7 +361,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 					}
 					if (lorbeTor3Extend.DALIChannelCount > 3)
 					{
-						dalichnl4.Text = DALIThermalTableV3.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[3], 10).ToString("0.00");
+						dalichnl4.Text = LORBETOR3GatewayThermalTable.getTemperature(3.3, lorbeTor3Extend.DALIChannelTemperature[3], 10).ToString("0.00");
 					}
 					else
 					{
@@ -430,14 +429,5 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 	private void button7_Click_1(object sender, EventArgs e)
 	{
 		lorbetor3Imp.lorbetor3Imp.loopCheck();
-	}
-
-	protected override void Dispose(bool disposing)
-	{
-		if (disposing && components != null)
-		{
-			components.Dispose();
-		}
-		base.Dispose(disposing);
 	}
 }

@@ -5,10 +5,7 @@
     using mivanor.jalrevo.implement.v3old;
     using mivanor.jalrevo.configurator;
     using mivanor.jalrevo.configurator.util;
-    using mivanor.jalrevo.implement.v3old.modules;
-    using mivanor.jalrevo.dali.imp;
     using mivanor.jalrevo.dali;
-    using mivanor.jalrevo.implement.v3old.dhcp;
     using System.Drawing.Imaging;
 
     namespace mivanor.jalrevo.configurator.gateways
@@ -23,7 +20,6 @@
             private bool stopHandleEvents;
             private Boolean LoadingConfigFile;
 
-            private IContainer components;
             private TabControl pageControls;
             private TabPage tbSVINF;
             private Panel panel4;

@@ -78,7 +78,7 @@ namespace mivanor.jalrevo.configurator.gateways {
 
             this.Invoke(new Action(() => {
 
-                if (RES == TestConnectionResult.Connected || RES == TestConnectionResult.BLE) {
+                if (RES == TestConnectionResult.PASSED || RES == TestConnectionResult.LOGIN_REQUIRED) {
                     // Signs in with an empty user name and the locally stored password. A
                     // reachable device that rejects the password therefore reports msgK2 rather
                     // than a connection failure.
@@ -89,7 +89,7 @@ namespace mivanor.jalrevo.configurator.gateways {
                         MessageBox.Show(suplTexts["msgK2"]);
                     }
                 }
-                else if (RES == TestConnectionResult.TCP_IP_ERROR) {
+                else if (RES == TestConnectionResult.FAILED) {
                     MessageBox.Show(suplTexts["msgK3"]);
                 }
                 else {

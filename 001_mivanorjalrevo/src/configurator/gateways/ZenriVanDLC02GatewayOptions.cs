@@ -72,9 +72,9 @@ namespace mivanor.jalrevo.configurator.gateways
         private void button20_Click(object sender, EventArgs e)
         {
             TestConnectionResult res = this.gateway.testConnection(3000);
-            // Sign-in is tried only for V4 or V2 results, with an empty user name and the
+            // Sign-in is tried only for PASSED or LOGIN_REQUIRED results, with an empty user name and the
             // configured password.
-            if (res == TestConnectionResult.V4 || res == TestConnectionResult.V2)
+            if (res == TestConnectionResult.PASSED || res == TestConnectionResult.LOGIN_REQUIRED)
             {
                 bool ok = this.gateway.signIn("", this.gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]);
                 if (ok)
@@ -86,7 +86,7 @@ namespace mivanor.jalrevo.configurator.gateways
                     MessageBox.Show(suplTexts["msgK2"]);
                 }
             }
-            else if (res == TestConnectionResult.NULL)
+            else if (res == TestConnectionResult.FAILED)
             {
                 MessageBox.Show(suplTexts["msgK3"]);
             }

@@ -1,4 +1,3 @@
-using mivanor.jalrevo.configurator.CommonControl;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -100,7 +100,7 @@ namespace mivanor.jalrevo.configurator.util
             gwObj.Cache.DeviceInformation.parseLORBETOR3MDNSText(e.Announcement.Txt.ToArray());
             ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).TCPPort = e.Announcement.Port;
             ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServerIP = e.Announcement.Addresses[0].ToString();
-            gwObj.Cache.DeviceInformation.SigninRequired = (aai.sendTest(300) == TestConnectionResult.NEED_LOGIN); 
+            gwObj.Cache.DeviceInformation.SigninRequired = (aai.sendTest(300) == TestConnectionResult.LOGIN_REQUIRED); 
             LORBETOR3ServerUIDAndVersion uidvs = ((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.GetUniqueIDAndVersion();
             if (uidvs != null)
             {

@@ -1,5 +1,3 @@
-using mivanor.jalrevo.configurator.CommonControl;
-using mivanor.jalrevo.configurator.CommonHandler;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -179,12 +179,12 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
 
             // Any other behaviour is replaced, so only these three values reach the radio buttons
             // in updateDALIText.
-            if (ctlObj.InputBehaviour!=UICnfUserInputControls.InputBehaviours.Step_Dimming_with_Long_Press &&
-                ctlObj.InputBehaviour != UICnfUserInputControls.InputBehaviours.Clicks_telegramm_Generation
-                && ctlObj.InputBehaviour != UICnfUserInputControls.InputBehaviours.Standard_with_CCT
+            if (ctlObj.InputBehaviour!=UICnfUserInputControls.InputBehaviours.LongPress &&
+                ctlObj.InputBehaviour != UICnfUserInputControls.InputBehaviours.DoubleClick
+                && ctlObj.InputBehaviour != UICnfUserInputControls.InputBehaviours.AlongCCT
                 )
             {
-                ctlObj.InputBehaviour = UICnfUserInputControls.InputBehaviours.Standard_with_CCT;
+                ctlObj.InputBehaviour = UICnfUserInputControls.InputBehaviours.AlongCCT;
             }
         }
 
@@ -197,7 +197,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             // created and added, so the panel always has an object to edit.
             for (int i = 0; i < this.region.UserInputControls.Count; i++)
             {
-                if (this.region.UserInputControls[i].ControlType == UICnfUserInputControls.ControlTypes.DALI_103_Dimmer)
+                if (this.region.UserInputControls[i].ControlType == UICnfUserInputControls.ControlTypes.Dimmer)
                 {
                     selCtrl = this.region.UserInputControls[i];
                     break;
@@ -205,7 +205,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             }
             if (selCtrl==null)
             {
-                selCtrl = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.DALI_103_Dimmer);
+                selCtrl = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.Dimmer);
                 selCtrl.ControlRegion = this.region;
                 this.region.UserInputControls.Add(selCtrl);
             }
@@ -365,15 +365,15 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             }
             if (this.cctByDouble.Checked)
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.Clicks_telegramm_Generation;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.DoubleClick;
             }
             if (this.cctByLong.Checked)
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.Step_Dimming_with_Long_Press;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.LongPress;
             }
             if (this.cctByAlong.Checked)
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.Standard_with_CCT;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.AlongCCT;
             }
         }
 
@@ -995,9 +995,9 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             }
             this.dimSteps.Text = selCtrl.ControlAdditionParameters[8];
 
-            this.cctByDouble.Checked = this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Clicks_telegramm_Generation;
-            this.cctByLong.Checked = this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Step_Dimming_with_Long_Press;
-            this.cctByAlong.Checked = this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Standard_with_CCT;
+            this.cctByDouble.Checked = this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.DoubleClick;
+            this.cctByLong.Checked = this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.LongPress;
+            this.cctByAlong.Checked = this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.AlongCCT;
 
             idex = 0; lv = 0; lvGreen = 0; lvBlue = 0;
             // Feedback j feeds row j of FeedbackLv, FeedbaclCL and ColorLabel, which have three

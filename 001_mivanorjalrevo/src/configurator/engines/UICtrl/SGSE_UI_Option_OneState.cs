@@ -277,7 +277,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             {
                 for (int i = 0; i < region.UserInputControls.Count; i++)
                 {
-                    if (region.UserInputControls[i].ControlType == UICnfUserInputControls.ControlTypes.BUTTON)
+                    if (region.UserInputControls[i].ControlType == UICnfUserInputControls.ControlTypes.OneState)
                     {
                         this.selCtrl = region.UserInputControls[i];
                         break;
@@ -287,7 +287,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
 
             if (this.selCtrl == null)
             {
-                UICnfRegionUserInputControl ctrlObj = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.BUTTON);
+                UICnfRegionUserInputControl ctrlObj = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.OneState);
                 ctrlObj.ControlRegion = this.region;
                 this.selCtrl = ctrlObj;
                 this.region.UserInputControls.Add(this.selCtrl);
@@ -323,15 +323,15 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             string tag = ((Control)sender).Tag.ToString();
 
             // Down
-            if (tag == "Down") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.TOUCH_DOWN;
+            if (tag == "Down") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.PressDown;
             //Release
-            if (tag == "Release") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.TOUCH_RELEASE;
+            if (tag == "Release") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.PressRelease;
             // Click
-            if (tag == "Click") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.TOUCH_CLICK;
+            if (tag == "Click") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.ShortClick;
             // Double
-            if (tag == "Double") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.TOUCH_DBLCLICK;
+            if (tag == "Double") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.DoubleClick;
             // Long
-            if (tag == "Long") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.TOUCH_LONGPRESS;
+            if (tag == "Long") selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.LongPress;
 
         }
 
@@ -770,11 +770,11 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
 
             this.updateInputInstanceCommand();
 
-            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.TOUCH_DOWN) tbDown.Checked = true;
-            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.TOUCH_RELEASE) tbRelease.Checked = true;
-            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.TOUCH_CLICK) tbClick.Checked = true;
-            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.TOUCH_DBLCLICK) tbDouble.Checked = true;
-            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.TOUCH_LONGPRESS) tbLong.Checked = true;
+            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressDown) tbDown.Checked = true;
+            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressRelease) tbRelease.Checked = true;
+            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.ShortClick) tbClick.Checked = true;
+            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.DoubleClick) tbDouble.Checked = true;
+            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.LongPress) tbLong.Checked = true;
 
             // When no parameter is stored, "4" is shown but not written until the text is edited.
             string[] adps = selCtrl.ControlAdditionParameters.ToArray();

@@ -239,7 +239,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
                 for (int i = 0; i < region.UserInputControls.Count; i++)
                 {
                     UICnfRegionUserInputControl c = region.UserInputControls[i];
-                    if (c.ControlType == UICnfRegionUserInputControl.ControlTypes.TwoStateButton)
+                    if (c.ControlType == UICnfRegionUserInputControl.ControlTypes.TwoState)
                     {
                         selCtrl = region.UserInputControls[i];
                         break;
@@ -250,7 +250,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             if (selCtrl == null)
             {
                 //没有找到，创建
-                selCtrl = new UICnfRegionUserInputControl(UICnfRegionUserInputControl.ControlTypes.TwoStateButton);
+                selCtrl = new UICnfRegionUserInputControl(UICnfRegionUserInputControl.ControlTypes.TwoState);
                 selCtrl.ControlRegion = region;       //设置region
                 region.UserInputControls.Add(selCtrl);
             }
@@ -300,7 +300,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             }
             if (ss == "Click")
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.ShortPress;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.ShortClick;
             }
             if (ss == "Double")
             {
@@ -312,7 +312,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             }
             if (ss == "Paddles")
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.PaddleSwitch;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.Paddles;
             }
         }
 
@@ -858,10 +858,10 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             //设置选项
             if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressDown) tbDown.Checked = true;
             if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressRelease) tbRelease.Checked = true;
-            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.ShortPress) tbClick.Checked = true;
+            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.ShortClick) tbClick.Checked = true;
             if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.DoubleClick) tbDouble.Checked = true;
             if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.LongPress) tbLong.Checked = true;
-            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PaddleSwitch) tbPaddle.Checked = true;
+            if (selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Paddles) tbPaddle.Checked = true;
 
             //附加选项 长按
             string[] xxss = selCtrl.ControlAdditionParameters.ToArray();

@@ -216,15 +216,15 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
             string typeName = ((Control)sender).Tag.ToString();
             if (typeName == "Down")
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.Down;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.PressDown;
             }
             if (typeName == "Release")
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.Release;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.PressRelease;
             }
             if (typeName == "Click")
             {
-                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.Click;
+                selCtrl.InputBehaviour = UICnfUserInputControls.InputBehaviours.ShortClick;
             }
             if (typeName == "Double")
             {
@@ -554,15 +554,15 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
                 this.inpInsts2.Nodes.RemoveAt(treeNodeIdx);
             }
 
-            if (this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Down)
+            if (this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressDown)
             {
                 this.tbDown.Checked = true;
             }
-            if (this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Release)
+            if (this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.PressRelease)
             {
                 this.tbRelease.Checked = true;
             }
-            if (this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.Click)
+            if (this.selCtrl.InputBehaviour == UICnfUserInputControls.InputBehaviours.ShortClick)
             {
                 this.tbClick.Checked = true;
             }

@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using mivanor.jalrevo.configurator.dialogs;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.dali.device;
-using mivanor.jalrevo.dali.exception;
-using mivanor.jalrevo.dali.instance;
-using mivanor.jalrevo.exceptions;
 using SortOrder = System.Windows.Forms.SortOrder;
 using TreeView = mivanor.jalrevo.configurator.util.AGTreeView;
 

@@ -160,11 +160,11 @@ namespace mivanor.jalrevo.configurator.engines.advutil
             if (!accly.directCommand((byte)DALIOpCodes.DALI102Special_Terminate, 0x0, true).isSuccessfullyProcessed()) return 0;
             // The Initialise argument picks who joins: 0 for all devices, (address << 1) | 1 for
             // one device, and 0xFF otherwise.
-            if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ADDRTP_ALLSHORT)
+            if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ALL)
             {
                 if (!accly.directCommand((byte)DALIOpCodes.DALI102Special_Initialise, 0x0, true).isSuccessfullyProcessed()) return 0;
             }
-            else if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ADDRTP_IDV_SHORT)
+            else if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL)
             {
                 if (!accly.directCommand((byte)DALIOpCodes.DALI102Special_Initialise, (byte)(wrkDevs.Address << 1 | 0x01), true).isSuccessfullyProcessed()) return 0;
             }
@@ -310,11 +310,11 @@ namespace mivanor.jalrevo.configurator.engines.advutil
             if (!accly.directCommand((byte)0xC1, (byte)DALIOpCodes.DALI103_0xC1_TERMINATE, 0x0, true).isSuccessfullyProcessed()) return 0;
             // Initialise argument for input devices: 0xFF for all, the plain address for one
             // device, and 0x7F otherwise.
-            if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ADDRTP_ALLSHORT)
+            if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ALL)
             {
                 if (!accly.directCommand((byte)0xC1, (byte)DALIOpCodes.DALI103_0xC1_INITIALISE, (byte)0xFF, true).isSuccessfullyProcessed()) return 0;
             }
-            else if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ADDRTP_IDV_SHORT)
+            else if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL)
             {
                 if (!accly.directCommand((byte)0xC1, (byte)DALIOpCodes.DALI103_0xC1_INITIALISE, (byte)wrkDevs.Address, true).isSuccessfullyProcessed()) return 0;
             }
@@ -466,7 +466,7 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                     // so only the second run's addresses are collected below.
                     if (GearRetryOnce && rs != nums && nums > 0 && nums <= 64)
                     {
-                        if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ADDRTP_ALLSHORT)
+                        if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ALL)
                         {
                             stfm.appendStatusReport(suplTexts["msgA04"]);
                             rs = AutoAddressDALIGears(stfm, GearChannels[count], DALIAddress.fromAllShortAddress(), lstAddress, true, false);
@@ -525,7 +525,7 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                     if (stfm.isCancel()) break;
                     if (InputRetryOnce && rs != nums && nums > 0 && nums <= 64)
                     {
-                        if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ADDRTP_ALLSHORT)
+                        if (wrkDevs.Type == DALIAddress.ADDRESS_TYPE.ALL)
                         {
                             stfm.appendStatusReport(suplTexts["msgA07"]);
                             rs = AutoAddressDALIInputs(stfm, InputChannels[count], DALIAddress.fromAllShortAddress(), lstAddress, true, false);

@@ -67,13 +67,13 @@ namespace mivanor.jalrevo.configurator.engines.sprt
 
             // set UIs
             uioptDimmer.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DIMMER);
-            uioptOOS.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.ON_STOP_OFF);
+            uioptOOS.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.ON_OFF_STOP);
             uioptCT.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.COLOR_TEMPERATURE);
-            uioptRGB.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.RGB_FULLCOLOR);
-            uioptXY.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.XY_COORD);
+            uioptRGB.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.FULL_COLOR);
+            uioptXY.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.XY_COORDINATE);
             uioptDData.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA);
-            uioptACIn.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSAC_INPUT);
-            uioptDCIn.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSDC_INPUT);
+            uioptACIn.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.AC_INPUT);
+            uioptDCIn.Checked = uiOption.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DC_INPUT);
 
             dlvMin.Text = uiOption.UIDimLevelMin.ToString();
             dlvMax.Text = uiOption.UIDimLevelMax.ToString();
@@ -142,10 +142,10 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             if (((Control)sender).Focused == false) return;
             object tag = ((Control)sender).Tag;
             if (uiOption == null || tag == null) return;
-            // The tag text names the option. A tag that is not recognised yields NO_OPTION and is
+            // The tag text names the option. A tag that is not recognised yields Error and is
             // ignored.
             UICnfDeviceAccessParameter.UIControlOption op = UICnfDeviceAccessParameter.parseControlMethod(tag.ToString());
-            if (op == UICnfDeviceAccessParameter.UIControlOption.NO_OPTION) return;
+            if (op == UICnfDeviceAccessParameter.UIControlOption.Error) return;
             // Removing before adding keeps an option in the list at most once, however often it is
             // ticked.
             uiOption.UIControlOptions.Remove(op);

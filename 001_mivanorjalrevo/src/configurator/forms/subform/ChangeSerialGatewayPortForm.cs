@@ -76,11 +76,11 @@ namespace mivanor.jalrevo.configurator.forms.subform
 				Close();
 				return;
 			}
-			// A separate test connection is opened on the chosen port; testConnection returning -1
+			// A separate test connection is opened on the chosen port; testConnection returning FAILED
 			// after 3000 counts as failure.
 			MivanorGateway gtms = MivanorGatewayManager.createGatewayConnectionBySerialPort(comboBox1.Text, "", "");
 			gtms.setOnline();
-			if (gtms.testConnection(3000) == -1)
+			if (gtms.testConnection(3000) == TestConnectionResult.FAILED)
 			{
 				gtms.closeConnection();
 				MessageBox.Show(suplTexts["msgK01"], suplTexts["msgK02"], MessageBoxButtons.OK);

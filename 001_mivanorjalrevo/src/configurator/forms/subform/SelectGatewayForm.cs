@@ -219,9 +219,9 @@ namespace mivanor.jalrevo.configurator.forms.subform
                         FoundGateways[i].AccessLayer.setOnline();
                     }
 
-                    // Sign-in is tried only when the 100 ms test succeeds. A gateway that fails
+                    // Sign-in is tried only when the 100 ms test asks for it. A gateway that fails
                     // the test is still selected and is retested in checkSelectedGateways.
-                    if (FoundGateways[i].testConnection(100) == TestConnectionResult.SUCCESSFULLY)
+                    if (FoundGateways[i].testConnection(100) == TestConnectionResult.LOGIN_REQUIRED)
                     {
                         if (!FoundGateways[i].signIn())
                         {
@@ -459,7 +459,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
             try
             {
 
-                if (daliGateway.testConnection(3000) == TestConnectionResult.INVALID_CONNECTION)
+                if (daliGateway.testConnection(3000) == TestConnectionResult.FAILED)
                 {
                     daliGateway.closeConnection();
 

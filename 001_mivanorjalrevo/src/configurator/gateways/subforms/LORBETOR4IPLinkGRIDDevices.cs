@@ -321,9 +321,9 @@ namespace mivanor.jalrevo.configurator.gateways.subforms {
             TestConnectionResult r = gt.testConnection(1000);
 
             bool res = false;
-            // NEED_LOGIN still allows reading here; any other result drops the device without
+            // LOGIN_REQUIRED still allows reading here; any other result drops the device without
             // listing it.
-            if(r == TestConnectionResult.NEED_LOGIN || r == TestConnectionResult.SUCCESS) {
+            if(r == TestConnectionResult.LOGIN_REQUIRED || r == TestConnectionResult.PASSED) {
                 gt.SmartEngineV4.readDeviceInformation(gt.Cache.DeviceInformation);
                 gt.SmartEngineV4.readEthernetParameters(gt.Cache.DeviceInformation);
                 gt.SmartEngineV4.readCloudAndGRIDParameters(gt.Cache.DeviceInformation);
