@@ -179,7 +179,7 @@ namespace mivanor.jalrevo.configurator.gateways
                         {
                             // CommonAttributes.DALI_102LoadAllBanks is a global setting read at
                             // call time, so changing it affects jobs that start later.
-                            art.DALIQuicks.loadAllDALI102Banks(chan, chan.Cache.Gears[j],
+                            DALIQuickAccess.loadAllDALI102Banks(chan, chan.Cache.Gears[j],
                                 CommonAttributes.DALI_102LoadAllBanks, pm, ref pm.Cancel.Value,
                                 ChannelMultiAccess.suplTexts["msgK15"]);
                         }
@@ -198,7 +198,7 @@ namespace mivanor.jalrevo.configurator.gateways
                     // successful attribute read.
                     if (art.DALIQuicks.loadDALI102MostData(channel, channel.Cache.Gears[j], ref pm.Cancel.Value))
                     {
-                        art.DALIQuicks.loadAllDALI102Banks(channel, channel.Cache.Gears[j],
+                        DALIQuickAccess.loadAllDALI102Banks(channel, channel.Cache.Gears[j],
                             CommonAttributes.DALI_102LoadAllBanks, pm, ref pm.Cancel.Value,
                             ChannelMultiAccess.suplTexts["msgK15"]);
                     }

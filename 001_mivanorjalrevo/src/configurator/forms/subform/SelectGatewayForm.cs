@@ -1000,7 +1000,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
             }
             else if (FoundGateways[idx].AccessLayer is LORBETOR4SimpleIPAccessImp)
             {
-                UInt64 tVersionCode = FoundGateways[idx].Cache.DeviceInformation.VersionCode;
+                UInt64 tVersionCode = (UInt64)FoundGateways[idx].Cache.DeviceInformation.VersionCode;
                 dvVersion.Text = ((tVersionCode >> 24) & 0xFF).ToString() + "." + ((tVersionCode >> 16) & 0xFF).ToString()
                     + ", " + ((tVersionCode >> 8) & 0xFF).ToString() + "." + ((tVersionCode) & 0xFF).ToString();
                 dvVerDate.Text = FoundGateways[idx].Cache.DeviceInformation.VersionDate.ToString();
@@ -1009,7 +1009,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
             }
             else
             {
-                UInt64 tVersionCode = FoundGateways[idx].Cache.DeviceInformation.VersionCode;
+                UInt64 tVersionCode = (UInt64)FoundGateways[idx].Cache.DeviceInformation.VersionCode;
                 dvVersion.Text = ((tVersionCode >> 24) & 0xFF).ToString() + "." + ((tVersionCode >> 16) & 0xFF).ToString()
                     + ", " + ((tVersionCode >> 8) & 0xFF).ToString() + "." + ((tVersionCode) & 0xFF).ToString();
                 dvVerDate.Text = FoundGateways[idx].Cache.DeviceInformation.VersionDate.ToString();
