@@ -2,23 +2,12 @@ using System;
 using System.Windows.Forms;
 
 
-using mivanor.utility;
 using mivanor.jalrevo;
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.configurator.wgui.dm;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.dt8;
-using mivanor.jalrevo.dali.channels;
-using mivanor.jalrevo.dali.arpeggio;
-using mivanor.jalrevo.agenv;
-using mivanor.jalrevo.agenv.dims;
 
 using mivanor.jalrevo.configurator;
-using mivanor.jalrevo.configurator.wgui;
-using mivanor.jalrevo.configurator.wgui.dataview;
-using mivanor.jalrevo.configurator.guiutil;
 
-using mivanor.jalrevo.configurator.wgui.logview;
 using mivanor.jalrevo.configurator.util;
 
 namespace mivanor.jalrevo.configurator.daliforms.gear102 {

@@ -3,7 +3,6 @@ using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.quickaccess;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -67,7 +66,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             {
                 if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.GROUP)
                     actDevice = ((APIDALIChannelControl)tpChnl).Cache.GearGroups[actDevice.ShortAddress.Address];
-                else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.BROADCASTS)
+                else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNADDRESSED)
                     actDevice = ((APIDALIChannelControl)tpChnl).Cache.GearUnaddr;
                 else
                     actDevice = ((APIDALIChannelControl)tpChnl).Cache.GearAll;
@@ -77,7 +76,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             {
                 selDGrp.SelectedIndex = actDevice.ShortAddress.Address + 2;
             }
-            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.BROADCASTS)
+            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNADDRESSED)
             {
                 selDGrp.SelectedIndex = 1;
             }

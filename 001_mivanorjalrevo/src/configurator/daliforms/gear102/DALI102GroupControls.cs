@@ -8,11 +8,9 @@ using ZXing.QrCode;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.dalidevices;
 
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.configurator.engines.advutil;
-using mivanor.jalrevo.configurator.dalidevices;
 using mivanor.jalrevo.configurator.gateways;
 using mivanor.jalrevo.configurator.daliforms.others;
 using mivanor.jalrevo.configurator.daliforms.gear102.subform;
@@ -544,7 +542,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
         {
             if (this.chnl == null || this.ignoreDaliGearBasic.doAllChnls
                     || this.ignoreDaliGearBasic.actDevice.ShortAddress.Type
-                            == DALIAddress.ADDRESS_TYPE.GROUP_ADDRESS)
+                            == DALIAddress.ADDRESS_TYPE.GROUP)
             {
                 return;
             }

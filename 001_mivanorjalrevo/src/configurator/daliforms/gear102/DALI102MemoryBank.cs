@@ -236,7 +236,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102 {
             if (actInput != null) {
 
                 gateway.DALIQuicks.CancelReading = false;
-                (gateway.DALIQuicks as MivanorDALIQuickAccess).loadAllDALI103Banks(gateway.Channels[actInput.ChannelID], this.actInput, pm, ref pm.Cancel.Value, suplTexts["msgK06"]);
+                gateway.DALIQuicks.loadAllDALI103Banks(gateway.Channels[actInput.ChannelID], this.actInput, pm, ref pm.Cancel.Value, suplTexts["msgK06"]);
                 Invoke(new Action(() => {
                     NotifierManager.notifyAttributeChanges(this, actInput, NotifierManager.EVENT_P1_DALI_INPUT_CHANGED, NotifierManager.EVENT_P2_DALI_INPUT_BANK_CHANGED, -1);
                 }));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.exception;
 using mivanor.jalrevo.dali.util;
 using mivanor.jalrevo.dali.objs;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.debug;
 using mivanor.jalrevo.configurator.daliforms.gear102.subform;
 
 namespace mivanor.jalrevo.configurator.daliforms.gear102

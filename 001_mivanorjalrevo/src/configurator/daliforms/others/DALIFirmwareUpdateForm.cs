@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using mivanor.jalrevo.configurator.util;
-using mivanor.jalrevo.configurator.daliforms.doForms;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
@@ -274,9 +273,9 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             {
                 chnl.physicalLayer.setOnline();
                 TestConnectionResult tcRes = chnl.physicalLayer.sendTest(600);
-                // If the test fails or is Impossible, the thread returns before quiescent mode is
-                // started. The finally block still closes the connection.
-                if ((((int)tcRes) == -1) || (tcRes == TestConnectionResult.Impossible)) return;
+                // If the test fails or the gateway still asks for a sign-in, the thread returns
+                // before quiescent mode is started. The finally block still closes the connection.
+                if ((((int)tcRes) == -1) || (tcRes == TestConnectionResult.LOGIN_REQUIRED)) return;
                 chnl.CtrlInput.startQuiescent(DALIAddress.fromAllShortAddress());
                 if (Cancelled) return;
                 firmwareUpdateStart(chnl);

@@ -227,7 +227,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                 chnl.physicalLayer.setOnline(); TestConnectionResult connectionTest;
 
                 connectionTest = chnl.physicalLayer.sendTest(600);
-                if (connectionTest == TestConnectionResult.invalidMessageLength || connectionTest == TestConnectionResult.noResponse)
+                if (connectionTest == TestConnectionResult.FAILED)
                 { return; }
 
                 chnl.CtrlInput.startQuiescent(DALIAddress.fromAllShortAddress());

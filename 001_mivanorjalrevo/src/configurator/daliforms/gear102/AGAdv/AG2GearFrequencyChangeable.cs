@@ -1,11 +1,9 @@
-using mivanor.jalrevo.configurator.daliforms.general;
 using mivanor.jalrevo.configurator.util;
 using System.Collections.Generic;
 using System;
 using System.Windows.Forms;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali;
-using mivanor.general.util;
 
 namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
     public partial class AG2GearFrequencyChangeable : UserControl {

@@ -1,8 +1,8 @@
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.dali.errorhandle;
 using mivanor.jalrevo.dali.objs;
+using sonic.Debugger;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -311,7 +311,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                         // Group entries are only handled in hardware mode. Every cache path reads
                         // the source scene first, and that read is done only for non-group
                         // addresses. With hardware copy off, "G5" is skipped.
-                        if (dev.ShortAddress.Type != DALIAddress.ADDRESS_TYPE.GROUP_ADDRESS || oHWClone)
+                        if (dev.ShortAddress.Type != DALIAddress.ADDRESS_TYPE.GROUP || oHWClone)
                         {
                             for (int i = 0; i < scesv.Length; i++)
                             {
@@ -345,7 +345,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                                     // A single scene number copies only between two gears, into
                                     // the same scene number. A single gear with a single scene
                                     // does nothing.
-                                    if (dev.ShortAddress.Type != DALIAddress.ADDRESS_TYPE.GROUP_ADDRESS && dev2 != null)
+                                    if (dev.ShortAddress.Type != DALIAddress.ADDRESS_TYPE.GROUP && dev2 != null)
                                     {
                                         if (scen0 < 16 && scen0 >= 0)
                                         {
@@ -370,7 +370,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                                         {
                                             // The source scene is read from the gear first, and
                                             // nothing is written if that read fails.
-                                            if ((dev.ShortAddress.Type != DALIAddress.ADDRESS_TYPE.GROUP_ADDRESS) && DALIQuickAccess.loadDALI102OneSceneLevel(chnl, dev, scen0, ref pm.getCancelObject()))
+                                            if ((dev.ShortAddress.Type != DALIAddress.ADDRESS_TYPE.GROUP) && DALIQuickAccess.loadDALI102OneSceneLevel(chnl, dev, scen0, ref pm.getCancelObject()))
                                             {
                                                 dev2.DT8Color.Scenes[scen1].copyFrom(dev.DT8Color.Scenes[scen0]);
                                                 dev2.Scenes[scen1] = dev.Scenes[scen0];

@@ -2,17 +2,11 @@ using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali.config;
-using dali.aggre.agAPI;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using mivanor.jalrevo.dali.iotgw;
-using mivanor.jalrevo.dali.ezStackAPI;
-using dali.aggre.agDaliCommon;
 using System.Runtime;
 using System.Runtime.CompilerServices;
-using dali.aggre.dlPktUtils;
-using AGDALIEngine.ezAPI.cfgObjs;
 
 namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
 {
@@ -267,7 +261,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
             }
 
             // Sending to the lamps is queued, not done on the UI thread.
-            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
         }
 
         /// <summary>
@@ -362,7 +356,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                 rgbr.RGBWAF = (rgbr.RGBWAF & ~(0xffL << shftRgbw)) | (TempVal << shftRgbw);
             }
 
-            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
         }
 
         private void label51_Click(object sender, EventArgs e)
@@ -402,7 +396,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                     rgbr.OutputColorType = (short)modTo;
                 }
 
-                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
             }
 
         }
@@ -428,7 +422,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                     rgbr.OutputColorType = (short)modTo;
                 }
 
-                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
             }
         
         }
@@ -452,7 +446,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                     rgbr.OutputColorType = (short)modTo;
                 }
 
-                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
             }
             
 
@@ -476,7 +470,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                     rgbr.OutputColorType = (short)modTo;
                 }
 
-                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
             }
             
         }
@@ -510,7 +504,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                 }
             }
 
-            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
 
         }
         private void yCor_TextChanged(object sender, EventArgs e)
@@ -540,7 +534,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                 }
             }
 
-            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
         
         }
         
@@ -571,7 +565,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                 }
             }
 
-            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
         }
         
        
@@ -593,7 +587,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                     rgbr.OutputColorType = (short)modTo;
                 }
 
-                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine);
+                DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null);
             }
             
         }
