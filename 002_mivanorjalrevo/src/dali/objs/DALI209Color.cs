@@ -511,14 +511,14 @@ public class DALI209Color
 	{
 		for (int i = 0; i < Scenes.Length; i++)
 		{
-			SerializeSaver.saveToStream(otBuf, "Scenes_" + $"{i}", Scenes[i].serializeSave(), isLast: true);
+			SerializeSaver.saveToStream(otBuf, "Scenes_" + $"{i}", Scenes[i].serializeSave(), addCommon: true);
 		}
-		SerializeSaver.saveToStream(otBuf, "PowerOnLevel", PowerOnLevel.serializeSave(), isLast: true);
-		SerializeSaver.saveToStream(otBuf, "SystemFailureLevel", SystemFailureLevel.serializeSave(), isLast: true);
-		SerializeSaver.saveToStream(otBuf, "FeatureStatus", $"{FeatureStatus.ToAsByte()}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "RGBWAFControl", $"{RGBWAFControl.ToAsByte()}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "ColorStatus", $"{ColorStatus.ToAsByte()}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "TypeFeatures", $"{TypeFeatures.ToAsByte()}", isLast: true);
+		SerializeSaver.saveToStream(otBuf, "PowerOnLevel", PowerOnLevel.serializeSave(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "SystemFailureLevel", SystemFailureLevel.serializeSave(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "FeatureStatus", $"{FeatureStatus.ToAsByte()}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "RGBWAFControl", $"{RGBWAFControl.ToAsByte()}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "ColorStatus", $"{ColorStatus.ToAsByte()}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "TypeFeatures", $"{TypeFeatures.ToAsByte()}", addCommon: true);
 		List<string> list = new List<string>();
 		list.Add(CurrentColorType.ToString());
 		// Unused placeholder kept so the CurrentValues array positions match what the loader
@@ -542,9 +542,9 @@ public class DALI209Color
 		}
 		// CurrentValues holds 11 scalar values plus 6 groups of 4 primary values, 35 tokens in
 		// total.
-		SerializeSaver.saveToStream(otBuf, "CurrentValues", list.ToArray(), isLast: true);
-		SerializeSaver.saveToStream(otBuf, "EnabledChannels", $"{EnabledChannels}", isLast: true);
-		SerializeSaver.saveToStream(otBuf, "PowerRatio", $"{PowerRatio}", isLast: true);
+		SerializeSaver.saveToStream(otBuf, "CurrentValues", list.ToArray(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "EnabledChannels", $"{EnabledChannels}", addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "PowerRatio", $"{PowerRatio}", addCommon: true);
 		otBuf.WriteLine("\"End\":\"End\"");
 	}
 
@@ -576,9 +576,9 @@ public class DALI209Color
 		EnabledChannels = tks.getSubTokenIntByName("EnabledChannels", 0);
 		PowerRatio = tks.getSubTokenIntByName("PowerRatio", 0);
 		serialTokens2 = tks.findSubTokenByName("CurrentValues");
-		// The array needs at least 39 entries or all current values are left unchanged; it is 35
-		// entries long when written by saveToStream.
-		if (serialTokens2 != null && serialTokens2.isArray && serialTokens2.values.Count >= 39)
+		// The array needs all 35 entries saveToStream writes, or all current values are left
+		// unchanged.
+		if (serialTokens2 != null && serialTokens2.isArray && serialTokens2.values.Count >= 35)
 		{
 			// A failed TryParse writes 0 into the target field, so it does not keep its earlier
 			// value.
