@@ -264,7 +264,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
          if (actDevice == null) return;
          if (gateway == null) return;
          if (tpChnl == null) return;
-         int shaddr = actDevice.ShortAddress;
+         int shaddr = actDevice.ShortAddress.Address;
          switch (p2)
          {
             case 1:

@@ -209,7 +209,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102 {
 			// writes the dimming curve, and any other value writes nothing.
 			if (this.tpChnl == null) return;
 			// #-----------------------------
-			UInt16 sa = this.actDevice.ShortAddress;
+			DALIAddress sa = this.actDevice.ShortAddress;
 			// #--------------
 			if (p2 == 1) this.tpChnl.CtrlLED.setFastFadetime(sa, (int)this.actDevice.DT6LED.LEDFastFadingTime);
 			else if (p2 == 2) this.tpChnl.CtrlLED.setDimmingCurve(sa, (int)this.actDevice.DT6LED.LEDDimCurve);
