@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.exception;
 using mivanor.jalrevo.dali.util;
 using mivanor.jalrevo.dali.objs;
 
@@ -210,7 +209,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102 {
 			// writes the dimming curve, and any other value writes nothing.
 			if (this.tpChnl == null) return;
 			// #-----------------------------
-			UInt16 sa = this.actDevice.ShortAddress;
+			DALIAddress sa = this.actDevice.ShortAddress;
 			// #--------------
 			if (p2 == 1) this.tpChnl.CtrlLED.setFastFadetime(sa, (int)this.actDevice.DT6LED.LEDFastFadingTime);
 			else if (p2 == 2) this.tpChnl.CtrlLED.setDimmingCurve(sa, (int)this.actDevice.DT6LED.LEDDimCurve);
