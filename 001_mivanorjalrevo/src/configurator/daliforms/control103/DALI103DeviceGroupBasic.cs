@@ -1,5 +1,4 @@
 using mivanor.jalrevo.configurator.daliforms.control103.subform;
-using mivanor.jalrevo.configurator.exesuites;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
@@ -80,7 +79,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             {
                 this.selDGrp.SelectedIndex = ((int)actDevice.ShortAddress.Address) + 2;
             }
-            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNASSIGNED)
+            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNADDRESSED)
             {
                 this.selDGrp.SelectedIndex = 1;
             }
@@ -137,7 +136,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             {
                 actDevice = tpChnl.Cache.InputGroups[actDevice.ShortAddress.Address];
             }
-            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNASSIGNED)
+            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNADDRESSED)
             {
                 actDevice = tpChnl.Cache.InputUnaddr;
             }
@@ -152,7 +151,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             {
                 this.selDGrp.SelectedIndex = ((int)actDevice.ShortAddress.Address) + 2;
             }
-            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNASSIGNED)
+            else if (actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.UNADDRESSED)
             {
                 this.selDGrp.SelectedIndex = 1;
             }

@@ -1,4 +1,3 @@
-using mivanor.jalrevo.configurator.daliforms.subcontrols;
 
 namespace mivanor.jalrevo.configurator.daliforms.control103
 {

@@ -8,7 +8,6 @@ using mivanor.jalrevo.configurator.gateways;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.objs;
 
-using mivanor.jalrevo.configurator.daliforms.subcontrols;
 
 namespace mivanor.jalrevo.configurator.daliforms.control103
 {
@@ -307,7 +306,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
         private void button17_Click(object sender, EventArgs e)
         {
             if (this.ignoreDalI103DeviceGroupBasic.doAllChnls || this.chnl == null
-                 || this.ignoreDalI103DeviceGroupBasic.actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.DALI_ADDR_NO_ADDRESS) return;
+                 || this.ignoreDalI103DeviceGroupBasic.actDevice.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.NOADDRESS) return;
             DALIAddress oaddr = this.ignoreDalI103DeviceGroupBasic.actDevice.ShortAddress;
             EnterNewShortAddressForm ef = new EnterNewShortAddressForm(oaddr.Address);
             ef.ShowDialog();

@@ -148,7 +148,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             // These CT fields are visible only while incCCT is checked.
             CCTControls = new Control[] { label35, label37, label38, label41, InstAGCTArcTop, InstAGCTArcBTM, InstAGCTTop, InstAGCTBTM };
 
-            reorder = new GroupBoxReorder(new GroupBox[] { }, lbMDPBTN, components, lbSHTMER);
+            reorder = new GroupBoxReorder(new GroupBox[] { }, lbMDPBTN, components, lbSHTMER, 0);
             AdvAList = new GroupBox[] { gbp2_4, gbp2_5, gbp2_7b };
             smengEnables = new CheckBox[] { doEnable1, doEnable2 };
             smengDisables = new CheckBox[] { doDisable1, doDisable2 };

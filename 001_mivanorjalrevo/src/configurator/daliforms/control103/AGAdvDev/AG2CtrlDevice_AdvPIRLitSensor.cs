@@ -11,7 +11,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
     using mivanor.jalrevo.dali;
     using mivanor.jalrevo.dali.api;
     using mivanor.jalrevo.dali.objs;
-    using mivanor.jalrevo.dali.impl;
 
     #endregion
 
@@ -104,7 +103,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             // stored as-is in bank byte 0x04.
             for (int i = 0; i < 22; ++i) { tgrAmbient.Items.Add(i.ToString() + "/21"); }
             ///////////
-            reorder = new GroupBoxReorder(new GroupBox[0], this.lbMDPBTN, this.components, this);
+            reorder = new GroupBoxReorder(new GroupBox[0], this.lbMDPBTN, this.components, this, 0);
             // Starts with the A list until changeEngagedDevice reads the option byte.
             reorder.changeGroupBox(AdvAList);
         }

@@ -52,7 +52,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
         /// Each page is created once and then reused for every device of its kind until clearnUp
         /// releases them.
         /// </summary>
-        private static AG2CtrlDevice_None AdvanceNone;
+        private static AGAdvInst.AG2CtrlInst_None AdvanceNone;
         private static AG2Ctrl_TouchPadSense AdvTouch;
         private static AG2CtrlDevice_PIRLIGHTV3_Quick AdvPIRQuick;
         private static AG2CtrlDevice_AdvPIRLitSensor AdvPIRLitA1;
@@ -98,7 +98,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
             }
             // The None page is created and initialised here but never returned by this method.
             if (AdvanceNone == null) {
-                AdvanceNone = new AG2CtrlDevice_None();
+                AdvanceNone = new AGAdvInst.AG2CtrlInst_None();
                 initPage(AdvanceNone); 
             } 
 

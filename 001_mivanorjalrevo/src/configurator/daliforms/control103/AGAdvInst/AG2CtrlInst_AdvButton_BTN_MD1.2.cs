@@ -10,11 +10,8 @@ using ZXing.Common;
 
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.utils.net;
-using mivanor.jalrevo.control;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst;
-using mivanor.jalrevo.interfaces;
 using mivanor.jalrevo.dali;
 
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.configurator.daliforms.control103.optForm;
+using static mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst.AG2CtrlInst_AdvDimmer_BTN_MD1;
 
 namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 {

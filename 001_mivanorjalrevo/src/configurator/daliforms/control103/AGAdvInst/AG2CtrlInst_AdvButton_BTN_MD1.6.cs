@@ -1,4 +1,3 @@
-using mivanor.jalrevo.configurator.daliforms.control103.AGInputUpload;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -381,7 +381,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
 
             // The reorderer is created with no group boxes. The lists built below are handed over
             // later, when the display mode is worked out.
-            reorder = new GroupBoxReorder(new GroupBox[0], lbMDPBTN, components, rbAdvSetup);
+            reorder = new GroupBoxReorder(new GroupBox[0], lbMDPBTN, components, rbAdvSetup, 0);
 
             // Sim1List and Sim2List share gbp2_1 and gbp2_3c and differ only in the last box. The
             // advanced list holds all seven top-level boxes.

@@ -2,15 +2,11 @@ using System;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.configurator.lang;
-using mivanor.jalrevo.configurator.devices;
 
 namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 {
     public partial class AG2CtrlInst_AdvDimmer_BTN_MD1 : System.Windows.Forms.UserControl, ControlInstanceFullUploader, LanguagChangable, AdvanceButtonOptionChanger
     {
-        private bool unlocked = false;
-
         public void updateInstData()
         {
             if (actDevice == null) return;

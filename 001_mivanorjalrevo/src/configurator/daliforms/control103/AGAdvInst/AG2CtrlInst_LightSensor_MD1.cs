@@ -1173,12 +1173,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 Thread.Sleep(200);
             }
             long offvalue = 0, offvalue1 = 0;
-            offvalue = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+            offvalue = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
             if (true == pm.isCancel())
             {
                 return;
             }
-            offvalue1 = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+            offvalue1 = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
             if (true == pm.isCancel())
             {
                 return;
@@ -1194,12 +1194,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                     break;
                 }
                 Thread.Sleep(200);
-                offvalue = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+                offvalue = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
                 if (true == pm.isCancel())
                 {
                     return;
                 }
-                offvalue1 = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+                offvalue1 = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
                 if (true == pm.isCancel())
                 {
                     return;
@@ -1218,12 +1218,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             }
             long onvalue1 = 0, onvalue2 = 0;
 
-            onvalue1 = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+            onvalue1 = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
             if (true == pm.isCancel())
             {
                 return;
             }
-            onvalue2 = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+            onvalue2 = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
             if (true == pm.isCancel())
             {
                 return;
@@ -1235,12 +1235,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                     break;
                 }
                 Thread.Sleep(200);
-                onvalue1 = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+                onvalue1 = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
                 if (true == pm.isCancel())
                 {
                     return;
                 }
-                onvalue2 = gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
+                onvalue2 = (long)gateway.DALIQuicks.getDALI103InstanceInputValue(tpChnl, actDevice.Instances[InstNo], ref pm.Cancel.Value);
                 if (true == pm.isCancel())
                 {
                     return;

@@ -9,7 +9,6 @@ using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.configurator.security;
 
 namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
 

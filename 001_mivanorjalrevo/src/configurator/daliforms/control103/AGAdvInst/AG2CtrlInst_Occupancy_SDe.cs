@@ -57,7 +57,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 			ydetList = new GroupBox[] { gbp2_2 };
 			// The reorder starts with no group boxes; changeEngagedDevice hands it ydetList on
 			// every device change.
-			reorder = new util.GroupBoxReorder(new GroupBox[] { }, panel1, components, lbIRSSN);
+			reorder = new util.GroupBoxReorder(new GroupBox[] { }, panel1, components, lbIRSSN, 0);
 			stopHandleEvents = false;
 		}
 

@@ -21,4 +21,14 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
         public static int INP_CTRL_BANK = 4;
         public static int ExpectBankSize = 80;
     }
+    /// <summary>
+    /// Entries of the 2-byte command lists after the 256 level slots, in the order the lists are
+    /// built (Turn On, Turn Off, Dim Up, Dim Down, Step Up, Step Down, Power Step Up/Down, then the
+    /// scenes from DEVICE_GROUP_16_31 + 8); QUERY_INP_DEV_INST_TYPE is the closing "NONE" entry.
+    /// </summary>
+    public enum DALI_103_CMD
+    {
+        ON_FORCED = 256, RESET = 257, STOP = 258, STEP_UP = 259, STEP_DOWN = 260, ON_STEP_UP = 261, UP = 262, DOWN = 263,
+        DEVICE_GROUP_16_31 = 256, QUERY_INP_DEV_INST_TYPE = 288,
+    }
 }

@@ -171,7 +171,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                     // example, InstanceSequence 2 needs at least 7 banks.
                     if (DaliCInputsItem.Banks.Count <= 4 + acdev.InstanceSequence)
                         return AdvanceNone;
-                    mivanor.jalrevo.dali.objs.DALI103InptBankItem memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
+                    mivanor.jalrevo.dali.objs.DALI10xMemoryBank memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
                     // The memory length is checked before reading Memory[1] so the index cannot go
                     // out of range.
                     if (memoryA.Memory.Count < 64)
@@ -272,7 +272,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 {
                     if (DaliCInputsItem.Banks.Count <= 4 + acdev.InstanceSequence)
                         return AdvanceNone;
-                    mivanor.jalrevo.dali.objs.DALI103InptBankItem memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
+                    mivanor.jalrevo.dali.objs.DALI10xMemoryBank memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
                     if (memoryA.Memory.Count < 80)
                         return AdvanceNone;
 
@@ -327,7 +327,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 {
                     if (DaliCInputsItem.Banks.Count <= 4 + acdev.InstanceSequence)
                         return AdvanceNone;
-                    mivanor.jalrevo.dali.objs.DALI103InptBankItem memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
+                    mivanor.jalrevo.dali.objs.DALI10xMemoryBank memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
                     if (memoryA.Memory.Count < 64)
                         return AdvanceNone;
 
@@ -353,7 +353,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             {
                 if (DaliCInputsItem.Banks.Count <= 4 + acdev.InstanceSequence)
                     return AdvanceNone;
-                mivanor.jalrevo.dali.objs.DALI103InptBankItem memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
+                mivanor.jalrevo.dali.objs.DALI10xMemoryBank memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
                 if (memoryA.Memory.Count < 64)
                     return AdvanceNone;
 
@@ -390,7 +390,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             {
                 if (DaliCInputsItem.Banks.Count <= 4 + acdev.InstanceSequence)
                     return AdvanceNone;
-                mivanor.jalrevo.dali.objs.DALI103InptBankItem memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
+                mivanor.jalrevo.dali.objs.DALI10xMemoryBank memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
                 if (memoryA.Memory.Count < 64)
                     return AdvanceNone;
 
@@ -414,7 +414,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             {
                 if (DaliCInputsItem.Banks.Count <= 4 + acdev.InstanceSequence)
                     return AdvanceNone;
-                mivanor.jalrevo.dali.objs.DALI103InptBankItem memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
+                mivanor.jalrevo.dali.objs.DALI10xMemoryBank memoryA = DaliCInputsItem.Banks[4 + acdev.InstanceSequence];
                 if (memoryA.Memory.Count < 64)
                     return AdvanceNone;
 
@@ -447,7 +447,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 // Old buttons carry their identity in bank 2, not in an instance bank at 4+n.
                 if (DaliCInputsItem.Banks.Count <= 2)
                     return AdvanceNone;
-                mivanor.jalrevo.dali.objs.DALI103InptBankItem memoryA = DaliCInputsItem.Banks[2];
+                mivanor.jalrevo.dali.objs.DALI10xMemoryBank memoryA = DaliCInputsItem.Banks[2];
                 if (memoryA.Memory == null)
                     return AdvanceNone;
                 if (memoryA.Memory.Count < 32)

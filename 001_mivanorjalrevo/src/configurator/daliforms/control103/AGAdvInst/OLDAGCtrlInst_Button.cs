@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using mivanor.utility.log;
-using mivanor.utility.helper;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.configurator.util;

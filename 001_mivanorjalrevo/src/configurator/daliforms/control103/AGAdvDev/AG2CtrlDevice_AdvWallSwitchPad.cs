@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator.util;
-using mivanor.jalrevo.configurator.daliforms.control;
-using mivanor.jalrevo.configurator.daliforms.defs;
 using mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
@@ -245,7 +243,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
             } else {
                 rsdTime.Text = ((uint)actDevice.Instances[0].PushButtonRepeatTimer & 0xFF).ToString();
             }
-            lv = actDevice.Banks[OPTION_BANK].Memory[24] & 0xFF;
+            lv = (uint)(actDevice.Banks[OPTION_BANK].Memory[24] & 0xFF);
             // A count of 0 is shown as the "Infinitive" text, which rsdCounts_TextChanged maps
             // back to 0.
             if (lv <= 0) {
@@ -865,7 +863,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
                 }
             }
             if (sender == rsdCounts) {
-                lv = actDevice.Banks[OPTION_BANK].Memory[24] & 0xFF;
+                lv = (uint)(actDevice.Banks[OPTION_BANK].Memory[24] & 0xFF);
                 if (lv <= 0) {
                     rsdCounts.Text = suplTexts["msgK30"];
                 }
