@@ -5,7 +5,6 @@ using mivanor.jalrevo.configurator;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.uipages.simpleui.configui;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali.config;
 

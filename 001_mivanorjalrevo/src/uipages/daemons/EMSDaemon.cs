@@ -173,7 +173,7 @@ namespace mivanor.jalrevo.uipages.daemons
                     }
                     foreach (UICnfDeviceAccessParameter gr in uif.Regions[n].MemberUIs)
                     {
-                        if(gr.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.enableEnergyMeter))
+                        if(gr.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                             EMSGearList.Add(gr);
                     }
                 }
@@ -208,7 +208,7 @@ namespace mivanor.jalrevo.uipages.daemons
             UIConfiguration uif = emsCNF.mainUIFile();
             foreach (UICnfDeviceAccessParameter gr in reg.MemberUIs)
             {
-                if (gr.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.enableEnergyMeter))
+                if (gr.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                     emsList.Add(gr);
                 retList.Add(gr.MemberGear);
             }

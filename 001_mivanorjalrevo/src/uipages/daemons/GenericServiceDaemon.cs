@@ -2,7 +2,6 @@ using System;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using System.Threading;
-using mivanor.jalrevo.uipages.simpleui.configui;
 using mivanor.jalrevo.uipages.simpleui;
 using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.implement.smpip;

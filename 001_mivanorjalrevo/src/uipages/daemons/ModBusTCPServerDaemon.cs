@@ -273,20 +273,23 @@ namespace mivanor.jalrevo.uipages.daemons
 
         private static int getRegisterData(int unitID, int addre)
         {
-            if (unitID == 32)       //0x20
+            // Units 0x20..0x3D address the channels of all gateways in turn: 0x20 is the first
+            // gateway's first channel.
+            if (unitID >= 32 && unitID < 62)
             {
                 if (cnfFile == null) { return 0; }
 
                 DALIChannelControl currChannel = null;
+                int chnlNo = unitID - 32;
 
                 for (int gwID = 0; gwID < cnfFile.Gateways.Count; gwID++)
                 {
-                    if (unitID < cnfFile.Gateways[gwID].Channels.Length)
+                    if (chnlNo < cnfFile.Gateways[gwID].Channels.Length)
                     {
-                        currChannel = cnfFile.Gateways[gwID].Channels[unitID];
+                        currChannel = cnfFile.Gateways[gwID].Channels[chnlNo];
                         break;
                     }
-                    unitID -= cnfFile.Gateways[gwID].Channels.Length;
+                    chnlNo -= cnfFile.Gateways[gwID].Channels.Length;
                 }
 
                 if (currChannel == null) { return 0; }
@@ -697,20 +700,23 @@ namespace mivanor.jalrevo.uipages.daemons
 
         private static void setRegisterData(int unitID, int addre, int data)
         {
-            if (unitID == 32)       //0x20
+            // Units 0x20..0x3D address the channels of all gateways in turn: 0x20 is the first
+            // gateway's first channel.
+            if (unitID >= 32 && unitID < 62)
             {
                 if (cnfFile == null) { return; }
 
                 DALIChannelControl currChannel = null;
+                int chnlNo = unitID - 32;
 
                 for (int gwID = 0; gwID < cnfFile.Gateways.Count; gwID++)
                 {
-                    if (unitID < cnfFile.Gateways[gwID].Channels.Length)
+                    if (chnlNo < cnfFile.Gateways[gwID].Channels.Length)
                     {
-                        currChannel = cnfFile.Gateways[gwID].Channels[unitID];
+                        currChannel = cnfFile.Gateways[gwID].Channels[chnlNo];
                         break;
                     }
-                    unitID -= cnfFile.Gateways[gwID].Channels.Length;
+                    chnlNo -= cnfFile.Gateways[gwID].Channels.Length;
                 }
 
                 if (currChannel == null) { return; }

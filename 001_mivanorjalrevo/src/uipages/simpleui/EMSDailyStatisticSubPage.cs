@@ -575,7 +575,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             }
         }
         /// <summary>
-        /// Entry 0 is "All", followed by the EMSCON members in MemberUIs order; onDeviceSelected
+        /// Entry 0 is "All", followed by the DALI_DATA members in MemberUIs order; onDeviceSelected
         /// rebuilds the same filtered list so its indices match this one.
         /// </summary>
         public void updateDeviceList()
@@ -586,7 +586,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             {
                 for (int i = 0; i < selectedRegion.MemberUIs.Count; i++)
                 {
-                    if (selectedRegion.MemberUIs[i].UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSCON))
+                    if (selectedRegion.MemberUIs[i].UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                     {
                         gearOps.Add(selectedRegion.MemberUIs[i].MemberGear.DisplayName);
                     }
@@ -594,7 +594,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             }
         }
         /// <summary>
-        /// Null selects every EMSCON gear across all regions. The label text begins with the same
+        /// Null selects every DALI_DATA gear across all regions. The label text begins with the same
         /// prefix that label1_MouseClick measures to decide which popup to open.
         /// </summary>
         private void setSelectedRegion(UICnfRegion regs)
@@ -608,7 +608,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                 {
                     foreach(UICnfDeviceAccessParameter tmpD in tmpR.MemberUIs)
                     {
-                        if (tmpD.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSCON))
+                        if (tmpD.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                         {
                             newGears.Add(tmpD.MemberGear);
                         }
@@ -629,7 +629,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     gears.Clear();
                     foreach (UICnfDeviceAccessParameter tmpD in selectedRegion.MemberUIs)
                     {
-                        if (tmpD.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSCON))
+                        if (tmpD.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                         {
                             gears.Add(tmpD.MemberGear);
                         }
@@ -822,7 +822,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                 List<UICnfDeviceAccessParameter> emsMembers = new List<UICnfDeviceAccessParameter>();
                 foreach (UICnfDeviceAccessParameter tmpD in selectedRegion.MemberUIs)
                 {
-                    if (tmpD.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSCON))
+                    if (tmpD.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                     {
                         emsMembers.Add(tmpD);
                     }

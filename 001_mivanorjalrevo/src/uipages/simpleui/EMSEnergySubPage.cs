@@ -286,7 +286,7 @@ namespace mivanor.jalrevo.uipages.simpleui
         }
 
         /// <summary>
-        /// Only members with ShowLogDetail are monitored. For "all", the list is built outside the
+        /// Only members with DALI_DATA are monitored. For "all", the list is built outside the
         /// lock and swapped in, so the lock is held briefly. A gear listed in several regions is
         /// added once per region. If uiFile or its Regions is null, the current list is left
         /// unchanged.
@@ -302,7 +302,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     {
                         foreach (UICnfDeviceAccessParameter unit in tmpreg.MemberUIs)
                         {
-                            if (unit.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.ShowLogDetail))
+                            if (unit.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                             {
                                 tmpgears.Add(unit.MemberGear);
                             }
@@ -322,7 +322,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     gears.Clear();
                     foreach (UICnfDeviceAccessParameter unit in regs.MemberUIs)
                     {
-                        if (unit.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.ShowLogDetail))
+                        if (unit.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                         {
                             gears.Add(unit.MemberGear);
                         }

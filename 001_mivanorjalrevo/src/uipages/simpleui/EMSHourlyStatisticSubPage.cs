@@ -482,7 +482,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             {
                 for (int a = 0; a < selectedRegion.MemberUIs.Count; a++)
                 {
-                    if (selectedRegion.MemberUIs[a].UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSUse))
+                    if (selectedRegion.MemberUIs[a].UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                     {
                         gearOps.Add(selectedRegion.MemberUIs[a].MemberGear.DisplayName);
                     }
@@ -502,7 +502,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                 {
                     foreach (UICnfDeviceAccessParameter uic in uir.MemberUIs)
                     {
-                        if (uic.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSUse))
+                        if (uic.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                         {
                             tmpGList.Add(uic.MemberGear);
                         }
@@ -522,7 +522,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     gears.Clear();
                     foreach (UICnfDeviceAccessParameter uic in selectedRegion.MemberUIs)
                     {
-                        if (uic.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSUse))
+                        if (uic.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                         {
                             gears.Add(uic.MemberGear);
                         }
@@ -749,7 +749,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                 List<UICnfDeviceAccessParameter> emsUIs = new List<UICnfDeviceAccessParameter>();
                 foreach (UICnfDeviceAccessParameter uc in selectedRegion.MemberUIs)
                 {
-                    if (uc.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.EMSUse))
+                    if (uc.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
                     {
                         emsUIs.Add(uc);
                     }

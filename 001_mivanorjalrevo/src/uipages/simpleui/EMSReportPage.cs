@@ -1,6 +1,5 @@
 using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.config.luminaire;
 using mivanor.jalrevo.uipages.simpleui.msgbox;
 using mivanor.jalrevo.uipages.simpleui.util;
 using System;

@@ -193,8 +193,8 @@ namespace mivanor.jalrevo.uipages.simpleui
 			}
 
 			// The colour temperature is added only when the output level is known and the device
-			// has the WarmCool option.
-			if (val != this.tmpST6 && dev.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.WarmCool))
+			// has the COLOR_TEMPERATURE option.
+			if (val != this.tmpST6 && dev.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.COLOR_TEMPERATURE))
 			{
 				int ct = dev.MemberGear.DT8Color.currentCTinKelvin();
 				// Rounds the colour temperature to the nearest 100 K. A remainder above 50 rounds
@@ -204,10 +204,10 @@ namespace mivanor.jalrevo.uipages.simpleui
 			}
 
 			string Usagestr = "";
-			if (dev.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DriverUsage))
+			if (dev.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA))
 			{
 				DALIData usage = dev.MemberGear.EMSData;
-				// Energy readings appear only with the DriverUsage option, EMS data present and
+				// Energy readings appear only with the DALI_DATA option, EMS data present and
 				// the gear on the EMS read list. Otherwise only the record time line is shown.
 				if (usage != null && EMSDaemon.isGearOnEMSReadList(dev))
 				{
@@ -534,14 +534,14 @@ namespace mivanor.jalrevo.uipages.simpleui
 					reg.MemberUIs[i].MemberGear.selfRecallScene(sceneID);
 				}
 
-				if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.SHORT_BROADCAST_MODE_SELECT)
+				if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.ALL)
 				{
 					for (int j = 0; j < ((APIDALIChannelControl)chl).Cache.Gears.Length; j++)
 					{
 						((APIDALIChannelControl)chl).Cache.Gears[j].selfRecallScene(sceneID);
 					}
 				}
-				else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.SHORT_GROUP_MODE_SELECT)
+				else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.GROUP)
 				{
 					for (int j = 0; j < ((APIDALIChannelControl)chl).Cache.Gears.Length; j++)
 					{
@@ -553,7 +553,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 						}
 					}
 				}
-				else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.SHORT_ADDRESS_MODE)
+				else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL)
 				{
 					((APIDALIChannelControl)chl).Cache.Gears[GroupGear.ShortAddress.Address % 64].selfRecallScene(sceneID);
 				}

@@ -2,7 +2,6 @@ using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.uipages.hmimsg;
 using mivanor.jalrevo.uipages.simpleui.msgbox;
 using mivanor.jalrevo.uipages.simpleui.util;
 using mivanor.jalrevo.util;
@@ -290,7 +289,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                         selReg.MemberUIs[i].MemberGear.selfRecallScene(sceneID);
                     }
                 }
-                if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.BROADCAST)
+                if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.ALL)
                 {
                     for (int i = 0; i < ((APIDALIChannelControl)channel).Cache.Gears.Length; i++)
                     {
@@ -306,7 +305,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                         if (gear.Groups[GroupGear.ShortAddress.Address % 16]) gear.selfRecallScene(sceneID);
                     }
                 }
-                else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.GEAR)
+                else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL)
                 {
                     ((APIDALIChannelControl)channel).Cache.Gears[GroupGear.ShortAddress.Address % 64].selfRecallScene(sceneID);
                 }
@@ -618,7 +617,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     panel3.Controls.Add(tmpmode);
                     addedControls.Add(tmpmode);
 
-                    if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.OC_LUM_OPTION_ARC))
+                    if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.DIMMER))
                     {
                         var bt =
                         DimmerBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Dimmer, i, -1);
@@ -626,7 +625,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                         // and the on/off bar wins when both exist.
                         tmpmode.Tag = bt;
                     }
-                    if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.OC_LUM_OPTION_ONOFF_STOP))
+                    if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.ON_OFF_STOP))
                     {
                         var bt =
                         OnOffBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.OnOffStop, i, -1);
@@ -915,19 +914,19 @@ namespace mivanor.jalrevo.uipages.simpleui
                             if (vl.Driver.DT8.OutputColorType == 0)
                             {
                                 vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
-                                if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.OC_LUM_OPTION_CT)) break;
+                                if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.COLOR_TEMPERATURE)) break;
                                 else continue;
                             }
                             if (vl.Driver.DT8.OutputColorType == DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE)
                             {
                                 vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_RGBWAF;
-                                if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.OC_LUM_OPTION_COLOR)) break;
+                                if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.FULL_COLOR)) break;
                                 else continue;
                             }
                             if (vl.Driver.DT8.OutputColorType == DALI209Color.COLOR_TYPE_RGBWAF)
                             {
                                 vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_XY_COORDINATE;
-                                if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.OC_LUM_OPTION_COLOR_XY)) break;
+                                if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.XY_COORDINATE)) break;
                                 else continue;
                             }
                             if (vl.Driver.DT8.OutputColorType == DALI209Color.COLOR_TYPE_XY_COORDINATE)
@@ -936,7 +935,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                                 break;
                             }
                             vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
-                            if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.OC_LUM_OPTION_CT)) break;
+                            if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.COLOR_TEMPERATURE)) break;
                         } while (true);
                     }
                     // Which bars exist depends on the colour type, so the whole page is rebuilt.

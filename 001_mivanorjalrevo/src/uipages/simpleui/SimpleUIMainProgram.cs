@@ -107,12 +107,12 @@ namespace mivanor.jalrevo.uipages.simpleui
             if (agw != null)
             {
                 agw.AccessLayer.setOnline();
-                if (agw.lastTestConnection() == TestConnectionResult.CONNECTION_FAIL)
+                if (agw.lastTestConnection() == TestConnectionResult.FAILED)
                 {
                     if (!agw.isConnected())
                     {
                         TestConnectionResult tcr = agw.testConnection(1500);
-                        if (tcr == TestConnectionResult.CONNECTION_FAIL)
+                        if (tcr == TestConnectionResult.FAILED)
                         {
                             this.Invoke(new Action(() =>
                             {

@@ -7,6 +7,7 @@ using System.IO.Ports;
 using System.Windows.Forms;
 
 using mivanor.jalrevo.configurator;
+using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.implement.ble;
@@ -30,7 +31,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 		private string[] PortList = new string[0];
 		private WinBLEScanner bleScan = new WinBLEScanner();
 		private List<BLEDevices> foundBLEs = new List<BLEDevices>();
-		private LORBETOR3IPGatewaySearcher searcher = new LORBETOR3IPGatewaySearcher();
+		private IPV3Discoverer searcher = new IPV3Discoverer(new List<MivanorGateway>());
 		private string Type3FileName = "";
 		
 		private int selectedGateway = 0;
@@ -394,7 +395,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 			// A gateway reporting either configuration version needs a login first. If the parent
 			// is not SimpleUIMainProgram, control falls through and the UI file is loaded
 			// directly.
-			if (ret == TestConnectionResult.CFG_OLD_VERSION || ret == TestConnectionResult.CFG_NEW_VERSION)
+			if (ret == TestConnectionResult.LOGIN_REQUIRED)
 			{
 				Control parent = this.Parent;
 				if (parent is SimpleUIMainProgram)
@@ -403,7 +404,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 					return 1;
 				}
 			}
-			else if (ret == TestConnectionResult.CONNECT_ERROR)
+			else if (ret == TestConnectionResult.FAILED)
 			{
 				return -1;
 			}

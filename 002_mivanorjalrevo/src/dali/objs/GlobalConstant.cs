@@ -12,8 +12,8 @@ namespace mivanor.jalrevo.dali.objs
             ColorGreen = 1,
             ColorBlue = 2,
             ColorWhite = 3,
-            ColorAmber = 5,
-            ColorFree = 6
+            ColorAmber = 4,
+            ColorFree = 5
         };
 
         public int[] PrimNoDimLevel = new int[6];

@@ -1,5 +1,4 @@
 using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.configurator.manager;
 using mivanor.jalrevo.configurator.util;
 using System;
 using System.Drawing;

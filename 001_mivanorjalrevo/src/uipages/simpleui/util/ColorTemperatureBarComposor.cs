@@ -93,7 +93,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 // K.
                 double k = ((endCK - fromCK) * i) / (this.SliderWidth) + fromCK;
                 k = 1000000.0 / k;
-                Pen pen = new Pen(Color.FromArgb(ColorGraphicGenerator.convertKelvin2RGB(k)));
+                Pen pen = new Pen(Color.FromArgb((int)ColorGraphicGenerator.convertKelvin2RGB(k)));
                 /* 
                  *  向右绘制， 
                  *  1.x点随着循环横向递增， 
@@ -145,7 +145,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             // Value is in mirek; 1000000 / mirek converts it to kelvin, e.g. 200 gives 5000 K.
             kelvin = 1000000 / kelvin;
             /* 绘制移动点 */
-            SolidBrush sb = new SolidBrush(Color.FromArgb(ColorGraphicGenerator.convertKelvin2RGB((double)kelvin)));
+            SolidBrush sb = new SolidBrush(Color.FromArgb((int)ColorGraphicGenerator.convertKelvin2RGB((double)kelvin)));
             g.FillRectangle(sb, new Rectangle(movepos + swp - bhei, sht, bhei * 2, rgbBitMap.Height - sht * 2));
 
             g.DrawRectangle(transBrush, new Rectangle(movepos + swp - bhei, sht, bhei * 2, rgbBitMap.Height - sht * 2));
@@ -169,7 +169,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             vl.DisplayValue.Text = (1000000 / vl.Value).ToString() + "K";
 
             vl.Driver.DT8.ColorTemperature = vl.Value;
-            vl.Driver.DT8.OutputColorType = mivanor.jalrevo.dali.objs.DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
+            vl.Driver.DT8.OutputColorType = (short)mivanor.jalrevo.dali.objs.DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
 
             return bitmap;
         }

@@ -1,5 +1,4 @@
 using mivanor.jalrevo.configurator.util;
-using mivanor.jalrevo.uipages.simpleui.lake;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -188,7 +188,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             FileStream ioStream = new FileStream(dirWork.FullName + @"\" + LastConfigurationTemp, FileMode.Create, FileAccess.Write);
             StreamWriter ioWrite = new StreamWriter(ioStream);
 
-            gw.saveToStream(ioWrite as System.IO.TextWriter);
+            gw.saveToStream(ioWrite);
 
             ioWrite.Close();
             ioStream.Close();

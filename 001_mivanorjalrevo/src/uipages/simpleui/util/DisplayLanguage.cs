@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using mivanor.jalrevo.uiformclass;
 
 namespace mivanor.jalrevo.uipages.simpleui.util
 {

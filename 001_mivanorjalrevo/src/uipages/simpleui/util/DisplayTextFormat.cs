@@ -1,5 +1,3 @@
-using mivanor.jalrevo.aged.agdali888;
-using mivanor.jalrevo.aged.agdali888.util3;
 using System;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.dali.dalidevice;
 using mivanor.jalrevo.dali.objs;
 using System;
 using System.Collections.Generic;
@@ -188,9 +187,9 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             if (vl.ValueB >= 254) vl.DisplayValueB.Text = "B:100%";
             else vl.DisplayValueB.Text = "B:" + ((vl.ValueB / 254f) * 100).ToString("0.0") + "%";
             // All three channels are set before the output colour type is switched to RGBWAF.
-            vl.Driver.DT8.setRGBWAF(vl.ValueR, DALI209ColorOutputState.ColorIndex.RX);
-            vl.Driver.DT8.setRGBWAF(vl.ValueG, DALI209ColorOutputState.ColorIndex.GY);
-            vl.Driver.DT8.setRGBWAF(vl.ValueB, DALI209ColorOutputState.ColorIndex.BZ);
+            vl.Driver.DT8.setRGBWAF(vl.ValueR, DALI209ColorOutputState.ColorIndex.ColorRed);
+            vl.Driver.DT8.setRGBWAF(vl.ValueG, DALI209ColorOutputState.ColorIndex.ColorGreen);
+            vl.Driver.DT8.setRGBWAF(vl.ValueB, DALI209ColorOutputState.ColorIndex.ColorBlue);
             vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_RGBWAF;
         }
 
@@ -330,9 +329,9 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 vl.Driver = groupDimData;
 
             //更新RGBW數值
-            vl.ValueR = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.RX);
-            vl.ValueG = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.GY);
-            vl.ValueB = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.BZ);
+            vl.ValueR = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorRed);
+            vl.ValueG = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorGreen);
+            vl.ValueB = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorBlue);
             Button oRed = new System.Windows.Forms.Button();
             oRed.Width = tpPBox.Size.Width;
             // The bar spans three label rows plus the two margin gaps between them, covering the

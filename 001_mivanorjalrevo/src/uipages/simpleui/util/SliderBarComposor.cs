@@ -128,7 +128,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             // 刷新并显示
             vl.OwnerBar.BackgroundImage = buffBox;
 
-            if (vl.Type == DimmerBarValues.DimmerBarType.Dimming)
+            if (vl.Type == DimmerBarValues.DimmerBarType.Dimmer)
             {
                 // Dimming shows the gear's percentage for the arc level, not a linear share of
                 // 254. Three decimals below 10% and two below 100% keep about four significant
@@ -369,7 +369,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             tpPBax.TextImageRelation = tpPBox.TextImageRelation;
             tpPBax.Left = tpPBox.Left + leftoffs;
             tpPBax.Top = tpLabel.Top + totalheight + itmheight;
-            if (dtype == DimmerBarValues.DimmerBarType.Dimming)
+            if (dtype == DimmerBarValues.DimmerBarType.Dimmer)
             {
                 vl.RangeFrom = 0;
                 // The dimming range's upper end comes from the region's configured maximum, capped
@@ -383,37 +383,37 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             {
                 vl.RangeFrom = 0;
                 vl.RangeEnd = 254;
-                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.INDEX_RED);
+                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorRed);
             }
             else if (dtype == DimmerBarValues.DimmerBarType.Green)
             {
                 vl.RangeFrom = 0;
                 vl.RangeEnd = 254;
-                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.INDEX_GREEN);
+                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorGreen);
             }
             else if (dtype == DimmerBarValues.DimmerBarType.Blue)
             {
                 vl.RangeFrom = 0;
                 vl.RangeEnd = 254;
-                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.INDEX_BLUE);
+                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorBlue);
             }
             else if (dtype == DimmerBarValues.DimmerBarType.White)
             {
                 vl.RangeFrom = 0;
                 vl.RangeEnd = 254;
-                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.INDEX_WHITE);
+                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorWhite);
             }
             else if (dtype == DimmerBarValues.DimmerBarType.Amber)
             {
                 vl.RangeFrom = 0;
                 vl.RangeEnd = 254;
-                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.INDEX_AMBER);
+                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorAmber);
             }
             else if (dtype == DimmerBarValues.DimmerBarType.FreeC)
             {
                 vl.RangeFrom = 0;
                 vl.RangeEnd = 254;
-                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.INDEX_FREE);
+                if (vl.Driver != null) vl.Value = vl.Driver.DT8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorFree);
             }
             // Only the cloned bar, not the template tpPBox, is wired for mouse events here.
             tpPBax.Tag = vl;
