@@ -1,0 +1,188 @@
+using mivanor.jalrevo.dali;
+using mivanor.jalrevo.dali.ems;
+using mivanor.jalrevo.dali.objs;
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace mivanor.jalrevo.tests
+{
+    // The library model: cached gear and input devices in the project file, level conversions,
+    // status bytes and the EMS records kept per gear.
+    public class LibraryModelTests
+    {
+        static MivanorConfiguration saveAndOpen(MivanorConfiguration cnf)
+        {
+            string file = Path.Combine(TestHome.Ensure(), Guid.NewGuid().ToString("N") + ".AGJS");
+            using (StreamWriter bw = new StreamWriter(file))
+            {
+                cnf.saveToStream(bw);
+            }
+            MivanorConfiguration opened = new MivanorConfiguration();
+            using (StreamReader rd = new StreamReader(file))
+            {
+                opened.loadFromStream(rd);
+            }
+            return opened;
+        }
+
+        [Fact]
+        public void ProjectFileKeepsGearInputsAndGateway()
+        {
+            MivanorConfiguration cnf = new MivanorConfiguration();
+            cnf.addOneGateway(MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", 8011, "admin", "pw", 1));
+            cnf.Gateways[0].Cache.DeviceInformation.DeviceName = "Hall";
+            DALI102Gear gr = cnf.Gateways[0].Channels[0].Cache.Gears[3];
+            gr.DisplayName = "Desk";
+            gr.ArcLevel = 200; gr.MaxLevel = 250; gr.MinLevel = 85; gr.PowerOnLevel = 255; gr.SystemFailureLevel = 100;
+            gr.FadeTime = 3; gr.FadeRate = 9; gr.ExtFadeTimeBase = 5; gr.ExtFadeTimeMultiplier = 2;
+            gr.Groups[0] = true; gr.Groups[15] = true;
+            gr.Scenes[2] = 128;
+            gr.DeviceTypes = new short[] { 6, 8 };
+            gr.DeviceTypeVersions = new string[] { "2.0", "2.1" };
+            gr.Status.CopyFromByte(0x05);
+            gr.Banks.Add(new DALI10xMemoryBank());
+            gr.Banks[0].Memory.AddRange(new byte[] { 8, 0, 1, 0, 1, 2, 3, 4, 5 });
+            gr.DT8Color.CurrentColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
+            gr.DT8Color.CurrentColorTemperature = 250;
+            gr.DT8Color.Scenes[2].OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
+            gr.DT8Color.Scenes[2].ColorTemperature = 370;
+            gr.DT8Color.FeatureStatus.AutoCalibrationAvailable = true;
+            DALI103Inputs inp = cnf.Gateways[0].Channels[0].Cache.Inputs[5];
+            inp.Groups[7] = true;
+            inp.Feedback.Capability = 3;
+            inp.Feedback.Timing = 20;
+            inp.Feedback.ActivePitch = 7;
+
+            MivanorConfiguration opened = saveAndOpen(cnf);
+
+            Assert.Single(opened.Gateways);
+            Assert.Equal("Hall", opened.Gateways[0].Cache.DeviceInformation.DeviceName);
+            DALI102Gear g2 = opened.Gateways[0].Channels[0].Cache.Gears[3];
+            Assert.Equal("Desk", g2.DisplayName);
+            Assert.Equal(new short[] { 200, 250, 85, 255, 100 }, new[] { g2.ArcLevel, g2.MaxLevel, g2.MinLevel, g2.PowerOnLevel, g2.SystemFailureLevel });
+            Assert.Equal(0x25, g2.getUploadExtFadeTime());
+            Assert.Equal(new short[] { 3, 9 }, new[] { g2.FadeTime, g2.FadeRate });
+            Assert.Equal(1 | (1 << 15), g2.convertGroups());
+            Assert.Equal(128, g2.Scenes[2]);
+            Assert.Equal(255, g2.Scenes[3]);
+            Assert.True(g2.hasDeviceType(DALI102Gear.DEVICE_TYPE_DT8));
+            Assert.Equal("2.1", g2.DeviceTypeVersions[1]);
+            Assert.Equal(0x05, g2.Status.ToAsByte());
+            Assert.Equal(0x0102030405UL, g2.Banks[0].getASGTIN());
+            Assert.Equal(250, g2.DT8Color.CurrentColorTemperature);
+            Assert.Equal(370, g2.DT8Color.Scenes[2].ColorTemperature);
+            Assert.True(g2.DT8Color.FeatureStatus.AutoCalibrationAvailable);
+            Assert.Same(g2, opened.getCachedGearByUUID(g2.getUUID()));
+            DALI103Inputs i2 = opened.Gateways[0].Channels[0].Cache.Inputs[5];
+            Assert.True(i2.Groups[7]);
+            Assert.Equal(new ushort[] { 3, 20, 7 }, new[] { i2.Feedback.Capability, i2.Feedback.Timing, i2.Feedback.ActivePitch });
+        }
+
+        [Fact]
+        public void ArcLevelAndPercentageFollowTheLogarithmicCurve()
+        {
+            Assert.Equal(0, DALI102Gear.getDimmingPercentage(0));
+            Assert.Equal(0.1, DALI102Gear.getDimmingPercentage(1), 6);
+            Assert.Equal(100, DALI102Gear.getDimmingPercentage(254));
+            Assert.Equal("100.0%", DALI102Gear.getDimmingPercentageInText(254));
+            for (int arc = 0; arc <= 254; arc++)
+            {
+                Assert.Equal(arc, DALI102Gear.getDALIArcLevelByString(DALI102Gear.getDimmingPercentageInText(arc)));
+            }
+            Assert.Equal(1, DALI102Gear.getDALIArcLevelByPercentage(0.01));
+            Assert.Equal(254, DALI102Gear.getDALIArcLevelByPercentage(150));
+            Assert.Equal(0, DALI102Gear.getDALIArcLevelByPercentage(-5));
+        }
+
+        [Fact]
+        public void ArcLevelTextIsANumberOrAPercentageElseMask()
+        {
+            Assert.Equal(77, DALI102Gear.getDALIArcLevelByString(" 77 "));
+            Assert.Equal(255, DALI102Gear.getDALIArcLevelByString("Unchange"));
+            Assert.Equal(255, DALI102Gear.getDALIArcLevelByString("%"));
+            int lv;
+            Assert.False(DALI102Gear.parseDALIArcLevelByString("---", out lv));
+            Assert.True(DALI102Gear.parseDALIArcLevelByString("10%", out lv));
+            Assert.Equal(170, lv);
+        }
+
+        [Fact]
+        public void StatusBytesRoundTripAndKeepTheReplyFlagsApart()
+        {
+            DALI102GearStatus st = new DALI102GearStatus();
+            for (int b = 0; b < 256; b++)
+            {
+                st.CopyFromByte((byte)b);
+                Assert.Equal(b, st.ToAsByte());
+            }
+            st.CopyFromByte(0x12);
+            Assert.True(st.LampFailure && st.ArcFading && !st.ArcPowerOn);
+            st.NoReply = true;
+            DALI102GearStatus st2 = new DALI102GearStatus();
+            st2.deserializeSave(st.serializeSave());
+            Assert.True(st2.NoReply && !st2.ReplyCorrupted);
+            Assert.Equal(0x12, st2.ToAsByte());
+            st2.deserializeSave("garbage");
+            Assert.Equal(0, st2.ToAsByte());
+
+            DALI209ColorFeatureStatus fs = new DALI209ColorFeatureStatus();
+            fs.CopyFromByte(0xC3);
+            Assert.True(fs.AutomaticActivation && fs.PhysicalColorTemperatureReadOnly && fs.AutoCalibrationAvailable && fs.AutoCalibrationRecoveryAvailable);
+            Assert.Equal(0xC3, fs.ToAsByte());
+        }
+
+        [Fact]
+        public void RecalledSceneBecomesTheCachedLevelUnlessMasked()
+        {
+            DALI102Gear gr = new DALI102Gear(null);
+            gr.DeviceTypes = new short[] { 8 };
+            gr.ArcLevel = 40;
+            gr.Scenes[1] = 180;
+            gr.DT8Color.Scenes[1].OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
+            gr.DT8Color.Scenes[1].ColorTemperature = 300;
+            gr.selfRecallScene(1);
+            Assert.Equal(180, gr.ArcLevel);
+            Assert.Equal(40, gr.LastArcLevel);
+            Assert.Equal(300, gr.DT8Color.CurrentColorTemperature);
+            gr.selfRecallScene(2);
+            Assert.Equal(180, gr.ArcLevel);
+        }
+
+        [Fact]
+        public void EMSRecordsAreSavedAndReadBackByGear()
+        {
+            string dir = Path.Combine(TestHome.Ensure(), "ems-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", 8011, "", "", 2);
+            EMSLocalManager ems = new EMSLocalManager();
+            ems.EMSChannels = gw.Channels;
+            for (int i = 0; i < gw.Channels.Length; i++) gw.Channels[i].EMSChannelID = i;
+            EMSFileDiskStorage fs = new EMSFileDiskStorage();
+            Assert.True(fs.initManager(dir, 64 * gw.Channels.Length, 1));
+            ems.file = fs;
+            DALI102Gear gr = gw.Channels[1].Cache.Gears[9];
+            // Periods follow the placeholder records the new file starts with, as the daemon's do.
+            DateTime n = DateTime.Now;
+            DateTime t0 = new DateTime(n.Year, n.Month, n.Day, n.Hour, n.Minute, 0).AddMinutes(1);
+            try
+            {
+                for (int p = 0; p < 3; p++)
+                {
+                    for (int b = 0; b < 207; b++) gr.EMSData.ensureBank(b, 33);
+                    gr.ArcLevel = (short)(100 + p);
+                    ems.savePeriodicRecords(t0.AddMinutes(15 * p));
+                }
+                var rds = ems.getLastRecordsWithGearID(gr, 2);
+                Assert.Equal(new[] { 101, 102 }, rds.Select(r => r.getArcLevel()).ToArray());
+                Assert.Equal(9 + (1 << 8), rds[1].getGearID());
+                Assert.Equal(t0.AddMinutes(30), rds[1].getRecordTime());
+            }
+            finally
+            {
+                ems.releaseResource();
+            }
+        }
+    }
+}
