@@ -33,6 +33,22 @@ namespace mivanor.jalrevo.implement.smpip
         private string defultUser = "user";
         private string defultPassword = "pass";
         private bool IPV4Mode = true;//udp over subnet or multicast 
+        private int bindPort = LORBETOR4SearchPort;
+
+        /// <summary>
+        /// The setting MIVANOR_DISCOVERY_TARGET ("host" or "host:port", an environment variable)
+        /// sends discovery to that address instead of broadcasting; null when it is not set.
+        /// </summary>
+        public static IPEndPoint settingTarget(int defaultPort)
+        {
+            string s = Environment.GetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET");
+            if (String.IsNullOrEmpty(s))
+            {
+                return null;
+            }
+            string[] hp = s.Split(':');
+            return new IPEndPoint(IPAddress.Parse(hp[0]), hp.Length > 1 ? int.Parse(hp[1]) : defaultPort);
+        }
 
         public IPV4Discoverer(bool autoloading,string dpassword) 
         {
@@ -47,6 +63,12 @@ namespace mivanor.jalrevo.implement.smpip
                 this.searchIP = IPAddress.Parse("FF02::3:0000:0001");
             }
             this.sendEndPoint = new IPEndPoint(this.searchIP, LORBETOR4SearchPort);
+            // A unicast target answers the sender, so the socket then takes a free port.
+            if (settingTarget(LORBETOR4SearchPort) != null)
+            {
+                this.sendEndPoint = settingTarget(LORBETOR4SearchPort);
+                this.bindPort = 0;
+            }
         }
 
 
@@ -62,7 +84,7 @@ namespace mivanor.jalrevo.implement.smpip
                     this.udpBRD.ExclusiveAddressUse = false;
                     this.udpBRD.Client.EnableBroadcast = true;
                     this.udpBRD.Client.ExclusiveAddressUse = false;
-                    this.udpBRD.Client.Bind(new IPEndPoint(IPAddress.Any, LORBETOR4SearchPort));
+                    this.udpBRD.Client.Bind(new IPEndPoint(IPAddress.Any, this.bindPort));
                     IPEndPoint endPoint = new IPEndPoint(IPAddress.Any, LORBETOR4SearchPort);
                     UdpState state = new UdpState(this.udpBRD, endPoint);
                     this.udpBRD.BeginReceive(new AsyncCallback(this.ReceiveCallbackBRD), state);

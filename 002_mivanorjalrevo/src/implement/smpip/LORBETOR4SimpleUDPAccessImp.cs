@@ -22,6 +22,7 @@ namespace mivanor.jalrevo.implement.smpip
         public double periodicWait = 4.0;
         private string broadcastIP = "";
         private int broadcastPort = 0x1f4a;
+        private int bindPort;
         private int TargetChannelID;
         private int MyChannelID = 0xffff;
         private IPEndPoint broadcastEndpoint;
@@ -50,8 +51,15 @@ namespace mivanor.jalrevo.implement.smpip
         {
             this.broadcastIP = ip;
             this.broadcastPort = port;
+            this.bindPort = port;
             this.TargetChannelID = channlID;
             this.broadcastEndpoint = new IPEndPoint(IPAddress.Parse(this.broadcastIP), this.broadcastPort);
+            // A broadcast goes to the discovery setting's address instead when it is set.
+            if (this.broadcastEndpoint.Address.Equals(IPAddress.Broadcast) && IPV4Discoverer.settingTarget(port) != null)
+            {
+                this.broadcastEndpoint = IPV4Discoverer.settingTarget(port);
+                this.bindPort = 0;
+            }
         }
 
         /// <summary>
@@ -106,8 +114,9 @@ namespace mivanor.jalrevo.implement.smpip
             this.client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             this.client.Client.EnableBroadcast = true;
             // Binds the broadcast port on all interfaces with ReuseAddress, so replies to the
-            // broadcast arrive on the same port that is sent from, and other sockets can share it.
-            this.client.Client.Bind(new IPEndPoint(IPAddress.Any, this.broadcastPort));
+            // broadcast arrive on the same port that is sent from, and other sockets can share it. A
+            // target from the discovery setting answers the sender, so a free port is bound then.
+            this.client.Client.Bind(new IPEndPoint(IPAddress.Any, this.bindPort));
             try
             {
                 this.client.Client.ReceiveTimeout = this.ReadWaitTime;
