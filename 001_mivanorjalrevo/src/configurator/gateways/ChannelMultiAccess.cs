@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.configurator.gui;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali.util;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.dali.errors;
 
 namespace mivanor.jalrevo.configurator.gateways
 {
@@ -181,7 +179,7 @@ namespace mivanor.jalrevo.configurator.gateways
                         {
                             // CommonAttributes.DALI_102LoadAllBanks is a global setting read at
                             // call time, so changing it affects jobs that start later.
-                            art.DALIQuicks.loadAllDALI102Banks(chan, chan.Cache.Gears[j],
+                            DALIQuickAccess.loadAllDALI102Banks(chan, chan.Cache.Gears[j],
                                 CommonAttributes.DALI_102LoadAllBanks, pm, ref pm.Cancel.Value,
                                 ChannelMultiAccess.suplTexts["msgK15"]);
                         }
@@ -200,7 +198,7 @@ namespace mivanor.jalrevo.configurator.gateways
                     // successful attribute read.
                     if (art.DALIQuicks.loadDALI102MostData(channel, channel.Cache.Gears[j], ref pm.Cancel.Value))
                     {
-                        art.DALIQuicks.loadAllDALI102Banks(channel, channel.Cache.Gears[j],
+                        DALIQuickAccess.loadAllDALI102Banks(channel, channel.Cache.Gears[j],
                             CommonAttributes.DALI_102LoadAllBanks, pm, ref pm.Cancel.Value,
                             ChannelMultiAccess.suplTexts["msgK15"]);
                     }
