@@ -1,4 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Threading;
+using mivanor.jalrevo.dali;
+using mivanor.jalrevo.dali.api;
+using mivanor.jalrevo.dali.config;
+using mivanor.jalrevo.implement.smpip;
+using mivanor.jalrevo.implement.v3old;
 using mivanor.jalrevo.implement.v3old.dscompiler;
 using mivanor.jalrevo.smartengine;
 using Xunit;
@@ -99,6 +106,91 @@ namespace mivanor.jalrevo.tests
 
             cl.compileCodes("LV#1 = 1\nNOSUCHFUNCTION(1)\n");
             Assert.Equal(new[] { 1 }, cl.CompileErrorLines.ToArray());
+        }
+        [Fact]
+        public void V3GatewayConnectionTestSignInAndDALIFrames()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorV3AccessImp v3 = new MivanorV3AccessImp("127.0.0.1", host.Gateway.V3Port);
+                v3.setOnline();
+                // The gateway guards its commands until a sign-in.
+                Assert.Equal(TestConnectionResult.LOGIN_REQUIRED, v3.sendTest(1000));
+                Assert.False(v3.signIn("belnovan", "wrong"));
+                Assert.True(v3.signIn("belnovan", host.Gateway.Password));
+                Assert.Equal(TestConnectionResult.LOGIN_PASSED, v3.sendTest(1000));
+
+                // DAPC 77 to gear 0 of channel 0, then its actual level is queried.
+                byte[] reply;
+                DateTime at;
+                Assert.True(v3.checkResponse(0, v3.sendDALI102Command(0, 0x00, 77), out reply, out at, 2000));
+                Assert.Equal(77, host.Gateway.Channels[0].Gears[0].Actual);
+                Assert.True(v3.checkResponse(0, v3.sendDALI102Command(0, 0x01, 0xA0), out reply, out at, 2000));
+                Assert.Equal(new byte[] { 1, 77 }, new[] { reply[8], reply[9] });
+                v3.setOffline();
+            }
+        }
+
+        [Fact]
+        public void V3SignInIsRepeatedOnANewConnection()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                LORBETOR3ServerTCP svr = new LORBETOR3ServerTCP("127.0.0.1", host.Gateway.V3Port);
+                svr.setOnline();
+                Assert.True(svr.signIn("belnovan", host.Gateway.Password));
+                svr.closeConnection();
+                // The next command reconnects and signs in again before it is sent.
+                Assert.Equal(LORBETOR3SecurityCtrl.LOGINREQUIREMENT.LOGIN_PASSED, svr.Security.isLoginRequired());
+                Assert.True(svr.DALITracer.registerBusMonitor(63u));
+                svr.setOffline();
+                Assert.Null(svr.sendCMDAndWaitReply(new LORBETOR3CMD()));
+            }
+        }
+
+        [Fact]
+        public void DeviceInformationIsReadThroughTheSmartEngine()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                LORBETOR4SimpleIPAccessImp ip = new LORBETOR4SimpleIPAccessImp("127.0.0.1", host.Gateway.TcpPort);
+                ip.setOnline();
+                Assert.True(ip.signIn("", host.Gateway.Password));
+                ControlDeviceInformation info = new ControlDeviceInformation();
+                Assert.True(new MivanorSmartEngine(ip, 0).readDeviceInformation(info));
+                Assert.Equal(host.Gateway.Device.Uuid1, info.DeviceUUID1);
+                Assert.Equal(host.Gateway.Name, info.DeviceName);
+                Assert.True(info.SigninPassed);
+                ip.closeConnection();
+            }
+        }
+
+        [Fact]
+        public void DiscoveryFindsTheStandInOnLoopback()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", "127.0.0.1:" + host.Gateway.UdpPort);
+                try
+                {
+                    List<MivanorGateway> found = new List<MivanorGateway>();
+                    IPV4Discoverer dsc = new IPV4Discoverer(true, host.Gateway.Password);
+                    dsc.startSearchLORBETOR4SimpleIPServer(g => { lock (found) found.Add(g); });
+                    for (int i = 0; i < 50 && found.Count == 0; i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    dsc.stopSearch();
+                    Assert.Single(found);
+                    Assert.Equal(host.Gateway.TcpPort.ToString(), found[0].Configurations[APIMivanorGateway.CONFIGURATOR_TCPPORT]);
+                    // Auto-loading read the open device information through the smart engine.
+                    Assert.Equal(host.Gateway.Name, found[0].Cache.DeviceInformation.DeviceName);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", null);
+                }
+            }
         }
     }
 }
