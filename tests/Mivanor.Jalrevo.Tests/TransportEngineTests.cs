@@ -4,6 +4,7 @@ using System.Threading;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.config;
+using mivanor.jalrevo.dali.config.codegen;
 using mivanor.jalrevo.implement.smpip;
 using mivanor.jalrevo.implement.v3old;
 using mivanor.jalrevo.implement.v3old.dscompiler;
@@ -74,6 +75,19 @@ namespace mivanor.jalrevo.tests
             // Group 2 is target 64 + 2.
             Assert.Equal(66, mi[8].Value2);
             Assert.Equal(new[] { "#RootStartPoint", "#DALIEventCheckPoint", "#Handler" }, labels.ToArray());
+        }
+
+        [Fact]
+        public void GeneratedV3UserInterfaceScriptCompiles()
+        {
+            MivanorGateway g = new MivanorGateway(new MivanorV3AccessImp("127.0.0.1", 1));
+            g.Channels = new DALIChannelControl[0];
+            MivanorConfiguration c = new MivanorConfiguration();
+            c.Gateways.Add(g);
+            LORBETOR3UIScriptGeneratorV3 gen = new LORBETOR3UIScriptGeneratorV3(c, g);
+            bool cancel = false;
+            Assert.True(gen.step6GenerateCodes(ref cancel));
+            Assert.Equal(-1, gen.step7CompileCodes(false, ref cancel));
         }
 
         [Fact]
