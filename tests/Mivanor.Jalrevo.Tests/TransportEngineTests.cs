@@ -180,6 +180,31 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void ConfigurationFileGoesToTheExternalFlashAndBack()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                LORBETOR4SimpleIPAccessImp ip = new LORBETOR4SimpleIPAccessImp("127.0.0.1", host.Gateway.TcpPort);
+                ip.setOnline();
+                Assert.True(ip.signIn("", host.Gateway.Password));
+                // Longer than one 0x800-byte page, so the read takes the second pass.
+                byte[] file = new byte[0x1234];
+                new Random(7).NextBytes(file);
+                MivanorSmartEngine writer = new MivanorSmartEngine(ip, 0);
+                Assert.True(writer.Flash.initExtFlash(false));
+                Assert.True(writer.Flash.writeConfigureFile(file.Length, file));
+
+                MivanorSmartEngine reader = new MivanorSmartEngine(ip, 0);
+                System.IO.MemoryStream back = new System.IO.MemoryStream();
+                Assert.False(reader.Flash.readConfigureFile(back));
+                Assert.True(reader.Flash.initExtFlash(false));
+                Assert.True(reader.Flash.readConfigureFile(back));
+                Assert.Equal(file, back.ToArray());
+                ip.closeConnection();
+            }
+        }
+
+        [Fact]
         public void DiscoveryFindsTheStandInOnLoopback()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())
