@@ -527,7 +527,8 @@ namespace mivanor.jalrevo.implement.v3old
             byte[] tb = new byte[8];
             Array.Copy(buf, offset + 10, tb, 0, 8);
             nt.CopyFromChars(tb);
-            this.NextTriggerDateTime = nt.asDateTime();
+            // Bytes that hold no time (a block of another trigger type) give no date.
+            this.NextTriggerDateTime = (nt.Hours < 24 && nt.Minutes < 60 && nt.Seconds < 60) ? nt.asDateTime() : DateTime.MinValue;
 
             return true;
         }
