@@ -67,7 +67,7 @@ namespace mivanor.jalrevo.standin
             Channels = ChannelSpecs.Select((spec, i) => parseChannel(i, spec, Seed)).ToList();
             Device = new V4Device(Channels, Name, Password, SigninRequired, Seed);
             Device.Rebooted += () => new Thread(() => { Thread.Sleep(200); lock (streams) foreach (Socket s in streams.ToList()) s.Close(); }) { IsBackground = true }.Start();
-            v3 = new V3Server(Device, Name);
+            v3 = new V3Server(Device) { Hostname = Hostname, Instance = V3Instance };
             running = true;
             TcpPort = listen(TcpPort, "V4 TCP", s => v4Stream(s, "tcp", null));
             BlePort = listen(BlePort, "BLE bridge", s => v4Stream(s, "ble", "ble"));
@@ -244,7 +244,7 @@ namespace mivanor.jalrevo.standin
             {
                 string type = string.Join(".", question.Key.Labels);
                 if (type != "_agstt._tcp.local") continue;
-                Name instance = new Name(V3Instance + "." + type), host = new Name(Hostname + ".local");
+                Name instance = new Name(v3.Instance + "." + type), host = new Name(v3.Hostname + ".local");
                 r.Questions.Add(question);
                 r.Records.Add(new MDnsRecord { Name = question.Key, Type = MDnsRecord.PTR, Target = instance });
                 r.Records.Add(new MDnsRecord { Name = instance, Type = MDnsRecord.SRV, Port = (ushort)V3Port, Target = host });

@@ -400,7 +400,7 @@ namespace mivanor.jalrevo.standin
         }
 
         /// <summary>A restart: RAM is cleared, threads marked auto-start run again, sign-ins end.</summary>
-        private void reboot()
+        public void reboot()
         {
             Array.Clear(ram, 0, ram.Length);
             for (int i = 0; i < MaxThreads; i++) { running[i] = (threads[i][0] & 1) != 0; Array.Clear(threadVars[i], 0, LocalSize); }
@@ -415,6 +415,11 @@ namespace mivanor.jalrevo.standin
         private byte[] engineInformation() => le(MaxThreads, 2).Concat(le(MaxActive, 2)).Concat(le(LocalSize, 2)).Concat(le(100000, 4)).ToArray();
 
         public DateTime Clock => DateTime.Now + clockOffset;
+
+        public void setClock(DateTime t)
+        {
+            clockOffset = t - DateTime.Now;
+        }
 
         private void smartEngine(byte[] p, Action<byte[]> send)
         {
@@ -463,7 +468,7 @@ namespace mivanor.jalrevo.standin
                     try
                     {
                         DateTime t = new DateTime((int)rdBe(p, 10, 2), p[9], p[8], p[6], p[5], p[4], (int)rdBe(p, 2, 2) % 1000);
-                        clockOffset = t - DateTime.Now;
+                        setClock(t);
                         send(clock());
                     }
                     catch (ArgumentException) { send(status(AccessReply.ReplyError_BadData)); }
