@@ -206,8 +206,10 @@ namespace mivanor.jalrevo.standin
                     switch (u32(c, 0))
                     {
                         case 0:
-                            return new byte[] { 3, 0, 1, 0, 0x12, 0x09, 0x25, 0x20 }.Concat(words((uint)(device.Uuid1 >> 32), (uint)device.Uuid1, (uint)(device.Uuid2 >> 32), (uint)device.Uuid2))
-                                .Concat(new byte[] { 1, 0, 0, 0, 0x01, 0x06, 0x22, 0x20 }).ToArray();
+                            // Firmware 3.1 and hardware 1.0 with their dates as year * 384 + month * 32 + day.
+                            uint v = device.VersionDate, date = v / 10000 * 384 + v / 100 % 100 * 32 + v % 100;
+                            return words(0x00010003, date).Concat(words((uint)(device.Uuid1 >> 32), (uint)device.Uuid1, (uint)(device.Uuid2 >> 32), (uint)device.Uuid2))
+                                .Concat(words(0x00000001, 2022 * 384 + 6 * 32 + 1)).ToArray();
                         case 3: return BitConverter.GetBytes(device.Mac);
                         case 5: return words(device.Ip, device.GatewayIp, device.Mask);
                     }
