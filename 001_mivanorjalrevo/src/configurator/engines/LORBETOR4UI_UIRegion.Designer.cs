@@ -859,6 +859,8 @@ namespace mivanor.jalrevo.configurator.engines
 
         private void sceList_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
+            // Mono raises this when the grid's handle is made, before any region is shown.
+            if (region == null) return;
             if (e.Row.Index >= region.SceneName.Count)
             {
                 region.SceneName.Add("");

@@ -605,6 +605,8 @@ namespace mivanor.jalrevo.configurator.forms.subform
 
             v3Timer.Enabled = false;
             bleTimer.Enabled = false;
+            // The box loads the configuration file an IP gateway holds (checkSelectedGateways).
+            cbLoadCnf.Visible = lbLDCFG.Visible = gwtype == GatewayTypeCatalog.GWTYPE.LORBETOR3 || gwtype == GatewayTypeCatalog.GWTYPE.LORBETOR4SimpleIP;
 
             // Cleared together with the tree in each branch below so node and gateway indexes stay
             // paired.
