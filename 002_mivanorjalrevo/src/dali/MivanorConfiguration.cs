@@ -174,7 +174,7 @@ namespace mivanor.jalrevo.dali
                             MivanorGateway tver = null;
                             if (GRIDCHLCFG != null && GRIDCHLCFG.value != null)
                                 int.TryParse(GRIDCHLCFG.value, out chls);
-                            tver = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP(hostname, 8011, userName.value, password.value, chls);
+                            tver = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP(hostname, connectTypeToken.getSubTokenIntByName(APIMivanorGateway.CONFIGURATOR_PORT, 8011), userName.value, password.value, chls);
                             loadGateways.Add(tver);
                         }
                     }
