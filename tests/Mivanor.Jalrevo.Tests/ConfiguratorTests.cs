@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator;
+using mivanor.jalrevo.configurator.engines;
 using mivanor.jalrevo.configurator.forms.subform;
 using mivanor.jalrevo.configurator.gateways;
 using mivanor.jalrevo.configurator.util;
@@ -43,9 +44,9 @@ namespace mivanor.jalrevo.tests
                     {
                         if (f.GetType().FullName.Contains("MessageBox"))
                         {
-                            FieldInfo t = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                            Texts.Add(t == null ? f.Text : (string)t.GetValue(f));
-                            f.DialogResult = f.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
+                            Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                            MessageBoxButtons b = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                            f.DialogResult = b == MessageBoxButtons.YesNo || b == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
                         }
                         else if (f is ProcessingStatusReport && ((ProcessingStatusReport)f).Finished)
                         {
@@ -91,6 +92,164 @@ namespace mivanor.jalrevo.tests
             gw.signIn("", password);
             gw.SmartEngineV4.readDeviceInformation(gw.Cache.DeviceInformation);
             return gw;
+        }
+
+        /// <summary>
+        /// The main window's gateway tree in a window of its own, holding the given gateway.
+        /// </summary>
+        private sealed class Tree : IDisposable
+        {
+            public readonly Form Window = new Form { Width = 1400, Height = 900 };
+            public readonly mivanor.jalrevo.configurator.daliforms.GatewayLister Lister = new mivanor.jalrevo.configurator.daliforms.GatewayLister { Dock = DockStyle.Fill };
+            public readonly TreeView Nodes;
+
+            public Tree(MivanorGateway gw)
+            {
+                Window.Controls.Add(Lister);
+                Window.Show();
+                Lister.addGateway(new[] { gw });
+                Nodes = field<TreeView>(Lister, "agGateways");
+            }
+
+            public static TreeNode find(TreeNodeCollection nodes, string text)
+            {
+                foreach (TreeNode n in nodes)
+                {
+                    if (n.Text == text) return n;
+                    TreeNode c = find(n.Nodes, text);
+                    if (c != null) return c;
+                }
+                return null;
+            }
+
+            /// <summary>Selects the node as a click does and returns the page it shows.</summary>
+            public T open<T>(string text) where T : Control
+            {
+                Nodes.SelectedNode = find(Nodes.Nodes, text);
+                Application.DoEvents();
+                return Lister.mainContainer.Panel2.Controls.OfType<T>().Single();
+            }
+
+            public void Dispose()
+            {
+                Lister.closeAllGateways();
+                Window.Dispose();
+            }
+        }
+
+        [Fact]
+        public void GatewayTreeListsTheGearAndInputDevicesTheStandInHas()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = connectIP(host);
+                // As the channel page's Load All Status buttons do.
+                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.GearLoadAllStatus, null, gw, gw.Channels[0]);
+                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllStatus, null, gw, gw.Channels[0]);
+                CommonAttributes.DALI_ListFoundDevices = true;
+                try
+                {
+                    using (Tree t = new Tree(gw))
+                    {
+                        TreeNode root = t.Nodes.Nodes[0];
+                        Assert.Contains(host.Gateway.Name, root.Text);
+                        Assert.Equal(host.Gateway.Channels[0].Gears.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlLuminaire).Nodes.Count);
+                        Assert.Equal(host.Gateway.Channels[0].Inputs.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlInputs).Nodes.Count);
+                        Assert.NotNull(Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlStorage));
+                    }
+                }
+                finally
+                {
+                    CommonAttributes.DALI_ListFoundDevices = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void IPGatewayPageReadsTheClockAndSetsItToThisComputersTime()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Tree t = new Tree(connectIP(host)))
+            {
+                host.Gateway.Device.setClock(new DateTime(2020, 2, 3, 4, 5, 6));
+                LORBETOR4SmpIPGatewayOptions page = t.open<LORBETOR4SmpIPGatewayOptions>(DALIGatewayOptionLister.DisStr_CtrlConfiguration);
+                field<System.Windows.Forms.Timer>(page, "timer1").Enabled = false;
+
+                call(page, "button1_Click", null, EventArgs.Empty);
+                Assert.StartsWith("2020-2-3 04:05", field<TextBox>(page, "textbox14").Text);
+
+                call(page, "button2_Click", null, EventArgs.Empty);
+                Assert.True(Math.Abs((host.Gateway.Device.Clock - DateTime.Now).TotalSeconds) < 5);
+                Assert.StartsWith(DateTime.Now.ToString("yyyy-M-d "), field<TextBox>(page, "textbox14").Text);
+            }
+        }
+
+        [Fact]
+        public void ManualScriptLineRunsAsThreadThreeFromTheTopOfTheGatewayRAM()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Tree t = new Tree(connectIP(host)))
+            {
+                LORBETOR4SerialSEngine_ManualScripts page = t.open<LORBETOR4SerialSEngine_ManualScripts>(DALIGatewayOptionLister.DisStr_CtrlManualScript);
+                field<TextBox>(page, "ignorerScripts").Text = "DALI.Dim(0,2,100)";
+                call(page, "button6_Click", null, EventArgs.Empty);
+
+                // The compiled line ends at the top of the 1024 RAM variables.
+                List<uint> ram = new List<uint>();
+                Assert.True(t.Lister.Configs.Gateways[0].SmartEngineV4.readRAMVariables(1008, 16, ram));
+                Assert.Contains(ram, v => v != 0);
+                Assert.Equal(0u, ram[15]);
+            }
+        }
+
+        [Fact]
+        public void UserInterfaceGenerationLeavesTheConfigurationAndTheUIFileOnTheGateway()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                MivanorGateway gw = connectIP(host);
+                gw.UIConfig.Regions.Add(new dali.config.UICnfRegion { Name = "Hall" });
+                using (Tree t = new Tree(gw))
+                {
+                    LORBETOR4UI_Main page = t.open<LORBETOR4UI_Main>(DALIGatewayOptionLister.DisStr_CtrlUserInput);
+                    call(page, "button4_Click", null, EventArgs.Empty);
+                    Assert.DoesNotContain("Error", field<TextBox>(page, "xF2_Note").Text);
+
+                    MemoryStream ui = new MemoryStream(), cnf = new MemoryStream();
+                    Assert.True(gw.SmartEngineV4.Flash.readSmartPhoneUIFile(ui));
+                    Assert.True(ui.Length > 0);
+                    Assert.True(gw.SmartEngineV4.Flash.readConfigureFile(cnf));
+                    MivanorConfiguration stored = new MivanorConfiguration();
+                    Assert.True(stored.decompressContent(cnf));
+                    Assert.Equal("Hall", stored.Gateways[0].UIConfig.Regions[0].Name);
+                }
+            }
+        }
+
+        [Fact]
+        public void AutoLoginQRCodeDecodesToTheGatewaysPassword()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = connectIP(host);
+                MivanorConfiguration cfg = new MivanorConfiguration();
+                cfg.addOneGateway(gw);
+                using (PopupQRcodeForm f = new PopupQRcodeForm(cfg, gw))
+                {
+                    System.Drawing.Bitmap image = (System.Drawing.Bitmap)field<PictureBox>(f, "pictureBox1").Image;
+                    string text = new ZXing.BarcodeReader().Decode(image).Text;
+                    byte[] data = Convert.FromBase64String(text);
+                    // The code's key is the 32-byte placeholder of zeros.
+                    using (System.Security.Cryptography.AesManaged aes = new System.Security.Cryptography.AesManaged { Mode = System.Security.Cryptography.CipherMode.ECB, KeySize = 256, Padding = System.Security.Cryptography.PaddingMode.None, Key = new byte[32] })
+                    {
+                        aes.CreateDecryptor().TransformBlock(data, 0, data.Length, data, 0);
+                    }
+                    Assert.Equal(new byte[] { 65, 71, 0, 1 }, data.Take(4).ToArray());
+                    Assert.Equal("pass", System.Text.Encoding.UTF8.GetString(data, 84, 32).TrimEnd('\0'));
+                }
+                gw.closeConnection();
+            }
         }
 
         [Fact]
