@@ -253,6 +253,96 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void AddressingPageGivesUnaddressedGearTheNextShortAddresses()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost("G-,G5,G-"))
+            using (Dialogs dialogs = new Dialogs())
+            using (Tree t = new Tree(connectIP(host)))
+            {
+                DALIGateway_DeviceAddressing page = t.open<DALIGateway_DeviceAddressing>(DALIGatewayOptionLister.DisStr_CtrlDALIAddr);
+                field<NumericUpDown>(page, "nmGStart").Value = 10;
+                call(page, "btnSTART_Click", null, EventArgs.Empty);
+
+                int[] addresses = host.Gateway.Channels[0].Gears.Select(g => g.ShortAddress).OrderBy(a => a).ToArray();
+                Assert.Equal(new[] { 5, 10, 11 }, addresses);
+            }
+        }
+
+        [Fact]
+        public void GatewayFirmwareUpdateSendsThePlaceholderImageAndRebootsTheGateway()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = connectIP(host);
+                bool rebooted = false;
+                host.Gateway.Device.Rebooted += () => rebooted = true;
+                using (GatewayUpdateFirmware f = new GatewayUpdateFirmware(gw))
+                {
+                    f.Show();
+                    Assert.Contains("2.0 - 20250805", field<TextBox>(f, "textBox1").Text);
+                    call(f, "button1_Click", null, EventArgs.Empty);
+                    pumpUntil(() => field<Button>(f, "btnStart").Visible, 60000);
+                    Assert.Contains("Gateway reboot and update", field<TextBox>(f, "textBox1").Text);
+                    Assert.True(rebooted);
+                }
+                gw.closeConnection();
+            }
+        }
+
+        [Fact]
+        public void BLEGatewayPagesRenameTheGatewayAndShowItsStorage()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                implement.ble.WinBLEScanner scan = new implement.ble.WinBLEScanner();
+                scan.startScanner();
+                pumpUntil(() => scan.getFoundDevices().Length > 0);
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByBLE(scan.getFoundDevices()[0], "", "pass");
+                scan.stopScanner();
+                gw.setOnline();
+                gw.testConnection(3000);
+                gw.signIn("", "pass");
+                using (Tree t = new Tree(gw))
+                {
+                    LORBETOR4SerialGatewayOptions page = t.open<LORBETOR4SerialGatewayOptions>(DALIGatewayOptionLister.DisStr_CtrlConfiguration);
+                    field<System.Windows.Forms.Timer>(page, "timer1").Enabled = false;
+                    Assert.StartsWith("RF BLE - ", field<TextBox>(page, "cnnTxt").Text);
+                    field<TextBox>(page, "textbox11").Text = "Corridor";
+                    call(page, "button5_Click", null, EventArgs.Empty);
+                    Assert.Equal("Corridor", host.Gateway.Device.Name);
+
+                    LORBETOR4Serial_Storage storage = t.open<LORBETOR4Serial_Storage>(DALIGatewayOptionLister.DisStr_CtrlStorage);
+                    call(storage, "button6_Click", null, EventArgs.Empty);
+                    Assert.Equal("256", field<TextBox>(storage, "textBox1").Text);
+                    Assert.Equal("1024", field<TextBox>(storage, "textBox2").Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void ZenriVanPageShowsTheMachineCodeAndKeepsTheGatewayOfflineWithoutActivation()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByZenriVan("127.0.0.1", host.Gateway.ModbusPort, 2);
+                gw.setOffline();
+                CommonAttributes.ZenriVanActivationCode = "";
+                using (Tree t = new Tree(gw))
+                {
+                    ZenriVanDLC02GatewayOptions page = t.open<ZenriVanDLC02GatewayOptions>(DALIGatewayOptionLister.DisStr_CtrlConfiguration);
+                    Assert.NotEqual("", field<TextBox>(page, "cmdCer").Text);
+
+                    field<CheckBox>(page, "stOffline").Checked = false;
+                    field<CheckBox>(page, "stConnected").Checked = true;
+
+                    Assert.True(gw.isOffline());
+                    Assert.False(gw.isConnected());
+                }
+            }
+        }
+
+        [Fact]
         public void ProjectFileReopensItsGatewayAndReconnectsOnlyWithTheSavedPassword()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())
