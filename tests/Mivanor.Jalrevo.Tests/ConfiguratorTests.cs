@@ -342,6 +342,47 @@ namespace mivanor.jalrevo.tests
             }
         }
 
+        private static MivanorGateway connectV3(StandInGatewayHost host)
+        {
+            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByLORBETOR3("127.0.0.1", host.Gateway.V3Port, 2, host.Gateway.Hostname, host.Gateway.V3Instance, "belnovan", "pass");
+            gw.setOnline();
+            gw.testConnection(1000);
+            gw.signIn("belnovan", "pass");
+            return gw;
+        }
+
+        [Fact]
+        public void V3GatewayPageUploadsTheEditedParametersAndReadsThemBack()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                MivanorGateway gw = connectV3(host);
+                using (Tree t = new Tree(gw))
+                {
+                    LORBETOR3GatewayOptions page = t.open<LORBETOR3GatewayOptions>(DALIGatewayOptionLister.DisStr_CtrlConfiguration);
+                    field<System.Windows.Forms.Timer>(page, "timer1").Enabled = false;
+                    field<System.Windows.Forms.Timer>(page, "timer2").Enabled = false;
+                    call(page, "funReload_Click", null, EventArgs.Empty);
+
+                    // The box shows milliseconds; the gateway keeps tens of them.
+                    field<TextBox>(page, "modbusdelay").Text = "120";
+                    field<CheckBox>(page, "sSecModbus").Checked = true;
+                    field<TextBox>(page, "tmrZone").Text = "-8";
+                    call(page, "button2_Click", null, EventArgs.Empty);
+
+                    implement.v3old.cmdobj.LORBETOR3ServerParameters cache = gw.Cache.DeviceInformation.LORBETOR3Extend;
+                    cache.ModBusDelay = 0;
+                    cache.SecurityFlag.AllowModbusTCPClient = false;
+                    cache.TimeServer.Parameter2 = 0;
+                    call(page, "funReload_Click", null, EventArgs.Empty);
+                    Assert.Equal("120", field<TextBox>(page, "modbusdelay").Text);
+                    Assert.True(field<CheckBox>(page, "sSecModbus").Checked);
+                    Assert.Equal("-8", field<TextBox>(page, "tmrZone").Text);
+                }
+            }
+        }
+
         [Fact]
         public void ProjectFileReopensItsGatewayAndReconnectsOnlyWithTheSavedPassword()
         {
