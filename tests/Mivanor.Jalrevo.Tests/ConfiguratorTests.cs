@@ -146,13 +146,16 @@ namespace mivanor.jalrevo.tests
                 // As the channel page's Load All Status buttons do.
                 DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.GearLoadAllStatus, null, gw, gw.Channels[0]);
                 DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllStatus, null, gw, gw.Channels[0]);
-                CommonAttributes.DALI_ListFoundDevices = true;
                 try
                 {
                     using (Tree t = new Tree(gw))
                     {
                         TreeNode root = t.Nodes.Nodes[0];
                         Assert.Contains(host.Gateway.Name, root.Text);
+                        Assert.Equal(64, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlLuminaire).Nodes.Count);
+                        // What the List Found Devices box does.
+                        CommonAttributes.DALI_ListFoundDevices = true;
+                        NotifierManager.notifyAttributeChanges(this, null, NotifierManager.EVENT_P1_LOCAL_ATTRIBUTES, NotifierManager.EVENT_P2_LIST_FOUND_DEVICE, 0);
                         Assert.Equal(host.Gateway.Channels[0].Gears.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlLuminaire).Nodes.Count);
                         Assert.Equal(host.Gateway.Channels[0].Inputs.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlInputs).Nodes.Count);
                         Assert.NotNull(Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlStorage));
@@ -379,6 +382,54 @@ namespace mivanor.jalrevo.tests
                     Assert.Equal("120", field<TextBox>(page, "modbusdelay").Text);
                     Assert.True(field<CheckBox>(page, "sSecModbus").Checked);
                     Assert.Equal("-8", field<TextBox>(page, "tmrZone").Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void ChannelUploadAllWithAdvanceWritesTheCachedInstanceSettings()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                MivanorGateway gw = connectIP(host);
+                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllAttributesInstances, null, gw, gw.Channels[0]);
+                dali.objs.DALI103Inputs cached = gw.Channels[0].Cache.Inputs[1];
+                Assert.Equal(2, cached.Instances.Count);
+                cached.Instances[1].Group1 = 5;
+                using (Tree t = new Tree(gw))
+                {
+                    t.Nodes.SelectedNode = t.Nodes.Nodes[0];
+                    DALIChannelOptions page = t.Lister.mainContainer.Panel2.Controls.OfType<DALIChannelOptions>().Single();
+                    call(page, "button1_Click_1", null, EventArgs.Empty);
+                }
+                Assert.Equal(5, host.Gateway.Channels[0].Inputs.Single(i => i.ShortAddress == 1).Instances[1].Group1);
+            }
+        }
+
+        [Fact]
+        public void V3SmartScenesPageUploadsTheScenesItHoldsAndDownloadsThemAgain()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                MivanorGateway gw = connectV3(host);
+                using (Tree t = new Tree(gw))
+                {
+                    com.zalderel.tool.configurator.servers.LORBETOR3SmartEngineScenes page = t.open<com.zalderel.tool.configurator.servers.LORBETOR3SmartEngineScenes>(DALIGatewayOptionLister.DisStr_CtrlV3SmartScenes);
+                    ToolStripMenuItem addOne = new ToolStripMenuItem { Tag = "S1" };
+                    call(page, "add1SmartSceneToolStripMenuItem_Click", addOne, EventArgs.Empty);
+                    call(page, "add1SmartSceneToolStripMenuItem_Click", addOne, EventArgs.Empty);
+                    List<implement.v3old.LORBETOR3SmartScene> scenes = gw.Cache.DeviceInformation.LORBETOR3Extend.SmartScenes;
+                    byte[] code = Enumerable.Range(1, 32).Select(i => (byte)i).ToArray();
+                    scenes[1].Codes = code;
+                    call(page, "button3_Click", null, EventArgs.Empty);
+
+                    scenes.Clear();
+                    call(page, "button1_Click", null, EventArgs.Empty);
+                    Assert.Equal(2, scenes.Count);
+                    Assert.Equal(code, scenes[1].Codes.Take(32).ToArray());
+                    Assert.Equal(2, field<TreeView>(page, "tgList").Nodes[0].Nodes.Count);
                 }
             }
         }
