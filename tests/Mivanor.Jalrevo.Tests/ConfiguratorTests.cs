@@ -138,6 +138,50 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void LoadFromGatewayBoxBringsTheStoredConfigurationWithTheSelectedGateway()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                // A configuration saved to the gateway before, as File > Save to Gateway does.
+                MivanorGateway saver = connectIP(host);
+                saver.UIConfig.Regions.Add(new dali.config.UICnfRegion { Name = "Lobby" });
+                MivanorConfiguration saved = new MivanorConfiguration();
+                saved.addOneGateway(saver);
+                MemoryStream ms = saved.compressContent();
+                saver.SmartEngineV4.Flash.initExtFlash(false);
+                Assert.True(saver.SmartEngineV4.Flash.writeConfigureFile((int)ms.Length, ms.GetBuffer()));
+                saver.closeConnection();
+
+                Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", "127.0.0.1:" + host.Gateway.UdpPort);
+                try
+                {
+                    using (SelectGatewayForm f = new SelectGatewayForm())
+                    {
+                        field<System.Windows.Forms.Timer>(f, "srTimer").Enabled = false;
+                        f.Show();
+                        ComboBox types = field<ComboBox>(f, "gwTYPES");
+                        types.SelectedIndex = types.Items.Cast<GatewayTypeCatalog>().ToList().FindIndex(t => t.GWType == GatewayTypeCatalog.GWTYPE.LORBETOR4SimpleIP);
+                        CheckBox load = field<CheckBox>(f, "cbLoadCnf");
+                        Assert.True(load.Visible);
+                        TreeView found = field<TreeView>(f, "opCGWT");
+                        pumpUntil(() => found.Nodes.Count > 0);
+                        load.Checked = true;
+                        call(f, "button1_Click", null, EventArgs.Empty);
+
+                        Assert.Equal("Lobby", f.selectedGateway[0].UIConfig.Regions.Single().Name);
+                        Assert.True(f.selectedGateway[0].isConnected());
+                        f.selectedGateway[0].closeConnection();
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", null);
+                }
+            }
+        }
+
+        [Fact]
         public void GatewayTreeListsTheGearAndInputDevicesTheStandInHas()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())
@@ -431,6 +475,46 @@ namespace mivanor.jalrevo.tests
                     Assert.Equal(code, scenes[1].Codes.Take(32).ToArray());
                     Assert.Equal(2, field<TreeView>(page, "tgList").Nodes[0].Nodes.Count);
                 }
+            }
+        }
+
+        [Fact]
+        public void V3GridSyncAllGivesEveryGatewayAnEntryAndUntickingRemovesOne()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway first = connectV3(host), second = connectV3(host);
+                second.Cache.DeviceInformation.LORBETOR3Extend.SmartGrid.myGRIDID = 7;
+                MivanorConfiguration cfg = new MivanorConfiguration();
+                cfg.Gateways.Add(first);
+                cfg.Gateways.Add(second);
+                using (Form w = new Form())
+                {
+                    LORBETOR3GatewayOptions page = new LORBETOR3GatewayOptions();
+                    w.Controls.Add(page);
+                    w.Show();
+                    page.setAccessDevice(cfg, first, first.AccessLayer);
+                    field<System.Windows.Forms.Timer>(page, "timer1").Enabled = false;
+                    // The grid page lists the gateways of the file with 30.1 firmware.
+                    first.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.0";
+                    second.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.0";
+                    call(page, "updateGRIData", first.Cache.DeviceInformation.LORBETOR3Extend);
+
+                    call(page, "button19_Click", null, EventArgs.Empty);
+                    implement.v3old.LORBETOR3SmartGridParameter grid = first.Cache.DeviceInformation.LORBETOR3Extend.SmartGrid;
+                    Assert.Equal(new uint[] { 0, 8, 7 }, grid.GRIDServers.Select(g => g.GRIDID).ToArray());
+                    Assert.Equal(8u, grid.myGRIDID);
+                    TreeView members = field<TreeView>(page, "gridSvrs");
+                    Assert.Equal(new[] { false, true, true }, members.Nodes.Cast<TreeNode>().Select(n => n.Checked).ToArray());
+
+                    members.Nodes[2].Checked = false;
+                    call(page, "gridSvrs_AfterCheck", members, new TreeViewEventArgs(members.Nodes[2], TreeViewAction.ByMouse));
+                    Assert.Equal(new uint[] { 0, 8 }, grid.GRIDServers.Select(g => g.GRIDID).ToArray());
+                    pumpUntil(() => members.Nodes.Count == 2);
+                    Assert.Equal(2, members.Nodes.Count);
+                }
+                first.closeConnection();
+                second.closeConnection();
             }
         }
 
