@@ -1,0 +1,261 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using mivanor.jalrevo.configurator;
+using mivanor.jalrevo.dali;
+using mivanor.jalrevo.dali.api;
+using mivanor.jalrevo.dali.config;
+using mivanor.jalrevo.dali.objs;
+using mivanor.jalrevo.uipages.daemons;
+using mivanor.jalrevo.uipages.daemons.routinecodes;
+using mivanor.jalrevo.uipages.simpleui;
+using mivanor.jalrevo.uipages.simpleui.util;
+using Xunit;
+
+namespace mivanor.jalrevo.tests
+{
+    /// <summary>
+    /// The tablet UI against the stand-in gateway: a V4 IP gateway whose channel A gear 0 and 1
+    /// form the region "Hall", DALI group 3 (scenes "Work" = 0 and "Rest" = 1), on "Floor 1".
+    /// </summary>
+    public class TabletUiTests : IDisposable
+    {
+        private readonly StandInGatewayHost host;
+        private readonly MivanorConfiguration cnf = new MivanorConfiguration();
+        private readonly MivanorGateway gateway;
+        private readonly UICnfRegion hall = new UICnfRegion();
+
+        public TabletUiTests()
+        {
+            TestHome.Ensure();
+            host = new StandInGatewayHost();
+            gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 2);
+            gateway.AccessLayer.setOnline();
+            Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
+
+            hall.Name = "Hall";
+            hall.DALIGroupNo = 3;
+            for (int a = 0; a < 2; a++)
+            {
+                Assert.True(gateway.Channels[0].CtrlGear.joinDeviceGroup(gear(a).ShortAddress, 3));
+                gear(a).Groups[3] = true;
+                hall.MemberUIs.Add(new UICnfDeviceAccessParameter(hall, gear(a)));
+            }
+            hall.ScenesID.AddRange(new[] { 0, 1 });
+            hall.SceneName.AddRange(new[] { "Work", "Rest" });
+            UICnfFloorPlan floor = new UICnfFloorPlan();
+            floor.DisplayName = "Floor 1";
+            floor.Regions.Add(hall);
+            using (Bitmap plan = new Bitmap(400, 300))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                plan.Save(ms, ImageFormat.Png);
+                floor.LightImage = ms.ToArray();
+            }
+            foreach (Point p in new[] { new Point(0, 0), new Point(400, 0), new Point(400, 300), new Point(0, 300) })
+            {
+                floor.FloorAreaDimension.Add(new UICnfPoint(p.X, p.Y));
+                hall.FloorAreaDimensions.Add(new UICnfPoint(p.X, p.Y));
+            }
+            gateway.UIConfig.Regions.Add(hall);
+            gateway.UIConfig.Floors.Add(floor);
+            cnf.Gateways.Add(gateway);
+        }
+
+        public void Dispose()
+        {
+            DaemonServer.stopAllDaemon();
+            gateway.closeConnection();
+            host.Dispose();
+        }
+
+        private DALI102Gear gear(int address)
+        {
+            return gateway.Channels[0].Cache.Gears[address];
+        }
+
+        private int level(int address)
+        {
+            return gateway.Channels[0].CtrlGear.getDeviceArcLevel(DALIAddress.fromIndividualShortAddress(address));
+        }
+
+        private static T find<T>(Control root, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T && match((T)c)) return (T)c;
+                T inner = find(c, match);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The main page in a shown window, as the tablet program hosts it.
+        /// </summary>
+        private MainAccessPage showMainPage()
+        {
+            Form window = new Form();
+            window.ClientSize = new Size(1280, 800);
+            MainAccessPage main = new MainAccessPage(window.ClientSize);
+            main.Dock = DockStyle.Fill;
+            window.Controls.Add(main);
+            window.Show();
+            main.setConfigurationFile(cnf);
+            return main;
+        }
+
+        private static int freePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// One ModBus TCP request (unit, function code, data) and its reply.
+        /// </summary>
+        private static byte[] modbus(int port, params byte[] pdu)
+        {
+            using (TcpClient c = new TcpClient())
+            {
+                c.Connect(IPAddress.Loopback, port);
+                byte[] req = new byte[6 + pdu.Length];
+                req[1] = 7;
+                req[5] = (byte)pdu.Length;
+                Array.Copy(pdu, 0, req, 6, pdu.Length);
+                c.GetStream().Write(req, 0, req.Length);
+                byte[] buf = new byte[300];
+                int n = c.GetStream().Read(buf, 0, buf.Length);
+                return buf.Take(n).ToArray();
+            }
+        }
+
+        [Fact]
+        public void StartPagesReachTheMainPageFromTheLastConfiguration()
+        {
+            Assert.True(ConfigurationFile.saveUIConfigurationFile(cnf));
+            SimpleUIMainProgram tablet = new SimpleUIMainProgram();
+            tablet.Show();
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (!(tablet.Controls[0] is MainAccessPage) && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            MainAccessPage main = tablet.Controls[0] as MainAccessPage;
+            Assert.NotNull(main);
+            // The floor page shows the saved UI file's floor scenes.
+            Assert.NotNull(find<Button>(main, b => "Rest".Equals(b.Tag)));
+            tablet.allowClose = true;
+            tablet.Close();
+        }
+
+        [Fact]
+        public void FloorSceneButtonRecallsTheSceneOnTheGear()
+        {
+            DALIChannelControl ch = gateway.Channels[0];
+            Assert.True(ch.CtrlGear.setDeviceSceneLevel(gear(0).ShortAddress, 1, 120));
+            Assert.True(ch.CtrlGear.setDeviceSceneLevel(gear(1).ShortAddress, 1, 60));
+            MainAccessPage main = showMainPage();
+
+            find<Button>(main, b => "Rest".Equals(b.Tag)).PerformClick();
+
+            Assert.Equal(120, level(0));
+            Assert.Equal(60, level(1));
+            Assert.Equal(1, hall.ReservedLastUsedScene);
+            main.FindForm().Dispose();
+        }
+
+        [Fact]
+        public void SceneEditorSaveStoresTheLevelsInTheGear()
+        {
+            gear(0).Scenes[1] = gear(1).Scenes[1] = gateway.Channels[0].Cache.GearGroups[3].Scenes[1] = 100;
+            MainAccessPage main = showMainPage();
+            Assert.True(main.openSceneEditor(hall, 1));
+            SceneControlPage editor = find<SceneControlPage>(main, p => true);
+
+            // The group Mode button carries the group dimmer; one step up moves every luminaire.
+            DimmerBarValues group = (DimmerBarValues)find<Button>(editor, b => b.Name == "button10").Tag;
+            group.RightArraw.PerformClick();
+            find<Button>(editor, b => b.Name == "saveBtn").PerformClick();
+
+            DALIChannelControl ch = gateway.Channels[0];
+            Assert.Equal(101, ch.CtrlGear.getDeviceSceneLevelAt(gear(0).ShortAddress, 1));
+            Assert.Equal(101, ch.CtrlGear.getDeviceSceneLevelAt(gear(1).ShortAddress, 1));
+            Assert.Equal(101, gear(1).Scenes[1]);
+            main.FindForm().Dispose();
+        }
+
+        [Fact]
+        public void EmsRecordsAreSavedAndReadBackOnTheReportPage()
+        {
+            hall.MemberUIs[0].UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA);
+            EMSDaemon.initAllEMSBanks(gear(0));
+            gear(0).EMSData.setInputActiveAccumatedEnergy(1234, 0);
+            Assert.True(EMSDaemon.ems.initManagerWithLocalFile(ConfigurationFile.getWorkingFolder().FullName, cnf, 15));
+            EMSDaemon.ems.savePeriodicRecords(DateTime.Today.AddHours(9));
+
+            EMSReportPage report = new EMSReportPage();
+            report.setConfigurationFile(cnf, gateway.UIConfig);
+            // Without the energy manager the page button steps from region state to details.
+            find<Button>(report, b => b.Name == "button1").PerformClick();
+            ListView details = find<ListView>(find<EMSDetailSubPage>(report, p => true), l => true);
+
+            Assert.Single(details.Items);
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd") + " 09:00 1234.00WH", details.Items[0].SubItems[10].Text);
+        }
+
+        [Fact]
+        public void ModBusReadsAGearLevelAndAWriteSwitchesIt()
+        {
+            DALIChannelControl ch = gateway.Channels[0];
+            Assert.True(ch.CtrlGear.dimDirectly(gear(1).ShortAddress, 200));
+            gear(1).ArcLevel = (short)level(1);
+            int port = freePort();
+            // The daemons' start clears the stop flag before the server runs.
+            DaemonServer.ServiceAllStop = false;
+            ModBusTCPServerDaemon.startServer("127.0.0.1", port, cnf);
+
+            // Unit 0x20 is channel A; register 64 is gear 1's level.
+            byte[] read = modbus(port, 0x20, 0x03, 0, 64, 0, 1);
+            Assert.Equal(new byte[] { 0x20, 0x03, 2, 0, 200 }, read.Skip(6).ToArray());
+            byte[] write = modbus(port, 0x20, 0x06, 0, 64, 0, 0);
+            Assert.Equal(new byte[] { 0x20, 0x06, 0, 64, 0, 0 }, write.Skip(6).ToArray());
+
+            Assert.Equal(0, level(1));
+            Assert.Equal(0, gear(1).ArcLevel);
+        }
+
+        [Fact]
+        public void OfficeOffSwitchesOffInsideItsWindowAndNotOutside()
+        {
+            AdvanceOfficeOffControlParameters off = ConfigurationFile.OfficeOffParameters;
+            off.Active = true;
+            off.TurnOffHour = 18;
+            off.TurnOffMinute = 0;
+            off.LastHour = 20;
+            off.LastMinute = 0;
+            off.RepeatMinutes = 0;
+            off.TurnOffSpeed = hall.FadingSpeed;
+            off.RegionIndexs.Clear();
+            off.RegionIndexs.Add(0);
+            DaemonServer.ServiceAllStop = false;
+            Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
+
+            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(17).AddMinutes(59));
+            Assert.Equal(200, level(0));
+            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(18).AddMinutes(30));
+            Assert.Equal(0, level(0));
+            Assert.Equal(0, level(1));
+            off.Active = false;
+        }
+    }
+}
