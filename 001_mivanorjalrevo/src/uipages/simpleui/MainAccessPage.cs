@@ -155,7 +155,7 @@ namespace mivanor.jalrevo.uipages.simpleui
         public void changeAppearance()
         {
             BackColor = ColorUtil.BackColor;
-            menuPanel.BackColor = ColorUtil.OptionColor;
+            menuPanel.BackColor = ColorUtil.BackColor;
             titleLabel.ForeColor = ColorUtil.TextColor;
             for (int i = 0; i < menuButtons.Length; i++)
             {
@@ -272,7 +272,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             Control[] pages = { floorPage, scenePage, emsPage, settingsPage };
             for (int i = 0; i < menuButtons.Length; i++)
             {
-                menuButtons[i].BackColor = (i < pages.Length && pages[i] == currentPage) ? ColorUtil.ButtonFlatOnDown : ColorUtil.OptionColor;
+                menuButtons[i].BackColor = (i < pages.Length && pages[i] == currentPage) ? ColorUtil.ButtonFlatOnDown : ColorUtil.BackColor;
             }
         }
 
