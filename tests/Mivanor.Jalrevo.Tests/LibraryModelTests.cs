@@ -81,6 +81,34 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void ColourLuminaireAndItsBanksLoadFromTheGateway()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost("G3c"))
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
+                gw.AccessLayer.setOnline();
+                Assert.True(gw.signIn("", host.Gateway.Password));
+                DALIChannelControl chnl = gw.Channels[0];
+                DALI102Gear gr = chnl.Cache.Gears[3];
+                bool cancel = false;
+                Assert.True(gw.DALIQuicks.loadDALI102AllAttributes(chnl, gr, ref cancel));
+                Assert.True(gr.DataIsValid);
+                Assert.False(gr.Status.NoReply);
+                Assert.True(gr.hasDeviceType(DALI102Gear.DEVICE_TYPE_DT8));
+                Assert.Equal(new short[] { 254, 85, 254 }, new[] { gr.MaxLevel, gr.MinLevel, gr.PowerOnLevel });
+                Assert.Equal(250, gr.DT8Color.CurrentColorTemperature);
+                Assert.True(DALIQuickAccess.loadAllDALI102Banks(chnl, gr, false, null, ref cancel));
+                Assert.Equal(0x1B, gr.Banks[0].Memory.Count);
+                Assert.Equal(0x040123456788UL, gr.Banks[0].getASGTIN());
+                Assert.Equal(0x78, gr.Banks[1].Memory.Count);
+                // No gear at address 4: the read stops at the status and leaves the data invalid.
+                Assert.False(gw.DALIQuicks.loadDALI102AllAttributes(chnl, chnl.Cache.Gears[4], ref cancel));
+                Assert.True(chnl.Cache.Gears[4].Status.NoReply);
+                gw.AccessLayer.closeConnection();
+            }
+        }
+
+        [Fact]
         public void ArcLevelAndPercentageFollowTheLogarithmicCurve()
         {
             Assert.Equal(0, DALI102Gear.getDimmingPercentage(0));
