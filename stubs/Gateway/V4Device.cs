@@ -125,6 +125,11 @@ namespace mivanor.jalrevo.standin
         /// <summary>The replies to one request frame (several for a whole memory bank, none when refused).</summary>
         public List<byte[]> process(byte[] f, V4Session s)
         {
+            lock (this) return processFrame(f, s);
+        }
+
+        private List<byte[]> processFrame(byte[] f, V4Session s)
+        {
             bool lng = f[2] == 0xFF;
             int ch = lng ? f[5] : f[3], sn = lng ? (f[6] | f[7] << 8) : (f[4] | f[5] << 8);
             byte[] p = lng ? f.Skip(8).Take((f[3] << 8 | f[4]) - 6).ToArray() : f.Skip(6).Take(f[2] - 4).ToArray();

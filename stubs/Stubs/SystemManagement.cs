@@ -141,9 +141,19 @@ namespace System.Management
                     { "Family", ushort.TryParse(family, out fam) ? (object)fam : null },
                     { "Caption", string.Join(" ", new string[] { family, get(f, "model") ?? get(f, "CPU variant"), get(f, "stepping") ?? get(f, "CPU revision") }.Where(s => s != null)) },
                     { "MaxClockSpeed", clock },
-                    { "ProcessorId", get(f, "cpuid level") != null ? get(f, "flags")?.GetHashCode().ToString("X8") : get(f, "Features")?.GetHashCode().ToString("X8") }
+                    { "ProcessorId", processorId(f, get) }
                 };
             }).ToList();
+        }
+
+        /// <summary>The CPU's signature: CPUID leaf 1 (family, model, stepping) on x86, MIDR on ARM.</summary>
+        private static string processorId(Dictionary<string, string> f, Func<Dictionary<string, string>, string, string> get)
+        {
+            Func<string, int> num = k => { string v = get(f, k); if (v == null) return 0; try { return v.StartsWith("0x") ? Convert.ToInt32(v, 16) : int.Parse(v); } catch (FormatException) { return 0; } };
+            if (get(f, "CPU implementer") != null)
+                return ((uint)(num("CPU implementer") << 24 | num("CPU variant") << 20 | 0xF << 16 | num("CPU part") << 4 | num("CPU revision"))).ToString("X8");
+            int family = num("cpu family"), model = num("model");
+            return (num("stepping") | (model & 0xF) << 4 | Math.Min(family, 0xF) << 8 | (model >> 4) << 16 | Math.Max(0, family - 0xF) << 20).ToString("X8");
         }
 
         private static Dictionary<string, object> Bios()
