@@ -1,6 +1,9 @@
 using mivanor.jalrevo.configurator;
 using mivanor.jalrevo.configurator.forms;
+using mivanor.jalrevo.dali;
+using mivanor.jalrevo.uipages.simpleui;
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -9,7 +12,8 @@ using Xunit;
 
 namespace mivanor.jalrevo.tests
 {
-    // J1: Main opens the main window, the window's settings go to the registry on close and come back at the next start.
+    // J1: Main opens the main window, the window's settings go to the registry on close and come back at the next start;
+    // Main opens a project file given to it, and the tablet UI when the window was closed for it.
     public class AppStartTests
     {
         [Fact]
@@ -35,11 +39,45 @@ namespace mivanor.jalrevo.tests
             CloseAndConfirm(second, run);
         }
 
-        private static Thread StartMain()
+        [Fact]
+        public void AProjectFileGivenToMainIsOpenedInTheWindow()
+        {
+            string file = Path.Combine(TestHome.Ensure(), "empty.AGJS");
+            using (StreamWriter sw = new StreamWriter(file))
+            {
+                new MivanorConfiguration().saveToStream(sw);
+            }
+            CommonAttributes.ClosingApp = false;
+            MainControlBoard previous = MainControlBoard.MainTool;
+            Thread run = StartMain(file);
+            MainControlBoard w = WaitForWindow(previous);
+            Assert.Equal(file, (string)w.Invoke(new Func<string>(() => w.getConfigurationFile().FileName)));
+            CloseAndConfirm(w, run);
+        }
+
+        [Fact]
+        public void TabletMenuClosesTheWindowAndMainOpensTheTabletUI()
+        {
+            TestHome.Ensure();
+            CommonAttributes.ClosingApp = false;
+            MainControlBoard previous = MainControlBoard.MainTool;
+            Thread run = StartMain();
+            MainControlBoard w = WaitForWindow(previous);
+            w.BeginInvoke(new Action(() => MenuItem(w, "msOP31").PerformClick()));
+            SimpleUIMainProgram tablet = null;
+            AnswerYesUntil(() => (tablet = OpenForms().OfType<SimpleUIMainProgram>().FirstOrDefault()) != null);
+            Assert.NotNull(tablet);
+            tablet.Invoke(new Action(() => { tablet.allowClose = true; tablet.Close(); }));
+            CommonAttributes.ExecutorControlFlag = 0;
+            Assert.True(run.Join(30000), "Main did not return after the tablet UI closed");
+            Assert.Equal(0, w.ReRun);
+        }
+
+        private static Thread StartMain(params string[] args)
         {
             MethodInfo main = typeof(MainControlBoard).Assembly.GetType("mivanor.jalrevo.configurator.Program")
                 .GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic);
-            Thread run = new Thread(() => main.Invoke(null, new object[] { new string[0] }));
+            Thread run = new Thread(() => main.Invoke(null, new object[] { args }));
             run.SetApartmentState(ApartmentState.STA);
             run.Start();
             return run;
@@ -64,20 +102,37 @@ namespace mivanor.jalrevo.tests
             return (ToolStripMenuItem)w.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w);
         }
 
-        // Closing asks "Are you sure to close this tool?"; the test answers Yes.
-        private static void CloseAndConfirm(MainControlBoard w, Thread run)
+        private static Form[] OpenForms()
         {
-            w.BeginInvoke(new Action(w.Close));
-            for (int i = 0; i < 600 && run.IsAlive; i++)
+            try
+            {
+                return Application.OpenForms.Cast<Form>().ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                return new Form[0];
+            }
+        }
+
+        // Closing asks "Are you sure to close this tool?"; the test answers Yes.
+        private static void AnswerYesUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 600 && !done(); i++)
             {
                 Thread.Sleep(100);
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                Form box = OpenForms().FirstOrDefault(f => f.Modal && f.Visible);
                 Button yes = box?.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
                 if (yes != null)
                 {
                     box.BeginInvoke(new Action(yes.PerformClick));
                 }
             }
+        }
+
+        private static void CloseAndConfirm(MainControlBoard w, Thread run)
+        {
+            w.BeginInvoke(new Action(w.Close));
+            AnswerYesUntil(() => !run.IsAlive);
             Assert.False(run.IsAlive, "Main did not return after the window closed");
             Assert.Equal(0, w.ReRun);
         }
