@@ -587,7 +587,7 @@ namespace mivanor.jalrevo.standin
         /// <summary>One 24-bit forward frame; the answers of the device or its instances.</summary>
         public IEnumerable<int> handle(byte a, byte b, byte c, bool twice)
         {
-            if (a >= 0xC1 && (a & 1) == 1) return new[] { special(a, b, c, twice) };
+            if (a >= 0xC1 && a < 0xFD && (a & 1) == 1) return new[] { special(a, b, c, twice) };
             if ((a & 1) == 0 || !addressed(a)) return new int[0];
             if (b == 0xFE) return new[] { device(c, twice) };
             if ((b & 0xE0) == 0x20 || (b & 0xE0) == 0xA0 || (b & 0xE0) == 0x60 || b == 0xFC || b == 0xFD) return new int[0];

@@ -1,0 +1,210 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using mivanor.jalrevo.configurator.daliforms.control103;
+using mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst;
+using mivanor.jalrevo.configurator.util;
+using mivanor.jalrevo.dali;
+using mivanor.jalrevo.dali.api;
+using mivanor.jalrevo.dali.objs;
+using mivanor.jalrevo.dali.util;
+using mivanor.jalrevo.standin;
+using Xunit;
+
+namespace mivanor.jalrevo.tests
+{
+    // The DALI-103 control device pages as the gateway tree opens them: the instance page, the
+    // device page and the channel's input group page, against the stand-in gateway whose two
+    // channels hold an input device at address 3 with a push button and an occupancy instance.
+    public class ControlDevicePagesTests : IDisposable
+    {
+        private readonly StandInGatewayHost host = new StandInGatewayHost("I3:13", "I3:13");
+        private readonly MivanorGateway gateway;
+        private readonly Form window = new Form();
+
+        public ControlDevicePagesTests()
+        {
+            TestHome.Ensure();
+            gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 2);
+            gateway.AccessLayer.setOnline();
+            Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
+            // Auto Upload on: each edit is written to the device at once.
+            DaemonBackAccessManager.setExecutionLevel(0);
+            window.ClientSize = new System.Drawing.Size(1200, 800);
+        }
+
+        public void Dispose()
+        {
+            window.Dispose();
+            gateway.closeConnection();
+            host.Dispose();
+        }
+
+        private T show<T>(T page) where T : Control
+        {
+            page.Dock = DockStyle.Fill;
+            window.Controls.Add(page);
+            window.Show();
+            return page;
+        }
+
+        private static T find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        private DaliInstance standIn(int channel, int instance)
+        {
+            return host.Gateway.Channels[channel].Inputs.Single(d => d.ShortAddress == 3).Instances[instance];
+        }
+
+        private static void waitFor(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(done());
+        }
+
+        private DALI103InputInstance downloadedInstance(DALI103InstancesControls page, int instance)
+        {
+            DALI103Inputs dev = gateway.Channels[0].Cache.Inputs[3];
+            while (dev.Instances.Count <= instance) dev.Instances.Add(new DALI103InputInstance(dev, dev.Instances.Count));
+            page.setAccessDevice(gateway, dev.Instances[instance]);
+            find<Button>(page, "btnDWN").PerformClick();
+            return dev.Instances[instance];
+        }
+
+        [Fact]
+        public void InstanceSettingsAreReadAndWrittenThroughTheInstancePage()
+        {
+            DALI103InstancesControls page = show(new DALI103InstancesControls());
+            downloadedInstance(page, 0);
+
+            Assert.StartsWith("1 - ", find<TextBox>(page, "InstType").Text);
+            // The stand-in's short timer of 20 steps is shown in ms.
+            Assert.Equal("400", find<TextBox>(page, "BTNshortTimer").Text);
+
+            find<TextBox>(page, "BTNshortTimer").Text = "600";
+            waitFor(() => standIn(0, 0).Settings.TryGetValue(DALIOpCodes.DALI103INSTANCE_BTN_SET_SHORT_TIMER, out int v) && v == 30);
+        }
+
+        [Fact]
+        public void GroupListsMapTheirLastEntryToNoGroup()
+        {
+            DALI103InstancesControls page = show(new DALI103InstancesControls());
+            DALI103InputInstance inst = downloadedInstance(page, 0);
+            ComboBox group = find<ComboBox>(page, "InstGroup0");
+            // The stand-in's instance is in no group (255): the last entry is shown.
+            Assert.Equal(group.Items.Count - 1, group.SelectedIndex);
+
+            group.SelectedIndex = 5;
+            waitFor(() => standIn(0, 0).Primary == 5);
+            group.SelectedIndex = group.Items.Count - 1;
+            Assert.Equal(255, (int)inst.PrimaryGroup);
+            waitFor(() => standIn(0, 0).Primary == 0xFF);
+        }
+
+        [Fact]
+        public void TimersKeepTheirStepsAndMinimum()
+        {
+            DALI103InstancesControls page = show(new DALI103InstancesControls());
+            DALI103InputInstance button = downloadedInstance(page, 0);
+            button.PushButtonMinShortTimer = 10;
+            // 100 ms is 5 steps of 20 ms, below the minimum of 10 steps.
+            find<TextBox>(page, "BTNshortTimer").Text = "100";
+            Assert.Equal(10, (int)button.PushButtonShortTimer);
+
+            DALI103InputInstance occupancy = downloadedInstance(page, 1);
+            Assert.Equal(3, (int)occupancy.Type);
+            // A hold timer below 10 is stored as 0 and shown as 1.
+            find<TextBox>(page, "OCPholdTimer").Text = "5";
+            Assert.Equal(0, (int)occupancy.OccupancyHoldTimer);
+            page.setAccessDevice(gateway, occupancy);
+            Assert.Equal("1", find<TextBox>(page, "OCPholdTimer").Text);
+        }
+
+        [Fact]
+        public void InputGroupPageWritesItsChannelOrEveryChannel()
+        {
+            DALI103GroupControls page = show(new DALI103GroupControls());
+            page.setAccessDevice(gateway, gateway.Channels[0]);
+            find<ComboBox>(page, "InstScheme").SelectedIndex = 2;
+            waitFor(() => standIn(0, 0).Scheme == 2 && standIn(0, 1).Scheme == 2);
+            Assert.Equal(0, standIn(1, 0).Scheme);
+
+            // Without a channel the page shows channel A's cache and writes to every channel.
+            page.setAccessDevice(gateway, null);
+            find<ComboBox>(page, "InstScheme").SelectedIndex = 3;
+            waitFor(() => standIn(0, 0).Scheme == 3 && standIn(1, 0).Scheme == 3 && standIn(1, 1).Scheme == 3);
+        }
+
+        [Fact]
+        public void InstanceTargetListFollowsTheInstanceSequence()
+        {
+            DALI103GroupControls group = show(new DALI103GroupControls());
+            group.setAccessDevice(gateway, gateway.Channels[0]);
+            DALI103IstanceGroupBasic page = find<DALI103IstanceGroupBasic>(group, "ignoreDalI103IstanceGroup");
+            DALI103InputInstance inst = gateway.Channels[0].Cache.InputAll.Instances[0];
+            ComboBox target = find<ComboBox>(page, "instTarget");
+            // Entries 0 to 6 are the instance types, 7 all instances, 8 onward instance groups.
+            Assert.Equal(7, target.SelectedIndex);
+            target.SelectedIndex = 1;
+            Assert.Equal(DALI103GenericInputsCtrl.DALIINST_TO_INSTTYPE + 1, inst.InstanceSequence);
+            Assert.Equal(1, find<ComboBox>(page, "instType").SelectedIndex);
+            target.SelectedIndex = 10;
+            Assert.Equal(DALI103GenericInputsCtrl.DALIINST_TO_INSTGROUP + 2, inst.InstanceSequence);
+
+            page.changeTargetDevice(gateway.Channels[0].Cache.InputAll);
+            Assert.Equal(10, target.SelectedIndex);
+        }
+
+        [Fact]
+        public void AdvancePageIsPickedByProductAndBankMode()
+        {
+            DALI103InstancesControls page = show(new DALI103InstancesControls());
+            DALI103Inputs dev = gateway.Channels[1].Cache.Inputs[3];
+            dev.Banks.Add(new DALI10xMemoryBank());
+            // Bank 0 holds the GTIN at locations 3 to 8: an advanced wall-switch module.
+            dev.Banks[0].Memory.AddRange(new byte[3].Concat(BitConverter.GetBytes(4718008310279UL).Take(6).Reverse()));
+            while (dev.Banks.Count < 5) dev.Banks.Add(new DALI10xMemoryBank());
+            dev.Banks[4].Memory.AddRange(new byte[80]);
+            dev.Instances[0].Type = 1;
+            TabPage tab = find<TabPage>(page, "tbcAPPCTRL");
+
+            dev.Banks[4].Memory[1] = 0x10;
+            page.setAccessDevice(gateway, dev.Instances[0]);
+            Assert.IsType<AG2CtrlInst_AdvDimmer_BTN_MD1>(tab.Controls.Cast<Control>().Single());
+
+            dev.Banks[4].Memory[1] = 0x00;
+            page.setAccessDevice(gateway, dev.Instances[0]);
+            Assert.IsType<AG2CtrlInst_AdvButton_BTN_MD1>(tab.Controls.Cast<Control>().Single());
+
+            // Another product has no application controller page: the tab goes.
+            dev.Banks[0].Memory[8] ^= 1;
+            page.setAccessDevice(gateway, dev.Instances[0]);
+            Assert.DoesNotContain(tab, find<TabControl>(page, "tabControl1").TabPages.Cast<TabPage>());
+        }
+
+        [Fact]
+        public void DevicePageShowsIdentificationFromBank0()
+        {
+            DALI103Controls page = show(new DALI103Controls());
+            page.setAccessDevice(gateway, gateway.Channels[0].Cache.Inputs[3]);
+            DALI103Information info = find<DALI103Information>(page, "ignoreDalI103Information");
+            find<TabControl>(page, "tabControl1").SelectedTab = (TabPage)info.Parent;
+            find<Button>(info, "btnDWN").PerformClick();
+
+            ListView lines = find<ListView>(info, "infoList");
+            Func<string, string> value = item => lines.Items.Cast<ListViewItem>().Single(l => l.Text == item).SubItems[1].Text;
+            // The stand-in's GTIN: 04 01 23 45 68 and 0x90 plus the number of instances.
+            Assert.Equal(0x040123456892UL.ToString(), value("GTIN"));
+            Assert.Equal("2.0", value("IEC 62386-103 version"));
+            Assert.Equal("-", value("IEC 62386-102 version"));
+        }
+    }
+}
