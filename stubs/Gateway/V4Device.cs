@@ -125,6 +125,11 @@ namespace mivanor.jalrevo.standin
         /// <summary>The replies to one request frame (several for a whole memory bank, none when refused).</summary>
         public List<byte[]> process(byte[] f, V4Session s)
         {
+            lock (this) return processFrame(f, s);
+        }
+
+        private List<byte[]> processFrame(byte[] f, V4Session s)
+        {
             bool lng = f[2] == 0xFF;
             int ch = lng ? f[5] : f[3], sn = lng ? (f[6] | f[7] << 8) : (f[4] | f[5] << 8);
             byte[] p = lng ? f.Skip(8).Take((f[3] << 8 | f[4]) - 6).ToArray() : f.Skip(6).Take(f[2] - 4).ToArray();
@@ -400,7 +405,7 @@ namespace mivanor.jalrevo.standin
         }
 
         /// <summary>A restart: RAM is cleared, threads marked auto-start run again, sign-ins end.</summary>
-        private void reboot()
+        public void reboot()
         {
             Array.Clear(ram, 0, ram.Length);
             for (int i = 0; i < MaxThreads; i++) { running[i] = (threads[i][0] & 1) != 0; Array.Clear(threadVars[i], 0, LocalSize); }
@@ -415,6 +420,11 @@ namespace mivanor.jalrevo.standin
         private byte[] engineInformation() => le(MaxThreads, 2).Concat(le(MaxActive, 2)).Concat(le(LocalSize, 2)).Concat(le(100000, 4)).ToArray();
 
         public DateTime Clock => DateTime.Now + clockOffset;
+
+        public void setClock(DateTime t)
+        {
+            clockOffset = t - DateTime.Now;
+        }
 
         private void smartEngine(byte[] p, Action<byte[]> send)
         {
@@ -463,7 +473,7 @@ namespace mivanor.jalrevo.standin
                     try
                     {
                         DateTime t = new DateTime((int)rdBe(p, 10, 2), p[9], p[8], p[6], p[5], p[4], (int)rdBe(p, 2, 2) % 1000);
-                        clockOffset = t - DateTime.Now;
+                        setClock(t);
                         send(clock());
                     }
                     catch (ArgumentException) { send(status(AccessReply.ReplyError_BadData)); }
