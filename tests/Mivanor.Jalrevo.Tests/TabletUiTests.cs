@@ -154,6 +154,10 @@ namespace mivanor.jalrevo.tests
             Assert.NotNull(main);
             // The floor page shows the saved UI file's floor scenes.
             Assert.NotNull(find<Button>(main, b => "Rest".Equals(b.Tag)));
+
+            main.signOut();
+            Assert.IsType<StartSelectGatewayPage>(tablet.Controls[0]);
+            Assert.True(DaemonServer.ServiceAllStop);
             tablet.allowClose = true;
             tablet.Close();
         }
@@ -185,6 +189,9 @@ namespace mivanor.jalrevo.tests
             // The group Mode button carries the group dimmer; one step up moves every luminaire.
             DimmerBarValues group = (DimmerBarValues)find<Button>(editor, b => b.Name == "button10").Tag;
             group.RightArraw.PerformClick();
+            // The bar's level goes to the luminaires at once, before it is saved.
+            while (BackDaemonDimmer.commandRunning()) System.Threading.Thread.Sleep(20);
+            Assert.Equal(101, level(0));
             find<Button>(editor, b => b.Name == "saveBtn").PerformClick();
 
             DALIChannelControl ch = gateway.Channels[0];
@@ -255,6 +262,71 @@ namespace mivanor.jalrevo.tests
             RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(18).AddMinutes(30));
             Assert.Equal(0, level(0));
             Assert.Equal(0, level(1));
+            // The finished cycle waits one pass before it can start again.
+            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(18).AddMinutes(30));
+            off.Active = false;
+        }
+        [Fact]
+        public void LastFileFallsBackToTheTemporaryFileAndKeepsDisabledActivitiesOff()
+        {
+            ConfigurationFile.EnergyManagerParameters.Active = true;
+            ConfigurationFile.saveEnergyManagerParameters();
+            Assert.True(ConfigurationFile.saveUIConfigurationFile(cnf));
+            // A save stopped between deleting the old file and moving the new one in.
+            string folder = ConfigurationFile.getWorkingFolder().FullName + @"\";
+            File.Move(folder + ConfigurationFile.LastConfigurationFile, folder + ConfigurationFile.LastConfigurationTemp);
+
+            MivanorGateway last = ConfigurationFile.openLastFile();
+
+            Assert.Equal("Hall", last.UIConfig.Regions[0].Name);
+            // The registry says on, the UI file has no energy manager.
+            Assert.False(ConfigurationFile.EnergyManagerParameters.Active);
+            last.closeConnection();
+        }
+
+        [Fact]
+        public void ModBusUnitsReachEveryChannelAndTheRegions()
+        {
+            DALIChannelControl b = gateway.Channels[1];
+            Assert.True(b.CtrlGear.dimDirectly(DALIAddress.fromIndividualShortAddress(0), 30));
+            b.Cache.Gears[0].ArcLevel = (short)b.CtrlGear.getDeviceArcLevel(DALIAddress.fromIndividualShortAddress(0));
+            Assert.True(gateway.Channels[0].CtrlGear.setDeviceSceneLevel(DALIAddress.fromGroupShortAddress(3), 1, 77));
+            int port = freePort();
+            DaemonServer.ServiceAllStop = false;
+            ModBusTCPServerDaemon.startServer("127.0.0.1", port, cnf);
+
+            // Unit 0x21 is the second channel.
+            Assert.Equal(new byte[] { 0x21, 0x03, 2, 0, 30 }, modbus(port, 0x21, 0x03, 0, 0, 0, 1).Skip(6).ToArray());
+            // Unit 0x3E register 0 takes the index of a scene of region 0; 0x10 writes it.
+            Assert.Equal(new byte[] { 0x3E, 0x10, 0, 0, 0, 1 }, modbus(port, 0x3E, 0x10, 0, 0, 0, 1, 2, 0, 1).Skip(6).ToArray());
+
+            Assert.Equal(77, level(0));
+            Assert.Equal(77, level(1));
+            Assert.Equal(1, hall.ReservedLastUsedScene);
+        }
+
+        [Fact]
+        public void OfficeOffWindowAcrossMidnightSwitchesOffAfterMidnight()
+        {
+            AdvanceOfficeOffControlParameters off = ConfigurationFile.OfficeOffParameters;
+            off.Active = true;
+            off.TurnOffHour = 22;
+            off.TurnOffMinute = 0;
+            off.LastHour = 6;
+            off.LastMinute = 0;
+            off.RepeatMinutes = 0;
+            off.TurnOffSpeed = hall.FadingSpeed;
+            off.RegionIndexs.Clear();
+            off.RegionIndexs.Add(0);
+            DaemonServer.ServiceAllStop = false;
+            Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
+
+            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(6));
+            Assert.Equal(200, level(0));
+            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(1));
+            Assert.Equal(0, level(0));
+            // The finished cycle waits one pass before it can start again.
+            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(1));
             off.Active = false;
         }
     }
