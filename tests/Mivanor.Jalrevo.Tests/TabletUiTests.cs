@@ -202,6 +202,24 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void SceneEditorColourBarsWriteTheirOwnChannel()
+        {
+            hall.SimpleUI.UIFullColorAmber = true;
+            gateway.Channels[0].Cache.GearGroups[3].DT8Color.Scenes[1].OutputColorType = (short)DALI209Color.COLOR_TYPE_RGBWAF;
+            MainAccessPage main = showMainPage();
+            Assert.True(main.openSceneEditor(hall, 1));
+            SceneControlPage editor = find<SceneControlPage>(main, p => true);
+
+            Button amber = find<Button>(editor, b => b.Tag is DimmerBarValues && ((DimmerBarValues)b.Tag).Type == DimmerBarValues.DimmerBarType.Amber);
+            ((DimmerBarValues)amber.Tag).RightArraw.PerformClick();
+
+            DALI209ColorOutputState dt8 = ((DimmerBarValues)amber.Tag).Driver.DT8;
+            Assert.Equal(1, dt8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorAmber));
+            Assert.Equal(0, dt8.getRGBWAF(DALI209ColorOutputState.ColorIndex.ColorFree));
+            main.FindForm().Dispose();
+        }
+
+        [Fact]
         public void EmsRecordsAreSavedAndReadBackOnTheReportPage()
         {
             hall.MemberUIs[0].UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA);
