@@ -392,7 +392,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 			MivanorGateway newFetch = fgt[this.selectedGateway];
 			newFetch.AccessLayer.setOnline();
 			TestConnectionResult ret = newFetch.testConnection(1000);
-			// A gateway reporting either configuration version needs a login first. If the parent
+			// A gateway that asks for a sign-in goes to the sign-in page first. If the parent
 			// is not SimpleUIMainProgram, control falls through and the UI file is loaded
 			// directly.
 			if (ret == TestConnectionResult.LOGIN_REQUIRED)
