@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using mivanor.jalrevo.configurator;
+using mivanor.jalrevo.configurator.engines;
+using mivanor.jalrevo.configurator.forms.subform;
+using mivanor.jalrevo.configurator.gateways;
+using mivanor.jalrevo.configurator.util;
+using mivanor.jalrevo.dali;
+using mivanor.jalrevo.dali.api;
+using Xunit;
+
+namespace mivanor.jalrevo.tests
+{
+    /// <summary>
+    /// The configurator's jobs (main window, gateway selection and pages, engines) through its own
+    /// forms, against the stand-in gateway. Dialogs the forms open are answered by Dialogs.
+    /// </summary>
+    public class ConfiguratorTests
+    {
+        public ConfiguratorTests()
+        {
+            TestHome.Ensure();
+        }
+
+        /// <summary>
+        /// Answers every message box the code under test opens with Yes (or OK) and keeps its
+        /// text; closes a finished report window. Runs on the test thread's message loop.
+        /// </summary>
+        private sealed class Dialogs : IDisposable
+        {
+            public readonly List<string> Texts = new List<string>();
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+
+            public Dialogs()
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (f.GetType().FullName.Contains("MessageBox"))
+                        {
+                            Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                            MessageBoxButtons b = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                            f.DialogResult = b == MessageBoxButtons.YesNo || b == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
+                        }
+                        else if (f is ProcessingStatusReport && ((ProcessingStatusReport)f).Finished)
+                        {
+                            f.Close();
+                        }
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
+        }
+
+        private static void pumpUntil(Func<bool> done, int ms = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static object call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        private static T field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+
+        /// <summary>A V4 simple-IP gateway on the stand-in, online and signed in.</summary>
+        private static MivanorGateway connectIP(StandInGatewayHost host, string password = "pass")
+        {
+            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", password, 0);
+            gw.setOnline();
+            gw.testConnection(3000);
+            gw.signIn("", password);
+            gw.SmartEngineV4.readDeviceInformation(gw.Cache.DeviceInformation);
+            return gw;
+        }
+
+        /// <summary>
+        /// The main window's gateway tree in a window of its own, holding the given gateway.
+        /// </summary>
+        private sealed class Tree : IDisposable
+        {
+            public readonly Form Window = new Form { Width = 1400, Height = 900 };
+            public readonly mivanor.jalrevo.configurator.daliforms.GatewayLister Lister = new mivanor.jalrevo.configurator.daliforms.GatewayLister { Dock = DockStyle.Fill };
+            public readonly TreeView Nodes;
+
+            public Tree(MivanorGateway gw)
+            {
+                Window.Controls.Add(Lister);
+                Window.Show();
+                Lister.addGateway(new[] { gw });
+                Nodes = field<TreeView>(Lister, "agGateways");
+            }
+
+            public static TreeNode find(TreeNodeCollection nodes, string text)
+            {
+                foreach (TreeNode n in nodes)
+                {
+                    if (n.Text == text) return n;
+                    TreeNode c = find(n.Nodes, text);
+                    if (c != null) return c;
+                }
+                return null;
+            }
+
+            /// <summary>Selects the node as a click does and returns the page it shows.</summary>
+            public T open<T>(string text) where T : Control
+            {
+                Nodes.SelectedNode = find(Nodes.Nodes, text);
+                Application.DoEvents();
+                return Lister.mainContainer.Panel2.Controls.OfType<T>().Single();
+            }
+
+            public void Dispose()
+            {
+                Lister.closeAllGateways();
+                Window.Dispose();
+            }
+        }
+
+        [Fact]
+        public void GatewayTreeListsTheGearAndInputDevicesTheStandInHas()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = connectIP(host);
+                // As the channel page's Load All Status buttons do.
+                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.GearLoadAllStatus, null, gw, gw.Channels[0]);
+                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllStatus, null, gw, gw.Channels[0]);
+                CommonAttributes.DALI_ListFoundDevices = true;
+                try
+                {
+                    using (Tree t = new Tree(gw))
+                    {
+                        TreeNode root = t.Nodes.Nodes[0];
+                        Assert.Contains(host.Gateway.Name, root.Text);
+                        Assert.Equal(host.Gateway.Channels[0].Gears.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlLuminaire).Nodes.Count);
+                        Assert.Equal(host.Gateway.Channels[0].Inputs.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlInputs).Nodes.Count);
+                        Assert.NotNull(Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlStorage));
+                    }
+                }
+                finally
+                {
+                    CommonAttributes.DALI_ListFoundDevices = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void IPGatewayPageReadsTheClockAndSetsItToThisComputersTime()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Tree t = new Tree(connectIP(host)))
+            {
+                host.Gateway.Device.setClock(new DateTime(2020, 2, 3, 4, 5, 6));
+                LORBETOR4SmpIPGatewayOptions page = t.open<LORBETOR4SmpIPGatewayOptions>(DALIGatewayOptionLister.DisStr_CtrlConfiguration);
+                field<System.Windows.Forms.Timer>(page, "timer1").Enabled = false;
+
+                call(page, "button1_Click", null, EventArgs.Empty);
+                Assert.StartsWith("2020-2-3 04:05", field<TextBox>(page, "textbox14").Text);
+
+                call(page, "button2_Click", null, EventArgs.Empty);
+                Assert.True(Math.Abs((host.Gateway.Device.Clock - DateTime.Now).TotalSeconds) < 5);
+                Assert.StartsWith(DateTime.Now.ToString("yyyy-M-d "), field<TextBox>(page, "textbox14").Text);
+            }
+        }
+
+        [Fact]
+        public void ManualScriptLineRunsAsThreadThreeFromTheTopOfTheGatewayRAM()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Tree t = new Tree(connectIP(host)))
+            {
+                LORBETOR4SerialSEngine_ManualScripts page = t.open<LORBETOR4SerialSEngine_ManualScripts>(DALIGatewayOptionLister.DisStr_CtrlManualScript);
+                field<TextBox>(page, "ignorerScripts").Text = "DALI.Dim(0,2,100)";
+                call(page, "button6_Click", null, EventArgs.Empty);
+
+                // The compiled line ends at the top of the 1024 RAM variables.
+                List<uint> ram = new List<uint>();
+                Assert.True(t.Lister.Configs.Gateways[0].SmartEngineV4.readRAMVariables(1008, 16, ram));
+                Assert.Contains(ram, v => v != 0);
+                Assert.Equal(0u, ram[15]);
+            }
+        }
+
+        [Fact]
+        public void UserInterfaceGenerationLeavesTheConfigurationAndTheUIFileOnTheGateway()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                MivanorGateway gw = connectIP(host);
+                gw.UIConfig.Regions.Add(new dali.config.UICnfRegion { Name = "Hall" });
+                using (Tree t = new Tree(gw))
+                {
+                    LORBETOR4UI_Main page = t.open<LORBETOR4UI_Main>(DALIGatewayOptionLister.DisStr_CtrlUserInput);
+                    call(page, "button4_Click", null, EventArgs.Empty);
+                    Assert.DoesNotContain("Error", field<TextBox>(page, "xF2_Note").Text);
+
+                    MemoryStream ui = new MemoryStream(), cnf = new MemoryStream();
+                    Assert.True(gw.SmartEngineV4.Flash.readSmartPhoneUIFile(ui));
+                    Assert.True(ui.Length > 0);
+                    Assert.True(gw.SmartEngineV4.Flash.readConfigureFile(cnf));
+                    MivanorConfiguration stored = new MivanorConfiguration();
+                    Assert.True(stored.decompressContent(cnf));
+                    Assert.Equal("Hall", stored.Gateways[0].UIConfig.Regions[0].Name);
+                }
+            }
+        }
+
+        [Fact]
+        public void AutoLoginQRCodeDecodesToTheGatewaysPassword()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = connectIP(host);
+                MivanorConfiguration cfg = new MivanorConfiguration();
+                cfg.addOneGateway(gw);
+                using (PopupQRcodeForm f = new PopupQRcodeForm(cfg, gw))
+                {
+                    System.Drawing.Bitmap image = (System.Drawing.Bitmap)field<PictureBox>(f, "pictureBox1").Image;
+                    string text = new ZXing.BarcodeReader().Decode(image).Text;
+                    byte[] data = Convert.FromBase64String(text);
+                    // The code's key is the 32-byte placeholder of zeros.
+                    using (System.Security.Cryptography.AesManaged aes = new System.Security.Cryptography.AesManaged { Mode = System.Security.Cryptography.CipherMode.ECB, KeySize = 256, Padding = System.Security.Cryptography.PaddingMode.None, Key = new byte[32] })
+                    {
+                        aes.CreateDecryptor().TransformBlock(data, 0, data.Length, data, 0);
+                    }
+                    Assert.Equal(new byte[] { 65, 71, 0, 1 }, data.Take(4).ToArray());
+                    Assert.Equal("pass", System.Text.Encoding.UTF8.GetString(data, 84, 32).TrimEnd('\0'));
+                }
+                gw.closeConnection();
+            }
+        }
+
+        [Fact]
+        public void ProjectFileReopensItsGatewayAndReconnectsOnlyWithTheSavedPassword()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                string file = Path.Combine(TestHome.Ensure(), "site.AGJS");
+                foreach (string password in new[] { "pass", "wrong" })
+                {
+                    MivanorConfiguration cfg = new MivanorConfiguration();
+                    MivanorGateway gw = connectIP(host);
+                    gw.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = password;
+                    cfg.addOneGateway(gw);
+                    // As File > Save writes it.
+                    using (StreamWriter bw = new StreamWriter(new FileStream(file, FileMode.Create)))
+                    {
+                        cfg.saveToStream(bw);
+                    }
+                    gw.closeConnection();
+
+                    MivanorConfiguration opened = ConfigFileOpener.OpenConfigurationFile(file, false);
+
+                    Assert.Single(opened.Gateways);
+                    Assert.Equal(host.Gateway.Name, opened.Gateways[0].Cache.DeviceInformation.DeviceName);
+                    Assert.Equal(password == "pass", !opened.Gateways[0].isOffline());
+                    opened.Gateways[0].closeConnection();
+                }
+                Assert.Null(ConfigFileOpener.OpenConfigurationFile(Path.Combine(TestHome.Ensure(), "missing.AGJS"), false));
+            }
+        }
+
+        [Fact]
+        public void SelectGatewayFindsTheIPGatewayAndConnectsOnlyWithTheRightPassword()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", "127.0.0.1:" + host.Gateway.UdpPort);
+                try
+                {
+                    SelectGatewayForm f = new SelectGatewayForm();
+                    // The serial type probes the first serial port at start; no serial port here.
+                    field<System.Windows.Forms.Timer>(f, "srTimer").Enabled = false;
+                    f.Show();
+                    ComboBox types = field<ComboBox>(f, "gwTYPES");
+                    types.SelectedIndex = types.Items.Cast<GatewayTypeCatalog>().ToList().FindIndex(t => t.GWType == GatewayTypeCatalog.GWTYPE.LORBETOR4SimpleIP);
+                    TreeView found = field<TreeView>(f, "opCGWT");
+                    pumpUntil(() => found.Nodes.Count > 0);
+                    Assert.Equal(host.Gateway.Name, found.Nodes[0].Text);
+                    found.SelectedNode = found.Nodes[0];
+
+                    field<TextBox>(f, "usrPass").Text = "wrong";
+                    call(f, "button1_Click", null, EventArgs.Empty);
+                    Assert.Contains("The username or password is not correct.", dialogs.Texts);
+                    Assert.Empty(f.selectedGateway);
+
+                    field<TextBox>(f, "usrPass").Text = "pass";
+                    call(f, "button1_Click", null, EventArgs.Empty);
+                    Assert.Single(f.selectedGateway);
+                    Assert.True(f.selectedGateway[0].isConnected());
+                    Assert.Equal(TestConnectionResult.LOGIN_PASSED, f.selectedGateway[0].testConnection(1000));
+                    f.selectedGateway[0].closeConnection();
+                    f.Dispose();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", null);
+                }
+            }
+        }
+    }
+}
