@@ -208,7 +208,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             this.btnLoad.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnLoad.Location = new System.Drawing.Point(6, 6);
             this.btnLoad.Name = "btnLoad";
-            this.btnLoad.Size = new System.Drawing.Size(150, 32);
+            this.btnLoad.Size = new System.Drawing.Size(180, 32);
             this.btnLoad.TabIndex = 0;
             this.btnLoad.Text = "Load Groups && Scenes";
             this.btnLoad.UseVisualStyleBackColor = true;
@@ -217,9 +217,9 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             // btnUpload
             // 
             this.btnUpload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnUpload.Location = new System.Drawing.Point(162, 6);
+            this.btnUpload.Location = new System.Drawing.Point(192, 6);
             this.btnUpload.Name = "btnUpload";
-            this.btnUpload.Size = new System.Drawing.Size(150, 32);
+            this.btnUpload.Size = new System.Drawing.Size(180, 32);
             this.btnUpload.TabIndex = 1;
             this.btnUpload.Text = "Upload Groups && Scenes";
             this.btnUpload.UseVisualStyleBackColor = true;
