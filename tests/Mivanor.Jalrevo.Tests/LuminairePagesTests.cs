@@ -1,0 +1,248 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using mivanor.jalrevo.configurator.daliforms;
+using mivanor.jalrevo.configurator.daliforms.gear102;
+using mivanor.jalrevo.configurator.daliforms.gear102.AGAdv;
+using mivanor.jalrevo.configurator.daliforms.gear102.subform;
+using mivanor.jalrevo.configurator.daliforms.others;
+using mivanor.jalrevo.configurator.gateways;
+using mivanor.jalrevo.configurator.util;
+using mivanor.jalrevo.dali;
+using mivanor.jalrevo.dali.api;
+using mivanor.jalrevo.dali.objs;
+using Xunit;
+
+namespace mivanor.jalrevo.tests
+{
+    /// <summary>
+    /// The DALI-102 luminaire pages and the bus monitor, opened from the gateway tree of a V4 IP
+    /// gateway whose one channel holds LED gear at 0 and 1 and colour (DT8) gear at 2.
+    /// </summary>
+    public class LuminairePagesTests : IDisposable
+    {
+        private readonly StandInGatewayHost host;
+        private readonly MivanorConfiguration cnf = new MivanorConfiguration();
+        private readonly MivanorGateway gateway;
+        private readonly Form window = new Form();
+        private readonly GatewayLister lister = new GatewayLister();
+
+        public LuminairePagesTests()
+        {
+            TestHome.Ensure();
+            host = new StandInGatewayHost("G0,G1,G2c");
+            gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
+            gateway.AccessLayer.setOnline();
+            Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
+            cnf.addOneGateway(gateway);
+            AdvanceSelector.initPages();
+            window.Size = new System.Drawing.Size(1200, 800);
+            lister.Dock = DockStyle.Fill;
+            window.Controls.Add(lister);
+            window.Show();
+            lister.changeNewConfigurationFile(cnf);
+        }
+
+        public void Dispose()
+        {
+            gateway.stopDaemonNotifier();
+            gateway.closeConnection();
+            NotifierManager.removeAllListeners();
+            window.Dispose();
+            host.Dispose();
+        }
+
+        private DALIChannelControl chnl { get { return gateway.Channels[0]; } }
+
+        private DALI102Gear gear(int a) { return chnl.Cache.Gears[a]; }
+
+        /// <summary>Selects the tree node bound to obj, as a click does, and returns the page shown.</summary>
+        private Control open(object obj)
+        {
+            TreeView tree = (TreeView)lister.mainContainer.Panel1.Controls[0];
+            Func<TreeNodeCollection, TreeNode> find = null;
+            find = nodes => nodes.Cast<TreeNode>().Select(n => (n.Tag as DALIGatewayOptionLister)?.daliObject == obj ? n : find(n.Nodes)).FirstOrDefault(n => n != null);
+            tree.SelectedNode = find(tree.Nodes);
+            Application.DoEvents();
+            return lister.mainContainer.Panel2.Controls[0];
+        }
+
+        private static T child<T>(Control root, string name = null) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T && (name == null || c.Name == name)) return (T)c;
+                T t = child<T>(c, name);
+                if (t != null) return t;
+            }
+            return null;
+        }
+
+        /// <summary>Brings the button's tab pages to the front, as a user does, and clicks it.</summary>
+        private static void click(Control root, string name)
+        {
+            Button b = child<Button>(root, name);
+            for (Control c = b; c != null; c = c.Parent)
+            {
+                if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            }
+            Application.DoEvents();
+            b.PerformClick();
+        }
+
+        private static TabPage[] pages(Control page)
+        {
+            return child<TabControl>(page).TabPages.Cast<TabPage>().ToArray();
+        }
+
+        /// <summary>Keeps the window responsive until cond holds; false after the timeout.</summary>
+        private static bool waitFor(Func<bool> cond, int ms = 10000)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(50))
+            {
+                Application.DoEvents();
+                if (cond()) return true;
+            }
+            return false;
+        }
+
+        private static void closeMessageBox(string title)
+        {
+            Form box = null;
+            Assert.True(waitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title)) != null));
+            box.Invoke(new Action(box.Close));
+        }
+
+        [Fact]
+        public void LuminaireLevelsAreReadChangedAndUploadedFromItsPage()
+        {
+            Control page = open(gear(1));
+            Assert.IsType<DALI102Controls>(page);
+            DALI102GearBasic basic = child<DALI102GearBasic>(page);
+
+            click(basic, "btnDWN");
+            Assert.Equal(chnl.CtrlGear.getDeviceMaxLevel(gear(1).ShortAddress), gear(1).MaxLevel);
+            Assert.Equal("254", child<TextBox>(basic, "dlMaxLv").Text);
+            // The gear reports device type 6, so the LED page joins the tabs; it has no colour page.
+            Assert.Contains("tbDT6", pages(page).Select(p => p.Name));
+            Assert.DoesNotContain("tbDT8", pages(page).Select(p => p.Name));
+
+            // A typed level goes to the gear at once; Upload sends every level of the page.
+            child<TextBox>(basic, "dlMaxLv").Text = "200";
+            Assert.True(waitFor(() => chnl.CtrlGear.getDeviceMaxLevel(gear(1).ShortAddress) == 200));
+            gear(1).SystemFailureLevel = 100;
+            DaemonBackAccessManager.startProcessWaitForm(basic.uploadAllData, basic.updateDALIText, gear(1));
+            Assert.Equal(100, chnl.CtrlGear.getDeviceSystemFailureLevel(gear(1).ShortAddress));
+        }
+
+        [Fact]
+        public void SceneStoredInTheEditorIsRecalledFromTheLuminairePage()
+        {
+            DALI102ScenesEditor editor = child<DALI102ScenesEditor>(open(chnl));
+            DataGridView grid = child<DataGridView>(editor);
+
+            click(editor, "btnLoad");
+            // Only the three luminaires that answered stay listed.
+            Assert.Equal(3, grid.Rows.Count);
+            grid.Rows[0].Cells["cS5"].Value = "150";
+            grid.Rows[0].Cells["cG2"].Value = true;
+            DaemonBackAccessManager.startProcessWaitForm(editor.uploadData, gateway, chnl);
+            Assert.Equal(150, chnl.CtrlGear.getDeviceSceneLevelAt(gear(0).ShortAddress, 5));
+            Assert.Equal(1 << 2, chnl.CtrlGear.getDeviceGroups(gear(0).ShortAddress));
+
+            // A double click on scene 5 of the luminaire page recalls it.
+            child<DALI102GearBasic>(open(gear(0))).BackendUpdateRoutine(gear(0), 12005);
+            Assert.Equal(150, chnl.CtrlGear.getDeviceArcLevel(gear(0).ShortAddress));
+        }
+
+        [Fact]
+        public void MemoryBanksAreReadIntoTheBankPage()
+        {
+            DALI102MemoryBank banks = child<DALI102MemoryBank>(open(gear(0)));
+
+            click(banks, "btnDWABK");
+            // Byte 2 of bank 0 is the last bank; byte 0 of each bank its last location.
+            Assert.Equal(gear(0).Banks[0].Memory[2] + 1, gear(0).Banks.Count);
+            Assert.Equal(gear(0).Banks[0].Memory[0] + 1, gear(0).Banks[0].Memory.Count);
+            Assert.Equal(chnl.CtrlGear.readWholeBank(gear(0).ShortAddress, 1), gear(0).Banks[1].Memory.ToArray());
+            ComboBox list = child<ComboBox>(banks, "mmBanks");
+            Assert.Equal(gear(0).Banks.Count, list.Items.Count);
+            Assert.StartsWith("[D]", list.Items[0].ToString());
+        }
+
+        [Fact]
+        public void ColourTemperatureTypedOnTheColourPageIsSetOnTheGear()
+        {
+            Control page = open(gear(2));
+            click(child<DALI102GearBasic>(page), "btnDWN");
+            TabPage colour = pages(page).Single(p => p.Name == "tbDT8");
+
+            child<TextBox>(child<DALIFullColorPicker>(colour), "currntCT").Text = "3000";
+            // 3000 K is 333 mirek.
+            Assert.Equal(333, gear(2).DT8Color.CurrentColorTemperature);
+            Assert.True(waitFor(() => chnl.CtrlColor.getCurrentColorTemperature(gear(2).ShortAddress) == 333));
+        }
+
+        [Fact]
+        public void LuminaireIsMovedToANewShortAddress()
+        {
+            DALI102Controls page = (DALI102Controls)open(gear(1));
+            ProcessingMessage pm = new ProcessingMessage(page.assignOneGear);
+            pm.Parameter1 = chnl;
+            pm.Parameter2 = gear(1).ShortAddress;
+            pm.Parameter3 = 9;
+            pm.ShowDialog();
+            closeMessageBox("Passed");
+
+            Assert.True(chnl.CtrlGear.isDeviceExist(DALIAddress.fromIndividualShortAddress(9)));
+            Assert.False(chnl.CtrlGear.isDeviceExist(gear(1).ShortAddress));
+            // The others keep their addresses.
+            Assert.True(chnl.CtrlGear.isDeviceExist(gear(0).ShortAddress));
+        }
+
+        [Fact]
+        public void BusMonitorShowsTheDecodedFramesOfEachBus()
+        {
+            AGDALIMonitorForm monitor = new AGDALIMonitorForm();
+            window.Controls.Add(monitor);
+            monitor.BringToFront();
+            try
+            {
+                monitor.setWorkingGateway(cnf);
+                // The gateway's configuration page starts its bus monitor.
+                Assert.True(gateway.SmartEngineV4.startDALIBusSignalMonitor(9));
+                ListView log = monitor.listView1;
+
+                click(open(gear(0)), "btnMAX");
+                Assert.True(waitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == "Gear #0, Recall Max Level")));
+
+                // A reply is read against the last command of its own bus: Query Short Address on
+                // channel 20, a level on channel 21, then channel 20's answer.
+                Func<int, int, uint, byte[]> frame = (ch, bits, data) => new byte[] { 0xD5, 0xD5, 11, (byte)(0xC0 | ch), 0, 0, 0xFF,
+                    (byte)((bits == 8 ? 0 : 0x80) | bits), 0, (byte)(data >> 24), (byte)(data >> 16), (byte)(data >> 8), (byte)data, 0xD5 };
+                monitor.DALIEventListener(gateway, frame(20, 16, 0xBB00), DateTime.Now);
+                monitor.DALIEventListener(gateway, frame(21, 16, 0x0A80), DateTime.Now);
+                monitor.DALIEventListener(gateway, frame(20, 8, 0x0B), DateTime.Now);
+                Assert.True(waitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == "Reply: 11(0x0B), Short Address: 5")));
+            }
+            finally
+            {
+                monitor.closeThread();
+            }
+        }
+
+        [Fact]
+        public void OnlyOlderV3GatewayFirmwareAsksForAnUpdate()
+        {
+            MivanorGateway v3 = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", "", 1);
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240101";
+            Assert.True(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240425";
+            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+            // Other hardware lines are not checked.
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "16.1.20200101";
+            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+        }
+    }
+}
