@@ -385,7 +385,8 @@ namespace mivanor.jalrevo.standin
 
         /// <summary>
         /// Custom DALI commands: the frames go out in order, one (state, data) pair each. A frame
-        /// repeated straight after itself is one send-twice command, as the access layer means it.
+        /// repeated straight after itself is one send-twice command, as the access layer means it,
+        /// unless it answered: a query asked again (such as READ MEMORY LOCATION) goes out again.
         /// </summary>
         private byte[] dali(Request r, out ushort status)
         {
@@ -402,7 +403,7 @@ namespace mivanor.jalrevo.standin
                 byte[] pair = a < 0 ? new byte[] { 0, 0 } : a == DaliChannel.Collision ? new byte[] { 0xFF, 0 } : new byte[] { 1, (byte)a };
                 if (a == DaliChannel.Collision) status = ERROR_COLLISION_WITH_REPLY;
                 pairs.AddRange(pair);
-                if (twice) { pairs.AddRange(pair); i += size; }
+                if (twice && a < 0) { pairs.AddRange(pair); i += size; }
             }
             return pairs.ToArray();
         }
