@@ -220,8 +220,9 @@ namespace mivanor.jalrevo.standin
 
         /// <summary>
         /// Memory bank reads through DTR1 (bank), DTR0 (offset) and READ MEMORY LOCATION. A part
-        /// read answers a 16-bit mask and up to 16 bytes; a whole bank comes in 64-byte chunks, each
-        /// with an 8-byte mask, all but the last marked partial (status 8).
+        /// read of byte 6 locations (at most 16) from offset byte 5 answers a 16-bit mask and the
+        /// bytes; a whole bank comes in 64-byte chunks, each with an 8-byte mask, all but the last
+        /// marked partial (status 8).
         /// </summary>
         private void readBank(byte[] p, bool input, Func<byte, byte, bool, int> s16, Func<byte, byte, byte, bool, int> s24, Action<byte[]> send)
         {
@@ -233,7 +234,7 @@ namespace mivanor.jalrevo.standin
             };
             if (p[1] == 0x81)
             {
-                int count = Math.Min(16, Math.Max(0, p[6] - p[5] + 1));
+                int count = Math.Min(16, (int)p[6]);
                 int mask = 0;
                 byte[] data = new byte[count];
                 for (int i = 0; i < count; i++)

@@ -5,6 +5,7 @@ using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.dali.config.codegen;
+using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.implement.smpip;
 using mivanor.jalrevo.implement.v3old;
 using mivanor.jalrevo.implement.v3old.dscompiler;
@@ -141,6 +142,9 @@ namespace mivanor.jalrevo.tests
                 Assert.Equal(77, host.Gateway.Channels[0].Gears[0].Actual);
                 Assert.True(v3.checkResponse(0, v3.sendDALI102Command(0, 0x01, 0xA0), out reply, out at, 2000));
                 Assert.Equal(new byte[] { 1, 77 }, new[] { reply[8], reply[9] });
+                // A part read of bank 0 takes the byte count: the GTIN at locations 3 to 8.
+                DALIChannelControl ch = MivanorGatewayManager.createGatewayConnection(v3, 1).Channels[0];
+                Assert.Equal(new byte[] { 4, 1, 0x23, 0x45, 0x67, 0x86 }, ch.CtrlGear.readBankMemoryRange(DALIAddress.fromIndividualShortAddress(0), 0, 3, 6));
                 v3.setOffline();
             }
         }

@@ -353,13 +353,9 @@ namespace mivanor.jalrevo.dali {
             return ret;
         }
 
-        /// <summary>
-        /// The transport takes the last offset to read, so size bytes from start end at start +
-        /// size - 1.
-        /// </summary>
         public AccessReplyMemory sendDALI102ReadBankData(byte target, int bank, int start, int size)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102ReadBank(ChannelID, target, bank, start, start + size - 1, 2);
+            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102ReadBank(ChannelID, target,bank, start,size,2);
             return new AccessReplyMemory(checkResponse(sn, 30000), 8, 10, 16);
         }
         public AccessReplyMemory sendDALI102ReadWholeBank(byte target, int bank)
@@ -411,7 +407,7 @@ namespace mivanor.jalrevo.dali {
 
         public AccessReplyMemory sendDALI103ReadBankData(byte target, int bank, int start, int size)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103ReadBank(ChannelID, target, bank, start, start + size - 1, 3);
+            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103ReadBank(ChannelID,target,bank,start,size,3);
             return new AccessReplyMemory(checkResponse(sn, 30000), 8, 10, 16);
         }
         public AccessReplyMemory sendDALI103ReadWholeBank(byte target, int bank)
