@@ -112,7 +112,6 @@ namespace mivanor.jalrevo.standin
             try
             {
                 u.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                u.EnableBroadcast = true;
                 u.Client.Bind(new IPEndPoint(IPAddress.Loopback, port));
             }
             catch (SocketException e) { Log(what + ": port " + port + " not available (" + e.Message + ")"); u.Close(); return -1; }
@@ -177,16 +176,13 @@ namespace mivanor.jalrevo.standin
         /// <summary>
         /// The discovery request ("AR]]") gets the 80-byte announcement; an "AR4G" datagram for this
         /// gateway's GRID channel (or 0xFFFF) carries a V4 frame whose D5 D5 is replaced by DA DA.
-        /// Replies to a sender on this same port go to 127.255.255.255, as a broadcast would, so
-        /// that they do not come back to this socket.
         /// </summary>
         private void v4Datagram(UdpClient u, IPEndPoint from, byte[] d)
         {
-            IPEndPoint to = from.Port == UdpPort ? new IPEndPoint(IPAddress.Parse("127.255.255.255"), from.Port) : from;
             if (d.Length >= 6 && d[0] == 'A' && d[1] == 'R' && d[2] == ']' && d[3] == ']')
             {
                 byte[] a = announcement();
-                u.Send(a, a.Length, to);
+                u.Send(a, a.Length, from);
                 return;
             }
             if (d.Length < 14 || Encoding.ASCII.GetString(d, 0, 4) != "AR4G" || d[4] != 1) return;
@@ -194,10 +190,10 @@ namespace mivanor.jalrevo.standin
             if (target != Device.GridChannelId && target != 0xFFFF) return;
             V4Session session;
             lock (udpSessions)
-                if (!udpSessions.TryGetValue(to.ToString(), out session))
+                if (!udpSessions.TryGetValue(from.ToString(), out session))
                 {
-                    udpSessions[to.ToString()] = session = new V4Session("udp");
-                    session.Push = f => { byte[] e = envelope(f, d); lock (u) u.Send(e, e.Length, to); };
+                    udpSessions[from.ToString()] = session = new V4Session("udp");
+                    session.Push = f => { byte[] e = envelope(f, d); lock (u) u.Send(e, e.Length, from); };
                     Device.addSession(session);
                 }
             byte[] frame = new byte[] { 0xD5, 0xD5 }.Concat(d.Skip(11)).ToArray();
