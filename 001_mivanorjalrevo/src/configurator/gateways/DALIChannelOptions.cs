@@ -249,39 +249,27 @@ namespace mivanor.jalrevo.configurator.gateways
         }
 
         /// <summary>
-        /// Uploads every input device of the channel, or of every channel when none is given, with
-        /// its instances and their advance pages, as the device page's upload of all advance data
-        /// does for one device. The devices are held quiescent meanwhile.
+        /// Uploads all input devices with their instances, as Upload All does, then the advance
+        /// pages of each instance, as the device page's upload of all advance data does.
         /// </summary>
         public void uploadAdvance(ProcessingMessage pm)
         {
-            if (pm.Parameter1 == null) return;
+            ChannelMultiAccess.InputUploadAttributesInstances(pm);
             MivanorGateway art = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
             foreach (DALIChannelControl chan in channel == null ? art.Channels : new DALIChannelControl[] { channel })
             {
-                chan.CtrlInput.startQuiescent(DALIAddress.fromAllShortAddress());
-                for (int i = 0; i < chan.Cache.Inputs.Length && !pm.Cancel.Value; i++)
+                foreach (DALI103Inputs dev in chan.Cache.Inputs)
                 {
-                    pm.setMessage(ChannelMultiAccess.suplTexts["msgK12"].Replace("%1%", ((char)('A' + chan.ChannelID)).ToString() + i.ToString()));
-                    DALI103Inputs dev = chan.Cache.Inputs[i];
-                    art.DALIQuicks.CancelReading = false;
-                    art.DALIQuicks.uploadDALI103Device(chan, dev, ref pm.Cancel.Value, false);
                     for (int j = 0; j < dev.Instances.Count && !pm.Cancel.Value; j++)
                     {
-                        art.DALIQuicks.uploadDALI103Instance(chan, dev.Instances[j], ref pm.Cancel.Value, false);
                         UserControl ctrl = ControlInstanceParser.getInstanceAdvAppController(art, dev.Instances[j], false);
-                        if (!pm.Cancel.Value && ctrl is ControlInstanceFullUploader)
+                        if (ctrl is ControlInstanceFullUploader)
                         {
                             ((ControlInstanceFullUploader)ctrl).doUploadInstanceAdvance(dev, j, false, pm);
                         }
                     }
                 }
-                if (!CommonAttributes.DALI_MuteAllDevices)
-                {
-                    chan.CtrlInput.stopQuiescent(DALIAddress.fromAllShortAddress());
-                }
-                if (pm.Cancel.Value) break;
             }
         }
 
