@@ -242,12 +242,6 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// Writes the PC's local time and reads the device clock back.
         /// </summary>
         private void syncDeviceClock(ProcessingMessage pm) {
-            if (gateway.Cache.DeviceInformation.Clock == null) {
-                gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
-            }
-            if (gateway.Cache.DeviceInformation.Clock == null) {
-                return;
-            }
             gateway.Cache.DeviceInformation.Clock.fromDateTime(DateTime.Now);
             gateway.SmartEngineV4.setDeviceClock(gateway.Cache.DeviceInformation.Clock);
             gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
