@@ -264,26 +264,32 @@ namespace mivanor.jalrevo.tests
         {
             AdvanceOfficeOffControlParameters off = ConfigurationFile.OfficeOffParameters;
             off.Active = true;
-            off.TurnOffHour = 18;
             off.TurnOffMinute = 0;
-            off.LastHour = 20;
             off.LastMinute = 0;
             off.RepeatMinutes = 0;
             off.TurnOffSpeed = hall.FadingSpeed;
             off.RegionIndexs.Clear();
             off.RegionIndexs.Add(0);
             DaemonServer.ServiceAllStop = false;
-            Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
+            // From, to, a minute of the day outside and one inside: 18:00-20:00, and 22:00-06:00
+            // across midnight.
+            foreach (int[] w in new[] { new[] { 18, 20, 17 * 60 + 59, 18 * 60 + 30 }, new[] { 22, 6, 6 * 60, 60 } })
+            {
+                off.TurnOffHour = w[0];
+                off.LastHour = w[1];
+                Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
 
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(17).AddMinutes(59));
-            Assert.Equal(200, level(0));
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(18).AddMinutes(30));
-            Assert.Equal(0, level(0));
-            Assert.Equal(0, level(1));
-            // The finished cycle waits one pass before it can start again.
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(18).AddMinutes(30));
+                RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(w[2]));
+                Assert.Equal(200, level(0));
+                RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(w[3]));
+                Assert.Equal(0, level(0));
+                Assert.Equal(0, level(1));
+                // The finished cycle waits one pass before it can start again.
+                RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(w[3]));
+            }
             off.Active = false;
         }
+
         [Fact]
         public void LastFileFallsBackToTheTemporaryFileAndKeepsDisabledActivitiesOff()
         {
@@ -321,31 +327,6 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(77, level(0));
             Assert.Equal(77, level(1));
             Assert.Equal(1, hall.ReservedLastUsedScene);
-        }
-
-        [Fact]
-        public void OfficeOffWindowAcrossMidnightSwitchesOffAfterMidnight()
-        {
-            AdvanceOfficeOffControlParameters off = ConfigurationFile.OfficeOffParameters;
-            off.Active = true;
-            off.TurnOffHour = 22;
-            off.TurnOffMinute = 0;
-            off.LastHour = 6;
-            off.LastMinute = 0;
-            off.RepeatMinutes = 0;
-            off.TurnOffSpeed = hall.FadingSpeed;
-            off.RegionIndexs.Clear();
-            off.RegionIndexs.Add(0);
-            DaemonServer.ServiceAllStop = false;
-            Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
-
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(6));
-            Assert.Equal(200, level(0));
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(1));
-            Assert.Equal(0, level(0));
-            // The finished cycle waits one pass before it can start again.
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(1));
-            off.Active = false;
         }
     }
 }
