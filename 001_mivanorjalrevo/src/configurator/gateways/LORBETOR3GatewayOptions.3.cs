@@ -646,7 +646,7 @@ namespace mivanor.jalrevo.configurator.gateways
         /// </summary>
         private void uploadDeviceParameterInformation(ProcessingMessage pm)
         {
-            if (stopHandleEvents || gateway == null) return;
+            if (gateway == null) return;
             TestConnectionResult ret = lorbetor3Imp.sendTest(300);
             if (ret != TestConnectionResult.PASSED && ret != TestConnectionResult.LOGIN_PASSED) return;
             LORBETOR3ExtendDeviceInformation inf = gateway.Cache.DeviceInformation.LORBETOR3Extend;
