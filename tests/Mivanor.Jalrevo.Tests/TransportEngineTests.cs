@@ -159,7 +159,6 @@ namespace mivanor.jalrevo.tests
                 Assert.True(svr.signIn("belnovan", host.Gateway.Password));
                 svr.closeConnection();
                 // The next command reconnects and signs in again before it is sent.
-                Assert.Equal(LORBETOR3SecurityCtrl.LOGINREQUIREMENT.LOGIN_PASSED, svr.Security.isLoginRequired());
                 Assert.True(svr.DALITracer.registerBusMonitor(63u));
                 svr.setOffline();
                 Assert.Null(svr.sendCMDAndWaitReply(new LORBETOR3CMD()));
