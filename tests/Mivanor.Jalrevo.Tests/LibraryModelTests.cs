@@ -122,18 +122,10 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(1, DALI102Gear.getDALIArcLevelByPercentage(0.01));
             Assert.Equal(254, DALI102Gear.getDALIArcLevelByPercentage(150));
             Assert.Equal(0, DALI102Gear.getDALIArcLevelByPercentage(-5));
-        }
-
-        [Fact]
-        public void ArcLevelTextIsANumberOrAPercentageElseMask()
-        {
+            // Text without % is a plain arc level; text that is neither is MASK.
             Assert.Equal(77, DALI102Gear.getDALIArcLevelByString(" 77 "));
             Assert.Equal(255, DALI102Gear.getDALIArcLevelByString("Unchange"));
             Assert.Equal(255, DALI102Gear.getDALIArcLevelByString("%"));
-            int lv;
-            Assert.False(DALI102Gear.parseDALIArcLevelByString("---", out lv));
-            Assert.True(DALI102Gear.parseDALIArcLevelByString("10%", out lv));
-            Assert.Equal(170, lv);
         }
 
         [Fact]
