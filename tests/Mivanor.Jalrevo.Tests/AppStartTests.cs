@@ -37,6 +37,10 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(!before, CommonAttributes.DALI_DisplayInMireds);
             Assert.Equal(!before, (bool)second.Invoke(new Func<bool>(() => MenuItem(second, "msOP14a").Checked)));
             CloseAndConfirm(second, run);
+
+            // Later tests start from the option as it was.
+            CommonAttributes.DALI_DisplayInMireds = before;
+            CommonAttributes.saveAllAttributes();
         }
 
         [Fact]
