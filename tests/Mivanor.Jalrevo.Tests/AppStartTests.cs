@@ -67,10 +67,16 @@ namespace mivanor.jalrevo.tests
             SimpleUIMainProgram tablet = null;
             AnswerYesUntil(() => (tablet = OpenForms().OfType<SimpleUIMainProgram>().FirstOrDefault()) != null);
             Assert.NotNull(tablet);
+            // The loading page hands over to the next page from its own thread before the tablet UI closes.
+            for (int i = 0; i < 300 && (bool)tablet.Invoke(new Func<bool>(() => tablet.Controls[0] is StartLoadingPage)); i++)
+            {
+                Thread.Sleep(100);
+            }
             tablet.Invoke(new Action(() => { tablet.allowClose = true; tablet.Close(); }));
             CommonAttributes.ExecutorControlFlag = 0;
             Assert.True(run.Join(30000), "Main did not return after the tablet UI closed");
             Assert.Equal(0, w.ReRun);
+            GatewayCheckEnds(w);
         }
 
         private static Thread StartMain(params string[] args)
@@ -135,6 +141,14 @@ namespace mivanor.jalrevo.tests
             AnswerYesUntil(() => !run.IsAlive);
             Assert.False(run.IsAlive, "Main did not return after the window closed");
             Assert.Equal(0, w.ReRun);
+            GatewayCheckEnds(w);
+        }
+
+        // The window's gateway check stops on ClosingApp; it must see it before the next start clears it.
+        private static void GatewayCheckEnds(MainControlBoard w)
+        {
+            Thread check = (Thread)typeof(MainControlBoard).GetField("GatewayCheckThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w);
+            Assert.True(check.Join(5000));
         }
     }
 }
