@@ -36,6 +36,8 @@ namespace mivanor.jalrevo.tests
             MainControlBoard second = WaitForWindow(first);
             Assert.Equal(!before, CommonAttributes.DALI_DisplayInMireds);
             Assert.Equal(!before, (bool)second.Invoke(new Func<bool>(() => MenuItem(second, "msOP14a").Checked)));
+            // Back as it was, for the tests that follow.
+            second.Invoke(new Action(() => MenuItem(second, "msOP14a").PerformClick()));
             CloseAndConfirm(second, run);
         }
 
