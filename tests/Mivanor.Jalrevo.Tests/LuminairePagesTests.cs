@@ -110,8 +110,9 @@ namespace mivanor.jalrevo.tests
         private static void closeMessageBox(string title)
         {
             Form box = null;
-            Assert.True(waitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title)) != null));
-            box.Invoke(new Action(box.Close));
+            Assert.True(waitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title)) != null && box.Visible));
+            box.BeginInvoke(new Action(box.Close));
+            Assert.True(waitFor(() => !Application.OpenForms.Cast<Form>().Contains(box)));
         }
 
         [Fact]
