@@ -39,10 +39,6 @@ namespace mivanor.jalrevo.tests
             // Back as it was, for the tests that follow.
             second.Invoke(new Action(() => MenuItem(second, "msOP14a").PerformClick()));
             CloseAndConfirm(second, run);
-
-            // Later tests start from the option as it was.
-            CommonAttributes.DALI_DisplayInMireds = before;
-            CommonAttributes.saveAllAttributes();
         }
 
         [Fact]
@@ -155,6 +151,8 @@ namespace mivanor.jalrevo.tests
         {
             Thread check = (Thread)typeof(MainControlBoard).GetField("GatewayCheckThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w);
             Assert.True(check.Join(5000));
+            // What the next process starts with.
+            CommonAttributes.ClosingApp = false;
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using mivanor.jalrevo.configurator;
 using mivanor.jalrevo.configurator.daliforms;
 using mivanor.jalrevo.configurator.daliforms.gear102;
 using mivanor.jalrevo.configurator.daliforms.gear102.AGAdv;
@@ -37,6 +38,9 @@ namespace mivanor.jalrevo.tests
             Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
             cnf.addOneGateway(gateway);
             AdvanceSelector.initPages();
+            // Auto Upload on, as its check box sets it: a typed value goes to the gear at once.
+            CommonAttributes.DALI_AutoUploadChanges = true;
+            DaemonBackAccessManager.setExecutionLevel(0);
             window.Size = new System.Drawing.Size(1200, 800);
             lister.Dock = DockStyle.Fill;
             window.Controls.Add(lister);
@@ -51,6 +55,7 @@ namespace mivanor.jalrevo.tests
             NotifierManager.removeAllListeners();
             window.Dispose();
             host.Dispose();
+            CommonAttributes.DALI_AutoUploadChanges = false;
         }
 
         private DALIChannelControl chnl { get { return gateway.Channels[0]; } }
