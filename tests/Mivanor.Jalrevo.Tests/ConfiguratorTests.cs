@@ -285,7 +285,7 @@ namespace mivanor.jalrevo.tests
                 using (PopupQRcodeForm f = new PopupQRcodeForm(cfg, gw))
                 {
                     System.Drawing.Bitmap image = (System.Drawing.Bitmap)field<PictureBox>(f, "pictureBox1").Image;
-                    string text = new ZXing.BarcodeReader().Decode(image).Text;
+                    string text = new ZXing.BarcodeReader { Options = { PureBarcode = true, TryHarder = true } }.Decode(image).Text;
                     byte[] data = Convert.FromBase64String(text);
                     // The code's key is the 32-byte placeholder of zeros.
                     using (System.Security.Cryptography.AesManaged aes = new System.Security.Cryptography.AesManaged { Mode = System.Security.Cryptography.CipherMode.ECB, KeySize = 256, Padding = System.Security.Cryptography.PaddingMode.None, Key = new byte[32] })

@@ -559,13 +559,12 @@ namespace mivanor.jalrevo.configurator.forms {
 
         public void changeLanguageTextAtPre() {
             CommonAttributes.VarCompanyName = ToolDisplayLanguage.getDisplayText("COMPANY", "CMPName", CommonAttributes.VarCompanyName);
-            // Each missing COMPANY entry falls back to the company name, not to its own previous
-            // value.
-            CommonAttributes.VarGatewayTypes = ToolDisplayLanguage.getDisplayText("COMPANY", "GATEWAYTYPES", CommonAttributes.VarCompanyName);
-            CommonAttributes.VarCloudServer = ToolDisplayLanguage.getDisplayText("COMPANY", "CLOUDSERVER", CommonAttributes.VarCompanyName);
-            CommonAttributes.VarCloudPort = ToolDisplayLanguage.getDisplayText("COMPANY", "CLOUDPORT", CommonAttributes.VarCompanyName);
-            CommonAttributes.VarServerModel = ToolDisplayLanguage.getDisplayText("COMPANY", "SERVERMODELS", CommonAttributes.VarCompanyName);
-            CommonAttributes.VarServerCode = ToolDisplayLanguage.getDisplayText("COMPANY", "SERVERCODE", CommonAttributes.VarCompanyName);
+            // Each missing COMPANY entry keeps its own previous value.
+            CommonAttributes.VarGatewayTypes = ToolDisplayLanguage.getDisplayText("COMPANY", "GATEWAYTYPES", CommonAttributes.VarGatewayTypes);
+            CommonAttributes.VarCloudServer = ToolDisplayLanguage.getDisplayText("COMPANY", "CLOUDSERVER", CommonAttributes.VarCloudServer);
+            CommonAttributes.VarCloudPort = ToolDisplayLanguage.getDisplayText("COMPANY", "CLOUDPORT", CommonAttributes.VarCloudPort);
+            CommonAttributes.VarServerModel = ToolDisplayLanguage.getDisplayText("COMPANY", "SERVERMODELS", CommonAttributes.VarServerModel);
+            CommonAttributes.VarServerCode = ToolDisplayLanguage.getDisplayText("COMPANY", "SERVERCODE", CommonAttributes.VarServerCode);
 
             string[] arr;
             arr = ToolDisplayLanguage.getDisplayText("MAIN", "FETPENAMES", "").Split(';');

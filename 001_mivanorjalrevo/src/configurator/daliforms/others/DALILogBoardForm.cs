@@ -25,6 +25,15 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                 return;
             }
 
+            // Mono's X11 driver races when two threads run message loops on its one connection,
+            // so under Mono the board joins the caller's message loop.
+            if (System.Type.GetType("Mono.Runtime") != null)
+            {
+                logBoard = new DALILogBoardForm();
+                logBoard.Show();
+                return;
+            }
+
             System.Threading.Thread thred1 = new System.Threading.Thread(runAtDifferentProcess);
             thred1.Start();
         }
