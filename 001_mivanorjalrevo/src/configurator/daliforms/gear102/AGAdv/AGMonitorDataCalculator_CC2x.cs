@@ -5,7 +5,9 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv
     /// <summary>
     /// Reads the monitor values of a constant-current driver from its memory bank 4. Each value is
     /// a little-endian word: temperatures at 30 and 32 (0.01 °C), output current at 34 (0.1 mA),
-    /// output voltage at 36 and second stage voltage at 38 (mV).
+    /// output voltage at 36 and second stage voltage at 38 (mV). Only the current's place is given
+    /// by the page (it re-reads bytes 34-35 before parsing); the other places and the scales are
+    /// inferred.
     /// </summary>
     public class AGMonitorDataCalculator_CC2x
     {
