@@ -153,6 +153,7 @@ namespace mivanor.jalrevo.tests
             Assert.True(check.Join(5000));
             // What the next process starts with.
             CommonAttributes.ClosingApp = false;
+            MainControlBoard.MainTool = null;
         }
     }
 }
