@@ -1,7 +1,8 @@
 // Stand-in gateway (a device we do not have): the simulated DALI buses. Each channel holds
 // DALI-102 control gear (LED, one kind with DT8 colour) and DALI-103 input devices with instances.
 // Forward frames go to every device on the channel; a device answers from its own state per
-// IEC 62386-102/103/209 and commands change that state. Several different answers collide.
+// IEC 62386-102/103/209 and commands change that state; the gear also take a firmware transfer
+// (IEC 62386-105). Several different answers collide.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,11 +43,14 @@ namespace mivanor.jalrevo.standin
             }
         }
 
-        /// <summary>No device here understands 32-bit (DALI-105) frames.</summary>
-        public int send32(uint frame)
+        /// <summary>One 32-bit (DALI-105 firmware transfer) frame; only the gear take part.</summary>
+        public int send32(uint frame, bool twice)
         {
-            log(32, frame, true, false);
-            return -1;
+            lock (this)
+            {
+                for (int i = twice ? 2 : 1; i > 0; i--) log(32, frame, true, false);
+                return answer(Gears.Select(g => g.transfer((byte)(frame >> 24), (byte)(frame >> 16), (byte)(frame >> 8), (byte)frame, twice)));
+            }
         }
 
         private int answer(IEnumerable<int> answers)
@@ -346,6 +350,69 @@ namespace mivanor.jalrevo.standin
                 case 0xC5: return readMemory();
             }
             return -1;
+        }
+
+        // IEC 62386-105 firmware transfer: the blocks received since START FIRMWARE TRANSFER (null
+        // while none runs), the block being received, the version FINISH found whole and whether
+        // a restart may load it.
+        private Dictionary<int, List<byte>> fwBlocks;
+        private int fwBlock = -1;
+        private byte[] fwVersion;
+        private bool fwRestartEnabled;
+
+        /// <summary>
+        /// One 32-bit frame: BEGIN BLOCK (203, block number in three bytes) and block data (189,
+        /// three bytes) go to the gear in a transfer; 251 is a transfer command (sub-code in byte
+        /// 2) to the packed address in byte 0 (short address shifted left with bit 0 clear, 254
+        /// all gear, 252 gear without short address). Commands count only when sent twice.
+        /// </summary>
+        public int transfer(byte a, byte b, byte c, byte d, bool twice)
+        {
+            if (a == 203 && twice && fwBlocks != null) fwBlocks[fwBlock = b << 16 | c << 8 | d] = new List<byte>();
+            if (a == 189 && fwBlocks != null && fwBlocks.ContainsKey(fwBlock)) fwBlocks[fwBlock].AddRange(new[] { b, c, d });
+            if (b != 251 || !((a & 0x81) == 0 ? a >> 1 == ShortAddress : a == 0xFE || (a == 0xFC && ShortAddress == MASK))) return -1;
+            if (c <= 4 && !twice) return -1;
+            List<byte> h = fwHeader();
+            switch (c)
+            {
+                case 0: fwBlocks = new Dictionary<int, List<byte>>(); fwBlock = -1; fwVersion = null; break;
+                case 1:
+                    if (!fwRestartEnabled) break;
+                    if (fwVersion != null) { banks[0][9] = fwVersion[0]; banks[0][10] = fwVersion[1]; }
+                    fwBlocks = null; fwVersion = null; fwRestartEnabled = false;
+                    busPower(true);
+                    break;
+                case 2: fwRestartEnabled = true; break;
+                case 3:
+                    if (h != null && fwBlocks.Keys.All(fwWhole) && fwBlocks.Count == (h[14] << 16 | h[15] << 8 | h[16])) fwVersion = new[] { h[63], h[64] };
+                    fwBlocks = null;
+                    break;
+                case 4: fwBlocks = null; fwVersion = null; break;
+                case 8: return fwBlocks != null && !fwWhole(fwBlock) ? YES : -1;
+                case 9: return 8;
+                case 10: return h != null ? YES : -1;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Block 0 when it arrived whole, else null. It is the header as Firmware105FileDecoder
+        /// reads it: its length in bytes 0-1 (at least 65), the block count (block 0 included) in
+        /// 14-16, and after the device key (47-62) the new firmware version, major and minor.
+        /// </summary>
+        private List<byte> fwHeader()
+        {
+            List<byte> h;
+            if (fwBlocks == null || !fwBlocks.TryGetValue(0, out h) || h.Count < 65) return null;
+            int length = h[0] << 8 | h[1];
+            return length >= 65 && h.Count >= length ? h : null;
+        }
+
+        /// <summary>Block n arrived whole: the header, or one of the blocks it counts that got data.</summary>
+        private bool fwWhole(int n)
+        {
+            List<byte> h = fwHeader(), b;
+            return h != null && fwBlocks.TryGetValue(n, out b) && (n == 0 || (n < (h[14] << 16 | h[15] << 8 | h[16]) && b.Count > 0));
         }
 
         /// <summary>Device type 6 (IEC 62386-207) queries: a plain LED gear without failures.</summary>

@@ -399,7 +399,7 @@ namespace mivanor.jalrevo.standin
             for (int i = 0; i + size <= b.Length; i += size)
             {
                 bool twice = i + 2 * size <= b.Length && b.Skip(i).Take(size).SequenceEqual(b.Skip(i + size).Take(size));
-                int a = !device.BusPower || (sleeping & (1u << r.Channel)) != 0 ? -1 : size == 2 ? c.send16(b[i], b[i + 1], twice) : size == 3 ? c.send24(b[i], b[i + 1], b[i + 2], twice) : c.send32(BitConverter.ToUInt32(b.Skip(i).Take(4).Reverse().ToArray(), 0));
+                int a = !device.BusPower || (sleeping & (1u << r.Channel)) != 0 ? -1 : size == 2 ? c.send16(b[i], b[i + 1], twice) : size == 3 ? c.send24(b[i], b[i + 1], b[i + 2], twice) : c.send32(BitConverter.ToUInt32(b.Skip(i).Take(4).Reverse().ToArray(), 0), twice);
                 byte[] pair = a < 0 ? new byte[] { 0, 0 } : a == DaliChannel.Collision ? new byte[] { 0xFF, 0 } : new byte[] { 1, (byte)a };
                 if (a == DaliChannel.Collision) status = ERROR_COLLISION_WITH_REPLY;
                 pairs.AddRange(pair);

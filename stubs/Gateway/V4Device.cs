@@ -192,7 +192,7 @@ namespace mivanor.jalrevo.standin
             if (p[0] == 0x01 && p.Length >= 7)
             {
                 bool twice = ((p[2] >> 3) & 7) > 0;
-                int a = p[1] == 0x10 ? s16(p[5], p[6], twice) : p[1] == 0x18 ? s24(p[4], p[5], p[6], twice) : BusPower ? c.send32((uint)rdBe(p, 3, 4)) : -1;
+                int a = p[1] == 0x10 ? s16(p[5], p[6], twice) : p[1] == 0x18 ? s24(p[4], p[5], p[6], twice) : BusPower ? c.send32((uint)rdBe(p, 3, 4), twice) : -1;
                 send(status(0).Concat(pair(a)).ToArray());
             }
             else if ((p[0] == 0x20 || p[0] == 0x30) && (p[1] & 0x80) != 0 && p.Length >= 7)

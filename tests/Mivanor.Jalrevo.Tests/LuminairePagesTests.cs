@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator;
@@ -205,6 +207,38 @@ namespace mivanor.jalrevo.tests
             Assert.False(chnl.CtrlGear.isDeviceExist(gear(1).ShortAddress));
             // The others keep their addresses.
             Assert.True(chnl.CtrlGear.isDeviceExist(gear(0).ShortAddress));
+        }
+
+        [Fact]
+        public void DeviceFirmwareIsSentToALuminaireWhichThenReportsTheNewVersion()
+        {
+            // A placeholder image in the decoder's format: the header (block 0) counts three
+            // blocks and ends with the new version 3.4; two blocks of data follow.
+            byte[] header = new byte[65];
+            header[1] = 65; header[16] = 3; header[63] = 3; header[64] = 4;
+            string image = "2026-01-20 LED-PLACEHOLDER 3.4\r\n--------------------\r\n00 " + BitConverter.ToString(header).Replace("-", "")
+                + "\r\n01 0102030405060708090A\r\n02 0B0C0D\r\n";
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                DALIFirmwareUpdateForm form = Application.OpenForms.OfType<DALIFirmwareUpdateForm>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                // Open File decodes the chosen file into the form; a click on label 1 picks the luminaire.
+                Firmware105FileDecoder file = new Firmware105FileDecoder();
+                file.decodeFirmwareFile(new StringReader(image));
+                typeof(DALIFirmwareUpdateForm).GetField("file105", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(child<Label>(form, "addr1"), new object[] { EventArgs.Empty });
+                form.Runner();
+                click(form, "btnClose");
+            };
+            timer.Start();
+            click(open(gear(1)), "btnFMUP");
+            timer.Dispose();
+
+            // Bank 0 bytes 9 and 10 hold the firmware version; the other luminaire keeps its own.
+            Assert.Equal(new byte[] { 3, 4 }, chnl.CtrlGear.readWholeBank(gear(1).ShortAddress, 0).Skip(9).Take(2));
+            Assert.Equal(new byte[] { 1, 2 }, chnl.CtrlGear.readWholeBank(gear(0).ShortAddress, 0).Skip(9).Take(2));
         }
 
         [Fact]
