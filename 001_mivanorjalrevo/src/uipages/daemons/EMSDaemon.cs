@@ -398,16 +398,16 @@ namespace mivanor.jalrevo.uipages.daemons
                     }
                 }
             }
-            // On shutdown the connections are closed, and EMSThread is cleared so that
-            // startEMSDaemon can start a new thread.
+            // On shutdown the connections and the record file are closed, and only then is
+            // EMSThread cleared so that startEMSDaemon can start a new thread.
             for (int j = 0; j < emsCNF.Gateways.Count; j++)
             {
                 MivanorGateway ach = emsCNF.Gateways[j];
                 if(ach != null)
                     ach.closeConnection();
             }
-            EMSThread = null;
             ems.releaseResource();
+            EMSThread = null;
         }
         private static bool searchAndRemove(UICnfDeviceAccessParameter[] AllGears, UICnfDeviceAccessParameter dev)
         {

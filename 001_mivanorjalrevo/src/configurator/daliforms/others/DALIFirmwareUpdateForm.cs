@@ -681,7 +681,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others
         {
             int res = 0;
             if (!int.TryParse(((TextBox)sender).Text, out res)) return;
-            FinishFirmwareWaitTime = res;
+            EndBlocknWaitTime = res;
         }
         #endregion
 
