@@ -129,6 +129,14 @@ namespace mivanor.jalrevo.standin
             banks[0] = b;
         }
 
+        /// <summary>A product from the channel spec: the GTIN in bank 0 and more banks, with bank 0's last bank after them.</summary>
+        public void setProduct(ulong? gtin, Dictionary<int, int[]> more)
+        {
+            if (gtin.HasValue) for (int i = 0; i < 6; i++) banks[0][3 + i] = (int)(gtin.Value >> (8 * (5 - i))) & 0xFF;
+            foreach (var kv in more) banks[kv.Key] = kv.Value;
+            banks[0][2] = banks.Keys.Max();
+        }
+
         /// <summary>READ MEMORY LOCATION: bank DTR1, offset DTR0; DTR0 moves on while inside the bank.</summary>
         protected int readMemory()
         {

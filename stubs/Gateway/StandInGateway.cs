@@ -41,6 +41,10 @@ namespace mivanor.jalrevo.standin
         /// A channel spec lists devices, comma-separated: G5 LED gear at short address 5, G5c colour
         /// (DT8) gear, G- gear without short address, I5:134 input device at 5 with instances of
         /// types 1 (push button), 3 (occupancy) and 4 (light sensor), I-:1 without short address.
+        /// A device may name its product, the GTIN in bank 0 (G5@4718008310361), and have more
+        /// memory banks: /B:N is bank B of N locations, 0xFF but for its size at 0 and any O=V
+        /// that sets location O; G5@4718008310385/3:16:1=10 is gear whose bank 3 of 16 bytes has
+        /// 10 at location 1, I3:1@4718008310323/4:64:1=16 an input device with a bank 4 of 64.
         /// </summary>
         public static DaliChannel parseChannel(int number, string spec, int seed)
         {
@@ -49,15 +53,34 @@ namespace mivanor.jalrevo.standin
             foreach (string item in spec.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()))
             {
                 int s = seed * 1000 + number * 100 + n++;
-                string[] parts = item.Substring(1).Split(':');
+                string[] banks = item.Split('/'), product = banks[0].Split('@');
+                string[] parts = product[0].Substring(1).Split(':');
                 string a = parts[0].TrimEnd('c', 'C');
                 int address = a == "-" ? DaliDevice.MASK : int.Parse(a);
                 if (address != DaliDevice.MASK && (address < 0 || address > 63)) throw new ArgumentException("short address out of range: " + item);
+                DaliDevice d;
                 if (char.ToUpper(item[0]) == 'G')
-                    c.Gears.Add(new DaliGear(address, parts[0].EndsWith("c", StringComparison.OrdinalIgnoreCase) ? 8 : 6, s));
+                    c.Gears.Add((DaliGear)(d = new DaliGear(address, parts[0].EndsWith("c", StringComparison.OrdinalIgnoreCase) ? 8 : 6, s)));
                 else if (char.ToUpper(item[0]) == 'I')
-                    c.Inputs.Add(new DaliInputDevice(c, address, (parts.Length > 1 ? parts[1] : "1").Select(t => t - '0'), s));
+                    c.Inputs.Add((DaliInputDevice)(d = new DaliInputDevice(c, address, (parts.Length > 1 ? parts[1] : "1").Select(t => t - '0'), s)));
                 else throw new ArgumentException("unknown device: " + item);
+                Dictionary<int, int[]> more = new Dictionary<int, int[]>();
+                foreach (string[] f in banks.Skip(1).Select(b => b.Split(':')))
+                {
+                    int bank = int.Parse(f[0]), size = f.Length > 1 ? int.Parse(f[1]) : 0;
+                    if (bank < 1 || bank > 255 || size < 3 || size > 256) throw new ArgumentException("memory bank out of range: " + item);
+                    int[] m = Enumerable.Repeat(0xFF, size).ToArray();
+                    m[0] = size - 1;
+                    foreach (int[] ov in f.Skip(2).Select(x => x.Split('=').Select(int.Parse).ToArray()))
+                    {
+                        if (ov.Length != 2 || ov[0] < 1 || ov[0] >= size || ov[1] < 0 || ov[1] > 255) throw new ArgumentException("memory location out of range: " + item);
+                        m[ov[0]] = ov[1];
+                    }
+                    more[bank] = m;
+                }
+                ulong? gtin = product.Length > 1 ? ulong.Parse(product[1]) : (ulong?)null;
+                if (gtin >= 1UL << 48) throw new ArgumentException("GTIN longer than 6 bytes: " + item);
+                d.setProduct(gtin, more);
             }
             return c;
         }

@@ -222,7 +222,7 @@ namespace mivanor.jalrevo.standin
         /// Memory bank reads through DTR1 (bank), DTR0 (offset) and READ MEMORY LOCATION. A part
         /// read of byte 6 locations (at most 16) from offset byte 5 answers a 16-bit mask and the
         /// bytes; a whole bank comes in 64-byte chunks, each with an 8-byte mask, all but the last
-        /// marked partial (status 8).
+        /// marked partial (status 8); a bank that does not answer comes as one chunk, its mask empty.
         /// </summary>
         private void readBank(byte[] p, bool input, Func<byte, byte, bool, int> s16, Func<byte, byte, byte, bool, int> s24, Action<byte[]> send)
         {
@@ -246,7 +246,7 @@ namespace mivanor.jalrevo.standin
                 return;
             }
             int last = read(0);
-            if (last < 0 || last > 0xFF) { send(status(0)); return; }
+            if (last < 0 || last > 0xFF) { send(status(0).Concat(new byte[8 + 64]).ToArray()); return; }
             for (int chunk = 0; chunk * 64 <= last; chunk++)
             {
                 byte[] bitmap = new byte[8], data = new byte[64];

@@ -215,14 +215,14 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv
             this.tpChnl.CtrlGear.writeBankMemory(getAddr, 3, 2, 0x55);
 
             Int32 sp = 5;
-            byte[] spwrite = new byte[6 - sp];
+            byte[] spwrite = new byte[7 - sp];
             Array.Copy(values, sp, spwrite, 0, spwrite.Length);
             // Cancelling stops before the next block. Blocks already written stay on the device.
             if (pm.Cancel.Value == true) return;
             this.tpChnl.CtrlGear.writeBankMemory(getAddr, 3, sp, spwrite);
 
             sp = 8;
-            spwrite = new byte[10 - sp];
+            spwrite = new byte[11 - sp];
             Array.Copy(values, sp, spwrite, 0, spwrite.Length);
             if (pm.Cancel.Value == true) return;
             this.tpChnl.CtrlGear.writeBankMemory(getAddr, 3, sp, spwrite);

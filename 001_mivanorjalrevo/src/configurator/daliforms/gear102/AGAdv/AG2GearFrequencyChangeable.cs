@@ -231,7 +231,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
 
             this.tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
             int offset = 22;
-            byte[] dload = new byte[24 - offset];
+            byte[] dload = new byte[25 - offset];
             Array.Copy(alldata, offset, dload, 0, dload.Length);
 
             if (pm.Cancel.Value) {
@@ -239,7 +239,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
             }
             this.tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, offset, dload);
             offset = 27;
-            dload = new byte[(31 - offset)];
+            dload = new byte[(32 - offset)];
             Array.Copy(alldata, offset, dload, 0, dload.Length);
             if (pm.Cancel.Value) {
                 return;
