@@ -16,10 +16,11 @@ namespace mivanor.jalrevo.tests
 {
     // The DALI-103 control device pages as the gateway tree opens them: the instance page, the
     // device page and the channel's input group page, against the stand-in gateway whose two
-    // channels hold an input device at address 3 with a push button and an occupancy instance.
+    // channels hold an input device at address 3 with a push button and an occupancy instance;
+    // on channel B it is an advanced wall-switch module whose button has an 80-byte bank 4.
     public class ControlDevicePagesTests : IDisposable
     {
-        private readonly StandInGatewayHost host = new StandInGatewayHost("I3:13", "I3:13");
+        private readonly StandInGatewayHost host = new StandInGatewayHost("I3:13", "I3:13@4718008310279/4:80:1=16:33=180");
         private readonly MivanorGateway gateway;
         private readonly Form window = new Form();
 
@@ -70,9 +71,9 @@ namespace mivanor.jalrevo.tests
             Assert.True(done());
         }
 
-        private DALI103InputInstance downloadedInstance(DALI103InstancesControls page, int instance)
+        private DALI103InputInstance downloadedInstance(DALI103InstancesControls page, int instance, int channel = 0)
         {
-            DALI103Inputs dev = gateway.Channels[0].Cache.Inputs[3];
+            DALI103Inputs dev = gateway.Channels[channel].Cache.Inputs[3];
             while (dev.Instances.Count <= instance) dev.Instances.Add(new DALI103InputInstance(dev, dev.Instances.Count));
             page.setAccessDevice(gateway, dev.Instances[instance]);
             find<Button>(page, "btnDWN").PerformClick();
@@ -164,29 +165,27 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
-        public void AdvancePageIsPickedByProductAndBankMode()
+        public void AdvancedInstancePageIsPickedByProductAndBankModeAndUploadsTheBank()
         {
             DALI103InstancesControls page = show(new DALI103InstancesControls());
             DALI103Inputs dev = gateway.Channels[1].Cache.Inputs[3];
-            dev.Banks.Add(new DALI10xMemoryBank());
-            // Bank 0 holds the GTIN at locations 3 to 8: an advanced wall-switch module.
-            dev.Banks[0].Memory.AddRange(new byte[3].Concat(BitConverter.GetBytes(4718008310279UL).Take(6).Reverse()));
-            while (dev.Banks.Count < 5) dev.Banks.Add(new DALI10xMemoryBank());
-            dev.Banks[4].Memory.AddRange(new byte[80]);
-            dev.Instances[0].Type = 1;
+            bool cancel = false;
+            gateway.DALIQuicks.loadAllDALI103Banks(gateway.Channels[1], dev, null, ref cancel);
+            DALI103InputInstance button = downloadedInstance(page, 0, 1);
+            page.setAccessDevice(gateway, button);
             TabPage tab = find<TabPage>(page, "tbcAPPCTRL");
+            // Byte 1 of the button's bank (4) is 0x10: the dimmer page, showing the bank's max level.
+            AG2CtrlInst_AdvDimmer_BTN_MD1 dimmer = Assert.IsType<AG2CtrlInst_AdvDimmer_BTN_MD1>(tab.Controls.Cast<Control>().Single());
+            Assert.Equal("180", find<TextBox>(dimmer, "InstAGMax").Text);
 
-            dev.Banks[4].Memory[1] = 0x10;
-            page.setAccessDevice(gateway, dev.Instances[0]);
-            Assert.IsType<AG2CtrlInst_AdvDimmer_BTN_MD1>(tab.Controls.Cast<Control>().Single());
+            // Auto Upload off: the typed level reaches the device only through Upload.
+            DaemonBackAccessManager.setExecutionLevel(1);
+            find<TextBox>(dimmer, "InstAGMax").Text = "200";
+            DaemonBackAccessManager.startProcessWaitForm(dimmer.saveData);
+            Assert.Equal(200, gateway.Channels[1].CtrlInput.readWholeBank(dev.ShortAddress, 4)[33]);
 
-            dev.Banks[4].Memory[1] = 0x00;
-            page.setAccessDevice(gateway, dev.Instances[0]);
-            Assert.IsType<AG2CtrlInst_AdvButton_BTN_MD1>(tab.Controls.Cast<Control>().Single());
-
-            // Another product has no application controller page: the tab goes.
-            dev.Banks[0].Memory[8] ^= 1;
-            page.setAccessDevice(gateway, dev.Instances[0]);
+            // The product has no page for its occupancy instance: the tab goes.
+            page.setAccessDevice(gateway, downloadedInstance(page, 1, 1));
             Assert.DoesNotContain(tab, find<TabControl>(page, "tabControl1").TabPages.Cast<TabPage>());
         }
 

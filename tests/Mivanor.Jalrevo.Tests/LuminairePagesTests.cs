@@ -21,7 +21,8 @@ namespace mivanor.jalrevo.tests
 {
     /// <summary>
     /// The DALI-102 luminaire pages and the bus monitor, opened from the gateway tree of a V4 IP
-    /// gateway whose one channel holds LED gear at 0 and 1 and colour (DT8) gear at 2.
+    /// gateway whose one channel holds LED gear at 0 and 1 and colour (DT8) gear at 2; gear 0 is a
+    /// dry-switch driver by its GTIN, with its settings in bank 3.
     /// </summary>
     public class LuminairePagesTests : IDisposable
     {
@@ -34,7 +35,7 @@ namespace mivanor.jalrevo.tests
         public LuminairePagesTests()
         {
             TestHome.Ensure();
-            host = new StandInGatewayHost("G0,G1,G2c");
+            host = new StandInGatewayHost("G0@4718008310385/3:16:1=10:5=1:6=44,G1,G2c");
             gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
             gateway.AccessLayer.setOnline();
             Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
@@ -190,6 +191,22 @@ namespace mivanor.jalrevo.tests
             // 3000 K is 333 mirek.
             Assert.Equal(333, gear(2).DT8Color.CurrentColorTemperature);
             Assert.True(waitFor(() => chnl.CtrlColor.getCurrentColorTemperature(gear(2).ShortAddress) == 333));
+        }
+
+        [Fact]
+        public void AdvancedDriverPageIsPickedByGtinAndUploadsItsSettings()
+        {
+            Control page = open(gear(0));
+            click(child<DALI102GearBasic>(page), "btnDWMM");
+            // Bank 3 byte 1 is function 10: the dry-switch page, its time from bytes 5 and 6.
+            AG2GearDrySwitch3 driver = child<AG2GearDrySwitch3>(pages(page).Single(p => p.Name == AdvanceSelector.TabPageDisplayName));
+            Assert.Equal("300", child<TextBox>(driver, "agontime").Text);
+
+            // Auto Upload off: the typed time reaches the driver only through Upload.
+            DaemonBackAccessManager.setExecutionLevel(1);
+            child<TextBox>(driver, "agontime").Text = "1000";
+            DaemonBackAccessManager.startProcessWaitForm(driver.saveData);
+            Assert.Equal(new byte[] { 3, 232 }, chnl.CtrlGear.readWholeBank(gear(0).ShortAddress, 3).Skip(5).Take(2));
         }
 
         [Fact]
