@@ -54,6 +54,7 @@ namespace mivanor.jalrevo.tests
             using (Bitmap plan = new Bitmap(400, 300))
             using (MemoryStream ms = new MemoryStream())
             {
+                using (Graphics g = Graphics.FromImage(plan)) g.Clear(Color.Gray);
                 plan.Save(ms, ImageFormat.Png);
                 floor.LightImage = ms.ToArray();
             }
@@ -154,6 +155,9 @@ namespace mivanor.jalrevo.tests
             Assert.NotNull(main);
             // The floor page shows the saved UI file's floor scenes.
             Assert.NotNull(find<Button>(main, b => "Rest".Equals(b.Tag)));
+            // and the floor plan itself, undimmed inside the hall.
+            Bitmap shown = (Bitmap)find<PictureBox>(find<FloorControlPage>(main, f => true), p => p.Image != null).Image;
+            Assert.Equal(Color.Gray.ToArgb(), shown.GetPixel(shown.Width / 2, shown.Height / 2).ToArgb());
 
             main.signOut();
             Assert.IsType<StartSelectGatewayPage>(tablet.Controls[0]);

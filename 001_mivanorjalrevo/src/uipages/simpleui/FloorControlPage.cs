@@ -894,7 +894,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 						g = Graphics.FromImage(pictureBoxImg);
 						g.Clear(this.BackColor);
 
-						Rectangle rc = this.ZoomDrawImage(g, tmpImg2a, new Rectangle(0, 0, pictureBoxImg.Width, pictureBoxImg.Height));
+						Rectangle rc = this.ZoomDrawImage(g, tmpImg, new Rectangle(0, 0, pictureBoxImg.Width, pictureBoxImg.Height));
 
 
 						int range = this.DisplySize;
