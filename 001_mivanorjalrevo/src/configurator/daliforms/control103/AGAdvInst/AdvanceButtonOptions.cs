@@ -29,6 +29,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
     public enum DALI_103_CMD
     {
         ON_FORCED = 256, RESET = 257, STOP = 258, STEP_UP = 259, STEP_DOWN = 260, ON_STEP_UP = 261, UP = 262, DOWN = 263,
-        DEVICE_GROUP_16_31 = 256, QUERY_INP_DEV_INST_TYPE = 288,
+        DEVICE_GROUP_16_31 = 256, QUERY_INP_DEV_INST_TYPE = 280,
     }
 }
