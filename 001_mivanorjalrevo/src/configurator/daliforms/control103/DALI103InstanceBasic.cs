@@ -16,7 +16,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             stopHandleEvents = true;
             try
             {
-                // With no instance selected, changeGroupBox is called with no arguments and
+                // With no instance selected, changeGroupBox is called with an empty list and
                 // nothing else on the screen is touched.
                 if (actInstance == null) { gboxReoder.changeGroupBox(new GroupBox[0]); return; }
 
