@@ -39,8 +39,16 @@ namespace mivanor.jalrevo.uipages.simpleui.util
         public bool ShowCO2 = false;
         public bool AnalysisDisableFilter = false;
         /// <summary>
-        /// kg of CO2 per kWh.
+        /// kg of CO2 per kWh, as the energy manager settings give it; 0.5 when they hold no number,
+        /// as on the energy page.
         /// </summary>
-        public double CO2Rate = 0.58;
+        public double CO2Rate
+        {
+            get
+            {
+                double rate;
+                return double.TryParse(ConfigurationFile.EnergyManagerParameters.CO2eKW, out rate) ? rate : 0.5;
+            }
+        }
     }
 }
