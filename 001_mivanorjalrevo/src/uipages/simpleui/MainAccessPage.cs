@@ -216,8 +216,7 @@ namespace mivanor.jalrevo.uipages.simpleui
         public bool openSceneEditor(UICnfRegion reg, int sceneIndex)
         {
             if (sceneIndex < 0 || sceneIndex >= reg.ScenesID.Count) return false;
-            if (currentPage != scenePage && !isAllowedToChangePage()) return false;
-            if (currentPage == scenePage && !scenePage.checkLeave()) return false;
+            if (!isAllowedToChangePage()) return false;
             scenePage.setConfigurationFile(cnfFile, uiFile, reg, reg.ScenesID[sceneIndex], true);
             return showPage(scenePage);
         }
