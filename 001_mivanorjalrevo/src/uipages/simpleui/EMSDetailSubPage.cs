@@ -18,7 +18,6 @@ namespace mivanor.jalrevo.uipages.simpleui
     /// </summary>
     public class EMSDetailSubPage : UserControl, PageOptionInterface
     {
-        MivanorConfiguration cnfFile;
         UIConfiguration uiFile;
 
         private ListView list = new ListView();
@@ -65,7 +64,6 @@ namespace mivanor.jalrevo.uipages.simpleui
 
         public void setConfigurationFile(MivanorConfiguration cfn, UIConfiguration uif)
         {
-            cnfFile = cfn;
             uiFile = uif;
             recordCounter = 0;
             updateDisplay();

@@ -17,7 +17,6 @@ namespace mivanor.jalrevo.uipages.simpleui
     /// </summary>
     public class EMSRegionStateSubPage : UserControl, PageOptionInterface
     {
-        MivanorConfiguration cnfFile;
         UIConfiguration uiFile;
 
         private ListView list = new ListView();
@@ -61,7 +60,6 @@ namespace mivanor.jalrevo.uipages.simpleui
 
         public void setConfigurationFile(MivanorConfiguration cfn, UIConfiguration uif)
         {
-            cnfFile = cfn;
             uiFile = uif;
             updateDisplay();
         }
