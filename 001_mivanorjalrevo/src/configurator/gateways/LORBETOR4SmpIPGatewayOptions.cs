@@ -19,7 +19,7 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// Fallback texts keyed by message id. changeLanguageTextAtPost replaces the values with
         /// the current display language, so code looks messages up only through these keys.
         /// </summary>
-        Dictionary<String, String> suplTexts = new Dictionary<String, String>() {
+        protected Dictionary<String, String> suplTexts = new Dictionary<String, String>() {
       {"msgK1", "Connection okay."},
       {"msgK2", "Password is not correct."},
       {"msgK3", "Unable to connect."},
@@ -33,12 +33,12 @@ namespace mivanor.jalrevo.configurator.gateways {
       {"msgK11", "Apply Changes to Gateway"},
     };
         private GroupBox[] groupBoxs;
-        private GroupBoxReorder gboxReoder;
+        protected GroupBoxReorder gboxReoder;
 
         private MivanorConfiguration Configs;
-        private MivanorGateway gateway;
-        private IntermediaAccessLayer accLayer;
-        private Boolean stopHandleEvents = false;
+        protected MivanorGateway gateway;
+        protected IntermediaAccessLayer accLayer;
+        protected Boolean stopHandleEvents = false;
 
         public LORBETOR4SmpIPGatewayOptions() {
             InitializeComponent();
@@ -107,7 +107,7 @@ namespace mivanor.jalrevo.configurator.gateways {
             }));
         }
 
-        private void button21_Click(object sender, EventArgs e) {
+        protected virtual void button21_Click(object sender, EventArgs e) {
             NotifierManager.notifyAttributeChanges(this, sender, NotifierManager.EVENT_P1_LOCAL_ATTRIBUTES, NotifierManager.EVENT_P2_GATEWAY_STATE_CHANGED, 0);
         }
 
@@ -144,7 +144,7 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// Runs on a worker thread and fills gateway.Cache.DeviceInformation only. updateViews is
         /// passed as the completion callback to show the result.
         /// </summary>
-        private void loadDeviceInformation(mivanor.jalrevo.configurator.util.ProcessingMessage pm) {
+        protected virtual void loadDeviceInformation(mivanor.jalrevo.configurator.util.ProcessingMessage pm) {
             gateway.SmartEngineV4.startDALIBusSignalMonitor(9);
             gateway.SmartEngineV4.readDeviceInformation(gateway.Cache.DeviceInformation);
             gateway.SmartEngineV4.readChannelState(0, gateway.Cache.DeviceInformation);
@@ -165,7 +165,7 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// commands to the device. The finally block clears the flag even on the early return or an
         /// exception.
         /// </summary>
-        private void updateViews() {
+        protected virtual void updateViews() {
             stopHandleEvents = true;
 
             try {
@@ -530,7 +530,7 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// Sends the cached settings in this order: name, device parameters, Ethernet, cloud and
         /// GRID. Then it resizes the local channel list to match.
         /// </summary>
-        private void button5_Click(object sender, EventArgs e) {
+        protected virtual void button5_Click(object sender, EventArgs e) {
             if (MessageBox.Show(suplTexts["msgK10"], suplTexts["msgK11"],
       MessageBoxButtons.YesNo) != DialogResult.Yes) {
                 return;
