@@ -13,7 +13,7 @@ namespace mivanor.jalrevo.dali.objs
     /// </summary>
     public class DALI102Gear
     {
-        public static readonly int DEVICE_TYPE_DT8 = 8;
+        public static readonly int DEVICE_TYPE_DT8 = DALIGearTypes.ColorLamp;
 
         public bool DataIsValid;
         public DALIChannelControl OwnerChannel;
