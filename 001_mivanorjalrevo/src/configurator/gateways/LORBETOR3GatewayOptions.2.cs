@@ -336,13 +336,13 @@ namespace mivanor.jalrevo.configurator.gateways
 			tr = this.lorbetor3Imp.sendTest(300);
 			switch(tr)
 			{
-				case DALI.api.TestConnectionResult.PASSED:
+				case LORBETOR3.LORBETOR3Server.ConnectionAvailable:
 					break;
-				case DALI.api.TestConnectionResult.LOGIN_PASSED:
+				case LORBETOR3.LORBETOR3Server.ConnectionReadOnly:
 					break;
 				// Signs in with the stored configurator credentials; a rejected sign-in stops
 				// loading.
-				case DALI.api.TestConnectionResult.LOGIN_REQUIRED:
+				case LORBETOR3.LORBETOR3Server.ConnectionSignInRequired:
 					if(! this.lorbetor3Imp.signIn(this.gateway.Configurations[DALI.api.APIMivanorGateway.CONFIGURATOR_USERNAME],
 					                    this.gateway.Configurations[DALI.api.APIMivanorGateway.CONFIGURATOR_PASSWORD])) {
 						return;
