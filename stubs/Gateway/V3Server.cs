@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
+using mivanor.jalrevo.implement.v3old;
 
 namespace mivanor.jalrevo.standin
 {
@@ -37,15 +38,12 @@ namespace mivanor.jalrevo.standin
             public Action<byte[]> Send;
         }
 
+        /// <summary>A reply is laid out as a request (LORBETOR3CMD) whose response type holds the status and whose content starts with its size.</summary>
         public static byte[] reply(ushort type, ushort op, ushort serial, ushort status, byte[] content)
         {
+            LORBETOR3CMD r = new LORBETOR3CMD { OpCodeType = type, OpCode = op, SerialNo = serial, ResponseType = status, Content = BitConverter.GetBytes((ushort)content.Length).Concat(content).ToArray() };
             byte[] f = new byte[16 + content.Length];
-            Action<int, int> u16 = (o, v) => { f[o] = (byte)v; f[o + 1] = (byte)(v >> 8); };
-            u16(0, f.Length); u16(4, f.Length - 6); u16(6, type); u16(8, op); u16(10, serial); u16(12, status); u16(14, content.Length);
-            content.CopyTo(f, 16);
-            int x = 0, s = 0;
-            for (int i = 4; i < f.Length; i++) { x ^= f[i]; s += f[i]; }
-            f[2] = (byte)x; f[3] = (byte)s;
+            r.CopyToChars(f);
             return f;
         }
 
