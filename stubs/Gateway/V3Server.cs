@@ -14,8 +14,6 @@ namespace mivanor.jalrevo.standin
 {
     public class V3Server
     {
-        public const ushort OK = 0, OK_WITH_REPLY = 1, BUS_TRACE = 0x0FFE, BUS_TRACE_COLLISION = 0x8FFE,
-            ERROR_NO_FUNCTION = 0x8001, ERROR_PARAMETER = 0x8002, ERROR_PERMISSION = 0x8004, ERROR_COLLISION_WITH_REPLY = 0x800B;
         private readonly V4Device device;
         public string UserName = "belnovan";
 
@@ -39,9 +37,9 @@ namespace mivanor.jalrevo.standin
         }
 
         /// <summary>A reply is laid out as a request (LORBETOR3CMD) whose response type holds the status and whose content starts with its size.</summary>
-        public static byte[] reply(ushort type, ushort op, ushort serial, ushort status, byte[] content)
+        public static byte[] reply(ushort type, ushort op, ushort serial, uint status, byte[] content)
         {
-            LORBETOR3CMD r = new LORBETOR3CMD { OpCodeType = type, OpCode = op, SerialNo = serial, ResponseType = status, Content = BitConverter.GetBytes((ushort)content.Length).Concat(content).ToArray() };
+            LORBETOR3CMD r = new LORBETOR3CMD { OpCodeType = type, OpCode = op, SerialNo = serial, ResponseType = (ushort)status, Content = BitConverter.GetBytes((ushort)content.Length).Concat(content).ToArray() };
             byte[] f = new byte[16 + content.Length];
             r.CopyToChars(f);
             return f;
@@ -60,7 +58,7 @@ namespace mivanor.jalrevo.standin
                 if (flags == 0 || (flags & (outgoing ? 16u : 32u)) == 0 || (flags & (size == 1 ? 2u : size == 2 ? 4u : 8u)) == 0) return;
                 byte[] rec = { (byte)c.Number, (byte)size, (byte)(collided ? 1 : 0), (byte)(outgoing ? 0x10 : 0x20), 0, 0, 0, 0 };
                 for (int i = 0; i < size && i < 4; i++) rec[4 + i] = (byte)(data >> (8 * (size - 1 - i)));
-                try { session.Send(reply(12, 0xFFFF, 0, collided ? BUS_TRACE_COLLISION : BUS_TRACE, rec)); } catch (Exception) { }
+                try { session.Send(reply(12, 0xFFFF, 0, collided ? LORBETOR3ReplyData.FUNC_STATE_BUS_TRACE_DATA_WITH_COLLISION : LORBETOR3ReplyData.FUNC_STATE_BUS_TRACE_DATA, rec)); } catch (Exception) { }
             };
             foreach (DaliChannel c in device.Channels) c.Traffic += trace;
             try
@@ -77,7 +75,7 @@ namespace mivanor.jalrevo.standin
                     int at = 14;
                     if (r.Type == 10 && total >= 18) { r.Channel = f[14] | f[15] << 8; r.FrameSize = f[16] | f[17] << 8; at = 18; }
                     r.Content = f.Skip(at).ToArray();
-                    ushort status;
+                    uint status;
                     byte[] content = handle(r, session, out status);
                     if (content != null) session.Send(reply(r.Type, r.Op, r.Serial, status, content));
                 }
@@ -103,17 +101,17 @@ namespace mivanor.jalrevo.standin
         private static string text(byte[] c, int o, int n) => c.Length >= o + n ? Encoding.UTF8.GetString(c, o, n).TrimEnd('\0') : "";
 
         /// <summary>The content of the reply (null for none) and its status.</summary>
-        private byte[] handle(Request r, Session s, out ushort status)
+        private byte[] handle(Request r, Session s, out uint status)
         {
-            status = OK_WITH_REPLY;
+            status = LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY;
             if (r.Type == 0 && r.Op == 0)
             {
                 s.SignedIn = text(r.Content, 0, 32) == UserName && text(r.Content, 32, 32) == device.Password;
-                status = s.SignedIn ? OK_WITH_REPLY : ERROR_PERMISSION;
+                status = s.SignedIn ? LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY : LORBETOR3ReplyData.FUNC_STATE_ERROR_PERMISSION;
                 return new byte[0];
             }
             if (r.Type == 0 && r.Op == 3) return BitConverter.GetBytes(device.SigninRequired ? 1u : 0u);
-            if (device.SigninRequired && !s.SignedIn) { status = ERROR_PERMISSION; return new byte[0]; }
+            if (device.SigninRequired && !s.SignedIn) { status = LORBETOR3ReplyData.FUNC_STATE_ERROR_PERMISSION; return new byte[0]; }
             byte[] c = r.Content;
             lock (this)
             {
@@ -132,7 +130,7 @@ namespace mivanor.jalrevo.standin
                         return new byte[4];
                 }
             }
-            status = ERROR_NO_FUNCTION;
+            status = LORBETOR3ReplyData.FUNC_STATE_ERROR_NO_FUNCTION;
             return new byte[0];
         }
 
@@ -158,17 +156,17 @@ namespace mivanor.jalrevo.standin
             return new byte[] { (byte)cs, (byte)(cs >> 8), (byte)t.Minute, (byte)t.Hour, (byte)day, (byte)(day >> 8), (byte)t.Year, (byte)(t.Year >> 8) };
         }
 
-        private byte[] session(ushort op, byte[] c, ref ushort status)
+        private byte[] session(ushort op, byte[] c, ref uint status)
         {
             switch (op)
             {
                 case 1: case 4: return new byte[4];
                 case 2:
-                    if (text(c, 0, 32) != device.Password) { status = ERROR_PERMISSION; return new byte[0]; }
+                    if (text(c, 0, 32) != device.Password) { status = LORBETOR3ReplyData.FUNC_STATE_ERROR_PERMISSION; return new byte[0]; }
                     device.Password = text(c, 32, 32);
                     return new byte[4];
                 case 5:
-                    if (text(c, 0, 32) != UserName) { status = ERROR_PERMISSION; return new byte[0]; }
+                    if (text(c, 0, 32) != UserName) { status = LORBETOR3ReplyData.FUNC_STATE_ERROR_PERMISSION; return new byte[0]; }
                     UserName = text(c, 32, 32);
                     return new byte[4];
                 case 0x0F: return Encoding.UTF8.GetBytes(Instance);
@@ -179,12 +177,12 @@ namespace mivanor.jalrevo.standin
                 case 0x14: return Encoding.UTF8.GetBytes("DALI-V3-" + device.Channels.Count);
                 case 0x15: return words((uint)device.Channels.Count);
             }
-            status = ERROR_NO_FUNCTION;
+            status = LORBETOR3ReplyData.FUNC_STATE_ERROR_NO_FUNCTION;
             return new byte[0];
         }
 
         /// <summary>Server configuration (type 1): settings are kept as the client writes them.</summary>
-        private byte[] configuration(ushort op, byte[] c, ref ushort status)
+        private byte[] configuration(ushort op, byte[] c, ref uint status)
         {
             string key = "p" + u32(c, 0), module = "m" + u32(c, 0) + "." + u32(c, 4);
             switch (op)
@@ -252,7 +250,7 @@ namespace mivanor.jalrevo.standin
                 case 62: return words(codeProtected ? 1u : 0u);
                 case 63: codeProtected = true; return words(1);
             }
-            status = ERROR_NO_FUNCTION;
+            status = LORBETOR3ReplyData.FUNC_STATE_ERROR_NO_FUNCTION;
             return new byte[0];
         }
 
@@ -276,7 +274,7 @@ namespace mivanor.jalrevo.standin
         }
 
         /// <summary>File storage (type 2): numbered files, the configuration file and 128-byte parameters.</summary>
-        private byte[] files(ushort op, byte[] c, ref ushort status)
+        private byte[] files(ushort op, byte[] c, ref uint status)
         {
             const uint Conf = 0xFFFFFFFF, MaxSize = 4 * 1024 * 1024;
             byte[] f;
@@ -301,7 +299,7 @@ namespace mivanor.jalrevo.standin
                 case 15: put("f" + u32(c, 0), tail(c, 4).Concat(new byte[128]).Take(128).ToArray()); return words(128);
                 case 16: fileData.Clear(); return BitConverter.GetBytes((ulong)64 * 1024 * 1024);
             }
-            status = ERROR_NO_FUNCTION;
+            status = LORBETOR3ReplyData.FUNC_STATE_ERROR_NO_FUNCTION;
             return new byte[0];
         }
 
@@ -309,7 +307,7 @@ namespace mivanor.jalrevo.standin
         /// Smart scenes (type 3): scene programs, their settings and variables are stored; a started
         /// scene is listed as running until stopped (the stand-in does not execute scene programs).
         /// </summary>
-        private byte[] scenes(ushort op, byte[] c, ref ushort status)
+        private byte[] scenes(ushort op, byte[] c, ref uint status)
         {
             uint sid = u32(c, 0);
             byte[] sc;
@@ -361,12 +359,12 @@ namespace mivanor.jalrevo.standin
                 case 23: case 26: case 28: put("s" + (op - 1) + "." + sid, tail(c, 4)); return new byte[4];
                 case 24: return get("s22." + sid, 4);
             }
-            status = ERROR_NO_FUNCTION;
+            status = LORBETOR3ReplyData.FUNC_STATE_ERROR_NO_FUNCTION;
             return new byte[0];
         }
 
         /// <summary>Smart triggers (type 4): one 24-byte trigger per scene, kept as written.</summary>
-        private byte[] triggers(ushort op, byte[] c, ref ushort status)
+        private byte[] triggers(ushort op, byte[] c, ref uint status)
         {
             switch (op)
             {
@@ -377,7 +375,7 @@ namespace mivanor.jalrevo.standin
                 case 4: case 6: case 7: return new byte[4];
                 case 5: return words(64);
             }
-            status = ERROR_NO_FUNCTION;
+            status = LORBETOR3ReplyData.FUNC_STATE_ERROR_NO_FUNCTION;
             return new byte[0];
         }
 
@@ -386,11 +384,11 @@ namespace mivanor.jalrevo.standin
         /// repeated straight after itself is one send-twice command, as the access layer means it,
         /// unless it answered: a query asked again (such as READ MEMORY LOCATION) goes out again.
         /// </summary>
-        private byte[] dali(Request r, out ushort status)
+        private byte[] dali(Request r, out uint status)
         {
-            status = OK_WITH_REPLY;
+            status = LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY;
             int size = r.FrameSize;
-            if (r.Channel >= device.Channels.Count || size < 2 || size > 4) { status = ERROR_PARAMETER; return new byte[0]; }
+            if (r.Channel >= device.Channels.Count || size < 2 || size > 4) { status = LORBETOR3ReplyData.FUNC_STATE_ERROR_PARAMETER_ERROR; return new byte[0]; }
             DaliChannel c = device.Channels[r.Channel];
             List<byte> pairs = new List<byte>();
             byte[] b = r.Content;
@@ -399,7 +397,7 @@ namespace mivanor.jalrevo.standin
                 bool twice = i + 2 * size <= b.Length && b.Skip(i).Take(size).SequenceEqual(b.Skip(i + size).Take(size));
                 int a = !device.BusPower || (sleeping & (1u << r.Channel)) != 0 ? -1 : size == 2 ? c.send16(b[i], b[i + 1], twice) : size == 3 ? c.send24(b[i], b[i + 1], b[i + 2], twice) : c.send32(BitConverter.ToUInt32(b.Skip(i).Take(4).Reverse().ToArray(), 0), twice);
                 byte[] pair = a < 0 ? new byte[] { 0, 0 } : a == DaliChannel.Collision ? new byte[] { 0xFF, 0 } : new byte[] { 1, (byte)a };
-                if (a == DaliChannel.Collision) status = ERROR_COLLISION_WITH_REPLY;
+                if (a == DaliChannel.Collision) status = LORBETOR3ReplyData.FUNC_STATE_ERROR_COLLISION_WITH_REPLY;
                 pairs.AddRange(pair);
                 if (twice && a < 0) { pairs.AddRange(pair); i += size; }
             }
