@@ -148,12 +148,14 @@ namespace mivanor.jalrevo.standin
         private static byte[] words(params uint[] v) => v.SelectMany(BitConverter.GetBytes).ToArray();
         private static byte[] tail(byte[] c, int from) => c.Skip(from).ToArray();
 
-        /// <summary>The V3 clock: centiseconds of the minute, minute, hour, day of year from 0, year.</summary>
+        /// <summary>The V3 clock in the library's LORBETOR3ServerTime wire form.</summary>
         private byte[] clock()
         {
-            DateTime t = device.Clock;
-            int cs = t.Second * 100 + t.Millisecond / 10, day = t.DayOfYear - 1;
-            return new byte[] { (byte)cs, (byte)(cs >> 8), (byte)t.Minute, (byte)t.Hour, (byte)day, (byte)(day >> 8), (byte)t.Year, (byte)(t.Year >> 8) };
+            LORBETOR3ServerTime t = new LORBETOR3ServerTime();
+            t.CopyFromDateTime(device.Clock);
+            byte[] b = new byte[8];
+            t.CopyToChars(b);
+            return b;
         }
 
         private byte[] session(ushort op, byte[] c, ref uint status)
@@ -193,9 +195,9 @@ namespace mivanor.jalrevo.standin
                 case 65: Instance = text(c, 0, 32); return Encoding.UTF8.GetBytes(Instance);
                 case 2: return clock();
                 case 3:
-                    if (c.Length < 8) break;
-                    DateTime d = new DateTime(c[6] | c[7] << 8, 1, 1).AddDays(c[4] | c[5] << 8).AddHours(c[3]).AddMinutes(c[2]).AddMilliseconds((c[0] | (c[1] & 0x7F) << 8) * 10);
-                    device.setClock(d);
+                    LORBETOR3ServerTime d = new LORBETOR3ServerTime();
+                    if (!d.CopyFromChars(c)) break;
+                    device.setClock(d.asDateTime());
                     return clock();
                 case 6:
                     if (store.ContainsKey(key)) return store[key];
