@@ -46,7 +46,6 @@ namespace System.Management
     {
         private readonly List<ManagementObject> objects;
         internal ManagementObjectCollection(List<ManagementObject> objects) { this.objects = objects; }
-        public int Count { get { return objects.Count; } }
         public IEnumerator GetEnumerator() { return objects.GetEnumerator(); }
     }
 
@@ -176,8 +175,7 @@ namespace System.Management
                 { "Manufacturer", Read(dmi + "board_vendor") },
                 { "Model", null },
                 { "Name", "Base Board" },
-                { "SerialNumber", Read(dmi + "board_serial") },
-                { "Product", Read(dmi + "board_name") }
+                { "SerialNumber", Read(dmi + "board_serial") }
             };
         }
 
@@ -199,8 +197,7 @@ namespace System.Management
                     { "InterfaceType", bus },
                     { "Signature", null },
                     { "TotalHeads", null },
-                    { "SerialNumber", Read(dev + "serial") ?? Read(dir + "/serial") ?? Read(dev + "wwid") },
-                    { "Size", Read(dir + "/size") != null ? (object)(ulong.Parse(Read(dir + "/size")) * 512) : null }
+                    { "SerialNumber", Read(dev + "serial") ?? Read(dir + "/serial") ?? Read(dev + "wwid") }
                 });
             }
             return disks;
