@@ -81,9 +81,9 @@ namespace System.Runtime.InteropServices.WindowsRuntime
 namespace Windows.Devices.Enumeration
 {
     public enum DeviceInformationKind { AssociationEndpoint = 5 }
-    public enum DevicePairingKinds { None = 0, ConfirmOnly = 1 }
-    public enum DevicePairingProtectionLevel { Default = 0, None = 1 }
-    public enum DevicePairingResultStatus { Paired = 0, NotReadyToPair = 1, AlreadyPaired = 3 }
+    public enum DevicePairingKinds { ConfirmOnly = 1 }
+    public enum DevicePairingProtectionLevel { None = 1 }
+    public enum DevicePairingResultStatus { Paired = 0, NotReadyToPair = 1 }
     public enum DeviceUnpairingResultStatus { Unpaired = 0, AlreadyUnpaired = 1 }
 
     public class DeviceInformation
