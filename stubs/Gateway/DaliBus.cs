@@ -147,7 +147,7 @@ namespace mivanor.jalrevo.standin
             return v;
         }
 
-        /// <summary>WRITE MEMORY LOCATION: only while write-enabled, never into bank 0 or a locked bank.</summary>
+        /// <summary>WRITE MEMORY LOCATION: only while write-enabled, never into bank 0, and past the lock byte (offset 2) only while it is 0x55.</summary>
         protected int writeMemory(byte value)
         {
             int[] b;
@@ -158,7 +158,7 @@ namespace mivanor.jalrevo.standin
             return value;
         }
 
-        /// <summary>Memory bank 1 (luminaire data): writable once its lock byte (offset 2) is 0x55.</summary>
+        /// <summary>RESET MEMORY BANK: every location from the lock byte (offset 2) on goes back to 0xFF; bank 0 stays.</summary>
         protected void resetBank(int bank)
         {
             if (bank == 0 || !banks.ContainsKey(bank)) return;
