@@ -31,7 +31,7 @@ namespace mivanor.jalrevo.standin
         public readonly List<DaliChannel> Channels;
         public string Name, BleName, Password;
         public bool SigninRequired, UsbGrid, BleGridEvents, DaliPlusUdp, BusPower = true, ApplicationController, Paused;
-        public int DownTemperature = 85, RestoreTemperature = 70, FanTemperature;
+        public int DownTemperature = 85, RestoreTemperature = 70;
         public readonly ulong Uuid1, Uuid2;
         public uint VersionCode = 0x04020103, VersionDate = 20250912;
         public ulong Mac;
@@ -377,7 +377,7 @@ namespace mivanor.jalrevo.standin
                 uint flags = rdLe(p, 2, 4);
                 SigninRequired = (flags & 2) != 0; UsbGrid = (flags & 4) != 0; BleGridEvents = (flags & 8) != 0; DaliPlusUdp = (flags & 0x100) != 0;
                 setBusPower((p[6] & 1) != 0);
-                DownTemperature = p[7]; RestoreTemperature = p[8]; FanTemperature = p[9];
+                DownTemperature = p[7]; RestoreTemperature = p[8];
                 send(status(0));
             }
             else if (id == (byte)LORBETOR4BlckID_DataAccess.Enable_Firmware_Update || id == (byte)LORBETOR4BlckID_DataAccess.Reboot)
