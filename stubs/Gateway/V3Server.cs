@@ -140,7 +140,7 @@ namespace mivanor.jalrevo.standin
         private readonly List<uint[]> running = new List<uint[]>();
         private uint configurationNo = 1, statusNo = 1, sleeping;
         private bool codeProtected;
-        public string Hostname = "standin-gateway", Instance = "StandIn-V3";
+        public string Hostname, Instance;
 
         private byte[] get(string key, int size) { byte[] v; return store.TryGetValue(key, out v) ? v : new byte[size]; }
         private byte[] put(string key, byte[] value) { store[key] = value; return value; }
