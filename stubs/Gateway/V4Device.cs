@@ -338,7 +338,8 @@ namespace mivanor.jalrevo.standin
             {
                 int n = p[2] | p[3] << 8;
                 int load = n < Channels.Count ? Channels[n].Gears.Count + Channels[n].Inputs.Count : 0;
-                send(be((ulong)(30 + load), 2).Concat(new byte[] { (byte)DownTemperature, (byte)RestoreTemperature, 5, 10 }).ToArray());
+                // Bus temperature in tenths of a degree: 30 °C and one more for each device on the channel.
+                send(be((ulong)(300 + 10 * load), 2).Concat(new byte[] { (byte)DownTemperature, (byte)RestoreTemperature, 5, 10 }).ToArray());
             }
             else if (id == (byte)LORBETOR4BlckID_DataAccess.Change_Device_Name && p.Length >= 34) { Name = Encoding.UTF8.GetString(p, 2, 32).Trim(); send(status(0)); }
             else if (id == (byte)LORBETOR4BlckID_DataAccess.Change_BLE_Module_Name && p.Length >= 18) { BleName = Encoding.UTF8.GetString(p, 2, 16).Trim(); send(status(0)); }
