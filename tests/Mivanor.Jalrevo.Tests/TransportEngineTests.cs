@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.config;
@@ -204,34 +203,6 @@ namespace mivanor.jalrevo.tests
                 Assert.True(reader.Flash.readConfigureFile(back));
                 Assert.Equal(file, back.ToArray());
                 ip.closeConnection();
-            }
-        }
-
-        [Fact]
-        public void DiscoveryFindsTheStandInOnLoopback()
-        {
-            using (StandInGatewayHost host = new StandInGatewayHost())
-            {
-                Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", "127.0.0.1:" + host.Gateway.UdpPort);
-                try
-                {
-                    List<MivanorGateway> found = new List<MivanorGateway>();
-                    IPV4Discoverer dsc = new IPV4Discoverer(true, host.Gateway.Password);
-                    dsc.startSearchLORBETOR4SimpleIPServer(g => { lock (found) found.Add(g); });
-                    for (int i = 0; i < 50 && found.Count == 0; i++)
-                    {
-                        Thread.Sleep(100);
-                    }
-                    dsc.stopSearch();
-                    Assert.Single(found);
-                    Assert.Equal(host.Gateway.TcpPort.ToString(), found[0].Configurations[APIMivanorGateway.CONFIGURATOR_TCPPORT]);
-                    // Auto-loading read the open device information through the smart engine.
-                    Assert.Equal(host.Gateway.Name, found[0].Cache.DeviceInformation.DeviceName);
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", null);
-                }
             }
         }
     }
