@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator;
+using mivanor.jalrevo.configurator.daliforms.others;
 using mivanor.jalrevo.configurator.engines;
 using mivanor.jalrevo.configurator.forms.subform;
 using mivanor.jalrevo.configurator.gateways;
@@ -334,6 +335,19 @@ namespace mivanor.jalrevo.tests
                 }
                 gw.closeConnection();
             }
+        }
+
+        [Fact]
+        public void OnlyOlderV3GatewayFirmwareAsksForAnUpdate()
+        {
+            MivanorGateway v3 = new MivanorGateway(new implement.v3old.MivanorV3AccessImp("127.0.0.1", 1));
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240101";
+            Assert.True(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240425";
+            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+            // Other hardware lines are not checked.
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "16.1.20200101";
+            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
         }
 
         [Fact]

@@ -288,18 +288,5 @@ namespace mivanor.jalrevo.tests
                 monitor.closeThread();
             }
         }
-
-        [Fact]
-        public void OnlyOlderV3GatewayFirmwareAsksForAnUpdate()
-        {
-            MivanorGateway v3 = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", "", 1);
-            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240101";
-            Assert.True(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
-            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240425";
-            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
-            // Other hardware lines are not checked.
-            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "16.1.20200101";
-            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
-        }
     }
 }
