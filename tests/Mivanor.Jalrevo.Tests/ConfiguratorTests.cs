@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator;
 using mivanor.jalrevo.configurator.daliforms.others;
@@ -61,16 +60,6 @@ namespace mivanor.jalrevo.tests
             public void Dispose()
             {
                 timer.Dispose();
-            }
-        }
-
-        private static void pumpUntil(Func<bool> done, int ms = 10000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
             }
         }
 
@@ -166,7 +155,7 @@ namespace mivanor.jalrevo.tests
                         CheckBox load = field<CheckBox>(f, "cbLoadCnf");
                         Assert.True(load.Visible);
                         TreeView found = field<TreeView>(f, "opCGWT");
-                        pumpUntil(() => found.Nodes.Count > 0);
+                        Ui.waitFor(() => found.Nodes.Count > 0);
                         load.Checked = true;
                         call(f, "button1_Click", null, EventArgs.Empty);
 
@@ -329,7 +318,7 @@ namespace mivanor.jalrevo.tests
                     f.Show();
                     Assert.Contains("2.0 - 20250805", field<TextBox>(f, "textBox1").Text);
                     call(f, "button1_Click", null, EventArgs.Empty);
-                    pumpUntil(() => field<Button>(f, "btnStart").Visible, 60000);
+                    Ui.waitFor(() => field<Button>(f, "btnStart").Visible, 60000);
                     Assert.Contains("Gateway reboot and update", field<TextBox>(f, "textBox1").Text);
                     Assert.True(rebooted);
                 }
@@ -358,7 +347,7 @@ namespace mivanor.jalrevo.tests
             {
                 implement.ble.WinBLEScanner scan = new implement.ble.WinBLEScanner();
                 scan.startScanner();
-                pumpUntil(() => scan.getFoundDevices().Length > 0);
+                Ui.waitFor(() => scan.getFoundDevices().Length > 0);
                 MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByBLE(scan.getFoundDevices()[0], "", "pass");
                 scan.stopScanner();
                 gw.setOnline();
@@ -524,7 +513,7 @@ namespace mivanor.jalrevo.tests
                     members.Nodes[2].Checked = false;
                     call(page, "gridSvrs_AfterCheck", members, new TreeViewEventArgs(members.Nodes[2], TreeViewAction.ByMouse));
                     Assert.Equal(new uint[] { 0, 8 }, grid.GRIDServers.Select(g => g.GRIDID).ToArray());
-                    pumpUntil(() => members.Nodes.Count == 2);
+                    Ui.waitFor(() => members.Nodes.Count == 2);
                     Assert.Equal(2, members.Nodes.Count);
                 }
                 first.closeConnection();
@@ -578,7 +567,7 @@ namespace mivanor.jalrevo.tests
                     ComboBox types = field<ComboBox>(f, "gwTYPES");
                     types.SelectedIndex = types.Items.Cast<GatewayTypeCatalog>().ToList().FindIndex(t => t.GWType == GatewayTypeCatalog.GWTYPE.LORBETOR4SimpleIP);
                     TreeView found = field<TreeView>(f, "opCGWT");
-                    pumpUntil(() => found.Nodes.Count > 0);
+                    Ui.waitFor(() => found.Nodes.Count > 0);
                     Assert.Equal(host.Gateway.Name, found.Nodes[0].Text);
                     found.SelectedNode = found.Nodes[0];
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator.daliforms.control103;
 using mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst;
@@ -60,17 +59,6 @@ namespace mivanor.jalrevo.tests
             return host.Gateway.Channels[channel].Inputs.Single(d => d.ShortAddress == 3).Instances[instance];
         }
 
-        private static void waitFor(Func<bool> done)
-        {
-            DateTime until = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
-        }
-
         private DALI103InputInstance downloadedInstance(DALI103InstancesControls page, int instance, int channel = 0)
         {
             DALI103Inputs dev = gateway.Channels[channel].Cache.Inputs[3];
@@ -91,7 +79,7 @@ namespace mivanor.jalrevo.tests
             Assert.Equal("400", find<TextBox>(page, "BTNshortTimer").Text);
 
             find<TextBox>(page, "BTNshortTimer").Text = "600";
-            waitFor(() => standIn(0, 0).Settings.TryGetValue(DALIOpCodes.DALI103INSTANCE_BTN_SET_SHORT_TIMER, out int v) && v == 30);
+            Assert.True(Ui.waitFor(() => standIn(0, 0).Settings.TryGetValue(DALIOpCodes.DALI103INSTANCE_BTN_SET_SHORT_TIMER, out int v) && v == 30));
         }
 
         [Fact]
@@ -104,10 +92,10 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(group.Items.Count - 1, group.SelectedIndex);
 
             group.SelectedIndex = 5;
-            waitFor(() => standIn(0, 0).Primary == 5);
+            Assert.True(Ui.waitFor(() => standIn(0, 0).Primary == 5));
             group.SelectedIndex = group.Items.Count - 1;
             Assert.Equal(255, (int)inst.PrimaryGroup);
-            waitFor(() => standIn(0, 0).Primary == 0xFF);
+            Assert.True(Ui.waitFor(() => standIn(0, 0).Primary == 0xFF));
         }
 
         [Fact]
@@ -135,13 +123,13 @@ namespace mivanor.jalrevo.tests
             DALI103GroupControls page = show(new DALI103GroupControls());
             page.setAccessDevice(gateway, gateway.Channels[0]);
             find<ComboBox>(page, "InstScheme").SelectedIndex = 2;
-            waitFor(() => standIn(0, 0).Scheme == 2 && standIn(0, 1).Scheme == 2);
+            Assert.True(Ui.waitFor(() => standIn(0, 0).Scheme == 2 && standIn(0, 1).Scheme == 2));
             Assert.Equal(0, standIn(1, 0).Scheme);
 
             // Without a channel the page shows channel A's cache and writes to every channel.
             page.setAccessDevice(gateway, null);
             find<ComboBox>(page, "InstScheme").SelectedIndex = 3;
-            waitFor(() => standIn(0, 0).Scheme == 3 && standIn(1, 0).Scheme == 3 && standIn(1, 1).Scheme == 3);
+            Assert.True(Ui.waitFor(() => standIn(0, 0).Scheme == 3 && standIn(1, 0).Scheme == 3 && standIn(1, 1).Scheme == 3));
         }
 
         [Fact]

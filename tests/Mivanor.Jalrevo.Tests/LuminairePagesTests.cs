@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator;
 using mivanor.jalrevo.configurator.daliforms;
@@ -104,23 +103,12 @@ namespace mivanor.jalrevo.tests
             return child<TabControl>(page).TabPages.Cast<TabPage>().ToArray();
         }
 
-        /// <summary>Keeps the window responsive until cond holds; false after the timeout.</summary>
-        private static bool waitFor(Func<bool> cond, int ms = 10000)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(50))
-            {
-                Application.DoEvents();
-                if (cond()) return true;
-            }
-            return false;
-        }
-
         private static void closeMessageBox(string title)
         {
             Form box = null;
-            Assert.True(waitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title)) != null && box.Visible));
+            Assert.True(Ui.waitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title)) != null && box.Visible));
             box.BeginInvoke(new Action(box.Close));
-            Assert.True(waitFor(() => !Application.OpenForms.Cast<Form>().Contains(box)));
+            Assert.True(Ui.waitFor(() => !Application.OpenForms.Cast<Form>().Contains(box)));
         }
 
         [Fact]
@@ -139,7 +127,7 @@ namespace mivanor.jalrevo.tests
 
             // A typed level goes to the gear at once; Upload sends every level of the page.
             child<TextBox>(basic, "dlMaxLv").Text = "200";
-            Assert.True(waitFor(() => chnl.CtrlGear.getDeviceMaxLevel(gear(1).ShortAddress) == 200));
+            Assert.True(Ui.waitFor(() => chnl.CtrlGear.getDeviceMaxLevel(gear(1).ShortAddress) == 200));
             gear(1).SystemFailureLevel = 100;
             DaemonBackAccessManager.startProcessWaitForm(basic.uploadAllData, basic.updateDALIText, gear(1));
             Assert.Equal(100, chnl.CtrlGear.getDeviceSystemFailureLevel(gear(1).ShortAddress));
@@ -190,7 +178,7 @@ namespace mivanor.jalrevo.tests
             child<TextBox>(child<DALIFullColorPicker>(colour), "currntCT").Text = "3000";
             // 3000 K is 333 mirek.
             Assert.Equal(333, gear(2).DT8Color.CurrentColorTemperature);
-            Assert.True(waitFor(() => chnl.CtrlColor.getCurrentColorTemperature(gear(2).ShortAddress) == 333));
+            Assert.True(Ui.waitFor(() => chnl.CtrlColor.getCurrentColorTemperature(gear(2).ShortAddress) == 333));
         }
 
         [Fact]
@@ -272,7 +260,7 @@ namespace mivanor.jalrevo.tests
                 ListView log = monitor.listView1;
 
                 click(open(gear(0)), "btnMAX");
-                Assert.True(waitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == "Gear #0, Recall Max Level")));
+                Assert.True(Ui.waitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == "Gear #0, Recall Max Level")));
 
                 // A reply is read against the last command of its own bus: Query Short Address on
                 // channel 20, a level on channel 21, then channel 20's answer.
@@ -281,7 +269,7 @@ namespace mivanor.jalrevo.tests
                 monitor.DALIEventListener(gateway, frame(20, 16, 0xBB00), DateTime.Now);
                 monitor.DALIEventListener(gateway, frame(21, 16, 0x0A80), DateTime.Now);
                 monitor.DALIEventListener(gateway, frame(20, 8, 0x0B), DateTime.Now);
-                Assert.True(waitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == "Reply: 11(0x0B), Short Address: 5")));
+                Assert.True(Ui.waitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == "Reply: 11(0x0B), Short Address: 5")));
             }
             finally
             {

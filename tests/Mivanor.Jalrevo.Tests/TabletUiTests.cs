@@ -145,12 +145,7 @@ namespace mivanor.jalrevo.tests
             Assert.True(ConfigurationFile.saveUIConfigurationFile(cnf));
             SimpleUIMainProgram tablet = new SimpleUIMainProgram();
             tablet.Show();
-            DateTime until = DateTime.Now.AddSeconds(30);
-            while (!(tablet.Controls[0] is MainAccessPage) && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
+            Ui.waitFor(() => tablet.Controls[0] is MainAccessPage, 30000);
             MainAccessPage main = tablet.Controls[0] as MainAccessPage;
             Assert.NotNull(main);
             // The floor page shows the saved UI file's floor scenes.

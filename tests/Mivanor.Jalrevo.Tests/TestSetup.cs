@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 
 // Forms in parallel crash libgdiplus: one test at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -20,6 +22,20 @@ namespace mivanor.jalrevo.tests
                 Environment.SetEnvironmentVariable("HOME", home);
             }
             return home;
+        }
+    }
+
+    internal static class Ui
+    {
+        /// <summary>Keeps the test thread's windows responsive until done holds; false after the timeout.</summary>
+        public static bool waitFor(Func<bool> done, int ms = 10000)
+        {
+            for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; Thread.Sleep(50))
+            {
+                Application.DoEvents();
+                if (done()) return true;
+            }
+            return done();
         }
     }
 }
