@@ -74,12 +74,12 @@ namespace mivanor.jalrevo.tests
         }
 
         /// <summary>A V4 simple-IP gateway on the stand-in, online and signed in.</summary>
-        private static MivanorGateway connectIP(StandInGatewayHost host, string password = "pass")
+        private static MivanorGateway connectIP(StandInGatewayHost host)
         {
-            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", password, 0);
+            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 0);
             gw.setOnline();
             gw.testConnection(3000);
-            gw.signIn("", password);
+            gw.signIn("", host.Gateway.Password);
             gw.SmartEngineV4.readDeviceInformation(gw.Cache.DeviceInformation);
             return gw;
         }
