@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator;
+using mivanor.jalrevo.configurator.daliforms.others;
 using mivanor.jalrevo.configurator.engines;
 using mivanor.jalrevo.configurator.forms.subform;
 using mivanor.jalrevo.configurator.gateways;
@@ -63,16 +63,6 @@ namespace mivanor.jalrevo.tests
             }
         }
 
-        private static void pumpUntil(Func<bool> done, int ms = 10000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         private static object call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
@@ -84,12 +74,12 @@ namespace mivanor.jalrevo.tests
         }
 
         /// <summary>A V4 simple-IP gateway on the stand-in, online and signed in.</summary>
-        private static MivanorGateway connectIP(StandInGatewayHost host, string password = "pass")
+        private static MivanorGateway connectIP(StandInGatewayHost host)
         {
-            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", password, 0);
+            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 0);
             gw.setOnline();
             gw.testConnection(3000);
-            gw.signIn("", password);
+            gw.signIn("", host.Gateway.Password);
             gw.SmartEngineV4.readDeviceInformation(gw.Cache.DeviceInformation);
             return gw;
         }
@@ -165,7 +155,7 @@ namespace mivanor.jalrevo.tests
                         CheckBox load = field<CheckBox>(f, "cbLoadCnf");
                         Assert.True(load.Visible);
                         TreeView found = field<TreeView>(f, "opCGWT");
-                        pumpUntil(() => found.Nodes.Count > 0);
+                        Ui.waitFor(() => found.Nodes.Count > 0);
                         load.Checked = true;
                         call(f, "button1_Click", null, EventArgs.Empty);
 
@@ -328,12 +318,25 @@ namespace mivanor.jalrevo.tests
                     f.Show();
                     Assert.Contains("2.0 - 20250805", field<TextBox>(f, "textBox1").Text);
                     call(f, "button1_Click", null, EventArgs.Empty);
-                    pumpUntil(() => field<Button>(f, "btnStart").Visible, 60000);
+                    Ui.waitFor(() => field<Button>(f, "btnStart").Visible, 60000);
                     Assert.Contains("Gateway reboot and update", field<TextBox>(f, "textBox1").Text);
                     Assert.True(rebooted);
                 }
                 gw.closeConnection();
             }
+        }
+
+        [Fact]
+        public void OnlyOlderV3GatewayFirmwareAsksForAnUpdate()
+        {
+            MivanorGateway v3 = new MivanorGateway(new implement.v3old.MivanorV3AccessImp("127.0.0.1", 1));
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240101";
+            Assert.True(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "30.1.20240425";
+            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+            // Other hardware lines are not checked.
+            v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "16.1.20200101";
+            Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
         }
 
         [Fact]
@@ -344,7 +347,7 @@ namespace mivanor.jalrevo.tests
             {
                 implement.ble.WinBLEScanner scan = new implement.ble.WinBLEScanner();
                 scan.startScanner();
-                pumpUntil(() => scan.getFoundDevices().Length > 0);
+                Ui.waitFor(() => scan.getFoundDevices().Length > 0);
                 MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByBLE(scan.getFoundDevices()[0], "", "pass");
                 scan.stopScanner();
                 gw.setOnline();
@@ -510,7 +513,7 @@ namespace mivanor.jalrevo.tests
                     members.Nodes[2].Checked = false;
                     call(page, "gridSvrs_AfterCheck", members, new TreeViewEventArgs(members.Nodes[2], TreeViewAction.ByMouse));
                     Assert.Equal(new uint[] { 0, 8 }, grid.GRIDServers.Select(g => g.GRIDID).ToArray());
-                    pumpUntil(() => members.Nodes.Count == 2);
+                    Ui.waitFor(() => members.Nodes.Count == 2);
                     Assert.Equal(2, members.Nodes.Count);
                 }
                 first.closeConnection();
@@ -564,7 +567,7 @@ namespace mivanor.jalrevo.tests
                     ComboBox types = field<ComboBox>(f, "gwTYPES");
                     types.SelectedIndex = types.Items.Cast<GatewayTypeCatalog>().ToList().FindIndex(t => t.GWType == GatewayTypeCatalog.GWTYPE.LORBETOR4SimpleIP);
                     TreeView found = field<TreeView>(f, "opCGWT");
-                    pumpUntil(() => found.Nodes.Count > 0);
+                    Ui.waitFor(() => found.Nodes.Count > 0);
                     Assert.Equal(host.Gateway.Name, found.Nodes[0].Text);
                     found.SelectedNode = found.Nodes[0];
 
