@@ -436,14 +436,16 @@ namespace mivanor.jalrevo.tests
         [Fact]
         public void ChannelUploadAllWithAdvanceWritesTheCachedInstanceSettings()
         {
-            using (StandInGatewayHost host = new StandInGatewayHost())
+            // An advanced wall-switch module: each button's settings stand in its bank (4 and 5).
+            using (StandInGatewayHost host = new StandInGatewayHost("I1:11@4718008310279/4:80:1=16/5:80:1=16"))
             using (Dialogs dialogs = new Dialogs())
             {
                 MivanorGateway gw = connectIP(host);
-                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllAttributesInstances, null, gw, gw.Channels[0]);
+                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllAndMemory, null, gw, gw.Channels[0]);
                 dali.objs.DALI103Inputs cached = gw.Channels[0].Cache.Inputs[1];
                 Assert.Equal(2, cached.Instances.Count);
                 cached.Instances[1].Group1 = 5;
+                cached.Banks[5].Memory[20] = 42;
                 using (Tree t = new Tree(gw))
                 {
                     t.Nodes.SelectedNode = t.Nodes.Nodes[0];
@@ -451,6 +453,7 @@ namespace mivanor.jalrevo.tests
                     call(page, "button1_Click_1", null, EventArgs.Empty);
                 }
                 Assert.Equal(5, host.Gateway.Channels[0].Inputs.Single(i => i.ShortAddress == 1).Instances[1].Group1);
+                Assert.Equal(42, gw.Channels[0].CtrlInput.readWholeBank(cached.ShortAddress, 5)[20]);
             }
         }
 

@@ -263,7 +263,9 @@ namespace mivanor.jalrevo.configurator.gateways
                 {
                     for (int j = 0; j < dev.Instances.Count && !pm.Cancel.Value; j++)
                     {
-                        UserControl ctrl = ControlInstanceParser.getInstanceAdvAppController(art, dev.Instances[j], false);
+                        // The page uploads the device it is bound to: bind it to this instance, on the UI thread.
+                        UserControl ctrl = null;
+                        Invoke(new Action(() => ctrl = ControlInstanceParser.getInstanceAdvAppController(art, dev.Instances[j], true)));
                         if (ctrl is ControlInstanceFullUploader)
                         {
                             ((ControlInstanceFullUploader)ctrl).doUploadInstanceAdvance(dev, j, false, pm);
