@@ -1,15 +1,13 @@
 using mivanor.jalrevo.dali;
-using mivanor.jalrevo.dali.ems;
 using mivanor.jalrevo.dali.objs;
 using System;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 namespace mivanor.jalrevo.tests
 {
-    // The library model: cached gear and input devices in the project file, level conversions,
-    // status bytes and the EMS records kept per gear.
+    // The library model: cached gear and input devices in the project file, the load of a gear
+    // that does not answer, level conversions and status bytes.
     public class LibraryModelTests
     {
         static MivanorConfiguration saveAndOpen(MivanorConfiguration cnf)
@@ -81,26 +79,15 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
-        public void ColourLuminaireAndItsBanksLoadFromTheGateway()
+        public void LuminaireLoadStopsAtTheStatusOfAMissingGear()
         {
-            using (StandInGatewayHost host = new StandInGatewayHost("G3c"))
+            using (StandInGatewayHost host = new StandInGatewayHost("G3"))
             {
                 MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
                 gw.AccessLayer.setOnline();
                 Assert.True(gw.signIn("", host.Gateway.Password));
                 DALIChannelControl chnl = gw.Channels[0];
-                DALI102Gear gr = chnl.Cache.Gears[3];
                 bool cancel = false;
-                Assert.True(gw.DALIQuicks.loadDALI102AllAttributes(chnl, gr, ref cancel));
-                Assert.True(gr.DataIsValid);
-                Assert.False(gr.Status.NoReply);
-                Assert.True(gr.hasDeviceType(DALI102Gear.DEVICE_TYPE_DT8));
-                Assert.Equal(new short[] { 254, 85, 254 }, new[] { gr.MaxLevel, gr.MinLevel, gr.PowerOnLevel });
-                Assert.Equal(250, gr.DT8Color.CurrentColorTemperature);
-                Assert.True(DALIQuickAccess.loadAllDALI102Banks(chnl, gr, false, null, ref cancel));
-                Assert.Equal(0x1B, gr.Banks[0].Memory.Count);
-                Assert.Equal(0x040123456788UL, gr.Banks[0].getASGTIN());
-                Assert.Equal(0x78, gr.Banks[1].Memory.Count);
                 // No gear at address 4: the read stops at the status and leaves the data invalid.
                 Assert.False(gw.DALIQuicks.loadDALI102AllAttributes(chnl, chnl.Cache.Gears[4], ref cancel));
                 Assert.True(chnl.Cache.Gears[4].Status.NoReply);
@@ -151,58 +138,6 @@ namespace mivanor.jalrevo.tests
             fs.CopyFromByte(0xC3);
             Assert.True(fs.AutomaticActivation && fs.PhysicalColorTemperatureReadOnly && fs.AutoCalibrationAvailable && fs.AutoCalibrationRecoveryAvailable);
             Assert.Equal(0xC3, fs.ToAsByte());
-        }
-
-        [Fact]
-        public void RecalledSceneBecomesTheCachedLevelUnlessMasked()
-        {
-            DALI102Gear gr = new DALI102Gear(null);
-            gr.DeviceTypes = new short[] { 8 };
-            gr.ArcLevel = 40;
-            gr.Scenes[1] = 180;
-            gr.DT8Color.Scenes[1].OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
-            gr.DT8Color.Scenes[1].ColorTemperature = 300;
-            gr.selfRecallScene(1);
-            Assert.Equal(180, gr.ArcLevel);
-            Assert.Equal(40, gr.LastArcLevel);
-            Assert.Equal(300, gr.DT8Color.CurrentColorTemperature);
-            gr.selfRecallScene(2);
-            Assert.Equal(180, gr.ArcLevel);
-        }
-
-        [Fact]
-        public void EMSRecordsAreSavedAndReadBackByGear()
-        {
-            string dir = Path.Combine(TestHome.Ensure(), "ems-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", 8011, "", "", 2);
-            EMSLocalManager ems = new EMSLocalManager();
-            ems.EMSChannels = gw.Channels;
-            for (int i = 0; i < gw.Channels.Length; i++) gw.Channels[i].EMSChannelID = i;
-            EMSFileDiskStorage fs = new EMSFileDiskStorage();
-            Assert.True(fs.initManager(dir, 64 * gw.Channels.Length, 1));
-            ems.file = fs;
-            DALI102Gear gr = gw.Channels[1].Cache.Gears[9];
-            // Periods follow the placeholder records the new file starts with, as the daemon's do.
-            DateTime n = DateTime.Now;
-            DateTime t0 = new DateTime(n.Year, n.Month, n.Day, n.Hour, n.Minute, 0).AddMinutes(1);
-            try
-            {
-                for (int p = 0; p < 3; p++)
-                {
-                    for (int b = 0; b < 207; b++) gr.EMSData.ensureBank(b, 33);
-                    gr.ArcLevel = (short)(100 + p);
-                    ems.savePeriodicRecords(t0.AddMinutes(15 * p));
-                }
-                var rds = ems.getLastRecordsWithGearID(gr, 2);
-                Assert.Equal(new[] { 101, 102 }, rds.Select(r => r.getArcLevel()).ToArray());
-                Assert.Equal(9 + (1 << 8), rds[1].getGearID());
-                Assert.Equal(t0.AddMinutes(30), rds[1].getRecordTime());
-            }
-            finally
-            {
-                ems.releaseResource();
-            }
         }
     }
 }

@@ -167,12 +167,17 @@ namespace mivanor.jalrevo.tests
             DALIChannelControl ch = gateway.Channels[0];
             Assert.True(ch.CtrlGear.setDeviceSceneLevel(gear(0).ShortAddress, 1, 120));
             Assert.True(ch.CtrlGear.setDeviceSceneLevel(gear(1).ShortAddress, 1, 60));
+            // The cache knows gear 0's scene; gear 1's is unread (MASK).
+            gear(0).Scenes[1] = 120;
+            gear(1).ArcLevel = 33;
             MainAccessPage main = showMainPage();
 
             find<Button>(main, b => "Rest".Equals(b.Tag)).PerformClick();
 
             Assert.Equal(120, level(0));
             Assert.Equal(60, level(1));
+            // The page mirrors the recall in the cache, where the scene is known.
+            Assert.Equal(new short[] { 120, 33 }, new[] { gear(0).ArcLevel, gear(1).ArcLevel });
             Assert.Equal(1, hall.ReservedLastUsedScene);
             main.FindForm().Dispose();
         }

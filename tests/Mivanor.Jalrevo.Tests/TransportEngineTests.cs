@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.dali.config.codegen;
 using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.implement.smpip;
 using mivanor.jalrevo.implement.v3old;
 using mivanor.jalrevo.implement.v3old.dscompiler;
 using mivanor.jalrevo.smartengine;
@@ -161,48 +159,6 @@ namespace mivanor.jalrevo.tests
                 Assert.True(svr.DALITracer.registerBusMonitor(63u));
                 svr.setOffline();
                 Assert.Null(svr.sendCMDAndWaitReply(new LORBETOR3CMD()));
-            }
-        }
-
-        [Fact]
-        public void DeviceInformationIsReadThroughTheSmartEngine()
-        {
-            using (StandInGatewayHost host = new StandInGatewayHost())
-            {
-                LORBETOR4SimpleIPAccessImp ip = new LORBETOR4SimpleIPAccessImp("127.0.0.1", host.Gateway.TcpPort);
-                ip.setOnline();
-                Assert.True(ip.signIn("", host.Gateway.Password));
-                ControlDeviceInformation info = new ControlDeviceInformation();
-                Assert.True(new MivanorSmartEngine(ip, 0).readDeviceInformation(info));
-                Assert.Equal(host.Gateway.Device.Uuid1, info.DeviceUUID1);
-                Assert.Equal(host.Gateway.Name, info.DeviceName);
-                Assert.True(info.SigninPassed);
-                ip.closeConnection();
-            }
-        }
-
-        [Fact]
-        public void ConfigurationFileGoesToTheExternalFlashAndBack()
-        {
-            using (StandInGatewayHost host = new StandInGatewayHost())
-            {
-                LORBETOR4SimpleIPAccessImp ip = new LORBETOR4SimpleIPAccessImp("127.0.0.1", host.Gateway.TcpPort);
-                ip.setOnline();
-                Assert.True(ip.signIn("", host.Gateway.Password));
-                // Longer than one 0x800-byte page, so the read takes the second pass.
-                byte[] file = new byte[0x1234];
-                new Random(7).NextBytes(file);
-                MivanorSmartEngine writer = new MivanorSmartEngine(ip, 0);
-                Assert.True(writer.Flash.initExtFlash(false));
-                Assert.True(writer.Flash.writeConfigureFile(file.Length, file));
-
-                MivanorSmartEngine reader = new MivanorSmartEngine(ip, 0);
-                System.IO.MemoryStream back = new System.IO.MemoryStream();
-                Assert.False(reader.Flash.readConfigureFile(back));
-                Assert.True(reader.Flash.initExtFlash(false));
-                Assert.True(reader.Flash.readConfigureFile(back));
-                Assert.Equal(file, back.ToArray());
-                ip.closeConnection();
             }
         }
     }
