@@ -1,8 +1,6 @@
 using mivanor.jalrevo.configurator.forms.subform;
-using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
-using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.implement.ble;
 using mivanor.jalrevo.implement.serial;
 using System;
@@ -41,16 +39,12 @@ namespace mivanor.jalrevo.configurator.gateways {
             base.button21_Click(sender, e);
         }
 
-        protected override void loadDeviceInformation(ProcessingMessage pm) {
-            gateway.SmartEngineV4.startDALIBusSignalMonitor(9);
-            gateway.SmartEngineV4.readDeviceInformation(gateway.Cache.DeviceInformation);
-            gateway.SmartEngineV4.readChannelState(0, gateway.Cache.DeviceInformation);
-            gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
+        /// <summary>
+        /// These gateways have no network settings: the storage and smart engine figures instead.
+        /// </summary>
+        protected override void loadTypeInformation() {
             gateway.Cache.DeviceInformation.StorageInfo = gateway.SmartEngineV4.getStoragetInformation();
             gateway.Cache.DeviceInformation.ThreadInfo = gateway.SmartEngineV4.getSmartEngineInformation();
-            DALISignalQualityInfo signalq = gateway.SmartEngineV4.readDALIBusSignalQuality();
-            gateway.Cache.DeviceInformation.LORBETOR4Extend.DALIBusVotlageHigh = signalq.SignalVoltageHigh;
-            gateway.Cache.DeviceInformation.LORBETOR4Extend.DALIBusVotlageLow = signalq.SignalVoltageLow;
         }
 
         /// <summary>
@@ -71,47 +65,7 @@ namespace mivanor.jalrevo.configurator.gateways {
                 else {
                     cnnTxt.Text = suplTexts["msgK7"];
                 }
-                textBox7.Text = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, "");
-
-                stOffline.Checked = gateway.AccessLayer.isOffline();
-                stConnected.Checked = gateway.AccessLayer.isConnected();
-
-                textbox11.Text = gateway.Cache.DeviceInformation.DeviceName;
-                textbox12.Text = gateway.Cache.DeviceInformation.DeviceUUID1.ToString("X16") + "." + gateway.Cache.DeviceInformation.DeviceUUID2.ToString("X16");
-                textbox13.Text = ((gateway.Cache.DeviceInformation.VersionCode >> 24) & 0xff).ToString() + "."
-                         + ((gateway.Cache.DeviceInformation.VersionCode >> 16) & 0xff).ToString() + ", "
-                         + ((gateway.Cache.DeviceInformation.VersionCode >> 8) & 0xff).ToString() + "."
-                         + ((gateway.Cache.DeviceInformation.VersionCode & 0xff)).ToString() + " - " + gateway.Cache.DeviceInformation.VersionDate.ToString();
-
-                if (gateway.Cache.DeviceInformation.StorageInfo != null && gateway.Cache.DeviceInformation.ThreadInfo != null) {
-                    textBox1.Text = gateway.Cache.DeviceInformation.StorageInfo.NVMVariableCount.ToString();
-                    textBox2.Text = gateway.Cache.DeviceInformation.StorageInfo.RAMVariableCount.ToString();
-                    textBox3.Text = gateway.Cache.DeviceInformation.StorageInfo.FlashStorageSize.ToString();
-                    textBox4.Text = "";
-                    textBox5.Text = gateway.Cache.DeviceInformation.ThreadInfo.MaxThread.ToString();
-                    textBox6.Text = gateway.Cache.DeviceInformation.ThreadInfo.LocalAttributeSize.ToString();
-                }
-                else {
-                    textBox1.Text = "";
-                    textBox2.Text = "";
-                    textBox3.Text = "";
-                    textBox4.Text = "";
-                    textBox5.Text = "";
-                    textBox6.Text = "";
-                }
-
-                textbox14.Text = gateway.Cache.DeviceInformation.Clock != null ? gateway.Cache.DeviceInformation.Clock.getClockString() : "";
-
-                signinReq.Checked = gateway.Cache.DeviceInformation.SigninRequired;
-                threadPaused.Checked = gateway.Cache.DeviceInformation.SmartEnginePaused;
-
-                daliBusOn.Checked = gateway.Cache.DeviceInformation.DALIBusPowerEnabled;
-                ckERRDWN.Checked = gateway.Cache.DeviceInformation.DALIBusSignalDown;
-                cbBusOverHeat.Checked = gateway.Cache.DeviceInformation.DALIBusHeatDown;
-                daliResTemp.Text = gateway.Cache.DeviceInformation.DALIBusRestoreTemperature.ToString();
-                daliDowTemp.Text = gateway.Cache.DeviceInformation.DALIBusDownTemperature.ToString();
-                daliCurTemp.Text = (gateway.Cache.DeviceInformation.DALIBusCurrentTemperature / 10.0d).ToString("0.00");
-                daliBsVltg.Text = (gateway.Cache.DeviceInformation.LORBETOR4Extend.DALIBusVotlageHigh / 540.0d).ToString("0.00");
+                updateDeviceViews();
             }
             finally {
                 stopHandleEvents = false;

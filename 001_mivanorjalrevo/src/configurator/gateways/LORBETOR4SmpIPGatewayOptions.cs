@@ -144,19 +144,27 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// Runs on a worker thread and fills gateway.Cache.DeviceInformation only. updateViews is
         /// passed as the completion callback to show the result.
         /// </summary>
-        protected virtual void loadDeviceInformation(mivanor.jalrevo.configurator.util.ProcessingMessage pm) {
+        private void loadDeviceInformation(mivanor.jalrevo.configurator.util.ProcessingMessage pm) {
             gateway.SmartEngineV4.startDALIBusSignalMonitor(9);
             gateway.SmartEngineV4.readDeviceInformation(gateway.Cache.DeviceInformation);
             gateway.SmartEngineV4.readChannelState(0, gateway.Cache.DeviceInformation);
             gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
-            gateway.SmartEngineV4.readEthernetParameters(gateway.Cache.DeviceInformation);
-            gateway.SmartEngineV4.readCloudAndGRIDParameters(gateway.Cache.DeviceInformation);
+            loadTypeInformation();
             DALISignalQualityInfo signalq = gateway.SmartEngineV4.readDALIBusSignalQuality();
 
             // Only the high signal voltage is displayed, in daliBsVltg; the low value is cached
             // only.
             gateway.Cache.DeviceInformation.LORBETOR4Extend.DALIBusVotlageHigh = signalq.SignalVoltageHigh;
             gateway.Cache.DeviceInformation.LORBETOR4Extend.DALIBusVotlageLow = signalq.SignalVoltageLow;
+        }
+
+        /// <summary>
+        /// Reads what this gateway type adds to the device information: here the Ethernet, cloud
+        /// and GRID parameters.
+        /// </summary>
+        protected virtual void loadTypeInformation() {
+            gateway.SmartEngineV4.readEthernetParameters(gateway.Cache.DeviceInformation);
+            gateway.SmartEngineV4.readCloudAndGRIDParameters(gateway.Cache.DeviceInformation);
         }
 
         /// <summary>
@@ -179,73 +187,7 @@ namespace mivanor.jalrevo.configurator.gateways {
                 String cPt = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_TCPPORT, "");
                 cnnTxt.Text = "IP# " + cIP + " : " + cPt;
 
-                if (gateway.Configurations.ContainsKey(APIMivanorGateway.CONFIGURATOR_PASSWORD)) {
-                    textBox7.Text = gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD];
-                }
-                else {
-                    textBox7.Text = "";
-                }
-
-                stOffline.Checked = gateway.AccessLayer.isOffline();
-                stConnected.Checked = gateway.AccessLayer.isConnected();
-
-
-                textbox11.Text = gateway.Cache.DeviceInformation.DeviceName;
-                // The two 64-bit halves are shown as 16 hex digits each, joined by a dot.
-                textbox12.Text = gateway.Cache.DeviceInformation.DeviceUUID1.ToString("X16") + "." + gateway.Cache.DeviceInformation.DeviceUUID2.ToString("X16");
-
-                // VersionCode holds four bytes, shown as "a.b, c.d". For example, 0x01020304 is
-                // shown as "1.2, 3.4".
-                textbox13.Text = ((gateway.Cache.DeviceInformation.VersionCode >> 24) & 0xff).ToString() + "."
-                         + ((gateway.Cache.DeviceInformation.VersionCode >> 16) & 0xff).ToString() + ", "
-                         + ((gateway.Cache.DeviceInformation.VersionCode >> 8) & 0xff).ToString() + "."
-                         + ((gateway.Cache.DeviceInformation.VersionCode & 0xff)).ToString() + " - " + gateway.Cache.DeviceInformation.VersionDate.ToString();
-
-                // StorageInfo decides whether the ThreadInfo boxes are filled too, so both sets
-                // are cleared together when it is null.
-                if (gateway.Cache.DeviceInformation.StorageInfo != null) {
-                    textBox1.Text = gateway.Cache.DeviceInformation.StorageInfo.NVMVariableCount.ToString();
-                    textBox2.Text = gateway.Cache.DeviceInformation.StorageInfo.RAMVariableCount.ToString();
-                    textBox3.Text = gateway.Cache.DeviceInformation.StorageInfo.FlashStorageSize.ToString();
-                    textBox4.Text = "";
-                    textBox5.Text = gateway.Cache.DeviceInformation.ThreadInfo.MaxThread.ToString();
-                    textBox6.Text = gateway.Cache.DeviceInformation.ThreadInfo.LocalAttributeSize.ToString();
-                }
-                else {
-                    textBox1.Text = "";
-                    textBox2.Text = "";
-                    textBox3.Text = "";
-                    textBox4.Text = "";
-                    textBox5.Text = "";
-                    textBox6.Text = "";
-                }
-
-                if (gateway.Cache.DeviceInformation.Clock != null) {
-                    textbox14.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
-                }
-                else {
-                    textbox14.Text = "";
-                }
-
-                signinReq.Checked = gateway.Cache.DeviceInformation.SigninRequired;
-
-                grEnabled.Checked = gateway.Cache.DeviceInformation.USB_GRID_Enabled;
-                grSendEvts.Checked = gateway.Cache.DeviceInformation.BLE_GRIDEvt_Enabled;
-
-                threadPaused.Checked = gateway.Cache.DeviceInformation.SmartEnginePaused;
-
-                daliBusOn.Checked = gateway.Cache.DeviceInformation.DALIBusPowerEnabled;
-                ckERRDWN.Checked = gateway.Cache.DeviceInformation.DALIBusSignalDown;
-                cbBusOverHeat.Checked = gateway.Cache.DeviceInformation.DALIBusHeatDown;
-                daliResTemp.Text = gateway.Cache.DeviceInformation.DALIBusRestoreTemperature.ToString();
-                daliDowTemp.Text = gateway.Cache.DeviceInformation.DALIBusDownTemperature.ToString();
-                // The temperature is stored in tenths of a degree. For example, 253 is shown as
-                // "25.30".
-                daliCurTemp.Text = (gateway.Cache.DeviceInformation.DALIBusCurrentTemperature / 10.0d).ToString("0.00");
-
-                int signalqu = gateway.Cache.DeviceInformation.LORBETOR4Extend.DALIBusVotlageHigh;
-                // The raw voltage reading is scaled by 540. For example, 8100 is shown as "15.00".
-                daliBsVltg.Text = (signalqu / 540.0d).ToString("0.00");
+                updateDeviceViews();
 
                 /* Network configuration */
                 ulong mac_address = gateway.Cache.DeviceInformation.LORBETOR4Extend.EthernetV4MacAddress;
@@ -294,6 +236,80 @@ namespace mivanor.jalrevo.configurator.gateways {
             // Set after the finally block so it applies even when the gateway type check returned
             // early.
             btnLnkGRIDs.Visible = grEnabled.Checked;
+        }
+
+        /// <summary>
+        /// Copies the password, the connection state, the device, storage, thread, clock, GRID and
+        /// bus values into their boxes; the serial/BLE page shows them too.
+        /// </summary>
+        protected void updateDeviceViews() {
+            if (gateway.Configurations.ContainsKey(APIMivanorGateway.CONFIGURATOR_PASSWORD)) {
+                textBox7.Text = gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD];
+            }
+            else {
+                textBox7.Text = "";
+            }
+
+            stOffline.Checked = gateway.AccessLayer.isOffline();
+            stConnected.Checked = gateway.AccessLayer.isConnected();
+
+
+            textbox11.Text = gateway.Cache.DeviceInformation.DeviceName;
+            // The two 64-bit halves are shown as 16 hex digits each, joined by a dot.
+            textbox12.Text = gateway.Cache.DeviceInformation.DeviceUUID1.ToString("X16") + "." + gateway.Cache.DeviceInformation.DeviceUUID2.ToString("X16");
+
+            // VersionCode holds four bytes, shown as "a.b, c.d". For example, 0x01020304 is
+            // shown as "1.2, 3.4".
+            textbox13.Text = ((gateway.Cache.DeviceInformation.VersionCode >> 24) & 0xff).ToString() + "."
+                     + ((gateway.Cache.DeviceInformation.VersionCode >> 16) & 0xff).ToString() + ", "
+                     + ((gateway.Cache.DeviceInformation.VersionCode >> 8) & 0xff).ToString() + "."
+                     + ((gateway.Cache.DeviceInformation.VersionCode & 0xff)).ToString() + " - " + gateway.Cache.DeviceInformation.VersionDate.ToString();
+
+            // StorageInfo decides whether the ThreadInfo boxes are filled too, so both sets
+            // are cleared together when it is null.
+            if (gateway.Cache.DeviceInformation.StorageInfo != null) {
+                textBox1.Text = gateway.Cache.DeviceInformation.StorageInfo.NVMVariableCount.ToString();
+                textBox2.Text = gateway.Cache.DeviceInformation.StorageInfo.RAMVariableCount.ToString();
+                textBox3.Text = gateway.Cache.DeviceInformation.StorageInfo.FlashStorageSize.ToString();
+                textBox4.Text = "";
+                textBox5.Text = gateway.Cache.DeviceInformation.ThreadInfo.MaxThread.ToString();
+                textBox6.Text = gateway.Cache.DeviceInformation.ThreadInfo.LocalAttributeSize.ToString();
+            }
+            else {
+                textBox1.Text = "";
+                textBox2.Text = "";
+                textBox3.Text = "";
+                textBox4.Text = "";
+                textBox5.Text = "";
+                textBox6.Text = "";
+            }
+
+            if (gateway.Cache.DeviceInformation.Clock != null) {
+                textbox14.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
+            }
+            else {
+                textbox14.Text = "";
+            }
+
+            signinReq.Checked = gateway.Cache.DeviceInformation.SigninRequired;
+
+            grEnabled.Checked = gateway.Cache.DeviceInformation.USB_GRID_Enabled;
+            grSendEvts.Checked = gateway.Cache.DeviceInformation.BLE_GRIDEvt_Enabled;
+
+            threadPaused.Checked = gateway.Cache.DeviceInformation.SmartEnginePaused;
+
+            daliBusOn.Checked = gateway.Cache.DeviceInformation.DALIBusPowerEnabled;
+            ckERRDWN.Checked = gateway.Cache.DeviceInformation.DALIBusSignalDown;
+            cbBusOverHeat.Checked = gateway.Cache.DeviceInformation.DALIBusHeatDown;
+            daliResTemp.Text = gateway.Cache.DeviceInformation.DALIBusRestoreTemperature.ToString();
+            daliDowTemp.Text = gateway.Cache.DeviceInformation.DALIBusDownTemperature.ToString();
+            // The temperature is stored in tenths of a degree. For example, 253 is shown as
+            // "25.30".
+            daliCurTemp.Text = (gateway.Cache.DeviceInformation.DALIBusCurrentTemperature / 10.0d).ToString("0.00");
+
+            int signalqu = gateway.Cache.DeviceInformation.LORBETOR4Extend.DALIBusVotlageHigh;
+            // The raw voltage reading is scaled by 540. For example, 8100 is shown as "15.00".
+            daliBsVltg.Text = (signalqu / 540.0d).ToString("0.00");
         }
 
         /// <summary>
