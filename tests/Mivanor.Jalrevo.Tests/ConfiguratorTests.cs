@@ -128,50 +128,6 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
-        public void LoadFromGatewayBoxBringsTheStoredConfigurationWithTheSelectedGateway()
-        {
-            using (StandInGatewayHost host = new StandInGatewayHost())
-            using (Dialogs dialogs = new Dialogs())
-            {
-                // A configuration saved to the gateway before, as File > Save to Gateway does.
-                MivanorGateway saver = connectIP(host);
-                saver.UIConfig.Regions.Add(new dali.config.UICnfRegion { Name = "Lobby" });
-                MivanorConfiguration saved = new MivanorConfiguration();
-                saved.addOneGateway(saver);
-                MemoryStream ms = saved.compressContent();
-                saver.SmartEngineV4.Flash.initExtFlash(false);
-                Assert.True(saver.SmartEngineV4.Flash.writeConfigureFile((int)ms.Length, ms.GetBuffer()));
-                saver.closeConnection();
-
-                Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", "127.0.0.1:" + host.Gateway.UdpPort);
-                try
-                {
-                    using (SelectGatewayForm f = new SelectGatewayForm())
-                    {
-                        field<System.Windows.Forms.Timer>(f, "srTimer").Enabled = false;
-                        f.Show();
-                        ComboBox types = field<ComboBox>(f, "gwTYPES");
-                        types.SelectedIndex = types.Items.Cast<GatewayTypeCatalog>().ToList().FindIndex(t => t.GWType == GatewayTypeCatalog.GWTYPE.LORBETOR4SimpleIP);
-                        CheckBox load = field<CheckBox>(f, "cbLoadCnf");
-                        Assert.True(load.Visible);
-                        TreeView found = field<TreeView>(f, "opCGWT");
-                        Ui.waitFor(() => found.Nodes.Count > 0);
-                        load.Checked = true;
-                        call(f, "button1_Click", null, EventArgs.Empty);
-
-                        Assert.Equal("Lobby", f.selectedGateway[0].UIConfig.Regions.Single().Name);
-                        Assert.True(f.selectedGateway[0].isConnected());
-                        f.selectedGateway[0].closeConnection();
-                    }
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", null);
-                }
-            }
-        }
-
-        [Fact]
         public void GatewayTreeListsTheGearAndInputDevicesTheStandInHas()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())

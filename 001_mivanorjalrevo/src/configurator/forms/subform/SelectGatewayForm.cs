@@ -343,7 +343,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
             mivanor.jalrevo.configurator.util.DaemonBackAccessManager.startProcessWaitForm(
                 new ProcessingMessage.ProcessHandler(checkSelectedGateways),
                 afterSelectedGateways,
-                selectedGateway, cbLoadCnf.Checked, null);
+                selectedGateway, null, null);
 
             System.GC.Collect();
         }
@@ -354,9 +354,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
         }
 
         /// <summary>
-        /// Brings each selected gateway online and tests it with a 3 s timeout. Parameter2 is the
-        /// "Load from gateway" box: the configuration file an IP gateway holds is then loaded
-        /// into the gateway, as File > Load from Gateway does.
+        /// Brings each selected gateway online and tests it with a 3 s timeout.
         /// </summary>
         private void checkSelectedGateways(ProcessingMessage pm)
         {
@@ -364,25 +362,12 @@ namespace mivanor.jalrevo.configurator.forms.subform
             {
                 selectedGateway[i].AccessLayer.setOnline();
                 selectedGateway[i].testConnection(3000);
-                MemoryStream ms = new MemoryStream();
                 if (selectedGateway[i].AccessLayer is MivanorV3AccessImp)
                 {
                     MivanorV3AccessImp v3access = (MivanorV3AccessImp)selectedGateway[i].AccessLayer;
                     //make sure we can access it
+                    MemoryStream ms = new MemoryStream();
                     ((LORBETOR3Server)v3access.lorbetor3Imp).FileStorage.readGenericWholeFile(0, ms, null);
-                }
-                else if ((bool)pm.Parameter2 && selectedGateway[i].AccessLayer is LORBETOR4SimpleIPAccessImp)
-                {
-                    selectedGateway[i].SmartEngineV4.Flash.initExtFlash(false);
-                    selectedGateway[i].SmartEngineV4.Flash.readConfigureFile(ms, pm);
-                }
-                // A configuration holding only this gateway keeps the gateway object when the file
-                // holds one gateway, and loads the file's settings into it.
-                if ((bool)pm.Parameter2 && ms.Length > 0)
-                {
-                    MivanorConfiguration cfg = new MivanorConfiguration();
-                    cfg.Gateways.Add(selectedGateway[i]);
-                    cfg.decompressContent(ms);
                 }
             }
         }
@@ -605,8 +590,6 @@ namespace mivanor.jalrevo.configurator.forms.subform
 
             v3Timer.Enabled = false;
             bleTimer.Enabled = false;
-            // The box loads the configuration file an IP gateway holds (checkSelectedGateways).
-            cbLoadCnf.Visible = lbLDCFG.Visible = gwtype == GatewayTypeCatalog.GWTYPE.LORBETOR3 || gwtype == GatewayTypeCatalog.GWTYPE.LORBETOR4SimpleIP;
 
             // Cleared together with the tree in each branch below so node and gateway indexes stay
             // paired.
