@@ -367,8 +367,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                     label5.Text = suplTexts["msgK01"];
                     label8.Text = suplTexts["msgK01"];
 
-                    currntCT.Text = actDevice[0].DT8Color.currentCTinKelvin().ToString();
-                    warmCT.Text = actDevice[0].DT8Color.CurrentColorTemperature.ToString();
+                    currntCT.Text = actDevice[0].DT8Color.CurrentColorTemperature.ToString();
+                    warmCT.Text = actDevice[0].DT8Color.CurrentWarmestColorTemperature.ToString();
                     coolCT.Text = actDevice[0].DT8Color.CurrentCoolestTemperature.ToString();
                     pwarmCT.Text = actDevice[0].DT8Color.CurrentPhysicalWarmestTemperature.ToString();
                     pcoolCT.Text = actDevice[0].DT8Color.CurrentPhysicalCoolestTemperature.ToString();
