@@ -2611,6 +2611,7 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		this.btnUPLD1.TabIndex = 107;
 		this.btnUPLD1.Text = "Upload";
 		this.btnUPLD1.UseVisualStyleBackColor = true;
+		this.btnUPLD1.Click += new System.EventHandler(button1_Click);
 		this.lbPHMin.Location = new System.Drawing.Point(6, 118);
 		this.lbPHMin.Name = "lbPHMin";
 		this.lbPHMin.Size = new System.Drawing.Size(137, 16);
@@ -2994,6 +2995,7 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		this.btnUPLD2.TabIndex = 205;
 		this.btnUPLD2.Text = "Upload";
 		this.btnUPLD2.UseVisualStyleBackColor = true;
+		this.btnUPLD2.Click += new System.EventHandler(button2_Click);
 		this.lbMRCC.Location = new System.Drawing.Point(6, 58);
 		this.lbMRCC.Name = "lbMRCC";
 		this.lbMRCC.Size = new System.Drawing.Size(137, 16);
@@ -3114,6 +3116,7 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		this.btnUPLD4.TabIndex = 480;
 		this.btnUPLD4.Text = "Upload";
 		this.btnUPLD4.UseVisualStyleBackColor = true;
+		this.btnUPLD4.Click += new System.EventHandler(button4_Click);
 		this.lbMXCC.Location = new System.Drawing.Point(8, 28);
 		this.lbMXCC.Name = "lbMXCC";
 		this.lbMXCC.Size = new System.Drawing.Size(90, 16);
