@@ -112,7 +112,7 @@ namespace mivanor.jalrevo.configurator.engines
             this.agCheckBox3.TabIndex = 4;
             this.agCheckBox3.TickColor = System.Drawing.SystemColors.ControlText;
             this.agCheckBox3.UseVisualStyleBackColor = true;
-            this.agCheckBox3.CheckedChanged += new System.EventHandler(this.agCheckBox3_CheckedChanged);
+            this.agCheckBox3.Click += new System.EventHandler(this.agCheckBox3_CheckedChanged);
             // 
             // agCheckBox2
             // 
@@ -125,7 +125,7 @@ namespace mivanor.jalrevo.configurator.engines
             this.agCheckBox2.TabIndex = 3;
             this.agCheckBox2.TickColor = System.Drawing.SystemColors.ControlText;
             this.agCheckBox2.UseVisualStyleBackColor = true;
-            this.agCheckBox2.CheckedChanged += new System.EventHandler(this.agCheckBox2_CheckedChanged);
+            this.agCheckBox2.Click += new System.EventHandler(this.agCheckBox2_CheckedChanged);
             // 
             // lbTTL3
             // 
@@ -219,7 +219,7 @@ namespace mivanor.jalrevo.configurator.engines
             this.agCheckBox1.TabIndex = 2;
             this.agCheckBox1.TickColor = System.Drawing.SystemColors.ControlText;
             this.agCheckBox1.UseVisualStyleBackColor = true;
-            this.agCheckBox1.CheckedChanged += new System.EventHandler(this.agCheckBox1_CheckedChanged);
+            this.agCheckBox1.Click += new System.EventHandler(this.agCheckBox1_CheckedChanged);
             // 
             // textBox02
             // 

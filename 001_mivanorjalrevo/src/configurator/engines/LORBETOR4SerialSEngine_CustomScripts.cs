@@ -91,9 +91,9 @@ namespace mivanor.jalrevo.configurator.engines
                     acb.Top = acbr.Top + height * inx;
                     clonel[k] = acb;
                 }
-                ((AGCheckBox)clonel[1]).CheckedChanged += new System.EventHandler(this.agCheckBox1_CheckedChanged);
-                ((AGCheckBox)clonel[2]).CheckedChanged += new System.EventHandler(this.agCheckBox2_CheckedChanged);
-                ((AGCheckBox)clonel[3]).CheckedChanged += new System.EventHandler(this.agCheckBox3_CheckedChanged);
+                ((AGCheckBox)clonel[1]).Click += new System.EventHandler(this.agCheckBox1_CheckedChanged);
+                ((AGCheckBox)clonel[2]).Click += new System.EventHandler(this.agCheckBox2_CheckedChanged);
+                ((AGCheckBox)clonel[3]).Click += new System.EventHandler(this.agCheckBox3_CheckedChanged);
             }
             { //Textboox
                 for (int k = 4; k < 9; k++)
@@ -177,9 +177,7 @@ namespace mivanor.jalrevo.configurator.engines
 
         private void button3_Click(object sender, EventArgs e)
         {
-            // Only the focused control writes back, so the values that updateViews sets
-            // programmatically do not echo into the cache.
-            if (sender == null || !(((Control)sender).Focused))
+            if (sender == null)
             {
                 return;
             }
@@ -288,7 +286,8 @@ namespace mivanor.jalrevo.configurator.engines
 
         private void agCheckBox1_CheckedChanged(object sender, EventArgs e)
         {
-            if(sender == null || !(((Control)sender).Focused))
+            // Called by the box's Click event, so values updateViews sets do not echo back.
+            if (sender == null)
             {
                 return;
             }
@@ -307,6 +306,8 @@ namespace mivanor.jalrevo.configurator.engines
 
         private void textBox01_TextChanged(object sender, EventArgs e)
         {
+            // Only the focused box writes back, so the values that updateViews sets
+            // programmatically do not echo into the cache.
             if (sender == null || !(((Control)sender).Focused))
             {
                 return;
@@ -469,7 +470,7 @@ namespace mivanor.jalrevo.configurator.engines
 
         private void agCheckBox2_CheckedChanged(object sender, EventArgs e)
         {
-            if (sender == null || !(((Control)sender).Focused))
+            if (sender == null)
             {
                 return;
             }
@@ -488,7 +489,7 @@ namespace mivanor.jalrevo.configurator.engines
 
         private void agCheckBox3_CheckedChanged(object sender, EventArgs e)
         {
-            if (sender == null || !(((Control)sender).Focused))
+            if (sender == null)
             {
                 return;
             }

@@ -72,7 +72,7 @@ namespace mivanor.jalrevo.configurator.engines
             this.threadID1.Name = "threadID1";
             this.threadID1.Size = new System.Drawing.Size(163, 24);
             this.threadID1.TabIndex = 23;
-            this.threadID1.SelectedIndexChanged += new System.EventHandler(this.threadID1_SelectedIndexChanged);
+            this.threadID1.SelectionChangeCommitted += new System.EventHandler(this.threadID1_SelectedIndexChanged);
             // 
             // ignorelistView1
             // 
@@ -209,7 +209,7 @@ namespace mivanor.jalrevo.configurator.engines
             this.threadID2.Name = "threadID2";
             this.threadID2.Size = new System.Drawing.Size(163, 24);
             this.threadID2.TabIndex = 2;
-            this.threadID2.SelectedIndexChanged += new System.EventHandler(this.threadID2_SelectedIndexChanged);
+            this.threadID2.SelectionChangeCommitted += new System.EventHandler(this.threadID2_SelectedIndexChanged);
             // 
             // ignorelistView2
             // 

@@ -657,10 +657,10 @@ namespace mivanor.jalrevo.configurator.engines
 
         private void threadID1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Reacts only to changes made in the focused combo. Changes caused by trimming items
-            // in updateViews therefore neither change the selection nor re-enter updateViews.
+            // Reacts only to the user's picks (SelectionChangeCommitted). Changes caused by
+            // trimming items in updateViews therefore neither change the selection nor re-enter
+            // updateViews.
             if (sender == null) return;
-            if (!((Control)sender).Focused) return;
             thradASelID = threadID1.SelectedIndex;
             updateViews();
         }
@@ -668,7 +668,6 @@ namespace mivanor.jalrevo.configurator.engines
         private void threadID2_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (sender == null) return;
-            if (!((Control)sender).Focused) return;
             thradBSelID = threadID2.SelectedIndex;
             updateViews();
         }

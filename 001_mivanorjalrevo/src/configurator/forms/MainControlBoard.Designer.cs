@@ -185,7 +185,7 @@ namespace mivanor.jalrevo.configurator.forms {
             this.ckOP2.Text = "Mute Devices";
             this.ckOP2.TickColor = System.Drawing.SystemColors.ControlText;
             this.ckOP2.UseVisualStyleBackColor = true;
-            this.ckOP2.CheckedChanged += new System.EventHandler(this.optMuteAllDevices_CheckedChanged);
+            this.ckOP2.Click += new System.EventHandler(this.optMuteAllDevices_CheckedChanged);
             // 
             // ckOP1
             // 

@@ -116,8 +116,7 @@ namespace mivanor.jalrevo.configurator.forms {
 
 
             ckOP1.Checked = CommonAttributes.DALI_ListFoundDevices;
-            // This assignment raises CheckedChanged, which is ignored because the box has no focus
-            // yet.
+            // This assignment raises no Click, the only event the mute handler takes.
             ckOP2.Checked = CommonAttributes.DALI_MuteAllDevices;
             ckOP3.Checked = CommonAttributes.DALI_AutoUploadChanges;
             ckOP4.Checked = CommonAttributes.DALI_102LoadAllBanks;
@@ -494,12 +493,9 @@ namespace mivanor.jalrevo.configurator.forms {
             if(sender == null || ! (sender is CheckBox)) {
                 return;
             }
-            // Only a user click on a focused box acts. The constructor's programmatic Checked
-            // assignment is ignored, so no quiescent command is sent and the mute timer stays off
-            // at startup even when the saved flag is set.
-            if (!((Control)sender).Focused) {
-                return;
-            }
+            // Only a user click acts: the box's Click event calls this. The constructor's
+            // programmatic Checked assignment is ignored, so no quiescent command is sent and the
+            // mute timer stays off at startup even when the saved flag is set.
             CommonAttributes.DALI_MuteAllDevices = ((CheckBox)sender).Checked;
             muteCounter = 600;
             muteTimer.Enabled = CommonAttributes.DALI_MuteAllDevices;

@@ -491,7 +491,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             this.InstEnable.Text = "Enabled";
             this.InstEnable.TickColor = System.Drawing.SystemColors.ControlText;
             this.InstEnable.UseVisualStyleBackColor = true;
-            this.InstEnable.CheckedChanged += new System.EventHandler(this.InstEnable_CheckedChanged);
+            this.InstEnable.Click += new System.EventHandler(this.InstEnable_CheckedChanged);
             // 
             // InstError
             // 

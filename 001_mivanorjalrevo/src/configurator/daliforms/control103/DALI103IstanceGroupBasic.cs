@@ -126,9 +126,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
 
         private void InstEnable_CheckedChanged(object sender, EventArgs e)
         {
-            // Only a focused checkbox counts as a user action. Programmatic changes made while the
-            // panel is being filled leave the focus elsewhere, so they queue nothing.
-            if (sender != null && ((Control)sender).Focused && actInstance != null)
+            // Only a click counts as a user action (the box's Click event calls this).
+            // Programmatic changes made while the panel is being filled raise no Click, so they
+            // queue nothing.
+            if (sender != null && actInstance != null)
             {
                 actInstance.setEnabled(((CheckBox)sender).Checked);
                 // The numeric code identifies which attribute the backend routine writes. The

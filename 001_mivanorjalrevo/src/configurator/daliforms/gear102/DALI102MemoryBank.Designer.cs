@@ -110,7 +110,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             this.mmBanks.Name = "mmBanks";
             this.mmBanks.Size = new System.Drawing.Size(237, 23);
             this.mmBanks.TabIndex = 9;
-            this.mmBanks.SelectedIndexChanged += new System.EventHandler(this.mmBanks_SelectedIndexChanged);
+            this.mmBanks.SelectionChangeCommitted += new System.EventHandler(this.mmBanks_SelectedIndexChanged);
             //
             // xF2_HexMM
             //

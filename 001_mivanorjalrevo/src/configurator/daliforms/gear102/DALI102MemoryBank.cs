@@ -252,12 +252,9 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102 {
             if (sender == null) {
                 return;
             }
-            // Only a selection made by the user is handled. Index changes caused by updateDALIText
-            // editing the item list are skipped, since that method calls displayBank itself.
-            if (!(sender as Control).Focused) {
-                return;
-            }
-
+            // Only a selection made by the user is handled: the list raises SelectionChangeCommitted
+            // for a pick alone. Index changes caused by updateDALIText editing the item list are
+            // skipped, since that method calls displayBank itself.
             this.SuspendLayout();
             displayBank(mmBanks.SelectedIndex);
             this.ResumeLayout();

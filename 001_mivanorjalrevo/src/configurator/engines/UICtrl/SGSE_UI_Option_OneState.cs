@@ -359,9 +359,13 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
                 this.caCode.Visible = true;
             }
 
-            // for handle unselect issue.
-            if (!cb.Focused) return;
+        }
 
+        // Only the user's pick raises SelectionChangeCommitted, for handle unselect issue: the
+        // selections code sets, as -1 below, write no command.
+        private void caDimLvs_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (stopHandleEvents) return;
             if (selCtrl == null) return;
 
             int idx = ((ComboBox)sender).SelectedIndex;
@@ -1183,6 +1187,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             this.caDimLvs.Size = new System.Drawing.Size(211, 24);
             this.caDimLvs.TabIndex = 2;
             this.caDimLvs.SelectedIndexChanged += new System.EventHandler(this.caDimLvs_SelectedIndexChanged);
+            this.caDimLvs.SelectionChangeCommitted += new System.EventHandler(this.caDimLvs_SelectionChangeCommitted);
             // 
             // tbRelease
             // 

@@ -451,7 +451,9 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
                 // existing list row is selected instead.
                 if (cxChnl.Converters[i] == str)
                 {
+                    stopHandleEvents = true;
                     listBox1.SelectedIndex = i;
+                    stopHandleEvents = false;
                     return;
                 }
             }
@@ -480,8 +482,8 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Only clicks or keys from the user sync the trees. Programmatic selection, as in
-            // button1_Click on a duplicate, does not, because the list box is not focused then.
-            if (!listBox1.Focused)
+            // button1_Click on a duplicate, does not, because it is made under stopHandleEvents.
+            if (stopHandleEvents)
                 return;
             int index = listBox1.SelectedIndex;
             if (index < 0 || index >= cxChnl.Converters.Count)

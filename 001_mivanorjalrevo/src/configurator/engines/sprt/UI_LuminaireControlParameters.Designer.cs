@@ -185,7 +185,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.uioptDData.Text = "DALI Data";
             this.uioptDData.TickColor = System.Drawing.SystemColors.ControlText;
             this.uioptDData.UseVisualStyleBackColor = true;
-            this.uioptDData.CheckedChanged += new System.EventHandler(this.uioptDimmer_CheckedChanged);
+            this.uioptDData.Click += new System.EventHandler(this.uioptDimmer_CheckedChanged);
             // 
             // rgbFree
             // 
@@ -200,7 +200,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.rgbFree.Text = "Free";
             this.rgbFree.TickColor = System.Drawing.SystemColors.ControlText;
             this.rgbFree.UseVisualStyleBackColor = true;
-            this.rgbFree.CheckedChanged += new System.EventHandler(this.rgbRed_CheckedChanged);
+            this.rgbFree.Click += new System.EventHandler(this.rgbRed_CheckedChanged);
             // 
             // rgbAmber
             // 
@@ -215,7 +215,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.rgbAmber.Text = "Amber";
             this.rgbAmber.TickColor = System.Drawing.SystemColors.ControlText;
             this.rgbAmber.UseVisualStyleBackColor = true;
-            this.rgbAmber.CheckedChanged += new System.EventHandler(this.rgbRed_CheckedChanged);
+            this.rgbAmber.Click += new System.EventHandler(this.rgbRed_CheckedChanged);
             // 
             // rgbWhite
             // 
@@ -230,7 +230,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.rgbWhite.Text = "White";
             this.rgbWhite.TickColor = System.Drawing.SystemColors.ControlText;
             this.rgbWhite.UseVisualStyleBackColor = true;
-            this.rgbWhite.CheckedChanged += new System.EventHandler(this.rgbRed_CheckedChanged);
+            this.rgbWhite.Click += new System.EventHandler(this.rgbRed_CheckedChanged);
             // 
             // uioptXY
             // 
@@ -245,7 +245,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.uioptXY.Text = "X/Y Coordinate";
             this.uioptXY.TickColor = System.Drawing.SystemColors.ControlText;
             this.uioptXY.UseVisualStyleBackColor = true;
-            this.uioptXY.CheckedChanged += new System.EventHandler(this.uioptDimmer_CheckedChanged);
+            this.uioptXY.Click += new System.EventHandler(this.uioptDimmer_CheckedChanged);
             // 
             // rgbBlue
             // 
@@ -260,7 +260,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.rgbBlue.Text = "Blue";
             this.rgbBlue.TickColor = System.Drawing.SystemColors.ControlText;
             this.rgbBlue.UseVisualStyleBackColor = true;
-            this.rgbBlue.CheckedChanged += new System.EventHandler(this.rgbRed_CheckedChanged);
+            this.rgbBlue.Click += new System.EventHandler(this.rgbRed_CheckedChanged);
             // 
             // rgbGreen
             // 
@@ -275,7 +275,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.rgbGreen.Text = "Green";
             this.rgbGreen.TickColor = System.Drawing.SystemColors.ControlText;
             this.rgbGreen.UseVisualStyleBackColor = true;
-            this.rgbGreen.CheckedChanged += new System.EventHandler(this.rgbRed_CheckedChanged);
+            this.rgbGreen.Click += new System.EventHandler(this.rgbRed_CheckedChanged);
             // 
             // rgbRed
             // 
@@ -290,7 +290,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.rgbRed.Text = "Red";
             this.rgbRed.TickColor = System.Drawing.SystemColors.ControlText;
             this.rgbRed.UseVisualStyleBackColor = true;
-            this.rgbRed.CheckedChanged += new System.EventHandler(this.rgbRed_CheckedChanged);
+            this.rgbRed.Click += new System.EventHandler(this.rgbRed_CheckedChanged);
             // 
             // label8
             // 
@@ -356,7 +356,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.uioptOOS.Text = "On/Stop/Off";
             this.uioptOOS.TickColor = System.Drawing.SystemColors.ControlText;
             this.uioptOOS.UseVisualStyleBackColor = true;
-            this.uioptOOS.CheckedChanged += new System.EventHandler(this.uioptDimmer_CheckedChanged);
+            this.uioptOOS.Click += new System.EventHandler(this.uioptDimmer_CheckedChanged);
             // 
             // uioptDimmer
             // 
@@ -371,7 +371,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.uioptDimmer.Text = "Dimmer";
             this.uioptDimmer.TickColor = System.Drawing.SystemColors.ControlText;
             this.uioptDimmer.UseVisualStyleBackColor = true;
-            this.uioptDimmer.CheckedChanged += new System.EventHandler(this.uioptDimmer_CheckedChanged);
+            this.uioptDimmer.Click += new System.EventHandler(this.uioptDimmer_CheckedChanged);
             // 
             // uioptCT
             // 
@@ -386,7 +386,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.uioptCT.Text = "Color Temperature.";
             this.uioptCT.TickColor = System.Drawing.SystemColors.ControlText;
             this.uioptCT.UseVisualStyleBackColor = true;
-            this.uioptCT.CheckedChanged += new System.EventHandler(this.uioptDimmer_CheckedChanged);
+            this.uioptCT.Click += new System.EventHandler(this.uioptDimmer_CheckedChanged);
             // 
             // uioptRGB
             // 
@@ -401,7 +401,7 @@ namespace mivanor.jalrevo.configurator.engines.sprt
             this.uioptRGB.Text = "RGB/Full Color";
             this.uioptRGB.TickColor = System.Drawing.SystemColors.ControlText;
             this.uioptRGB.UseVisualStyleBackColor = true;
-            this.uioptRGB.CheckedChanged += new System.EventHandler(this.uioptDimmer_CheckedChanged);
+            this.uioptRGB.Click += new System.EventHandler(this.uioptDimmer_CheckedChanged);
             // 
             // uioptACIn
             // 

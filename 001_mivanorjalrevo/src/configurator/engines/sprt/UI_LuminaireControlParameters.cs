@@ -137,9 +137,8 @@ namespace mivanor.jalrevo.configurator.engines.sprt
         private void uioptDimmer_CheckedChanged(object sender, EventArgs e)
         {
             if (sender == null) return;
-            // The same focus rule applies here: ticks set by updateSelectedList2 are not written
-            // back.
-            if (((Control)sender).Focused == false) return;
+            // The box's Click event calls this: ticks set by updateSelectedList2 raise no Click and
+            // are not written back.
             object tag = ((Control)sender).Tag;
             if (uiOption == null || tag == null) return;
             // The tag text names the option. A tag that is not recognised yields Error and is
@@ -276,8 +275,8 @@ namespace mivanor.jalrevo.configurator.engines.sprt
         /// <param name="e"></param>
         private void rgbRed_CheckedChanged(object sender, EventArgs e)
         {
+            // Called by the box's Click event, so ticks set by code are not written back.
             if (sender == null) return;
-            if (((Control)sender).Focused == false) return;
             object tag = ((Control)sender).Tag;
             Int32 itag = 0;
             if (Int32.TryParse(tag.ToString(), out itag) == false) return;

@@ -514,14 +514,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
         }
 
         /// <summary>
-        /// Upload asks for confirmation and proceeds only if the clicking button holds focus.
+        /// Upload asks for confirmation first.
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show(suplTexts["msgK28"], suplTexts["msgK29"],MessageBoxButtons.YesNo) != DialogResult.Yes) { return; }
             if (actDevice == null) { return; }
-            // A click raised while the button is not focused is ignored.
-            if (sender is Control && !((Control)sender).Focused) { return; }
             if (workingInstance < 0 || workingInstance >= actDevice.Instances.Count) { return; }
             if (
                actDevice.Banks == null ||

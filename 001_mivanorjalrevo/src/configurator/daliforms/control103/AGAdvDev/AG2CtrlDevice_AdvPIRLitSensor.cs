@@ -357,8 +357,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                 MessageBoxButtons.YesNo) != DialogResult.Yes) return;
             //
             if (this.actDevice == null) { return; }
-            // A click is acted on only while the button holds focus.
-            if (sender is Control && !((Control)sender).Focused) { return; }
             if (this.actDevice.Instances.Count < 2) { return; }
             if (this.actDevice.Banks == null || this.actDevice.Banks.Count <= OPTION_BANK
                 || this.actDevice.Banks[OPTION_BANK] == null) { return; }

@@ -301,18 +301,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
         }
 
         private void button5_Click(object sender, EventArgs e) {
-            // The confirmation is shown before any other check. The upload then runs only if the
-            // button holds focus.
+            // The confirmation is shown before any other check.
             if (MessageBox.Show(suplTexts["msgK28"], suplTexts["msgK29"], MessageBoxButtons.YesNo) != DialogResult.Yes) {
                 return;
             }
             if (actDevice == null) {
                 return;
-            }
-            if(sender is Control) {
-                if(! ((Control)sender).Focused) {
-                    return;
-                }
             }
             if (actDevice.Instances.Count < 2) {
                 return;

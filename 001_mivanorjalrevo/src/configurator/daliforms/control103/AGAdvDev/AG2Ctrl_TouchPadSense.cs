@@ -195,12 +195,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
         private void button13_Click(object sender, EventArgs e)
         {
             if (actDevice == null) return;
-            if (sender is Control)
-            {
-                Control c = sender as Control;
-                // The click is ignored unless the button holds focus.
-                if (!c.Focused) return;
-            }
             if (actDevice.Banks == null || actDevice.Banks.Count <= 3 ||
                 actDevice.Banks[3] == null) return;
             // loadData runs behind the wait form, and updateBasicData runs afterwards to refresh
@@ -243,11 +237,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             if (MessageBox.Show("Are you sure to upload this controller's parameters? Select Yes to continue.",
                 "Upload advance parameters", MessageBoxButtons.YesNo) != DialogResult.Yes) return;
             if (actDevice == null) return;
-            if (sender is Control)
-            {
-                Control c = sender as Control;
-                if (!c.Focused) return;
-            }
             if (actDevice.Banks == null || actDevice.Banks.Count <= 3 ||
                 actDevice.Banks[3] == null) return;
             DaemonBackAccessManager.startProcessWaitForm(new ProcessingMessage.ProcessHandler(saveData), null, actDevice);

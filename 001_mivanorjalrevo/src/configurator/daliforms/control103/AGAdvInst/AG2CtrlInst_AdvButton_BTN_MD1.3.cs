@@ -340,16 +340,13 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
         }
 
         /// <summary>
-        /// Uploads the whole bank plus timers after a Yes confirmation. The Focused test ignores
-        /// calls that did not come from the user clicking this button.
+        /// Uploads the whole bank plus timers after a Yes confirmation.
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show(suplTexts["msgK28"], suplTexts["msgK29"], MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
             if (actDevice == null)
-                return;
-            if (sender is Control && !((Control)sender).Focused)
                 return;
             if (InstNo < 0 || InstNo >= actDevice.Instances.Count)
                 return;

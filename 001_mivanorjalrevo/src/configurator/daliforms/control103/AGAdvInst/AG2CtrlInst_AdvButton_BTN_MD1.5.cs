@@ -902,17 +902,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
         private void button6_Click(object sender, EventArgs e)
         {
-            // Confirmation is asked before any other check. After that, a click from a control
-            // without focus is ignored.
+            // Confirmation is asked before any other check.
             if (MessageBox.Show(suplTexts["msgK30"], suplTexts["msgK29"], MessageBoxButtons.YesNo) != DialogResult.Yes) return;
 
             if (actDevice == null) return;
-
-            if (sender is Control)
-            {
-                Control s = (Control)sender;
-                if (!s.Focused) return;
-            }
 
             ProcessingMessage pm = new ProcessingMessage(saveAllData);
             pm.ShowDialog();

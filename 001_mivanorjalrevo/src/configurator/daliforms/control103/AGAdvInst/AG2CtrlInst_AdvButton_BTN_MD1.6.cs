@@ -106,9 +106,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             if (stopHandleEvents) return;
             if (actDevice == null) return;
 
-            // Only a change made while the control has focus is written. This keeps values set
+            // Only the user's pick (SelectionChangeCommitted) is written. This keeps values set
             // while refreshing the display from being queued as writes.
-            if (sender is Control && !((Control)sender).Focused) return;
 
             if (actDevice.Banks == null || actDevice.Banks.Count <= AdvanceButtonOptions.INP_CTRL_BANK + InstNo ||
                 actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory == null || actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory.Count < AdvanceButtonOptions.ExpectBankSize) return;

@@ -378,9 +378,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             // there is no device.
             if (MessageBox.Show(suplTexts["msgK28"], suplTexts["msgK29"], MessageBoxButtons.YesNo) != DialogResult.Yes) return;
             if (actDevice == null) return;
-            // This ignores clicks that arrive without focus on the button, so only a direct user
-            // click starts an upload.
-            if ((sender is Control) && (!((Control)sender).Focused)) return;
             if ((InstNo < 0) || (InstNo >= actDevice.Instances.Count)) return;
 
             if ((actDevice.Banks == null) || (actDevice.Banks.Count <= (AdvanceButtonOptions.INP_CTRL_BANK + InstNo)) ||

@@ -187,13 +187,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             return;
          }
 
-         // Only a real click on a focused button proceeds, so a programmatic PerformClick or a
-         // click event raised elsewhere does nothing.
-         if (sender is Control && !((Control)sender).Focused)
-         {
-            return;
-         }
-
          ProcessingMessage pm = new ProcessingMessage(new ProcessingMessage.ProcessHandler(saveAllData));
          pm.ShowDialog();
       }
@@ -371,13 +364,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             return;
          }
 
-         // Selection changes made by code while the combo box is not focused are ignored, so only
-         // user edits are written.
-         if (sender is Control && !((Control)sender).Focused)
-         {
-            return;
-         }
-
+         // Only the user's pick raises SelectionChangeCommitted; selection changes made by code
+         // are not written.
          int bankid = AdvanceButtonOptions.INP_CTRL_BANK + InstNo;
          if (actDevice.Banks == null || actDevice.Banks.Count <= bankid
             || actDevice.Banks[bankid].Memory == null

@@ -911,7 +911,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             InstAGIndicator.Name = "InstAGIndicator";
             InstAGIndicator.Size = new System.Drawing.Size(290, 24);
             InstAGIndicator.TabIndex = 203;
-            InstAGIndicator.SelectedIndexChanged += InstAGIndicator_SelectedIndexChanged;
+            InstAGIndicator.SelectionChangeCommitted += InstAGIndicator_SelectedIndexChanged;
             // 
             // lbINDMD
             // 
