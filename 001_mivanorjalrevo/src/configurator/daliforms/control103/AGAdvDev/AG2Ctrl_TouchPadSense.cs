@@ -254,14 +254,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             int v2 = actDevice.Banks[3].Memory[5];
             int v3 = actDevice.Banks[3].Memory[6];
             int v4 = actDevice.Banks[3].Memory[8];
-            // The flag is set before the write to offset 2. A cancel or failure at that point
-            // still counts as done for later writes.
-            if (!unlocked)
-            {
-                this.unlocked = true;
-                tpChnl.CtrlInput.writeBankMemory(actDevice.ShortAddress, 3, 0x02, 0x55);
-                if (pm.isCancel()) return;
-            }
+            // 0x55 goes to offset 2 first, as on the other advanced pages: the flag may stand for a
+            // queued write that was dropped with Auto Upload off. The flag is set before the
+            // write, so a cancel or failure at that point still counts as done for later writes.
+            this.unlocked = true;
+            tpChnl.CtrlInput.writeBankMemory(actDevice.ShortAddress, 3, 0x02, 0x55);
+            if (pm.isCancel()) return;
             // Offsets 4 to 6 go in one call and offset 8 in another. Offset 7 is read in loadData
             // but is never written back from here.
             tpChnl.CtrlInput.writeBankMemory(actDevice.ShortAddress, 3, 0x04,
