@@ -166,10 +166,16 @@ namespace mivanor.jalrevo.tests
             AG2CtrlInst_AdvDimmer_BTN_MD1 dimmer = Assert.IsType<AG2CtrlInst_AdvDimmer_BTN_MD1>(tab.Controls.Cast<Control>().Single());
             Assert.Equal("180", find<TextBox>(dimmer, "InstAGMax").Text);
 
-            // Auto Upload off: the typed level reaches the device only through Upload.
+            // Auto Upload off: the typed level reaches the device only through Upload, once the
+            // user answers its question with Yes.
             DaemonBackAccessManager.setExecutionLevel(1);
             find<TextBox>(dimmer, "InstAGMax").Text = "200";
-            DaemonBackAccessManager.startProcessWaitForm(dimmer.saveData);
+            find<TabControl>(page, "tabControl1").SelectedTab = tab;
+            Timer yes = new Timer { Interval = 100 };
+            yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")?.PerformClick();
+            yes.Start();
+            find<Button>(dimmer, "btnUPL").PerformClick();
+            yes.Dispose();
             Assert.Equal(200, gateway.Channels[1].CtrlInput.readWholeBank(dev.ShortAddress, 4)[33]);
 
             // The product has no page for its occupancy instance: the tab goes.

@@ -20,8 +20,8 @@ namespace mivanor.jalrevo.tests
 {
     /// <summary>
     /// The DALI-102 luminaire pages and the bus monitor, opened from the gateway tree of a V4 IP
-    /// gateway whose one channel holds LED gear at 0 and 1 and colour (DT8) gear at 2; gear 0 is a
-    /// dry-switch driver by its GTIN, with its settings in bank 3.
+    /// gateway whose channel A holds LED gear at 0 and 1 and colour (DT8) gear at 2; gear 0 is a
+    /// dry-switch driver by its GTIN, with its settings in bank 3. Channel B holds a CC driver at 5.
     /// </summary>
     public class LuminairePagesTests : IDisposable
     {
@@ -34,8 +34,8 @@ namespace mivanor.jalrevo.tests
         public LuminairePagesTests()
         {
             TestHome.Ensure();
-            host = new StandInGatewayHost("G0@4718008310385/3:16:1=10:5=1:6=44,G1,G2c");
-            gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
+            host = new StandInGatewayHost("G0@4718008310385/3:16:1=10:5=1:6=44,G1,G2c", "G5@4718008310361/3:80/4:40");
+            gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 2);
             gateway.AccessLayer.setOnline();
             Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
             cnf.addOneGateway(gateway);
@@ -58,6 +58,7 @@ namespace mivanor.jalrevo.tests
             window.Dispose();
             host.Dispose();
             CommonAttributes.DALI_AutoUploadChanges = false;
+            CommonAttributes.DALI_DisplayInMireds = false;
         }
 
         private DALIChannelControl chnl { get { return gateway.Channels[0]; } }
@@ -182,6 +183,18 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void ColourPageInMirekShowsTheCurrentAndLimitsInMirek()
+        {
+            CommonAttributes.DALI_DisplayInMireds = true;
+            Control page = open(gear(2));
+            click(child<DALI102GearBasic>(page), "btnDWN");
+            DALIFullColorPicker colour = child<DALIFullColorPicker>(pages(page).Single(p => p.Name == "tbDT8"));
+
+            // The stand-in's gear is at 250 mirek (4000 K) between 370 (2702 K) and 153 (6535 K).
+            Assert.Equal(new[] { "370", "250", "153" }, new[] { "warmCT", "currntCT", "coolCT" }.Select(n => child<TextBox>(colour, n).Text));
+        }
+
+        [Fact]
         public void AdvancedDriverPageIsPickedByGtinAndUploadsItsSettings()
         {
             Control page = open(gear(0));
@@ -195,6 +208,22 @@ namespace mivanor.jalrevo.tests
             child<TextBox>(driver, "agontime").Text = "1000";
             DaemonBackAccessManager.startProcessWaitForm(driver.saveData);
             Assert.Equal(new byte[] { 3, 232 }, chnl.CtrlGear.readWholeBank(gear(0).ShortAddress, 3).Skip(5).Take(2));
+        }
+
+        [Fact]
+        public void CCDriverPageSectionUploadsWriteTheirBytes()
+        {
+            DALIChannelControl b = gateway.Channels[1];
+            DALI102Gear cc = b.Cache.Gears[5];
+            Control page = open(cc);
+            click(child<DALI102GearBasic>(page), "btnDWMM");
+            AG2GearCCD4i1LED driver = child<AG2GearCCD4i1LED>(pages(page).Single(p => p.Name == AdvanceSelector.TabPageDisplayName));
+
+            // Bank 3 as the page's fields leave it: bytes 15, 5 and 40 belong to sections 1, 2 and 4.
+            cc.Banks[3].Memory[15] = 11; cc.Banks[3].Memory[5] = 22; cc.Banks[3].Memory[40] = 33;
+            click(driver, "btnUPLD1"); click(driver, "btnUPLD2"); click(driver, "btnUPLD4");
+            byte[] bank = b.CtrlGear.readWholeBank(cc.ShortAddress, 3);
+            Assert.Equal(new byte[] { 11, 22, 33 }, new[] { bank[15], bank[5], bank[40] });
         }
 
         [Fact]
