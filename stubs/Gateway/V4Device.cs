@@ -366,7 +366,7 @@ namespace mivanor.jalrevo.standin
                 b.AddRange(be((ulong)CloudPort, 2)); b.AddRange(CloudIp6); b.AddRange(be((ulong)MqttPort, 2)); b.AddRange(MqttIp6);
                 send(b.ToArray());
             }
-            else if (id == (byte)LORBETOR4BlckID_DataAccess.Write_Cloud_and_Grid_Parameters && p.Length >= 2 + 46)
+            else if (id == (byte)LORBETOR4BlckID_DataAccess.Write_Cloud_and_Grid_Parameters && p.Length >= 46)
             {
                 TimeZoneMinutes = (short)rdBe(p, 2, 2); GridMaxChannel = p[4]; GridChannelId = p[5]; GridGroupKey = rdLe(p, 6, 4);
                 CloudPort = (int)rdBe(p, 10, 2); CloudIp6 = p.Skip(12).Take(16).ToArray();

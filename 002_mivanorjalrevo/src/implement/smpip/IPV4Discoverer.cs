@@ -2,6 +2,7 @@ using System.Text;
 using System.Net.Sockets;
 using System.Net;
 using System;
+using System.Linq;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 
@@ -35,19 +36,32 @@ namespace mivanor.jalrevo.implement.smpip
         private bool IPV4Mode = true;//udp over subnet or multicast 
         private int bindPort = LORBETOR4SearchPort;
 
+        private IPEndPoint[] sendEndPoints;
+
         /// <summary>
-        /// The setting MIVANOR_DISCOVERY_TARGET ("host" or "host:port", an environment variable)
-        /// sends discovery to that address instead of broadcasting; null when it is not set.
+        /// The setting MIVANOR_DISCOVERY_TARGET ("host" or "host:port", comma-separated, an
+        /// environment variable) sends discovery to each address instead of broadcasting; null
+        /// when it is not set.
         /// </summary>
-        public static IPEndPoint settingTarget(int defaultPort)
+        public static IPEndPoint[] settingTargets(int defaultPort)
         {
             string s = Environment.GetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET");
             if (String.IsNullOrEmpty(s))
             {
                 return null;
             }
-            string[] hp = s.Split(':');
-            return new IPEndPoint(IPAddress.Parse(hp[0]), hp.Length > 1 ? int.Parse(hp[1]) : defaultPort);
+            return s.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries).Select(e =>
+            {
+                string[] hp = e.Trim().Split(':');
+                return new IPEndPoint(IPAddress.Parse(hp[0]), hp.Length > 1 ? int.Parse(hp[1]) : defaultPort);
+            }).ToArray();
+        }
+
+        /// <summary>The first address of the setting, where UDP broadcasts go; null when it is not set.</summary>
+        public static IPEndPoint settingTarget(int defaultPort)
+        {
+            IPEndPoint[] t = settingTargets(defaultPort);
+            return t == null ? null : t[0];
         }
 
         public IPV4Discoverer(bool autoloading,string dpassword) 
@@ -64,9 +78,9 @@ namespace mivanor.jalrevo.implement.smpip
             }
             this.sendEndPoint = new IPEndPoint(this.searchIP, LORBETOR4SearchPort);
             // A unicast target answers the sender, so the socket then takes a free port.
-            if (settingTarget(LORBETOR4SearchPort) != null)
+            if (settingTargets(LORBETOR4SearchPort) != null)
             {
-                this.sendEndPoint = settingTarget(LORBETOR4SearchPort);
+                this.sendEndPoints = settingTargets(LORBETOR4SearchPort);
                 this.bindPort = 0;
             }
         }
@@ -138,7 +152,8 @@ namespace mivanor.jalrevo.implement.smpip
                 }
 
                 //send packet
-                this.udpBRD.Send(sendBytes, sendBytes.Length, sendEndPoint);
+                foreach (IPEndPoint ep in this.sendEndPoints ?? new IPEndPoint[] { sendEndPoint })
+                    this.udpBRD.Send(sendBytes, sendBytes.Length, ep);
                 return true;
             }
             catch (Exception x)
@@ -170,7 +185,8 @@ namespace mivanor.jalrevo.implement.smpip
                 }
 
                 //send packet
-                this.udpBRD.Send(sendBytes, sendBytes.Length, sendEndPoint);
+                foreach (IPEndPoint ep in this.sendEndPoints ?? new IPEndPoint[] { sendEndPoint })
+                    this.udpBRD.Send(sendBytes, sendBytes.Length, ep);
             }
             catch (Exception x)
             {
