@@ -40,6 +40,8 @@ namespace mivanor.jalrevo.standin
         public int Ip6Prefix = 64, TimeZoneMinutes, GridMaxChannel, GridChannelId, CloudPort = 8018, MqttPort = 1883;
         public uint GridGroupKey;
         private TimeSpan clockOffset = TimeSpan.Zero;
+        /// <summary>Set by Enable_Firmware_Update (empty) and then by Complete_Firmware_Update (version, date).</summary>
+        private uint[] newFirmware;
         private readonly byte[] flash = Enumerable.Repeat((byte)0xFF, 256 * 1024).ToArray();
         private readonly uint[] ram = new uint[1024], nvm = new uint[256];
         private const int MaxThreads = 16, MaxActive = 8, LocalSize = 64;
@@ -386,8 +388,15 @@ namespace mivanor.jalrevo.standin
                 if (!ownKey(p.Skip(2).ToArray())) return;
                 send(status(0));
                 if (id == (byte)LORBETOR4BlckID_DataAccess.Reboot) reboot();
+                else newFirmware = new uint[0];
             }
-            else if (id == (byte)LORBETOR4BlckID_DataAccess.Complete_Firmware_Update) send(status(0));
+            else if (id == (byte)LORBETOR4BlckID_DataAccess.Complete_Firmware_Update && newFirmware != null && p.Length >= 2 + 16 + 6)
+            {
+                // After the image's 16-byte device key comes its closing block: the version (major,
+                // minor) and date (yyyymmdd, little-endian) the image runs as from the reboot on.
+                newFirmware = new uint[] { (uint)(p[18] << 24 | p[19] << 16), rdLe(p, 20, 4) };
+                send(status(0));
+            }
             else send(status(AccessReply.ReplyError_Unknown));
         }
 
@@ -406,9 +415,11 @@ namespace mivanor.jalrevo.standin
             BusPower = on;
         }
 
-        /// <summary>A restart: RAM is cleared, threads marked auto-start run again, sign-ins end.</summary>
+        /// <summary>A restart: a completed firmware update takes effect, RAM is cleared, threads marked auto-start run again, sign-ins end.</summary>
         public void reboot()
         {
+            if (newFirmware != null && newFirmware.Length == 2) { VersionCode = newFirmware[0]; VersionDate = newFirmware[1]; }
+            newFirmware = null;
             Array.Clear(ram, 0, ram.Length);
             for (int i = 0; i < MaxThreads; i++) { running[i] = (threads[i][0] & 1) != 0; Array.Clear(threadVars[i], 0, LocalSize); }
             Paused = false;
