@@ -2,7 +2,8 @@
 // only. It serves the V4 frame protocol over TCP, over UDP ("AR4G" envelope, with the discovery
 // reply on the same port), over the BLE bridge of the WinRT stand-in and over a pseudo-terminal
 // for the serial access layer; the V3 protocol over TCP with its mDNS announcement (unicast); and
-// ZenriVan Modbus TCP. Tests start it in-process; Program starts it from the command line.
+// ZenriVan Modbus TCP; and the firmware server V3 updates ask (FirmwareServer). Tests start it
+// in-process; Program starts it from the command line.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,7 +20,7 @@ namespace mivanor.jalrevo.standin
     public class StandInGateway
     {
         /// <summary>Ports to listen on; 0 picks a free port (read back after Start), -1 leaves the service off.</summary>
-        public int TcpPort = 8018, UdpPort = 2378, BlePort = 8019, MdnsPort = 5353, V3Port = 8020, ModbusPort = 502;
+        public int TcpPort = 8018, UdpPort = 2378, BlePort = 8019, MdnsPort = 5353, V3Port = 8020, ModbusPort = 502, FirmwarePort = 8078;
         /// <summary>Path of the link to the pseudo-terminal (a name SerialPort.GetPortNames lists); null for none.</summary>
         public string SerialLink;
         public string Name = "Stand-in DALI Gateway", Password = "pass", V3Instance = "StandIn-V3", Hostname = "standin-gateway";
@@ -96,6 +97,7 @@ namespace mivanor.jalrevo.standin
             BlePort = listen(BlePort, "BLE bridge", s => v4Stream(s, "ble", "ble"));
             V3Port = listen(V3Port, "V3 TCP", s => v3.serve(s));
             ModbusPort = listen(ModbusPort, "Modbus TCP", modbus);
+            FirmwarePort = listen(FirmwarePort, "firmware server", new FirmwareServer().serve);
             UdpPort = udp(UdpPort, "V4 UDP and discovery", v4Datagram);
             MdnsPort = udp(MdnsPort, "mDNS", mdns);
             if (SerialLink != null) startSerial();
@@ -268,7 +270,7 @@ namespace mivanor.jalrevo.standin
                 r.Records.Add(new MDnsRecord { Name = question.Key, Type = MDnsRecord.PTR, Target = instance });
                 r.Records.Add(new MDnsRecord { Name = instance, Type = MDnsRecord.SRV, Port = (ushort)V3Port, Target = host });
                 MDnsRecord txt = new MDnsRecord { Name = instance, Type = MDnsRecord.TXT };
-                txt.Txt.AddRange(new[] { "dalichnl=" + Channels.Count, "id=" + Device.Uuid1.ToString("X16"), "md=DALI-V3", "pv=3.0", "c#=1", "s#=1", "a@tcp=" + V3Port, "company=Stand-in" });
+                txt.Txt.AddRange(new[] { "dalichnl=" + Channels.Count, "id=" + Device.Uuid1.ToString("X16"), "md=" + v3.Model, "pv=3.0", "c#=1", "s#=1", "a@tcp=" + V3Port, "company=Stand-in" });
                 r.Records.Add(txt);
                 r.Records.Add(new MDnsRecord { Name = host, Type = MDnsRecord.A, Address = IPAddress.Loopback });
             }

@@ -16,6 +16,8 @@ namespace mivanor.jalrevo.standin
     {
         private readonly V4Device device;
         public string UserName = "belnovan";
+        /// <summary>The model name announced over mDNS: one the configurator's firmware update supports (CommonAttributes.VarServerModel).</summary>
+        public string Model = "INTILLIGENT Belnovan DALI Controller";
 
         public V3Server(V4Device device)
         {
@@ -86,7 +88,7 @@ namespace mivanor.jalrevo.standin
             }
         }
 
-        private static bool readFully(Stream s, byte[] buf, int count, int offset = 0)
+        public static bool readFully(Stream s, byte[] buf, int count, int offset = 0)
         {
             while (count > 0)
             {
@@ -137,6 +139,7 @@ namespace mivanor.jalrevo.standin
         private readonly Dictionary<string, byte[]> store = new Dictionary<string, byte[]>();
         private readonly Dictionary<uint, byte[]> fileData = new Dictionary<uint, byte[]>(), sceneData = new Dictionary<uint, byte[]>();
         private readonly List<byte> firmware = new List<byte>();
+        private byte[] imageVersion;
         private readonly List<uint[]> running = new List<uint[]>();
         private uint configurationNo = 1, statusNo = 1, sleeping;
         private bool codeProtected;
@@ -204,9 +207,10 @@ namespace mivanor.jalrevo.standin
                     switch (u32(c, 0))
                     {
                         case 0:
-                            // Firmware 3.1 and hardware 1.0 with their dates as year * 384 + month * 32 + day.
+                            // Firmware 30.1 and hardware 1.0 with their dates as year * 384 + month * 32 + day; after a
+                            // restart that followed a firmware upload, the image's version (its first 8 bytes).
                             uint v = device.VersionDate, date = v / 10000 * 384 + v / 100 % 100 * 32 + v % 100;
-                            return words(0x00010003, date).Concat(words((uint)(device.Uuid1 >> 32), (uint)device.Uuid1, (uint)(device.Uuid2 >> 32), (uint)device.Uuid2))
+                            return (imageVersion ?? words(0x00010030, date)).Concat(words((uint)(device.Uuid1 >> 32), (uint)device.Uuid1, (uint)(device.Uuid2 >> 32), (uint)device.Uuid2))
                                 .Concat(words(0x00000001, 2022 * 384 + 6 * 32 + 1)).ToArray();
                         case 3: return BitConverter.GetBytes(device.Mac);
                         case 5: return words(device.Ip, device.GatewayIp, device.Mask);
@@ -220,7 +224,10 @@ namespace mivanor.jalrevo.standin
                     if (u32(c, 0) == 3 && u32(c, 4) == 2) return words((uint)device.RestoreTemperature, (uint)device.DownTemperature, 40, 50);
                     return new byte[64];
                 case 9: return put(module, tail(c, 8));
-                case 10: device.reboot(); return new byte[4];
+                case 10:
+                    if (firmware.Count >= 8) imageVersion = firmware.Take(8).ToArray();
+                    device.reboot();
+                    return new byte[4];
                 case 11: store.Clear(); return new byte[4];
                 case 12: return words(1024);
                 case 13: return words(16);

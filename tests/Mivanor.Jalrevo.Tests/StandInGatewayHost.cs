@@ -15,7 +15,7 @@ namespace mivanor.jalrevo.tests
 
         public StandInGatewayHost(params string[] channels)
         {
-            Gateway = new StandInGateway { TcpPort = 0, UdpPort = 0, BlePort = 0, MdnsPort = 0, V3Port = 0, ModbusPort = 0 };
+            Gateway = new StandInGateway { TcpPort = 0, UdpPort = 0, BlePort = 0, MdnsPort = 0, V3Port = 0, ModbusPort = 0, FirmwarePort = 0 };
             if (channels.Length > 0) Gateway.ChannelSpecs = channels.ToList();
             Gateway.Start();
             Environment.SetEnvironmentVariable("MIVANOR_BLE_GATEWAYS", "127.0.0.1:" + Gateway.BlePort);

@@ -301,6 +301,14 @@ namespace mivanor.jalrevo.configurator.daliforms.others
 
             fwserver = CommonAttributes.VarCloudServer;
             fwport = CommonAttributes.VarCloudPort;
+            // The setting MIVANOR_FIRMWARE_SERVER ("host:port", an environment variable) asks that
+            // firmware server instead.
+            string setting = Environment.GetEnvironmentVariable("MIVANOR_FIRMWARE_SERVER");
+            if (!String.IsNullOrEmpty(setting))
+            {
+                fwserver = setting.Substring(0, setting.LastIndexOf(':'));
+                fwport = setting.Substring(setting.LastIndexOf(':') + 1);
+            }
             HWModelCodeAdv1 = CommonAttributes.VarServerModel.Split(new char[] { ';' });
             ModelCode = Encoding.UTF8.GetBytes(CommonAttributes.VarServerCode);
 
