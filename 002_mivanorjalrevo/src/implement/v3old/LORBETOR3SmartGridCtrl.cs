@@ -155,7 +155,27 @@ namespace mivanor.jalrevo.implement.v3old
         /// </summary>
         public bool setSmartGridIPGroup(string ip)
         {
-            return false;
+            System.Net.IPAddress address;
+            if (!System.Net.IPAddress.TryParse(ip, out address))
+            {
+                return false;
+            }
+            byte[] bytes = address.GetAddressBytes();
+            // The body is laid out as getSmartGridIPGroup reads it: the address type (4 or 6),
+            // then the address bytes in a 16-byte field.
+            LORBETOR3CMD cmd = new LORBETOR3CMD
+            {
+                SerialNo = (ushort)server.random.Next(),
+                OpCodeType = (ushort)LORBETOR3ConfiguratorCtrl.FUNC_TYPE_SERVERCONFIG,
+                OpCode = (ushort)LORBETOR3ConfiguratorCtrl.FUNC_TYPE_SERVERCONFIG_SET_MODULE_PARAMETERS,
+                Content = new byte[12 + 16]
+            };
+            cmd.setUINTContent(0, 1);// FUNC_TYPE_SERVERCONFIG_MODULE_SMARTGRID
+            cmd.setUINTContent(4, 1);// FUNC_TYPE_SERVERCONFIG_MODULE_SMARTGRID_SET_IP
+            cmd.setUINTContent(8, bytes.Length == 4 ? 4u : 6u);
+            Array.Copy(bytes, 0, cmd.Content, 12, bytes.Length);
+            LORBETOR3ReplyData rp = server.sendCMDAndWaitReply(cmd);
+            return rp != null && rp.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY;
         }
         /// <summary>
         /// Set the port of smart grid
