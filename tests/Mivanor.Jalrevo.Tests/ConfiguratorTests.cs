@@ -306,7 +306,7 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
-        public void GatewayFirmwareUpdateSendsThePlaceholderImageAndRebootsTheGateway()
+        public void GatewayFirmwareUpdateLeavesThePlaceholderImagesVersionOnTheRebootedGateway()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())
             {
@@ -321,6 +321,7 @@ namespace mivanor.jalrevo.tests
                     Ui.waitFor(() => field<Button>(f, "btnStart").Visible, 60000);
                     Assert.Contains("Gateway reboot and update", field<TextBox>(f, "textBox1").Text);
                     Assert.True(rebooted);
+                    Assert.Equal(new uint[] { 0x02000000, 20250805 }, new[] { host.Gateway.Device.VersionCode, host.Gateway.Device.VersionDate });
                 }
                 gw.closeConnection();
             }
@@ -337,6 +338,74 @@ namespace mivanor.jalrevo.tests
             // Other hardware lines are not checked.
             v3.Cache.DeviceInformation.LORBETOR3Extend.FirmwareVersion = "16.1.20200101";
             Assert.False(LORBETOR3FirmwareUpdater.isOlderFirmware(v3));
+        }
+
+        [Fact]
+        public void V3FirmwareUpdateUploadsTheServersImageAndThePageThenShowsItsVersion()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                // The firmware server's model code, as the main window takes it from the EN pack at start.
+                ToolDisplayLanguage.initLanguagePack(0);
+                CommonAttributes.VarServerCode = ToolDisplayLanguage.getDisplayText("COMPANY", "SERVERCODE", "");
+                Environment.SetEnvironmentVariable("MIVANOR_FIRMWARE_SERVER", "127.0.0.1:" + host.Gateway.FirmwarePort);
+                try
+                {
+                    using (Tree t = new Tree(connectV3(host)))
+                    {
+                        LORBETOR3GatewayOptions page = t.open<LORBETOR3GatewayOptions>(DALIGatewayOptionLister.DisStr_CtrlConfiguration);
+                        field<System.Windows.Forms.Timer>(page, "timer1").Enabled = false;
+                        field<System.Windows.Forms.Timer>(page, "timer2").Enabled = false;
+                        call(page, "button2_Click_1", null, EventArgs.Empty);
+                        Assert.Contains("Your new firmware version is : 30.1.20251020\r\nPlease click on Yes to continue?", dialogs.Texts);
+                        Assert.Contains("The new firmware is uploaded to the gateway. It may take few minutes to reboot.", dialogs.Texts);
+
+                        call(page, "button13_Click", null, EventArgs.Empty);
+                        Assert.Equal("30.1.20251020", field<TextBox>(page, "ver1").Text);
+                    }
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MIVANOR_FIRMWARE_SERVER", null);
+                }
+            }
+        }
+
+        [Fact]
+        public void GRIDLinkListsTheSecondGatewayAndApplyGivesBothTheGroupAndTheirChannels()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                // The dialog signs in to no gateway it finds: the second one asks for no sign-in.
+                standin.StandInGateway second = new standin.StandInGateway { TcpPort = 0, UdpPort = 0, BlePort = -1, MdnsPort = -1, V3Port = -1, ModbusPort = -1, FirmwarePort = -1, Seed = 2, SigninRequired = false };
+                second.Start();
+                Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", "127.0.0.1:" + host.Gateway.UdpPort + ",127.0.0.1:" + second.UdpPort);
+                try
+                {
+                    MivanorGateway gw = connectIP(host);
+                    // As the page's GRID group box sets it.
+                    gw.Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey = 77;
+                    using (configurator.gateways.subforms.LORBETOR4IPLinkGRIDDevices f = new configurator.gateways.subforms.LORBETOR4IPLinkGRIDDevices(gw))
+                    {
+                        f.Show();
+                        ListView available = field<ListView>(f, "avaiList");
+                        Ui.waitFor(() => available.Items.Count > 0);
+                        Assert.Equal(second.Device.Uuid1.ToString("X2") + "." + second.Device.Uuid2.ToString("X2"), available.Items.Cast<ListViewItem>().Single().SubItems[3].Text);
+                        available.Items[0].Selected = true;
+                        call(f, "button1_Click_1", null, EventArgs.Empty);
+                        call(f, "button1_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Equal(new uint[] { 77, 77 }, new[] { host.Gateway.Device.GridGroupKey, second.Device.GridGroupKey });
+                    Assert.Equal(new[] { 0, 1 }, new[] { host.Gateway.Device.GridChannelId, second.Device.GridChannelId });
+                    gw.closeConnection();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("MIVANOR_DISCOVERY_TARGET", null);
+                    second.Stop();
+                }
+            }
         }
 
         [Fact]
@@ -402,7 +471,7 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
-        public void V3GatewayPageUploadsTheEditedParametersAndReadsThemBack()
+        public void V3GatewayPageUploadsTheEditedParametersAndGRIDSettingsAndReadsThemBack()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())
             using (Dialogs dialogs = new Dialogs())
@@ -429,6 +498,18 @@ namespace mivanor.jalrevo.tests
                     Assert.Equal("120", field<TextBox>(page, "modbusdelay").Text);
                     Assert.True(field<CheckBox>(page, "sSecModbus").Checked);
                     Assert.Equal("-8", field<TextBox>(page, "tmrZone").Text);
+
+                    // The GRID settings go up on 30.1 firmware, which the basic Download reads.
+                    call(page, "button13_Click", null, EventArgs.Empty);
+                    field<TextBox>(page, "grIP").Text = "239.1.2.3";
+                    field<CheckBox>(page, "grEnSend").Checked = true;
+                    field<CheckBox>(page, "grEnRec").Checked = true;
+                    call(page, "button7_Click", null, EventArgs.Empty);
+                    cache.SmartGrid.GRIDMulticastIP = null;
+                    cache.SmartGrid.SenderEnabled = cache.SmartGrid.ReceiverEnabled = false;
+                    call(page, "button3_Click", null, EventArgs.Empty);
+                    Assert.Equal("239.1.2.3", field<TextBox>(page, "grIP").Text);
+                    Assert.True(field<CheckBox>(page, "grEnSend").Checked && field<CheckBox>(page, "grEnRec").Checked);
                 }
             }
         }
