@@ -557,8 +557,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103 {
                     return;
                 }
                 // Only instances whose controller implements ControlInstanceFullUploader get the
-                // advanced upload. Others get only the basic instance upload above.
-                UserControl _ctrl = ControlInstanceParser.getInstanceAdvAppController(gateway, actDevice.Instances[i], false);
+                // advanced upload. Others get only the basic instance upload above. The page
+                // uploads the device it is bound to: bind it to this instance, on the UI thread.
+                UserControl _ctrl = null;
+                Invoke(new Action(() => _ctrl = ControlInstanceParser.getInstanceAdvAppController(gateway, actDevice.Instances[i], true)));
                 if (_ctrl != null && _ctrl is ControlInstanceFullUploader) {
                     ((ControlInstanceFullUploader)_ctrl).doUploadInstanceAdvance(actDevice, i, false, pm);
                 }
