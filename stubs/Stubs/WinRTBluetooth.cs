@@ -84,7 +84,6 @@ namespace Windows.Devices.Enumeration
     public enum DevicePairingKinds { ConfirmOnly = 1 }
     public enum DevicePairingProtectionLevel { None = 1 }
     public enum DevicePairingResultStatus { Paired = 0, NotReadyToPair = 1 }
-    public enum DeviceUnpairingResultStatus { Unpaired = 0, AlreadyUnpaired = 1 }
 
     public class DeviceInformation
     {
@@ -133,10 +132,7 @@ namespace Windows.Devices.Enumeration
         public DevicePairingProtectionLevel ProtectionLevelUsed { get; internal set; }
     }
 
-    public class DeviceUnpairingResult
-    {
-        public DeviceUnpairingResultStatus Status { get; internal set; }
-    }
+    public class DeviceUnpairingResult { }
 
     public class DevicePairingRequestedEventArgs
     {
@@ -163,9 +159,8 @@ namespace Windows.Devices.Enumeration
         {
             return new AsyncOperation<DeviceUnpairingResult>(() => {
                 BleBridge.Drop(id);
-                lock (Paired) {
-                    return new DeviceUnpairingResult { Status = Paired.Remove(id) ? DeviceUnpairingResultStatus.Unpaired : DeviceUnpairingResultStatus.AlreadyUnpaired };
-                }
+                lock (Paired) Paired.Remove(id);
+                return new DeviceUnpairingResult();
             });
         }
     }
