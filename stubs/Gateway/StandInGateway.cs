@@ -164,9 +164,13 @@ namespace mivanor.jalrevo.standin
             public void Dispose() { close(); }
         }
 
-        /// <summary>A V4 byte stream (TCP, BLE bridge). The BLE bridge first greets with "address name".</summary>
+        /// <summary>
+        /// A V4 byte stream (TCP, BLE bridge). The BLE bridge first greets with "address name".
+        /// Bus events and replies go out at once, not held back for the peer's acknowledgement.
+        /// </summary>
         private void v4Stream(Socket s, string kind, string greeting)
         {
+            s.NoDelay = true;
             NetworkStream ns = new NetworkStream(s);
             V4Session session = new V4Session(kind);
             session.Push = f => { lock (ns) ns.Write(f, 0, f.Length); };

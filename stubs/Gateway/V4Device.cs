@@ -7,18 +7,21 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.implement.smpip;
 
 namespace mivanor.jalrevo.standin
 {
-    /// <summary>One client connection: its sign-in and whether it wants bus events.</summary>
+    /// <summary>One client connection, its sign-in and the bus events its own requests caused, not yet sent.</summary>
     public class V4Session
     {
         public readonly string Kind;
-        public bool SignedIn, Monitor;
+        public bool SignedIn;
         /// <summary>Sends an unsolicited frame (bus events) to this client.</summary>
         public Action<byte[]> Push;
+        public readonly List<byte[]> Held = new List<byte[]>();
+        public int Requests;
 
         public V4Session(string kind)
         {
@@ -48,6 +51,8 @@ namespace mivanor.jalrevo.standin
         private readonly bool[] running = new bool[MaxThreads];
         public readonly NandFlash ExternalFlash = new NandFlash();
         private readonly List<V4Session> sessions = new List<V4Session>();
+        /// <summary>Bus events of the request being processed (null between requests).</summary>
+        private List<byte[]> caused;
         /// <summary>Asked to close every connection after a reboot frame was answered.</summary>
         public event Action Rebooted;
 
@@ -69,13 +74,22 @@ namespace mivanor.jalrevo.standin
         public void addSession(V4Session s) { lock (sessions) sessions.Add(s); }
         public void removeSession(V4Session s) { lock (sessions) sessions.Remove(s); }
 
-        /// <summary>Bus event frame: LEN 11, CH 0xC0|n, byte 6 0xFF, direction|bits, collision, data right-aligned.</summary>
+        /// <summary>Bus event frame for every open session: LEN 11, CH 0xC0|n, byte 6 0xFF, direction|bits, collision, data right-aligned.</summary>
         private void busEvent(DaliChannel c, int bits, uint data, bool outgoing, bool collided)
         {
             byte[] ev = frame(false, 0xC0 | c.Number, 0, new byte[] { 0xFF, (byte)((outgoing ? 0x80 : 0) | bits), (byte)(collided ? 0x80 : 0),
                 (byte)(data >> 24), (byte)(data >> 16), (byte)(data >> 8), (byte)data }, false);
+            lock (sessions) if (caused != null) { caused.Add(ev); return; }
+            push(ev, null);
+        }
+
+        private bool open(V4Session s) => (s.SignedIn || !SigninRequired) && s.Push != null;
+
+        /// <summary>Sends a bus event to every open session but one.</summary>
+        private void push(byte[] ev, V4Session but)
+        {
             V4Session[] to;
-            lock (sessions) to = sessions.Where(s => s.Monitor && s.Push != null).ToArray();
+            lock (sessions) to = sessions.Where(s => s != but && open(s)).ToArray();
             foreach (V4Session s in to) { try { s.Push(ev); } catch (Exception) { } }
         }
 
@@ -122,10 +136,31 @@ namespace mivanor.jalrevo.standin
             return frames;
         }
 
-        /// <summary>The replies to one request frame (several for a whole memory bank, none when refused).</summary>
+        /// <summary>
+        /// The replies to one request frame (several for a whole memory bank, none when refused).
+        /// The bus events the request caused go to the other open sessions at once and to its own
+        /// session once that has sent no request for 20 ms: the access layers read replies and
+        /// events from one stream and wait 20 ms on each frame that is not their reply.
+        /// </summary>
         public List<byte[]> process(byte[] f, V4Session s)
         {
-            lock (this) return processFrame(f, s);
+            lock (this)
+            {
+                lock (sessions) caused = new List<byte[]>();
+                List<byte[]> replies = processFrame(f, s), events;
+                lock (sessions) { events = caused; caused = null; }
+                foreach (byte[] ev in events) push(ev, s);
+                if (!open(s)) return replies;
+                int request;
+                lock (s.Held) { s.Held.AddRange(events); request = ++s.Requests; }
+                Task.Delay(20).ContinueWith(t =>
+                {
+                    byte[][] due;
+                    lock (s.Held) { if (s.Requests != request) return; due = s.Held.ToArray(); s.Held.Clear(); }
+                    foreach (byte[] ev in due) { try { s.Push(ev); } catch (Exception) { } }
+                });
+                return replies;
+            }
         }
 
         private List<byte[]> processFrame(byte[] f, V4Session s)
@@ -325,7 +360,7 @@ namespace mivanor.jalrevo.standin
             else if (id == (byte)LORBETOR4BlckID_ControlDevice.Monitor_DALI_Bus_Signals && p.Length >= 6)
             {
                 uint catalog = (uint)rdBe(p, 2, 4);
-                if (catalog != 0xFFFFFFFF) { s.Monitor = catalog != 0; send(status(0).Concat(p.Skip(2).Take(4)).ToArray()); return; }
+                if (catalog != 0xFFFFFFFF) { send(status(0).Concat(p.Skip(2).Take(4)).ToArray()); return; }
                 // Bus levels (16 V high, 0.5 V low in 43500/4096 steps) and half-bit timings of 416.7 us and 833.3 us.
                 List<byte> q = new List<byte>(status(0));
                 q.AddRange(be(BusPower ? 1506UL : 0, 4)); q.AddRange(be(BusPower ? 47UL : 0, 4));

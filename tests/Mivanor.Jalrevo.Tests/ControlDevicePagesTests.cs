@@ -29,6 +29,8 @@ namespace mivanor.jalrevo.tests
             gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 2);
             gateway.AccessLayer.setOnline();
             Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
+            // As the gateway tree does on connecting: the notifier takes in the bus frames the gateway sends.
+            gateway.startDaemonNotifier();
             // Auto Upload on: each edit is written to the device at once.
             DaemonBackAccessManager.setExecutionLevel(0);
             window.ClientSize = new System.Drawing.Size(1200, 800);
@@ -37,6 +39,7 @@ namespace mivanor.jalrevo.tests
         public void Dispose()
         {
             window.Dispose();
+            gateway.stopDaemonNotifier();
             gateway.closeConnection();
             host.Dispose();
         }

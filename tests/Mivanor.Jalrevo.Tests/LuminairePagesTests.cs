@@ -254,9 +254,8 @@ namespace mivanor.jalrevo.tests
             monitor.BringToFront();
             try
             {
+                // The gateway sends its bus frames from the sign-in on.
                 monitor.setWorkingGateway(cnf);
-                // The gateway's configuration page starts its bus monitor.
-                Assert.True(gateway.SmartEngineV4.startDALIBusSignalMonitor(9));
                 ListView log = monitor.listView1;
 
                 click(open(gear(0)), "btnMAX");

@@ -37,6 +37,8 @@ namespace mivanor.jalrevo.tests
             gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 2);
             gateway.AccessLayer.setOnline();
             Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
+            // As the tablet's daemons do at sign-in: the notifier takes in the bus frames the gateway sends.
+            gateway.startDaemonNotifier();
 
             hall.Name = "Hall";
             hall.DALIGroupNo = 3;
@@ -71,6 +73,7 @@ namespace mivanor.jalrevo.tests
         public void Dispose()
         {
             DaemonServer.stopAllDaemon();
+            gateway.stopDaemonNotifier();
             gateway.closeConnection();
             host.Dispose();
         }
