@@ -260,15 +260,15 @@ namespace mivanor.jalrevo.dali
             }
         }
         /// <summary>
-        /// Returns 255, not 0, when the reply is not valid, so callers can tell a missing reading
-        /// apart from a stored zero.
+        /// DTR is loaded into DTR0 to pick the timing the gear answers. Returns 255, not 0, when
+        /// the reply is not valid, so callers can tell a missing reading apart from a stored zero.
         /// </summary>
         public int getTestTiming(DALIAddress addr, int DTR)
         {
             lock ((this.daliController))
             {
                 AccessReply rep = daliController.direct102DeviceTypeCommand(1, (byte)(addr.toCommandShortAddress() | 0x01),
-                    (byte)DALIOpCodes.DALI202Emergency_QueryTestTiming);
+                    (byte)DALIOpCodes.DALI202Emergency_QueryTestTiming, (byte)DTR);
                 return rep.isReplyValid(0) ? rep.GetReplyData(0) : 255;
 
             }
