@@ -588,12 +588,12 @@ namespace mivanor.jalrevo.standin
         }
     }
 
-    /// <summary>A DALI-103 input device with its instances.</summary>
+    /// <summary>A DALI-103 input device with its instances and an application controller, off until enabled.</summary>
     public class DaliInputDevice : DaliDevice
     {
         public uint Groups;
         public int OperatingMode;
-        public bool Quiescent, PowerCycleNotification;
+        public bool Quiescent, PowerCycleNotification, ApplicationActive;
         public readonly List<DaliInstance> Instances = new List<DaliInstance>();
         private readonly DaliChannel channel;
         private byte[] latch = new byte[0];
@@ -710,6 +710,8 @@ namespace mivanor.jalrevo.standin
                 case 0x11: if (DTR0 == 0) foreach (int k in banks.Keys.ToList()) resetBank(k); else resetBank(DTR0); break;
                 case 0x14: if (DTR0 < 64 || DTR0 == 0xFF) ShortAddress = DTR0; break;
                 case 0x15: writeEnabled = true; break;
+                case 0x16: ApplicationActive = true; break;
+                case 0x17: ApplicationActive = false; break;
                 case 0x18: if (DTR0 == 0) OperatingMode = 0; break;
                 case 0x19: Groups |= (uint)g16; break;
                 case 0x1A: Groups |= (uint)g16 << 16; break;
@@ -719,7 +721,7 @@ namespace mivanor.jalrevo.standin
                 case 0x1E: Quiescent = false; break;
                 case 0x1F: PowerCycleNotification = true; break;
                 case 0x20: PowerCycleNotification = false; break;
-                case 0x30: return (Quiescent ? 2 : 0) | (ShortAddress == MASK ? 4 : 0) | (powerCycleSeen ? 0x20 : 0) | (atReset ? 0x40 : 0);
+                case 0x30: return (Quiescent ? 2 : 0) | (ShortAddress == MASK ? 4 : 0) | (ApplicationActive ? 8 : 0) | (powerCycleSeen ? 0x20 : 0) | (atReset ? 0x40 : 0);
                 case 0x31: case 0x32: return -1;
                 case 0x33: return ShortAddress == MASK ? YES : -1;
                 case 0x34: return 8;
@@ -731,7 +733,7 @@ namespace mivanor.jalrevo.standin
                 case 0x3A: return (int)(RandomAddress >> 8) & 0xFF;
                 case 0x3B: return (int)RandomAddress & 0xFF;
                 case 0x3C: return readMemory();
-                case 0x3D: return -1;
+                case 0x3D: return ApplicationActive ? YES : -1;
                 case 0x3E: return OperatingMode;
                 case 0x3F: return -1;
                 case 0x40: return Quiescent ? YES : -1;
@@ -740,7 +742,7 @@ namespace mivanor.jalrevo.standin
                 case 0x43: return (int)(Groups >> 16) & 0xFF;
                 case 0x44: return (int)(Groups >> 24);
                 case 0x45: return PowerCycleNotification ? YES : -1;
-                case 0x46: return Instances.Count > 0 ? 2 : 0;
+                case 0x46: return 1 | (Instances.Count > 0 ? 2 : 0);
                 case 0x47: return 8;
                 case 0x48: return atReset ? YES : -1;
                 case 0x49: return -1;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator.daliforms.control103;
 using mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst;
+using mivanor.jalrevo.configurator.gateways;
 using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
@@ -178,6 +179,21 @@ namespace mivanor.jalrevo.tests
             // The product has no page for its occupancy instance: the tab goes.
             page.setAccessDevice(gateway, downloadedInstance(page, 1, 1));
             Assert.DoesNotContain(tab, find<TabControl>(page, "tabControl1").TabPages.Cast<TabPage>());
+        }
+
+        [Fact]
+        public void ChannelAppControllerSwitchIsShownOnTheDevicePageAfterAReload()
+        {
+            DALI103Controls page = show(new DALI103Controls());
+            foreach (bool on in new[] { true, false })
+            {
+                // The channel page's Enable or Disable App Ctrl., then its Load All Status.
+                DaemonBackAccessManager.startProcessWaitForm(on ? (ProcessingMessage.ProcessHandler)ChannelMultiAccess.InputEnableApplicationController
+                    : ChannelMultiAccess.InputDisableApplicationController, null, gateway, gateway.Channels[0]);
+                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllStatus, null, gateway, gateway.Channels[0]);
+                page.setAccessDevice(gateway, gateway.Channels[0].Cache.Inputs[3]);
+                Assert.Equal(on, find<CheckBox>(page, "dlsAppOn").Checked);
+            }
         }
 
         [Fact]
