@@ -1,8 +1,9 @@
 // Stand-in gateway (a device we do not have): the simulated DALI buses. Each channel holds
-// DALI-102 control gear (LED, one kind with DT8 colour) and DALI-103 input devices with instances.
+// DALI-102 control gear (LED, emergency, 1-10 V converter or DT8 colour, each with the DALI-252/253
+// energy banks) and DALI-103 input devices with instances and an application controller.
 // Forward frames go to every device on the channel; a device answers from its own state per
-// IEC 62386-102/103/209 and commands change that state; the gear also take a firmware transfer
-// (IEC 62386-105). Several different answers collide.
+// IEC 62386-102/103/202/206/207/209 and commands change that state; the gear also take a firmware
+// transfer (IEC 62386-105). Several different answers collide.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,7 +70,7 @@ namespace mivanor.jalrevo.standin
         /// <summary>Light falling on this channel's sensors, from the gear's arc power levels.</summary>
         public int lux()
         {
-            return (int)Gears.Sum(g => g.Actual == 0 ? 0 : 5 * Math.Pow(10, (g.Actual - 1) * 3.0 / 253));
+            return (int)Gears.Sum(g => 5000 * g.Output);
         }
     }
 
@@ -167,7 +168,10 @@ namespace mivanor.jalrevo.standin
         }
     }
 
-    /// <summary>A DALI-102 control gear: LED (device type 6) or colour (device type 8).</summary>
+    /// <summary>
+    /// A DALI-102 control gear: emergency (device type 1), 1-10 V converter (5), LED (6) or colour
+    /// (8), drawing 40 W at full output from the mains.
+    /// </summary>
     public class DaliGear : DaliDevice
     {
         public readonly int DeviceType;
@@ -179,6 +183,18 @@ namespace mivanor.jalrevo.standin
         private bool limitError;
         private int enabledType = -1;
         public readonly DaliColour Colour;
+        public readonly DaliEmergency Emergency;
+        /// <summary>Dimming curve of DT5 and DT6 (0 logarithmic, 1 linear), DT6 fast fade time, DT5 output range and pull-up.</summary>
+        public int DimmingCurve, FastFadeTime;
+        public bool ZeroToTenVolt, PullUp;
+        private DateTime referenceUntil;
+        private const int MinFastFadeTime = 4;
+        private const double RatedPower = 40, PowerFactor = 0.95, Efficiency = 0.9;
+        // Metered since start: input energy (Wh), lamp on time (s) and lamp starts, up to the time metered.
+        private double inputWh, lampSeconds;
+        private int lampStarts;
+        private DateTime metered = DateTime.Now;
+        private readonly DateTime powered = DateTime.Now;
 
         public DaliGear(int shortAddress, int deviceType, int seed) : base(seed)
         {
@@ -186,9 +202,58 @@ namespace mivanor.jalrevo.standin
             DeviceType = deviceType;
             PhysicalMinimum = MinLevel = deviceType == 8 ? 85 : 1;
             if (deviceType == 8) Colour = new DaliColour();
+            if (deviceType == 1) Emergency = new DaliEmergency();
             banks[1] = Enumerable.Repeat(0xFF, 0x78).ToArray();
             banks[1][0] = 0x77;
+            foreach (int n in new[] { 202, 203, 204, 205, 206 })
+            {
+                banks[n] = new int[n < 205 ? 16 : n == 205 ? 29 : 33];
+                banks[n][0] = banks[n].Length - 1;
+                banks[n][3] = 1;
+                latch(n);
+            }
             buildBank0(new byte[] { 0x04, 0x01, 0x23, 0x45, 0x67, (byte)(0x80 + deviceType) }, true);
+        }
+
+        /// <summary>Share of full output at the actual level, on the dimming curve.</summary>
+        public double Output => Actual == 0 ? 0 : DimmingCurve == 1 ? Actual / 254.0 : Math.Pow(10, (Actual - 1) * 3.0 / 253 - 3);
+
+        /// <summary>Adds the energy and lamp time since the last call, at the output held since then.</summary>
+        private void meter()
+        {
+            double s = (DateTime.Now - metered).TotalSeconds;
+            inputWh += RatedPower * Output * s / 3600;
+            if (Actual > 0) lampSeconds += s;
+            metered = DateTime.Now;
+        }
+
+        /// <summary>
+        /// Latches energy bank n with what is metered now, in the layout EMSLocalManager reads:
+        /// 202 input active energy (Wh, scale at 4) and power (W, scale at 11), 203 the same
+        /// apparent, 204 on the load side; 205 the control gear (operating time, starts, supply
+        /// voltage, frequency, power factor, temperature, load) and 206 the light source (starts,
+        /// on time, voltage, current, temperature), per DALI-253.
+        /// </summary>
+        private void latch(int n)
+        {
+            meter();
+            int[] b = banks[n];
+            double input = RatedPower * Output;
+            Action<int, long, int> put = (at, v, size) => { for (int i = 0; i < size; i++) b[at + i] = (int)(v >> (8 * (size - 1 - i))) & 0xFF; };
+            Action<double, double> energy = (wh, w) => { b[4] = 0xFD; put(5, (long)(wh * 1000), 6); b[11] = 0xFF; put(12, (long)(w * 10), 4); };
+            if (n == 202) energy(inputWh, input);
+            if (n == 203) energy(inputWh / PowerFactor, input / PowerFactor);
+            if (n == 204) energy(inputWh * Efficiency, input * Efficiency);
+            if (n == 205)
+            {
+                put(4, (long)(DateTime.Now - powered).TotalSeconds, 4); put(8, 1, 3); put(11, 2300, 2);
+                b[13] = 50; b[14] = (int)Math.Round(PowerFactor * 100); b[27] = 60 + 30 + (int)(20 * Output); b[28] = (int)Math.Round(100 * Output);
+            }
+            if (n == 206)
+            {
+                put(4, lampStarts, 3); put(7, lampStarts, 3); put(10, (long)lampSeconds, 4); put(14, (long)lampSeconds, 4);
+                put(18, Actual > 0 ? 360 : 0, 2); put(20, (long)(input * Efficiency / 36 * 1000), 2); b[32] = 60 + 25 + (int)(30 * Output);
+            }
         }
 
         private bool addressed(byte a)
@@ -202,6 +267,7 @@ namespace mivanor.jalrevo.standin
         /// <summary>One 16-bit forward frame; the answer, or -1.</summary>
         public int handle(byte a, byte b, bool twice)
         {
+            meter();
             int dt = enabledType;
             enabledType = -1;
             if ((a & 0xE1) == 0xA1 || (a & 0xE1) == 0xC1) return special(a, b, twice);
@@ -235,8 +301,12 @@ namespace mivanor.jalrevo.standin
                 case 0xC1: enabledType = b; break;
                 case 0xC3: DTR1 = b; break;
                 case 0xC5: DTR2 = b; break;
-                case 0xC7: return writeMemory(b);
-                case 0xC9: writeMemory(b); break;
+                case 0xC7:
+                case 0xC9:
+                    // 0xAA written to location 2 of an energy bank latches it.
+                    int bank = DTR1, at = DTR0, w = writeMemory(b);
+                    if (w == 0xAA && at == 2 && bank >= 202 && bank <= 206) latch(bank);
+                    return a == 0xC7 ? w : -1;
             }
             return -1;
         }
@@ -245,6 +315,7 @@ namespace mivanor.jalrevo.standin
         private void setLevel(int level, bool clearsPowerCycle)
         {
             if (clearsPowerCycle) powerCycleSeen = false;
+            if (Actual == 0 && level != 0) lampStarts++;
             limitError = level != 0 && (level < MinLevel || level > MaxLevel);
             Actual = level == 0 ? 0 : Math.Max(MinLevel, Math.Min(MaxLevel, level));
             if (Actual > 0) LastActive = Actual;
@@ -253,6 +324,7 @@ namespace mivanor.jalrevo.standin
 
         public void busPower(bool on)
         {
+            meter();
             int level = on ? PowerOnLevel : SystemFailureLevel;
             if (level != MASK) setLevel(level, false);
             if (on) powerCycleSeen = true;
@@ -300,7 +372,9 @@ namespace mivanor.jalrevo.standin
             {
                 if (dt != DeviceType) return -1;
                 if (b == 0xFF) return 8;
-                return Colour != null ? Colour.command(this, b, twice) : led(b);
+                if (DeviceType == 1) return Emergency.command(this, b, twice);
+                if (DeviceType == 5) return converter(b, twice);
+                return Colour != null ? Colour.command(this, b, twice) : led(b, twice);
             }
             switch (b)
             {
@@ -423,19 +497,56 @@ namespace mivanor.jalrevo.standin
             return h != null && fwBlocks.TryGetValue(n, out b) && (n == 0 || (n < (h[14] << 16 | h[15] << 8 | h[16]) && b.Count > 0));
         }
 
-        /// <summary>Device type 6 (IEC 62386-207) queries: a plain LED gear without failures.</summary>
-        private int led(byte b)
+        /// <summary>
+        /// Device type 6 (IEC 62386-207): an LED module on PWM without failures; its dimming curve,
+        /// fast fade time and a reference measurement of 15 s. Configuration commands count only sent twice.
+        /// </summary>
+        private int led(byte b, bool twice)
         {
+            if (b <= 0xE4 && !twice) return -1;
             switch (b)
             {
+                case 0xE0: referenceUntil = DateTime.Now.AddSeconds(15); break;
+                case 0xE3: if (DTR0 <= 1) DimmingCurve = DTR0; break;
+                case 0xE4: FastFadeTime = DTR0 == 0 ? 0 : Math.Max(MinFastFadeTime, Math.Min(27, (int)DTR0)); break;
                 case 0xED: return 0x02;
-                case 0xEE: return 0;
+                case 0xEE: return DimmingCurve;
                 case 0xEF: return 0x01;
                 case 0xF0: return 0x00;
                 case 0xF1: return 0x00;
-                case 0xFC: return 0x00;
-                case 0xFD: return 0;
-                case 0xFE: return 27;
+                case 0xF9: return DateTime.Now < referenceUntil ? YES : -1;
+                case 0xFC: return 0x01 | (DimmingCurve == 1 ? 0x10 : 0);
+                case 0xFD: return FastFadeTime;
+                case 0xFE: return MinFastFadeTime;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Device type 5 (IEC 62386-206): a 0-10 V or 1-10 V converter with a pull-up and its
+        /// dimming curve; the output level is its voltage, 254 at 10 V. Settings count only sent twice.
+        /// </summary>
+        private int converter(byte b, bool twice)
+        {
+            if (b <= 0xE5 && !twice) return -1;
+            switch (b)
+            {
+                case 0xE0: ZeroToTenVolt = false; break;
+                case 0xE1: ZeroToTenVolt = true; break;
+                case 0xE2: PullUp = true; break;
+                case 0xE3: PullUp = false; break;
+                case 0xE4:
+                    if (DTR0 == 0 || DTR0 == MASK) break;
+                    PhysicalMinimum = DTR0;
+                    MinLevel = Math.Max(MinLevel, PhysicalMinimum);
+                    MaxLevel = Math.Max(MaxLevel, MinLevel);
+                    break;
+                case 0xE5: if (DTR0 <= 1) DimmingCurve = DTR0; break;
+                case 0xEE: return DimmingCurve;
+                case 0xEF: return Actual == 0 ? 0 : (int)Math.Round(25.4 * (ZeroToTenVolt ? 10 * Output : 1 + 9 * Output));
+                case 0xF0: return 0x33;
+                case 0xF1: return 0;
+                case 0xF2: return (ZeroToTenVolt ? 1 : 0) | (PullUp ? 2 : 0) | (DimmingCurve == 1 ? 4 : 0);
             }
             return -1;
         }
@@ -565,6 +676,103 @@ namespace mivanor.jalrevo.standin
                 case 0xFA: return value(g);
                 case 0xFB: return Control;
                 case 0xFC: return g.DTR0 < 3 ? g.DTR0 + 1 : 0;
+            }
+            return -1;
+        }
+    }
+
+    /// <summary>
+    /// Emergency state of a DT1 gear (IEC 62386-202) on mains that never fails: a function test
+    /// runs 10 s; a duration test runs the battery down over the rated duration (90 × 2 min) and
+    /// reports how long it lasted. Test intervals start after the test delay (15 min units) and
+    /// then start their tests; the lamp times count from their last reset.
+    /// </summary>
+    public class DaliEmergency
+    {
+        public int Level = 254, MinLevel = 1, MaxLevel = 254, RatedDuration = 90, ProlongTime, Delay, FunctionInterval = 7, DurationInterval = 52, Timeout = 7;
+        public int DurationResult;
+        public bool FunctionDone, DurationDone;
+        private int running;
+        private DateTime testStart, inhibitUntil, lampSince = DateTime.Now, nextFunction, nextDuration;
+        private double emergencySeconds;
+
+        public DaliEmergency()
+        {
+            nextFunction = DateTime.Now.AddDays(FunctionInterval);
+            nextDuration = DateTime.Now.AddDays(7 * DurationInterval);
+        }
+
+        private double testMinutes => (DateTime.Now - testStart).TotalMinutes;
+
+        /// <summary>Ends a test whose time is up, and starts one whose interval is due.</summary>
+        private void progress()
+        {
+            if (running == 1 && testMinutes >= 10 / 60.0) stop(true);
+            if (running == 2 && testMinutes >= 2 * RatedDuration) stop(true);
+            if (running == 0 && DateTime.Now >= nextFunction) { start(1); nextFunction = DateTime.Now.AddDays(FunctionInterval); }
+            if (running == 0 && DateTime.Now >= nextDuration) { start(2); nextDuration = DateTime.Now.AddDays(7 * DurationInterval); }
+        }
+
+        private void start(int test)
+        {
+            running = test;
+            testStart = DateTime.Now;
+        }
+
+        private void stop(bool done)
+        {
+            emergencySeconds += testMinutes * 60;
+            if (done && running == 1) FunctionDone = true;
+            if (done && running == 2) { DurationDone = true; DurationResult = (int)(testMinutes / 2); }
+            running = 0;
+        }
+
+        /// <summary>15-minute steps to a time, at most 0xFFFF.</summary>
+        private static int steps(DateTime t) => t == DateTime.MaxValue ? 0xFFFF : (int)Math.Min(0xFFFF, Math.Ceiling(Math.Max(0, (t - DateTime.Now).TotalMinutes) / 15));
+
+        public int command(DaliGear g, byte b, bool twice)
+        {
+            if (b >= 0xE9 && b <= 0xEF && !twice) return -1;
+            progress();
+            int battery = running == 2 ? (int)(254 * (1 - testMinutes / (2 * RatedDuration))) : 254;
+            switch (b)
+            {
+                case 0xE1: inhibitUntil = DateTime.Now.AddMinutes(15); break;
+                case 0xE2: inhibitUntil = DateTime.MinValue; break;
+                case 0xE3: if (running == 0) start(1); break;
+                case 0xE4: if (running == 0) start(2); break;
+                case 0xE5: if (running != 0) stop(false); break;
+                case 0xE6: FunctionDone = false; break;
+                case 0xE7: DurationDone = false; break;
+                case 0xE8: lampSince = DateTime.Now; emergencySeconds = 0; break;
+                case 0xE9: Level = Math.Max(MinLevel, Math.Min(MaxLevel, (int)g.DTR0)); break;
+                case 0xEA: Delay = g.DTR0 << 8 | Delay & 0xFF; break;
+                case 0xEB: Delay = Delay & 0xFF00 | g.DTR0; break;
+                case 0xEC:
+                    FunctionInterval = g.DTR0;
+                    nextFunction = FunctionInterval == 0 ? DateTime.MaxValue : DateTime.Now.AddMinutes(15 * Delay);
+                    break;
+                case 0xED:
+                    DurationInterval = Math.Min(97, (int)g.DTR0);
+                    nextDuration = DurationInterval == 0 ? DateTime.MaxValue : DateTime.Now.AddMinutes(15 * Delay);
+                    break;
+                case 0xEF: ProlongTime = g.DTR0; break;
+                case 0xF1: return battery;
+                case 0xF2:
+                    int[] timing = { steps(nextFunction) >> 8, steps(nextFunction) & 0xFF, steps(nextDuration) >> 8, steps(nextDuration) & 0xFF,
+                        FunctionInterval, DurationInterval, Timeout, ProlongTime };
+                    return g.DTR0 < 8 ? timing[g.DTR0] : -1;
+                case 0xF3: return DurationResult;
+                case 0xF4: return (int)Math.Min(255, emergencySeconds / 3600);
+                case 0xF5: return (int)Math.Min(255, (DateTime.Now - lampSince).TotalHours / 4);
+                case 0xF6: return Level;
+                case 0xF7: return MinLevel;
+                case 0xF8: return MaxLevel;
+                case 0xF9: return RatedDuration;
+                case 0xFA: return running == 1 ? 0x10 : running == 2 ? 0x20 : 0x02;
+                case 0xFB: return 0x1B;
+                case 0xFC: return 0;
+                case 0xFD: return (DateTime.Now < inhibitUntil ? 1 : 0) | (FunctionDone ? 2 : 0) | (DurationDone ? 4 : 0) | (battery == 254 ? 8 : 0);
             }
             return -1;
         }

@@ -36,11 +36,14 @@ namespace mivanor.jalrevo.standin
         private readonly List<IDisposable> closers = new List<IDisposable>();
         private readonly List<Socket> streams = new List<Socket>();
         private V3Server v3;
+        /// <summary>Device types of the gear letters in a channel spec; gear without a letter are LED (6).</summary>
+        private static readonly Dictionary<char, int> gearTypes = new Dictionary<char, int> { { 'c', 8 }, { 'e', 1 }, { 'a', 5 } };
 
         /// <summary>
-        /// A channel spec lists devices, comma-separated: G5 LED gear at short address 5, G5c colour
-        /// (DT8) gear, G- gear without short address, I5:134 input device at 5 with instances of
-        /// types 1 (push button), 3 (occupancy) and 4 (light sensor), I-:1 without short address.
+        /// A channel spec lists devices, comma-separated: G5 LED (DT6) gear at short address 5, G5c
+        /// colour (DT8), G5e emergency (DT1) and G5a 1-10 V converter (DT5) gear, G- gear without
+        /// short address, I5:134 input device at 5 with instances of types 1 (push button), 3
+        /// (occupancy) and 4 (light sensor), I-:1 without short address.
         /// A device may name its product, the GTIN in bank 0 (G5@4718008310361), and have more
         /// memory banks: /B:N is bank B of N locations, 0xFF but for its size at 0 and any O=V
         /// that sets location O; G5@4718008310385/3:16:1=10 is gear whose bank 3 of 16 bytes has
@@ -55,12 +58,15 @@ namespace mivanor.jalrevo.standin
                 int s = seed * 1000 + number * 100 + n++;
                 string[] banks = item.Split('/'), product = banks[0].Split('@');
                 string[] parts = product[0].Substring(1).Split(':');
-                string a = parts[0].TrimEnd('c', 'C');
+                string a = parts[0];
+                int type;
+                if (gearTypes.TryGetValue(char.ToLower(a.Last()), out type)) a = a.Substring(0, a.Length - 1);
+                else type = 6;
                 int address = a == "-" ? DaliDevice.MASK : int.Parse(a);
                 if (address != DaliDevice.MASK && (address < 0 || address > 63)) throw new ArgumentException("short address out of range: " + item);
                 DaliDevice d;
                 if (char.ToUpper(item[0]) == 'G')
-                    c.Gears.Add((DaliGear)(d = new DaliGear(address, parts[0].EndsWith("c", StringComparison.OrdinalIgnoreCase) ? 8 : 6, s)));
+                    c.Gears.Add((DaliGear)(d = new DaliGear(address, type, s)));
                 else if (char.ToUpper(item[0]) == 'I')
                     c.Inputs.Add((DaliInputDevice)(d = new DaliInputDevice(c, address, (parts.Length > 1 ? parts[1] : "1").Select(t => t - '0'), s)));
                 else throw new ArgumentException("unknown device: " + item);

@@ -20,8 +20,9 @@ namespace mivanor.jalrevo.tests
 {
     /// <summary>
     /// The DALI-102 luminaire pages and the bus monitor, opened from the gateway tree of a V4 IP
-    /// gateway whose one channel holds LED gear at 0 and 1 and colour (DT8) gear at 2; gear 0 is a
-    /// dry-switch driver by its GTIN, with its settings in bank 3.
+    /// gateway whose channel A holds LED gear at 0 and 1 and colour (DT8) gear at 2; gear 0 is a
+    /// dry-switch driver by its GTIN, with its settings in bank 3. Channel B holds emergency (DT1)
+    /// gear at 0 and a 1-10 V converter (DT5) at 1.
     /// </summary>
     public class LuminairePagesTests : IDisposable
     {
@@ -34,8 +35,8 @@ namespace mivanor.jalrevo.tests
         public LuminairePagesTests()
         {
             TestHome.Ensure();
-            host = new StandInGatewayHost("G0@4718008310385/3:16:1=10:5=1:6=44,G1,G2c");
-            gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
+            host = new StandInGatewayHost("G0@4718008310385/3:16:1=10:5=1:6=44,G1,G2c", "G0e,G1a");
+            gateway = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 2);
             gateway.AccessLayer.setOnline();
             Assert.True(gateway.testConnection(1000) == TestConnectionResult.PASSED || gateway.signIn("", host.Gateway.Password));
             cnf.addOneGateway(gateway);
@@ -179,6 +180,37 @@ namespace mivanor.jalrevo.tests
             // 3000 K is 333 mirek.
             Assert.Equal(333, gear(2).DT8Color.CurrentColorTemperature);
             Assert.True(Ui.waitFor(() => chnl.CtrlColor.getCurrentColorTemperature(gear(2).ShortAddress) == 333));
+        }
+
+        [Fact]
+        public void DeviceTypePagesWriteAValueThatTheirDownloadReadsBack()
+        {
+            DALI102Gear led = gear(1), emergency = gateway.Channels[1].Cache.Gears[0], converter = gateway.Channels[1].Cache.Gears[1];
+            Func<DALI102Gear, Control> opened = g => { Control p = open(g); click(child<DALI102GearBasic>(p), "btnDWN"); return p; };
+
+            // LED: the fast fade time picked goes to the gear at once.
+            DALI207LED_V20 dt6 = child<DALI207LED_V20>(opened(led));
+            child<ComboBox>(dt6, "ledFastTime").SelectedIndex = 10;
+            Assert.True(Ui.waitFor(() => chnl.CtrlLED.getFastFadeTime(led.ShortAddress) == 10));
+            led.DT6LED.LEDFastFadingTime = 0;
+            click(dt6, "btnDWN");
+            Assert.Equal(10, child<ComboBox>(dt6, "ledFastTime").SelectedIndex);
+
+            // Emergency: the emergency level typed.
+            DALI202Emergency dt1 = child<DALI202Emergency>(opened(emergency));
+            child<TextBox>(dt1, "dt1EmLv").Text = "100";
+            Assert.True(Ui.waitFor(() => gateway.Channels[1].CtrlEmergency.getEmergencyLevel(emergency.ShortAddress) == 100));
+            emergency.DT1Emergency.EmergencyLevel = 0;
+            click(dt1, "btnDWN");
+            Assert.Equal("100", child<TextBox>(dt1, "dt1EmLv").Text);
+
+            // Converter: the pull-up ticked.
+            var dt5 = child<configurator.daliforms.gear102.DALI206Analog>(opened(converter));
+            child<CheckBox>(dt5, "anaSPull").Checked = true;
+            Assert.True(Ui.waitFor(() => gateway.Channels[1].CtrlAnalog.getConverterStatus(converter.ShortAddress).PullUpTurnOn));
+            converter.DT5Analog.AnalogStatus.PullUpTurnOn = false;
+            click(dt5, "btnDWN");
+            Assert.True(child<CheckBox>(dt5, "anaSPull").Checked);
         }
 
         [Fact]

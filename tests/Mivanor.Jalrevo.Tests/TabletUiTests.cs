@@ -10,6 +10,7 @@ using mivanor.jalrevo.configurator;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.config;
+using mivanor.jalrevo.dali.ems;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.uipages.daemons;
 using mivanor.jalrevo.uipages.daemons.routinecodes;
@@ -238,6 +239,34 @@ namespace mivanor.jalrevo.tests
 
             Assert.Single(details.Items);
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd") + " 09:00 1234.00WH", details.Items[0].SubItems[10].Text);
+        }
+
+        [Fact]
+        public void EnergyReadByTheEmsManagerGrowsWhileTheGearIsOnOnly()
+        {
+            // The EMS daemon's manager on the channel of a metered gear, whose banks the daemon
+            // clears at start: it latches, then reads the banks.
+            EMSLocalManager ems = new EMSLocalManager { EMSSleepTime = 0 };
+            DALIChannelControl ch = gateway.Channels[0];
+            ems.UsedEMSChannels.Add(ch);
+            EMSDaemon.initAllEMSBanks(gear(0));
+            Func<double> energy = () =>
+            {
+                Assert.True(ems.latchAllLuminaireEMSBanks());
+                ems.readOneGearAllBanks(ch, gear(0), DateTime.Now);
+                return gear(0).EMSData.getInputActiveAccumatedEnergy(-1);
+            };
+            Assert.True(ch.CtrlGear.dimDirectly(gear(0).ShortAddress, 254));
+            double on = energy();
+            System.Threading.Thread.Sleep(300);
+            Assert.True(energy() > on);
+            Assert.True(gear(0).EMSData.getInputActivePower() > 0);
+
+            Assert.True(ch.CtrlGear.turnOff(gear(0).ShortAddress));
+            double off = energy();
+            System.Threading.Thread.Sleep(300);
+            Assert.Equal(off, energy());
+            Assert.Equal(0, gear(0).EMSData.getInputActivePower(-1));
         }
 
         [Fact]
