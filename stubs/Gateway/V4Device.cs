@@ -53,6 +53,8 @@ namespace mivanor.jalrevo.standin
         private readonly bool[] running = new bool[MaxThreads];
         public readonly NandFlash ExternalFlash = new NandFlash();
         private readonly List<V4Session> sessions = new List<V4Session>();
+        /// <summary>The most bus events a session is sent for one pause in its requests.</summary>
+        public const int EventQueue = 64;
         /// <summary>Bus events of the request being processed (null between requests).</summary>
         private List<byte[]> caused;
         /// <summary>Asked to close every connection after a reboot frame was answered.</summary>
@@ -142,7 +144,9 @@ namespace mivanor.jalrevo.standin
         /// The replies to one request frame (several for a whole memory bank, none when refused).
         /// The bus events the request caused go to the other open sessions at once and to its own
         /// session once that has sent no request for 20 ms: the access layers read replies and
-        /// events from one stream and wait 20 ms on each frame that is not their reply.
+        /// events from one stream and wait 20 ms on each frame that is not their reply. A session
+        /// is sent at most the last EventQueue of them, as a gateway's event queue overflows on
+        /// the frames of a whole memory bank (the access layers keep 1024 frames unread at most).
         /// </summary>
         public List<byte[]> process(byte[] f, V4Session s)
         {
@@ -151,10 +155,15 @@ namespace mivanor.jalrevo.standin
                 lock (sessions) caused = new List<byte[]>();
                 List<byte[]> replies = processFrame(f, s), events;
                 lock (sessions) { events = caused; caused = null; }
-                foreach (byte[] ev in events) push(ev, s);
+                foreach (byte[] ev in events.Skip(events.Count - EventQueue)) push(ev, s);
                 if (!open(s)) return replies;
                 int request;
-                lock (s.Held) { s.Held.AddRange(events); request = ++s.Requests; }
+                lock (s.Held)
+                {
+                    s.Held.AddRange(events);
+                    s.Held.RemoveRange(0, Math.Max(0, s.Held.Count - EventQueue));
+                    request = ++s.Requests;
+                }
                 Task.Delay(20).ContinueWith(t =>
                 {
                     byte[][] due;

@@ -500,15 +500,14 @@ namespace mivanor.jalrevo.tests
             // The same module; the device page's Upload All Advance binds each instance's page before it uploads.
             using (StandInGatewayHost host = new StandInGatewayHost("I1:11@4718008310279/4:80:1=16/5:80:1=16"))
             using (Dialogs dialogs = new Dialogs())
-            using (Form window = new Form())
+            using (Tree t = new Tree(connectIP(host)))
             {
-                MivanorGateway gw = connectIP(host);
+                MivanorGateway gw = t.Lister.Configs.Gateways[0];
                 DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllAndMemory, null, gw, gw.Channels[0]);
                 dali.objs.DALI103Inputs cached = gw.Channels[0].Cache.Inputs[1];
                 cached.Banks[5].Memory[20] = 42;
                 configurator.daliforms.control103.DALI103Controls page = new configurator.daliforms.control103.DALI103Controls { Dock = DockStyle.Fill };
-                window.Controls.Add(page);
-                window.Show();
+                t.Lister.mainContainer.Panel2.Controls.Add(page);
                 page.setAccessDevice(gw, cached);
                 call(page.Controls.Find("ignoreDalI103DeviceBasic", true).Single(), "button1_Click_1", null, EventArgs.Empty);
                 Assert.Equal(42, gw.Channels[0].CtrlInput.readWholeBank(cached.ShortAddress, 5)[20]);
