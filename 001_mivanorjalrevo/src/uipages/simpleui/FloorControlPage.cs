@@ -1122,6 +1122,8 @@ namespace mivanor.jalrevo.uipages.simpleui
 
 		private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
 		{
+			// Until a floor plan is drawn its area is empty and no point maps onto it.
+			if (this.AreaWidth == 0 || this.AreaHeight == 0) return;
 			int ox = e.X - this.PictureXOff;
 			int oy = e.Y - this.PictureYOff;
 
