@@ -133,13 +133,13 @@ namespace mivanor.jalrevo.tests
             using (StandInGatewayHost host = new StandInGatewayHost())
             {
                 MivanorGateway gw = connectIP(host);
-                // As the channel page's Load All Status buttons do.
-                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.GearLoadAllStatus, null, gw, gw.Channels[0]);
-                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllStatus, null, gw, gw.Channels[0]);
                 try
                 {
                     using (Tree t = new Tree(gw))
                     {
+                        // As the channel page's Load All Status buttons do.
+                        DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.GearLoadAllStatus, null, gw, gw.Channels[0]);
+                        DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllStatus, null, gw, gw.Channels[0]);
                         TreeNode root = t.Nodes.Nodes[0];
                         Assert.Contains(host.Gateway.Name, root.Text);
                         Assert.Equal(64, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlLuminaire).Nodes.Count);
@@ -478,19 +478,19 @@ namespace mivanor.jalrevo.tests
             using (Dialogs dialogs = new Dialogs())
             {
                 MivanorGateway gw = connectIP(host);
-                DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllAndMemory, null, gw, gw.Channels[0]);
-                dali.objs.DALI103Inputs cached = gw.Channels[0].Cache.Inputs[1];
-                Assert.Equal(2, cached.Instances.Count);
-                cached.Instances[1].Group1 = 5;
-                cached.Banks[5].Memory[20] = 42;
                 using (Tree t = new Tree(gw))
                 {
+                    DaemonBackAccessManager.startProcessWaitForm(ChannelMultiAccess.InputLoadAllAndMemory, null, gw, gw.Channels[0]);
+                    dali.objs.DALI103Inputs cached = gw.Channels[0].Cache.Inputs[1];
+                    Assert.Equal(2, cached.Instances.Count);
+                    cached.Instances[1].Group1 = 5;
+                    cached.Banks[5].Memory[20] = 42;
                     t.Nodes.SelectedNode = t.Nodes.Nodes[0];
                     DALIChannelOptions page = t.Lister.mainContainer.Panel2.Controls.OfType<DALIChannelOptions>().Single();
                     call(page, "button1_Click_1", null, EventArgs.Empty);
+                    Assert.Equal(5, host.Gateway.Channels[0].Inputs.Single(i => i.ShortAddress == 1).Instances[1].Group1);
+                    Assert.Equal(42, gw.Channels[0].CtrlInput.readWholeBank(cached.ShortAddress, 5)[20]);
                 }
-                Assert.Equal(5, host.Gateway.Channels[0].Inputs.Single(i => i.ShortAddress == 1).Instances[1].Group1);
-                Assert.Equal(42, gw.Channels[0].CtrlInput.readWholeBank(cached.ShortAddress, 5)[20]);
             }
         }
 
