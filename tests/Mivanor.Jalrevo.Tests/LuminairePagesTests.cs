@@ -216,6 +216,10 @@ namespace mivanor.jalrevo.tests
             emergency.DT1Emergency.EmergencyLevel = 0;
             click(dt1, "btnDWN");
             Assert.Equal("100", child<TextBox>(dt1, "dt1EmLv").Text);
+            // Inhibit shows in the status box of that name after a Download.
+            click(dt1, "button3");
+            click(dt1, "btnDWN");
+            Assert.True(child<CheckBox>(dt1, "dt1ST0").Checked);
 
             // Converter: the pull-up ticked.
             var dt5 = child<configurator.daliforms.gear102.DALI206Analog>(opened(converter));

@@ -84,7 +84,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
                 if (actDevice == null) return;  // exception handle
 
                 // Status tab
-                dt1ST0.Checked = actDevice.DT1Emergency.Status.IdentificationActive;
+                dt1ST0.Checked = actDevice.DT1Emergency.Status.InhibitMode;
                 dt1ST1.Checked = actDevice.DT1Emergency.Status.FunctionTestPassed;
                 dt1ST2.Checked = actDevice.DT1Emergency.Status.DurationTestPassed;
                 dt1ST3.Checked = actDevice.DT1Emergency.Status.BatteryFullyCharged;
