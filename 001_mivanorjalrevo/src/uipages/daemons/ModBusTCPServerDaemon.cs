@@ -967,6 +967,7 @@ namespace mivanor.jalrevo.uipages.daemons
                 if (addre == 4)
                 {
                     ConfigurationFile.EnergyManagerParameters.Active = (data == 1);
+                    ConfigurationFile.EnergyManagerParameters.ParameterRenewed = true;
                 }
 
                 if (addre >= 64 && addre <= 67)

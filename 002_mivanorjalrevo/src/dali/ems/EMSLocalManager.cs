@@ -224,7 +224,9 @@ namespace mivanor.jalrevo.dali.ems
             }
             Thread.Sleep(EMSSleepTime);
 
-            gr.Banks[202].DataIsValid = loadGear202(chnl, gr, ttme);
+            // loadGear202 pads the bank list, so it runs before Banks[202] is indexed.
+            bool bank202Valid = loadGear202(chnl, gr, ttme);
+            gr.Banks[202].DataIsValid = bank202Valid;
             if (EMSEnabled == false)
             {
                 return;

@@ -1208,7 +1208,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             this.button11.Name = "button11";
             this.button11.Size = new System.Drawing.Size(236, 32);
             this.button11.TabIndex = 23;
-            this.button11.Text = "Start Duration Test";
+            this.button11.Text = "Reset Duration Test Flag";
             this.button11.UseVisualStyleBackColor = true;
             this.button11.Click += new System.EventHandler(this.button11_Click);
             // 

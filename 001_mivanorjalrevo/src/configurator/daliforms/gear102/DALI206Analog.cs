@@ -108,6 +108,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             {
                anaPMinLv.SelectedIndex = value;
             }
+            textBox1.Text = actDevice.DT5Analog.OutputLevel.ToString();
             // A null part means it has not been read yet, so its boxes are shown unchecked instead
             // of keeping the previous device's values.
             if (actDevice.DT5Analog.FaultState != null)

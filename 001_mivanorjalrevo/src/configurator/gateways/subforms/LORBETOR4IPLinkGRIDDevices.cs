@@ -45,6 +45,7 @@ namespace mivanor.jalrevo.configurator.gateways.subforms {
         /// LinkedG is padded to this length, and the channel bounds checks below use LinkedG.Count.
         /// </summary>
         private static int MAXDALI_CHANNELS = 4;
+        private uint foundMaxChannel;
 
         public List<MivanorGateway> FoundGateways = new List<MivanorGateway>();
         public List<MivanorGateway> LinkedG = new List<MivanorGateway>();
@@ -68,7 +69,8 @@ namespace mivanor.jalrevo.configurator.gateways.subforms {
             this.grGrp.Text = gw.Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey.ToString();
 
             // Forced to 4 so showListView draws every slot. Apply overwrites it with the real
-            // count before sending.
+            // count before sending; Cancel puts back the count found here.
+            foundMaxChannel = gateway.Cache.DeviceInformation.LORBETOR4Extend.GRIDMaxChannel;
             gateway.Cache.DeviceInformation.LORBETOR4Extend.GRIDMaxChannel = 4;
 
             // Null marks an empty channel; the list must have exactly one entry per channel so an
@@ -289,11 +291,11 @@ namespace mivanor.jalrevo.configurator.gateways.subforms {
                 }
             }
 
-            // Cancel only closes the form; nothing touched here is written to a device.
             this.Close();
         }
 
         private void button2_Click(object sender, EventArgs e) {
+            gateway.Cache.DeviceInformation.LORBETOR4Extend.GRIDMaxChannel = foundMaxChannel;
             this.Close();
         }
 
