@@ -354,6 +354,10 @@ namespace mivanor.jalrevo.tests
                     }
                     Assert.Equal(new uint[] { 77, 77 }, new[] { host.Gateway.Device.GridGroupKey, second.Device.GridGroupKey });
                     Assert.Equal(new[] { 0, 1 }, new[] { host.Gateway.Device.GridChannelId, second.Device.GridChannelId });
+                    // Cancel puts back the channel count the dialog found (it forces 4 while open).
+                    using (configurator.gateways.subforms.LORBETOR4IPLinkGRIDDevices f = new configurator.gateways.subforms.LORBETOR4IPLinkGRIDDevices(gw))
+                        call(f, "button2_Click", null, EventArgs.Empty);
+                    Assert.Equal(2u, gw.Cache.DeviceInformation.LORBETOR4Extend.GRIDMaxChannel);
                     gw.closeConnection();
                 }
                 finally
