@@ -228,6 +228,8 @@ namespace mivanor.jalrevo.tests
             converter.DT5Analog.AnalogStatus.PullUpTurnOn = false;
             click(dt5, "btnDWN");
             Assert.True(child<CheckBox>(dt5, "anaSPull").Checked);
+            // Output Voltage shows the output level read in volts: 10.0 at full output (254).
+            Assert.Equal("10.0", child<TextBox>(dt5, "textBox1").Text);
         }
 
         [Fact]

@@ -108,7 +108,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
             {
                anaPMinLv.SelectedIndex = value;
             }
-            textBox1.Text = actDevice.DT5Analog.OutputLevel.ToString();
+            // The output level runs 0-254 for 0-10 V; the box is followed by its "V" label.
+            textBox1.Text = (actDevice.DT5Analog.OutputLevel * 10d / 254).ToString("0.0");
             // A null part means it has not been read yet, so its boxes are shown unchecked instead
             // of keeping the previous device's values.
             if (actDevice.DT5Analog.FaultState != null)
