@@ -249,12 +249,11 @@ namespace mivanor.jalrevo.tests
         [Fact]
         public void EnergyReadByTheEmsManagerGrowsWhileTheGearIsOnOnly()
         {
-            // The EMS daemon's manager on the channel of a metered gear, whose banks the daemon
-            // clears at start: it latches, then reads the banks.
+            // The EMS daemon's manager on the channel of a metered gear whose bank list nothing
+            // has padded yet, as the floor page's pass hands it in: it latches, then reads the banks.
             EMSLocalManager ems = new EMSLocalManager { EMSSleepTime = 0 };
             DALIChannelControl ch = gateway.Channels[0];
             ems.UsedEMSChannels.Add(ch);
-            EMSDaemon.initAllEMSBanks(gear(0));
             Func<double> energy = () =>
             {
                 Assert.True(ems.latchAllLuminaireEMSBanks());
