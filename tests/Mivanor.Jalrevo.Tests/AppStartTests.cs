@@ -67,7 +67,7 @@ namespace mivanor.jalrevo.tests
             MainControlBoard w = WaitForWindow(previous);
             w.BeginInvoke(new Action(() => MenuItem(w, "msOP31").PerformClick()));
             SimpleUIMainProgram tablet = null;
-            AnswerYesUntil(() => (tablet = OpenForms().OfType<SimpleUIMainProgram>().FirstOrDefault()) != null);
+            AnswerYesUntil(() => (tablet = Ui.openForms().OfType<SimpleUIMainProgram>().FirstOrDefault()) != null);
             Assert.NotNull(tablet);
             // The loading page hands over to the next page from its own thread before the tablet UI closes.
             for (int i = 0; i < 300 && (bool)tablet.Invoke(new Func<bool>(() => tablet.Controls[0] is StartLoadingPage)); i++)
@@ -110,25 +110,13 @@ namespace mivanor.jalrevo.tests
             return (ToolStripMenuItem)w.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(w);
         }
 
-        private static Form[] OpenForms()
-        {
-            try
-            {
-                return Application.OpenForms.Cast<Form>().ToArray();
-            }
-            catch (InvalidOperationException)
-            {
-                return new Form[0];
-            }
-        }
-
         // Closing asks "Are you sure to close this tool?"; the test answers Yes.
         private static void AnswerYesUntil(Func<bool> done)
         {
             for (int i = 0; i < 600 && !done(); i++)
             {
                 Thread.Sleep(100);
-                Form box = OpenForms().FirstOrDefault(f => f.Modal && f.Visible);
+                Form box = Ui.openForms().FirstOrDefault(f => f.Modal && f.Visible);
                 Button yes = box?.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
                 if (yes != null)
                 {

@@ -40,7 +40,7 @@ namespace mivanor.jalrevo.tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (Form f in Ui.openForms())
                     {
                         if (f.GetType().FullName.Contains("MessageBox"))
                         {

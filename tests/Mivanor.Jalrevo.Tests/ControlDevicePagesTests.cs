@@ -176,7 +176,7 @@ namespace mivanor.jalrevo.tests
             find<TextBox>(dimmer, "InstAGMax").Text = "200";
             find<TabControl>(page, "tabControl1").SelectedTab = tab;
             Timer yes = new Timer { Interval = 100 };
-            yes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")?.PerformClick();
+            yes.Tick += (s, e) => Ui.openForms().Where(f => f.Modal).SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")?.PerformClick();
             yes.Start();
             find<Button>(dimmer, "btnUPL").PerformClick();
             yes.Dispose();

@@ -108,9 +108,9 @@ namespace mivanor.jalrevo.tests
         private static void closeMessageBox(string title)
         {
             Form box = null;
-            Assert.True(Ui.waitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == title)) != null && box.Visible));
+            Assert.True(Ui.waitFor(() => (box = Ui.openForms().FirstOrDefault(f => f.Text == title)) != null && box.Visible));
             box.BeginInvoke(new Action(box.Close));
-            Assert.True(Ui.waitFor(() => !Application.OpenForms.Cast<Form>().Contains(box)));
+            Assert.True(Ui.waitFor(() => !Ui.openForms().Contains(box)));
         }
 
         [Fact]
@@ -293,7 +293,7 @@ namespace mivanor.jalrevo.tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                DALIFirmwareUpdateForm form = Application.OpenForms.OfType<DALIFirmwareUpdateForm>().FirstOrDefault(f => f.Visible);
+                DALIFirmwareUpdateForm form = Ui.openForms().OfType<DALIFirmwareUpdateForm>().FirstOrDefault(f => f.Visible);
                 if (form == null) return;
                 timer.Stop();
                 // Open File decodes the chosen file into the form; a click on label 1 picks the luminaire.

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -36,6 +37,16 @@ namespace mivanor.jalrevo.tests
                 if (done()) return true;
             }
             return done();
+        }
+
+        /// <summary>The open forms; a window another thread opens or closes meanwhile makes it read them again.</summary>
+        public static Form[] openForms()
+        {
+            while (true)
+            {
+                try { return Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { }
+            }
         }
     }
 }
