@@ -153,6 +153,7 @@ namespace com.zalderel.tool.configurator.UIForms
             this.button2.TabIndex = 307;
             this.button2.Text = "DELETE";
             this.button2.UseVisualStyleBackColor = true;
+            this.button2.Click += new System.EventHandler((s, e) => this.listBox1_KeyDown(this.listBox1, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Delete)));
             // 
             // button1
             // 
