@@ -477,10 +477,16 @@ namespace com.zalderel.tool.configurator.servers
                     }
                 }
             }
-            // Clear and AddRange keep the same List instance, which setAccessDevice took from the
+            // Clear and Add keep the same List instance, which setAccessDevice took from the
             // gateway cache, so the cache sees the downloaded data as well.
             SmartTriggers.Clear();
-            SmartTriggers.AddRange(tglist);
+            foreach (LORBETOR3Trigger dtg in tglist)
+            {
+                if (dtg != null)
+                {
+                    SmartTriggers.Add(dtg);
+                }
+            }
 
             nTrigger = lorbetor3Imp.lorbetor3Imp.SmartTrigger.getActiveBufferSize();
             tglist = new LORBETOR3Trigger[nTrigger];
@@ -999,9 +1005,11 @@ namespace com.zalderel.tool.configurator.servers
                 }
                 else
                 {
-                    tgr2.ServerID = LORBETOR3TriggerDALICMD.LOCAL_SERVER;
+                    tgr2.ChannelID = (byte)(255);
                     tgdChannel.SelectedIndex = 0;
                 }
+                bool prevStop = stopHandleEvents;
+                stopHandleEvents = true;
                 tgdReceived.Checked = tgr2.isOnReceivingEvent();
                 tgdSent.Checked = tgr2.isOnSendingEvent();
                 tgd1Byte.Checked = tgr2.isOn1Byte();
@@ -1009,6 +1017,7 @@ namespace com.zalderel.tool.configurator.servers
                 tgd3ByteCMD.Checked = tgr2.isOn3ByteCMD();
                 tgd3ByteEvt.Checked = tgr2.isOn3ByteEvent();
                 tgdCollision.Checked = tgr2.isOnError();
+                stopHandleEvents = prevStop;
                 
                 // Each frame flag rebuilds the unit and instance pickers and selects from the
                 // stored IDs. When several flags are set, the checks run 2-byte, 3-byte CMD, then
@@ -1729,7 +1738,7 @@ namespace com.zalderel.tool.configurator.servers
             }
             ActiveTriggers.Clear();
             ActiveTriggers.AddRange(tglist);
-            Object t = tgList.SelectedNode.Tag;
+            Object t = (tgList.SelectedNode == null) ? null : tgList.SelectedNode.Tag;
         }
 
         private void add1SmartSceneToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2252,6 +2261,13 @@ namespace com.zalderel.tool.configurator.servers
                 SmartTriggers.Remove(tgr);
             }
             SmartScenes.Remove(ss);
+            foreach (LORBETOR3Trigger ltg in SmartTriggers)
+            {
+                if (ltg.DynamicSceneID > ss.SceneID)
+                {
+                    ltg.DynamicSceneID--;
+                }
+            }
             updateList();
         }
     }
