@@ -602,11 +602,6 @@ namespace com.zalderel.tool.configurator.servers
                 loadAllGVM,
                 updateAllGVM,
                 null, null, null);
-
-            uint[] vars = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getShare32BitVariables();
-
-            gl32tvar.Clear();
-            gl32tvar.AddRange(vars);
         }
 
         /// <summary>
@@ -678,7 +673,7 @@ namespace com.zalderel.tool.configurator.servers
             LORBETOR3ActiveSmartScene[] actSS = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getRunningList();
             for (int i = 0; i < actSS.Length; i++)
             {
-                uint[] actSSVar = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getRunningSceneLocalVariable((uint)i);
+                uint[] actSSVar = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getRunningSceneLocalVariable(actSS[i].Index);
 
                 actSS[i].SceneVariables.Clear();
                 actSS[i].SceneVariables.AddRange(actSSVar);
