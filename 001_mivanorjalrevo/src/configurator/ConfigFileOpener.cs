@@ -202,9 +202,13 @@ namespace mivanor.jalrevo.configurator
                         // sign-in succeeded or failed.
                         alreadyConnected = true;
                     }
+                    if (r == TestConnectionResult.PASSED || r == TestConnectionResult.LOGIN_PASSED)
+                    {
+                        alreadyConnected = true;
+                    }
 
                     // Fallback order is direct, then NAT, then cloud. Each step is tried only if
-                    // no password prompt came before, and only when tryAllCnts is set.
+                    // no earlier mode connected or prompted for a password, and only when tryAllCnts is set.
                     if (!alreadyConnected && info.AGCloudServer.NATIP!=null && tryAllCnts)
                     {
                         imp.lorbetor3Imp.changeToNATMode();
@@ -219,6 +223,11 @@ namespace mivanor.jalrevo.configurator
                             }
                             alreadyConnected = true;
                         }
+                    }
+
+                    if (r == TestConnectionResult.PASSED || r == TestConnectionResult.LOGIN_PASSED)
+                    {
+                        alreadyConnected = true;
                     }
 
                     if (!alreadyConnected && info.AGCloudServer.ServerIP != null && tryAllCnts)
