@@ -933,12 +933,17 @@ namespace mivanor.jalrevo.configurator.daliforms
                     {
                         // The text is written only when it differs, so an unchanged gateway does
                         // not cause a redraw every tick.
+                        if (kk >= agGateways.Nodes.Count) return;
                         if (agGateways.Nodes[kk].Text != txt)
                         {
                             agGateways.Nodes[kk].Text = txt;
                         }
                     }));
                 }
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                // The gateway list changed during the pass; the next tick starts a new one.
             }
             finally
             {
