@@ -212,7 +212,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             unlocked = false;
             OnOffInst = -1;
             DimUpInst = -1;
-            DimUpInst = -1;
+            DimDownInst = -1;
             for (int g = 0; g < actDevice.Instances.Count; g++)
             {
                 // Banks are padded so index INP_CTRL_BANK + g exists, and each bank's memory is
