@@ -404,7 +404,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             if (pm.Cancel.Value) { return; }
             this.tpChnl.CtrlInstance.setOccupanyReportTimer(addr, 0, (int)dev.Instances[0].OccupancyReportTimer);
             if (pm.Cancel.Value) { return; }
-            this.tpChnl.CtrlInstance.setLightReportTimer(addr, 0, (int)dev.Instances[1].LightReportTimer);
+            this.tpChnl.CtrlInstance.setLightReportTimer(addr, 1, (int)dev.Instances[1].LightReportTimer);
             if (pm.Cancel.Value) { return; }
             // This is the same 0x55 step at offset 0x02 that BackendUpdateRoutine sends before its
             // first bank write.
@@ -507,6 +507,15 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                 this.gateway.Channels[dev.ChannelID].CtrlInput.writeBankMemory(addr, OPTION_BANK, memaddr,
                     dev.Banks[OPTION_BANK].Memory[memaddr]);
             }
+            else if ((p2 & 0xFF00) == 0x4000)
+            {
+                // Input-control bank writes are queued as 0x4000 | offset, with the bank index in p4.
+                int memaddr = p2 & 0xFF;
+                int bankNo = AdvanceButtonOptions.INP_CTRL_BANK + p4;
+                if (!unlock) { this.gateway.Channels[dev.ChannelID].CtrlInput.writeBankMemory(addr, bankNo, 0x02, 0x55); }
+                this.gateway.Channels[dev.ChannelID].CtrlInput.writeBankMemory(addr, bankNo, memaddr,
+                    dev.Banks[bankNo].Memory[memaddr]);
+            }
         }
         /***************************************************************************/
         public void changeLanguageTextAtPost()
@@ -528,7 +537,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             {
                 DaemonBackAccessManager.addQueueControlNoRepeat(
                     BackendUpdateRoutine, 0, this.actDevice,
-                    (loc | 0x3000), unlocked ? 1 : 0, isNo);
+                    (loc | 0x4000), unlocked ? 1 : 0, isNo);
             }
             // Set even when nothing is queued.
             unlocked = true;
