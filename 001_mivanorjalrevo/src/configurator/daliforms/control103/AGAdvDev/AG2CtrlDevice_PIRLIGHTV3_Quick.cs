@@ -878,7 +878,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             // Parameter1 must be a DALIAddress, as set by button1_Click before the dialog is
             // shown.
             DALIAddress setAddr = ((DALIAddress)pm.Parameter1);
-            int ctlInx = 0;
+            int ctlInx = LightIndex;
             //
             long p11 = 0;
             long p22 = 0;
@@ -972,9 +972,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                 else if (dimntg == 2)
                 { pm.Parameter1 = DALIAddress.fromAllShortAddress(); }
                 else if (dimntg < 19)
-                { pm.Parameter1 = DALIAddress.fromGroupShortAddress(dimntg - 2); }
+                { pm.Parameter1 = DALIAddress.fromGroupShortAddress(dimntg - 3); }
                 else if (dimntg < 83)
-                { pm.Parameter1 = DALIAddress.fromIndividualShortAddress(dimntg - 2 - 16); }
+                { pm.Parameter1 = DALIAddress.fromIndividualShortAddress(dimntg - 3 - 16); }
                 else
                 { pm.Parameter1 = DALIAddress.fromAllShortAddress(); }
 
@@ -1066,10 +1066,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                 { return; }
                 actDevice.Banks[INP_CTRL_BANK + ctlInx].DataIsValid = true;
 
-                actDevice.Instances[ctlInx].LightDeadTimer = ((ushort)(tpChnl.CtrlInstance.getLightDeadTimer(wkda, ctlInx)));
-                actDevice.Instances[ctlInx].LightReportTimer = ((ushort)(tpChnl.CtrlInstance.getLightReportTimer(wkda, ctlInx)));
-                actDevice.Instances[ctlInx].LightHysteresis = ((ushort)(tpChnl.CtrlInstance.getLightHysteresis(wkda, ctlInx)));
-                actDevice.Instances[ctlInx].LightHysteresisMin = ((ushort)(tpChnl.CtrlInstance.getLightHysteresisMinimum(wkda, ctlInx)));
+                actDevice.Instances[LightIndex].LightDeadTimer = ((ushort)(tpChnl.CtrlInstance.getLightDeadTimer(wkda, LightIndex)));
+                actDevice.Instances[LightIndex].LightReportTimer = ((ushort)(tpChnl.CtrlInstance.getLightReportTimer(wkda, LightIndex)));
+                actDevice.Instances[LightIndex].LightHysteresis = ((ushort)(tpChnl.CtrlInstance.getLightHysteresis(wkda, LightIndex)));
+                actDevice.Instances[LightIndex].LightHysteresisMin = ((ushort)(tpChnl.CtrlInstance.getLightHysteresisMinimum(wkda, LightIndex)));
                 //
             }
             {
@@ -1080,9 +1080,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                 { return; }
                 actDevice.Banks[INP_CTRL_BANK + ctlInx].DataIsValid = true;
 
-                actDevice.Instances[ctlInx].OccupancyDeadTimer = ((ushort)(tpChnl.CtrlInstance.getOccupancyDeadTimer(wkda, ctlInx)));
-                actDevice.Instances[ctlInx].OccupancyReportTimer = ((ushort)(tpChnl.CtrlInstance.getOccupancyReportTimer(wkda, ctlInx)));
-                actDevice.Instances[ctlInx].OccupancyHoldTimer = ((ushort)(tpChnl.CtrlInstance.getOccupancyHoldTimer(wkda, ctlInx)));
+                actDevice.Instances[OccupancyIndex].OccupancyDeadTimer = ((ushort)(tpChnl.CtrlInstance.getOccupancyDeadTimer(wkda, OccupancyIndex)));
+                actDevice.Instances[OccupancyIndex].OccupancyReportTimer = ((ushort)(tpChnl.CtrlInstance.getOccupancyReportTimer(wkda, OccupancyIndex)));
+                actDevice.Instances[OccupancyIndex].OccupancyHoldTimer = ((ushort)(tpChnl.CtrlInstance.getOccupancyHoldTimer(wkda, OccupancyIndex)));
                 //
             }
 
