@@ -60,7 +60,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             try
             {
                 if (actDevice == null) return;
-                if (actDevice.Banks.Count < 4 || actDevice.Banks[INP_BANK_NO].Memory.Count < 16) return;
 
                 if (actDevice.Banks == null || actDevice.Banks.Count < 4 ||
                 actDevice.Banks[3].Memory == null || actDevice.Banks[3].Memory.Count < 16)
@@ -75,6 +74,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                     devTSTouchSTimes.SelectedIndex = -1;
                     devTSTouchSCycles.SelectedIndex = -1;
                     devTSTouchDuration.SelectedIndex = -1;
+                    return;
                 }
 
                 // Byte 8 uses 0x10 for analog off, 0x20 for digital off, 0x04 for RF off and 0x08
