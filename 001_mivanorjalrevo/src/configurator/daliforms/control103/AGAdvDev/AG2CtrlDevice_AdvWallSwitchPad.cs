@@ -374,9 +374,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
             if (pm.Cancel.Value) {
                 return;
             }
-            // Bank bytes 6 to 23 (18 bytes) go out in one write starting at offset 6. This covers
-            // the CCT range, the levels, the scene values, hold time and sensitivity.
-            byte[] data = new byte[18];
+            // Bank bytes 6 to 24 (19 bytes) go out in one write starting at offset 6. This covers
+            // the CCT range, the levels, the scene values, hold time, sensitivity and repeat count.
+            byte[] data = new byte[19];
             Array.Copy(rdb, 6, data, 0, data.Length);
             //This line should be keep lasted.
             if (pm.Cancel.Value) {
