@@ -564,8 +564,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             smpDelay.Text = ((int)(actDevice.Instances[InstNo].PushButtonShortTimer) * 20).ToString();
 
             // Scene mode is recognised by the same effect bytes as the long dimmer, but with all 8
-            // columns flagged in the mask. The early return skips the line that resets
-            // stopHandleEvents, so the flag stays true afterwards.
+            // columns flagged in the mask. The early return clears stopHandleEvents first, so
+            // later edits are handled again.
             if (AGEffect18 == 0xff &&
                 AGEffect19 == 0xfa &&
                 AGEffect20 == 0x19 &&
@@ -583,6 +583,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
                 gbp2_4c.Visible = false;
                 gbp2_5c.Visible = true;
+                stopHandleEvents = false;
                 return;
             }
             else
