@@ -331,9 +331,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             if (InstNo >= actDevice.Instances.Count) return;
             if (actDevice.Banks == null || actDevice.Banks.Count <= 3 || actDevice.Banks[3] == null) return;
 
-            // With fewer than 8 banks, bank 3 is replaced by a whole-bank read. Otherwise only
-            // bytes 4 to 7 are refreshed in place.
-            if (actDevice.Banks.Count < 8)
+            // With fewer than 8 banks or a bank 3 image shorter than 8 bytes, bank 3 is replaced by
+            // a whole-bank read. Otherwise only bytes 4 to 7 are refreshed in place.
+            if (actDevice.Banks.Count < 8 || actDevice.Banks[3].Memory.Count < 8)
             {
                 byte[] mem = tpChnl.CtrlInput.readWholeBank(actDevice.ShortAddress, 3, 255);
                 actDevice.Banks[3].Memory.Clear();
