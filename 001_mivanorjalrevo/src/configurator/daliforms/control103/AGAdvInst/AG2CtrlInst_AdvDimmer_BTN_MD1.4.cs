@@ -20,7 +20,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
       /// Swatch colours shown next to each indicator selector, indexed by the selected entry modulo
       /// the array length.
       /// </summary>
-      public static Color[] INDCOLORS = new Color[] { Color.Black, Color.Red, Color.Green, Color.Yellow, Color.Blue, Color.Purple, Color.LightBlue, Color.White };
+      public static Color[] INDCOLORS = new Color[] { Color.Black, Color.Blue, Color.Green, Color.LightBlue, Color.Red, Color.Purple, Color.Yellow, Color.White };
 
       /// <summary>
       /// Copies the current instance's timers and bank bytes to each instance in pm.Parameter1, and
