@@ -101,21 +101,21 @@ public partial class AG2CtrlInst_AdvDimmer_BTN_MD1 : UserControl, ControlInstanc
 				// two are swapped.
 				updateAndSendMemoryIfNeeded(InstNo, 18, 240 | actionCode0, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 19, 255, mkUpd);
-				updateAndSendMemoryIfNeeded(InstNo, 20, actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + 1].Memory[20] | 0xF, mkUpd);
+				updateAndSendMemoryIfNeeded(InstNo, 20, actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[20] | 0xF, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 63, 255, mkUpd);
 			}
 			if (selectedIndex == 1)
 			{
 				updateAndSendMemoryIfNeeded(InstNo, 18, 240 | actionCode1, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 19, 255, mkUpd);
-				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK].Memory[20] & 0xF0) | actionCode1, mkUpd);
+				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[20] & 0xF0) | actionCode1, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 63, 255, mkUpd);
 			}
 			if (selectedIndex == 2)
 			{
 				updateAndSendMemoryIfNeeded(InstNo, 18, 240 | actionCode2, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 19, 255, mkUpd);
-				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + 2].Memory[20] & 0xF0) | actionCode2, mkUpd);
+				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[20] & 0xF0) | actionCode2, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 63, 255, mkUpd);
 			}
 		}
@@ -125,21 +125,21 @@ public partial class AG2CtrlInst_AdvDimmer_BTN_MD1 : UserControl, ControlInstanc
 			{
 				updateAndSendMemoryIfNeeded(InstNo, 18, 255, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 19, 240 | actionCode0, mkUpd);
-				updateAndSendMemoryIfNeeded(InstNo, 20, actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + 1].Memory[20] | 0xF, mkUpd);
+				updateAndSendMemoryIfNeeded(InstNo, 20, actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[20] | 0xF, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 63, 255, mkUpd);
 			}
 			if (selectedIndex == 1)
 			{
 				updateAndSendMemoryIfNeeded(InstNo, 18, 255, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 19, 240 | actionCode1, mkUpd);
-				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK].Memory[20] & 0xF0) | actionCode1, mkUpd);
+				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[20] & 0xF0) | actionCode1, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 63, 255, mkUpd);
 			}
 			if (selectedIndex == 2)
 			{
 				updateAndSendMemoryIfNeeded(InstNo, 18, 255, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 19, 240 | actionCode2, mkUpd);
-				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + 2].Memory[20] & 0xF0) | actionCode2, mkUpd);
+				updateAndSendMemoryIfNeeded(InstNo, 20, (actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[20] & 0xF0) | actionCode2, mkUpd);
 				updateAndSendMemoryIfNeeded(InstNo, 63, 255, mkUpd);
 			}
 		}
