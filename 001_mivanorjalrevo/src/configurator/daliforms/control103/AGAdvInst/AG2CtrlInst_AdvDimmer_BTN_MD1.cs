@@ -598,7 +598,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 {
                     FKAlls[i].Visible = FKIRS.Contains(FKAlls[i]);
                 }
-                gbp2_3.Height = smEnLine0Height;
+                gbp2_3.Height = smEnLine1Height;
             }
             reorder.reinit(AdvAList);
 
