@@ -967,7 +967,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             if ((sender is ComboBox) == false) return;
             int val = ((ComboBox)sender).SelectedIndex;
             // The index goes into bits 2–4, e.g. index 6 → 0x18.
-            actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[23] = (byte)(val << 2);
+            actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[23] = (byte)((actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[23] & 0xE3) | ((val << 2) & 0x1C));
             checkRange();
             DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0, actDevice, 123, unlocked ? 1 : 0, InstNo);
             unlocked = true;
@@ -1323,8 +1323,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 mti = Math.Round(mti, 2);
                 stv = Math.Round(stv, 5);
                 offset = Math.Round(offset, 5);
-                lbMXLX.Text = suplTexts["msgK31"] + msx.ToString("0.00");
-                lbLXNTE.Text = suplTexts["msgK32"].Replace("%0%", "0.00").Replace("%1%", msx.ToString("0.00")).Replace("%2%", (stv).ToString("0.00000"));
+                lbMXLX.Text = suplTexts["msgK31"] + mti.ToString("0.00");
+                lbLXNTE.Text = suplTexts["msgK32"].Replace("%0%", "0.00").Replace("%1%", mti.ToString("0.00")).Replace("%2%", (stv).ToString("0.00000"));
                 return;
             }
             else if (displayType == 1)
