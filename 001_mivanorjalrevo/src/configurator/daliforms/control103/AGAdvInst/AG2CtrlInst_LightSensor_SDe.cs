@@ -242,8 +242,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 			Array.Copy(originData, 20, padData, 0, padData.Length);
 			tpChnl.CtrlInput.writeBankMemory(tpAddr, INP_CTRL_BANK + InstNo, 20, padData);
 
-			// Write Extend Lib parameters... 60 - 79
-			padData = new byte[20];
+			// Write Extend Lib parameters... 60 - 79, as far as the bank holds them
+			padData = new byte[Math.Min(20, originData.Length - 60)];
 			Array.Copy(originData, 60, padData, 0, padData.Length);
 			tpChnl.CtrlInput.writeBankMemory(tpAddr, INP_CTRL_BANK + InstNo, 60, padData);
 		}
