@@ -236,7 +236,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
 		IUInst.SelectedIndex = (actDevice.Banks[INP_CTRL_BANK+InstNo].Memory[29] & 0x1f) + 32;
 	    } else if( (actDevice.Banks[INP_CTRL_BANK+InstNo].Memory[29] & 0xE0) == 0xC0 )
 	    {
-		IUInst.SelectedIndex = (actDevice.Banks[INP_CTRL_BANK+InstNo].Memory[29] & 0x1f) + 32+32;
+		int idx = (actDevice.Banks[INP_CTRL_BANK+InstNo].Memory[29] & 0x1f) + 32+32;
+		IUInst.SelectedIndex = idx < IUInst.Items.Count ? idx : -1;
 	    } else {
 		IUInst.SelectedIndex = -1;
 	    }
