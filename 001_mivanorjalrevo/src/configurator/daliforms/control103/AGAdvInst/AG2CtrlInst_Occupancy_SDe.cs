@@ -110,8 +110,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
 			stopHandleEvents = true;
 			// Values outside 0..100, the trackbar's range, are shown as 0.
-			if (actDevice.Instances[0].OccupancySensitivity <= 100 && actDevice.Instances[0].OccupancySensitivity >= 0)
-				ssnPIRSen.Value = actDevice.Instances[0].OccupancySensitivity;
+			if (actDevice.Instances[InstNo].OccupancySensitivity <= 100 && actDevice.Instances[InstNo].OccupancySensitivity >= 0)
+				ssnPIRSen.Value = actDevice.Instances[InstNo].OccupancySensitivity;
 			else ssnPIRSen.Value = 0;
 			label5.Text = ssnPIRSen.Value.ToString() + "%";
 			stopHandleEvents = false;
@@ -242,9 +242,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
 			int bp = ssnPIRSen.Value;
 			label5.Text = ssnPIRSen.Value.ToString() + "%";
-			actDevice.Instances[0].OccupancySensitivity = (ushort)bp;
+			actDevice.Instances[InstNo].OccupancySensitivity = (ushort)bp;
 
-			util.DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0, actDevice, 1002);
+			util.DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0, actDevice, 1002, 0, InstNo);
 			displayTriggerLogs();
 		}
 
@@ -257,7 +257,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 		/// </summary>
 		uint getPIRTriggerThreshold()
 		{
-			int triv = actDevice.Instances[0].OccupancySensitivity;
+			int triv = actDevice.Instances[InstNo].OccupancySensitivity;
 
 			if (triv < 5) triv = 0;
 			else
