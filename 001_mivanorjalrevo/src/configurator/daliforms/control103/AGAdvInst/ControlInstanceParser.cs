@@ -230,9 +230,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                     {
                         if (!updateCtrlObj)
                             return AdvanceButtonColor;
-                        // Values 0x5 to 0xF still return AdvanceButtonColor, but
-                        // changeEngagedDevice is not called, so the page keeps whatever device it
-                        // was last bound to.
+                        // Values 0x4 to 0xF are bound with colour feedback, as 0x5 to 0xF are on the
+                        // touch-switch path.
                         if (memoryA.Memory[1] == 0x0)
                             AdvanceButtonColor.changeEngagedDevice(daligateway, acdev, AdvanceButtonOptions.FeedbackTypes.FEEDBACKTYPE_COLOR);
                         if (memoryA.Memory[1] == 0x1)
@@ -241,7 +240,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                             AdvanceButtonColor.changeEngagedDevice(daligateway, acdev, AdvanceButtonOptions.FeedbackTypes.FEEDBACKTYPE_IRREMOTE);
                         if (memoryA.Memory[1] == 0x3)
                             AdvanceButtonColor.changeEngagedDevice(daligateway, acdev, AdvanceButtonOptions.FeedbackTypes.FEEDBACKTYPE_NONE);
-                        if (memoryA.Memory[1] == 0x4)
+                        if (memoryA.Memory[1] >= 0x4)
                             AdvanceButtonColor.changeEngagedDevice(daligateway, acdev, AdvanceButtonOptions.FeedbackTypes.FEEDBACKTYPE_COLOR);
                         return AdvanceButtonColor;
                     }
