@@ -715,7 +715,15 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             }
             AGExt2.parseMemorBank(actDevice.Banks[INP_CTRL_BANK + InstNo].Memory);
             // updateInstData touches controls, so it is marshalled onto the UI thread with Invoke.
-            this.Invoke(new SimpleHandler(updateInstData));
+            stopHandleEvents = true;
+            try
+            {
+                this.Invoke(new SimpleHandler(updateInstData));
+            }
+            finally
+            {
+                stopHandleEvents = false;
+            }
         }
 
         private void button5_Click(object sender, EventArgs e)
