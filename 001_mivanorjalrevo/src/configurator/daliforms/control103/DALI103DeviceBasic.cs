@@ -273,9 +273,13 @@ namespace mivanor.jalrevo.configurator.daliforms.control103 {
             if (actDevice == null) {
                 return;
             }
-            // When the text does not parse, TryParse leaves OperationMode at 0, and that value is
-            // still queued for writing.
-            short.TryParse(((TextBox)sender).Text, out actDevice.OperationMode);
+            // Text that does not parse is ignored, so OperationMode keeps its value and nothing is
+            // queued for writing.
+            short _mode;
+            if (!short.TryParse(((TextBox)sender).Text, out _mode)) {
+                return;
+            }
+            actDevice.OperationMode = _mode;
             DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0, actDevice, FUNCTION_OPMODE);
         }
 
