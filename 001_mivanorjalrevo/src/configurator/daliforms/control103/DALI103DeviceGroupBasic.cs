@@ -501,8 +501,14 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             {
                 return;
             }
-            // Runs on every text edit, so each keystroke in the mode box queues command 4.
-            short.TryParse(((TextBox)sender).Text, out this.actDevice.OperationMode);
+            // Runs on every text edit, so each keystroke that leaves a valid number in the mode box
+            // queues command 4.
+            short mode;
+            if (!short.TryParse(((TextBox)sender).Text, out mode))
+            {
+                return;
+            }
+            this.actDevice.OperationMode = mode;
             DaemonBackAccessManager.addQueueControlNoRepeat(
                  new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine),
                  0, actDevice, 4, this.doAllChnls ? 1 : 0, 0);
