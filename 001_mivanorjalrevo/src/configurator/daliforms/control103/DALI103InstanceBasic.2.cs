@@ -133,10 +133,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             if (!UInt32.TryParse(str, out iBit))
                 return;
             Boolean bValue = (((CheckBox)sender).Checked);
-            // The mask literal is a ulong, and the cast keeps only its low 32 bits (0xFF0001FF).
-            // So every toggle clears bits 9 through 23 of EventFilter and keeps bits 0–8 and
-            // 24–31, then sets or clears the tagged bit.
-            actInstance.EventFilter = (UInt32)(actInstance.EventFilter & 0xFFFFFFFFFF0001FF);
             // Tags must parse to 0–31. C# masks a uint shift count to its low five bits, so a tag
             // of 32 would land on bit 0.
             if (bValue)
