@@ -446,13 +446,15 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
                 if (doAllChnls || (c == devChnlID)) {
                     DALIChannelControl tchnl = gw.Channels[c];
                     // Every target channel is looked up by the same short address. Each cached
-                    // device is forced to hold an instance at index 0, so the cache mirror below
-                    // always has a target.
+                    // device is forced to hold an instance at index 0. The cache mirror below
+                    // targets the cached instance with the same sequence, or a detached one if
+                    // the cache holds none.
                     DALI103Inputs tdev = ((APIDALIChannelControl)tchnl).Cache.getInputAtSameAddresss(devAddr);
                     if (tdev.Instances.Count <= 0) {
                         tdev.Instances.Add(new DALI103InputInstance(tdev, 0));
                     }
-                    DALI103InputInstance tinst = tdev.Instances[0];
+                    DALI103InputInstance tinst = tdev.Instances.FirstOrDefault(i => i.InstanceSequence == inst.InstanceSequence)
+                        ?? new DALI103InputInstance(tdev, 0);
 
                     // Each code must match the code queued by the UI handler for that field. An
                     // unknown code falls through to default and sends nothing.
