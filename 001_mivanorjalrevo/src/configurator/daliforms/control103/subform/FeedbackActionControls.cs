@@ -89,8 +89,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.subform
             FBTimerCtrls = new Control[] { lbDTY, lbPRD, lbCYC, FBTduty, FBTperiod, FBTcycle };
             FBBrightCtrls = new Control[] { lbBRT1, lbBRT2, FBACbright, FBIAbright };
             FBColorCtrls = new Control[] { lbRED, lbGRN, lbBLE, lbRED2, lbGRN2, lbBLE2 };
-            FBPitchCtrls = new Control[] { lbADV, FBACavolume };
-            FBVolumeCtrls = new Control[] { lbADP, FBACapitch };
+            FBPitchCtrls = new Control[] { lbADP, FBACapitch };
+            FBVolumeCtrls = new Control[] { lbADV, FBACavolume };
 
         }
 
