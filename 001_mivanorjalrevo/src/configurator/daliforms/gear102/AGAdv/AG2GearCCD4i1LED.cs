@@ -1228,14 +1228,14 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		// same bytes again.
 		if (!agCCThmlPro.Checked)
 		{
-			agHOVL.Text = "0";
-			agTOVL.Text = "0";
-			agHShut.Text = "0";
-			agTShut.Text = "0";
 			actDevice.Banks[3].Memory[64] = 0;
 			actDevice.Banks[3].Memory[65] = 0;
 			actDevice.Banks[3].Memory[66] = 0;
 			actDevice.Banks[3].Memory[67] = 0;
+			agHOVL.Text = "0";
+			agTOVL.Text = "0";
+			agHShut.Text = "0";
+			agTShut.Text = "0";
 		}
 		else
 		{
@@ -1557,6 +1557,7 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		}
 		// Same scaling as textBox2_TextChanged: 1000 becomes byte 100.
 		actDevice.Banks[3].Memory[16] = (byte)(result / 10.0);
+		gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 2, 85);
 		gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 16, actDevice.Banks[3].Memory[16]);
 		for (int i = 0; i < 10; i++)
 		{
@@ -1587,9 +1588,9 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 			double outputCurrent = monitor.OutputCurrent;
 			if (outputCurrent > result * 1.005)
 			{
-				// Scales byte 37 by the ratio of measured to wanted current. For example, with
-				// 200, measured 1050 and wanted 1000, the new byte is 210.
-				byte b = (byte)((double)(int)actDevice.Banks[3].Memory[37] * outputCurrent / result);
+				// Scales byte 37 by the ratio of wanted to measured current. For example, with
+				// 200, measured 1050 and wanted 1000, the new byte is 190.
+				byte b = (byte)((double)(int)actDevice.Banks[3].Memory[37] * result / outputCurrent);
 				// No change is possible at byte resolution, so the loop ends rather than repeating
 				// the same write.
 				if (actDevice.Banks[3].Memory[37] == b)
