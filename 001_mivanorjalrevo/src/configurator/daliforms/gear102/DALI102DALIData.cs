@@ -570,6 +570,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
       // Unlike the loaders, this does not pad Banks, so uploading before any download returns
       // without writing.
       if (this.actDevice.Banks.Count < 208) return;
+      if (this.actDevice.Banks[206].Memory.Count < 14) return;
       int bk = 206;
       DALIAddress addr = actDevice.ShortAddress;
       // 0x55 is written to offset 2 before the data. In DALI memory banks that byte is the lock
@@ -598,6 +599,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
     {
       if (this.gateway == null) return;
       if (this.actDevice.Banks.Count < 208) return;
+      if (this.actDevice.Banks[207].Memory.Count < 8) return;
       int bk = 207;
       DALIAddress addr = actDevice.ShortAddress;
       tpChnl.CtrlGear.writeBankMemory(addr, bk, 2, 0x55);
@@ -631,6 +633,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
     {
       if (this.gateway == null) return;
       if (this.actDevice.Banks.Count < 208) return;
+      if (this.actDevice.Banks[206].Memory.Count < 14) return;
       int bk = 206;
       DALIAddress addr = actDevice.ShortAddress;
       tpChnl.CtrlGear.writeBankMemory(addr, bk, 2, 0x55);
@@ -647,6 +650,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
       tpChnl.CtrlGear.writeBankMemory(addr, bk, 10, bs);
 
       bk = 207;
+      if (actDevice.Banks[bk].Memory.Count < 8) return;
       tpChnl.CtrlGear.writeBankMemory(addr, bk, 2, 0x55);
       bs = new byte[4];
       bs[0] = actDevice.Banks[bk].Memory[4];
