@@ -59,7 +59,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102 {
             groupBoxs = new GroupBox[] { this.gbp2_1, this.gbp2_9 };
             // GroupBoxReorder receives agCheckBox1, the "Background reading on" box, and panel1,
             // which holds all three group boxes and scrolls.
-            gboxReoder = new GroupBoxReorder(new GroupBox[] { }, this.panel1, this.components, this.agCheckBox1, 2);
+            gboxReoder = new GroupBoxReorder(groupBoxs, this.panel1, this.components, this.agCheckBox1, 2);
+            gboxReoder.changeGroupBox(groupBoxs);
         }
 
     }
