@@ -242,6 +242,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform{
                         tg.DT8Color.SystemFailureLevel.copyFrom(actDev.DT8Color.SystemFailureLevel);
 
                         if(this.oUpload){
+                            cp.CtrlGear.setMaxLevel(tga, tg.MaxLevel);
+                            cp.CtrlGear.setMinLevel(tga, tg.MinLevel);
                             // As with scenes, each temporary colour output sits directly before
                             // its matching level write.
                             if(tg.hasDeviceType(8)) {
