@@ -267,7 +267,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                             }
                             else
                                 continue;
-                            if (int.TryParse(vls[1], out value))
+                            if (vls.Length >= 2 && int.TryParse(vls[1], out value))
                             {
                                 if (value >= 0 && value < chnl.Cache.Gears.Length)
                                 {
@@ -349,14 +349,16 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                                     {
                                         if (scen0 < 16 && scen0 >= 0)
                                         {
-                                            DALIQuickAccess.loadDALI102OneSceneLevel(chnl, dev, scen0, ref pm.getCancelObject());
-                                            dev2.DT8Color.Scenes[scen0].copyFrom(dev.DT8Color.Scenes[scen0]);
-                                            dev2.Scenes[scen0] = dev.Scenes[scen0];
-                                            // The colour is staged as temporary output before the
-                                            // level is written, so the scene store records it with
-                                            // the level.
-                                            dev2.DT8Color.Scenes[scen0].setTempOutput(chnl, dev2.ShortAddress);
-                                            chnl.CtrlGear.setDeviceSceneLevel(dev2.ShortAddress, scen0, dev2.Scenes[scen0]);
+                                            if (DALIQuickAccess.loadDALI102OneSceneLevel(chnl, dev, scen0, ref pm.getCancelObject()))
+                                            {
+                                                dev2.DT8Color.Scenes[scen0].copyFrom(dev.DT8Color.Scenes[scen0]);
+                                                dev2.Scenes[scen0] = dev.Scenes[scen0];
+                                                // The colour is staged as temporary output before the
+                                                // level is written, so the scene store records it with
+                                                // the level.
+                                                dev2.DT8Color.Scenes[scen0].setTempOutput(chnl, dev2.ShortAddress);
+                                                chnl.CtrlGear.setDeviceSceneLevel(dev2.ShortAddress, scen0, dev2.Scenes[scen0]);
+                                            }
                                         }
                                     }
                                 }
