@@ -198,7 +198,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                     ;
 
                 }
-                catch (Exception c) { }
+                catch (Exception c) { setMessage(c.Message, 0); }
             }
             this.Invoke((Action)delegate
             {
@@ -376,6 +376,12 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                         blockNAccepted &= !(chnl.CtrlFirmwareUpdate.isBlockNFault(DALI105GenericCtrl.packIndividualAddress(selType == 102, selAddr)));
                     }
                     if (Cancelled) { return; }
+                    if (blockNAccepted == false)
+                    {
+                        setMessage(msgSent2 + "\r\n" + suplTexts["msgK10"], persRng);
+                        Cancelled = true;
+                        return;
+                    }
                 }
 
                 TimeSpan ml = DateTime.Now - tm;
