@@ -384,10 +384,12 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                 if (firmwarePassed)
                 {
                     MessageBox.Show(suplTexts["msgK19"], suplTexts["msgK20"]);
+                    return confirmResult.Completed;
                 }
                 else
                 {
                     MessageBox.Show(suplTexts["msgK21"], suplTexts["msgK22"]);
+                    return confirmResult.Failed;
                 }
             }
             catch (Exception ex)
