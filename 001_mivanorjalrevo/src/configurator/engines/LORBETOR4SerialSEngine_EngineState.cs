@@ -101,16 +101,16 @@ namespace mivanor.jalrevo.configurator.engines
                 int address = this.gateway.Cache.Threads[i].CodeStartAddress;
                 int length = this.gateway.Cache.Threads[i].CodeSize;
                 // Clamps the slice to Cache.Flash so CopyTo stays in range. With Flash.Count 100,
-                // CodeStartAddress 90 and CodeSize 20, the sum 110 is at least 100, so length
-                // becomes 100 - 90 - 1 = 9.
+                // CodeStartAddress 90 and CodeSize 20, the sum 110 exceeds 100, so length
+                // becomes 100 - 90 = 10.
                 if (address >= this.gateway.Cache.Flash.Count)
                 {
                     address = this.gateway.Cache.Flash.Count - 1;
                 }
 
-                if (address + length >= this.gateway.Cache.Flash.Count)
+                if (address + length > this.gateway.Cache.Flash.Count)
                 {
-                    length = this.gateway.Cache.Flash.Count - address - 1;
+                    length = this.gateway.Cache.Flash.Count - address;
                 }
 
                 byte[] buff = new byte[length];
