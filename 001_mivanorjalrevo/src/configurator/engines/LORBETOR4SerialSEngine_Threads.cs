@@ -552,7 +552,7 @@ namespace mivanor.jalrevo.configurator.engines
             Rectangle rc = ignorelistView1.DisplayRectangle;
             ListViewItem lvi = ignorelistView1.GetItemAt(((rc.X + rc.Width) / 2), ((rc.Y + rc.Height) / 2));
 
-            if (lvi == null) return;
+            if (lvi == null) goto refreshListB;
 
             int ndx = (int)lvi.SubItems[0].Tag;
             ndx -= 5; if (ndx < 0) ndx = 0;
@@ -584,6 +584,7 @@ namespace mivanor.jalrevo.configurator.engines
                 ignorelistView1.EndUpdate();
             }
 
+        refreshListB:
             rc = ignorelistView2.DisplayRectangle;
             lvi = ignorelistView2.GetItemAt(((rc.X + rc.Width) / 2), ((rc.Y + rc.Height) / 2));
 
