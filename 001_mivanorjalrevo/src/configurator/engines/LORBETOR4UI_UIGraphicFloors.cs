@@ -333,6 +333,9 @@ namespace mivanor.jalrevo.configurator.engines {
 
                 FloorBitMap = bm2;
                 this.pictureBox1.Image = FloorBitMap;
+                if (this.agFloors.SelectedNode.Tag is UICnfRegion) {
+                    this.agFloors_AfterSelect(null, null);
+                }
             } catch (Exception ex) {
                 //截斷異常
             }
@@ -1360,6 +1363,7 @@ namespace mivanor.jalrevo.configurator.engines {
                 return;
             } else if (e.KeyCode == Keys.OemMinus || e.KeyCode == Keys.Subtract || e.KeyCode == Keys.Delete) {
                 if (this.agFloors.SelectedNode == null) return;
+                if (this.agFloors.SelectedNode.Parent != null) return;
 
                 this.agFloors.SuspendLayout();
                 // The selected node's tree index is used as the position in
