@@ -1298,13 +1298,13 @@ namespace mivanor.jalrevo.configurator.engines
                 e.KeyCode == Keys.Add ||
                 e.KeyData == Keys.Insert)
             {
-                button8_Click(sender, null);
+                button8_Click_1(sender, null);
             }
             else if (e.KeyCode == Keys.OemMinus ||
                     e.KeyCode == Keys.Subtract ||
                     e.KeyCode == Keys.Delete)
             {
-                if (agRegions.SelectedNode == null)
+                if (agRegions.SelectedNode == null || agRegions.SelectedNode.Parent != null)
                 {
                     return;
                 }
@@ -1631,6 +1631,7 @@ namespace mivanor.jalrevo.configurator.engines
                 }
 
                 gateway.UIConfig.Regions.Clear();
+                updateViews();
             }
 
             mivanor.jalrevo.dali.config.UICnfRegion reg = null;
