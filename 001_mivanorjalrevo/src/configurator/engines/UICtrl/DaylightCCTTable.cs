@@ -9,7 +9,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
         /// table.
         /// </summary>
         private static int[] CCT_TYPE1 = { 2700, 4700, 5200, 5700, 6200, 6700, 6700, 6700, 6700,
-                    6700, 6200, 5700, 5200, 5700, 2700};
+                    6700, 6200, 5700, 5200, 4700, 2700};
         /// <summary>
         /// Thirteen points, symmetric around a 6700 peak, for half-hourly schedules; only Type2
         /// reads this table.
