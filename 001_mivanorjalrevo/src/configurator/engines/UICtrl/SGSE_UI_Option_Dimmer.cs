@@ -328,7 +328,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             else if (idex >= 6 && idex <= 7)
             {
                 // Indices 6..7 are stored with an "M" suffix when the text ends in M or m,
-                // otherwise with "K".
+                // otherwise with the suffix of the unit currently displayed.
                 string unit = CommonAttributes.DALI_DisplayInMireds ? "M" : "K";
                 string nstr = ((Control)sender).Text;
                 if (nstr.EndsWith("M") || nstr.EndsWith("m"))
@@ -338,7 +338,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
                 }
                 else
                 {
-                    unit = "K";
+                    unit = CommonAttributes.DALI_DisplayInMireds ? "M" : "K";
                 }
                 int aval;
                 if (!int.TryParse(nstr, out aval))
@@ -559,11 +559,11 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             // FeedbackLv and FeedbaclCL.
             selCtrl.Feedbacks.Clear();
             selCtrl.Feedbacks.Add(this.fbOffLv.SelectedIndex.ToString() + "."
-                + InactColor[0].ToString() + "." + InactColor[1].ToString() + "." + InactColor[2].ToString());
+                + FeedbackCLLV[0, 0].ToString() + "." + FeedbackCLLV[0, 1].ToString() + "." + FeedbackCLLV[0, 2].ToString());
             selCtrl.Feedbacks.Add(this.fbOnLv1.SelectedIndex.ToString() + "."
-                + ActColor[0].ToString() + "." + ActColor[1].ToString() + "." + ActColor[2].ToString());
+                + FeedbackCLLV[1, 0].ToString() + "." + FeedbackCLLV[1, 1].ToString() + "." + FeedbackCLLV[1, 2].ToString());
             selCtrl.Feedbacks.Add(this.fbCCTLv2.SelectedIndex.ToString() + "."
-                + Act2Color[0].ToString() + "." + Act2Color[1].ToString() + "." + Act2Color[2].ToString());
+                + FeedbackCLLV[2, 0].ToString() + "." + FeedbackCLLV[2, 1].ToString() + "." + FeedbackCLLV[2, 2].ToString());
         }
 
         private void oneCtrlBtn_SelectedIndexChanged(object sender, EventArgs e)
