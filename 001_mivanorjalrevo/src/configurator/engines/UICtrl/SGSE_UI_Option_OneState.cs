@@ -915,7 +915,9 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
         /// </summary>
         private void label6_Click(object sender, EventArgs e)
         {
+            if (selCtrl == null) return;
             int inx = selCtrl.InputInstance.IndexOf(selectedInst);
+            if (inx < 0) return;
             IgnoreColoscenes.Left = gbp2_1.Left + caDimLvs.Left;
             IgnoreColoscenes.Top = gbp2_1.Top + caDimLvs.Top + caDimLvs.Height + caDimLvs.Margin.Bottom;
             IgnoreColoscenes.Visible = true;
