@@ -669,6 +669,10 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
             {
                 return;
             }
+            if (this.selCtrl == null)
+            {
+                return;
+            }
 
             // Maps a grid cell to its slot in the month-major list. Column 0 holds the time, so
             // the month is column - 1, and each month owns 48 half-hour slots. Example: row 13
