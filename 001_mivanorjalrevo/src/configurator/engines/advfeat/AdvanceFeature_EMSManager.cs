@@ -103,7 +103,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
         public void changeWorkingObject(MivanorGateway daligateway, UICnfAdvCtrl_EnergyManagement ctrl)
         {
             gateway = daligateway;
-            selCtrl = gateway.UIConfig.AdvEnergyManager;
+            selCtrl = ctrl;
 
             try
             {
