@@ -57,7 +57,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
 
         private void CO2eKW_TextChanged(object sender, EventArgs e)
         {
-            if (stopHandleEvents) return;
+            if (stopHandleEvents || selCtrl == null) return;
             // Text that is not a whole number, such as an empty box or "18a", leaves the stored
             // port unchanged; "1883" stores 1883.
             if (!int.TryParse(mqttPort.Text, out int val)) return;
@@ -76,7 +76,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
 
         private void mqttIP_TextChanged(object sender, EventArgs e)
         {
-            if (stopHandleEvents) return;
+            if (stopHandleEvents || selCtrl == null) return;
             // Only text that parses as an IP address is stored, so partly typed input and host
             // names are ignored.
             if (!IPAddress.TryParse(mqttIP.Text, out IPAddress ip)) return;
@@ -85,7 +85,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
 
         private void mqttPrefix_TextChanged(object sender, EventArgs e)
         {
-            if (stopHandleEvents) return;
+            if (stopHandleEvents || selCtrl == null) return;
             selCtrl.PrefixString = mqttPrefix.Text;
         }
     }
