@@ -56,7 +56,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
 
         private void CO2eKW_TextChanged(object sender, EventArgs e)
         {
-            if (stopHandleEvents) return;
+            if (stopHandleEvents || selCtrl == null) return;
             // Non-numeric text, such as an empty box, leaves TCPPort unchanged; "502" stores 502.
             if (!int.TryParse(mdBusPort.Text, out int val)) return;
             selCtrl.TCPPort = val;
@@ -69,7 +69,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
 
         private void ckMDCache_CheckedChanged(object sender, EventArgs e)
         {
-            if (stopHandleEvents) return;
+            if (stopHandleEvents || selCtrl == null) return;
             selCtrl.UseCache = ckMDCache.Checked;
         }
     }
