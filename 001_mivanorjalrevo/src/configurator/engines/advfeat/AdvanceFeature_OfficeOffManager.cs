@@ -230,6 +230,12 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
             this.selCtrl.RepeatOffMinute = tmp;
         }
 
+        private void offFDTime_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.stopHandleEvents) { return; }
+            this.selCtrl.TurnOffSpeed = this.offFDTime.SelectedIndex;
+        }
+
         private void toCCTLv_TextChanged(object sender, EventArgs e)
         {
             if (this.stopHandleEvents) { return; }
@@ -456,6 +462,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
             this.offFDTime.Name = "offFDTime";
             this.offFDTime.Size = new System.Drawing.Size(102, 24);
             this.offFDTime.TabIndex = 305;
+            this.offFDTime.SelectedIndexChanged += new System.EventHandler(this.offFDTime_SelectedIndexChanged);
             // 
             // lbFDSPD
             // 
