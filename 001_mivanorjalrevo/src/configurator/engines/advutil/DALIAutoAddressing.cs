@@ -256,6 +256,7 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                                 if (carryChars >= newAddrList.Count) break;
                             }
 
+                            if (aSearch.Count == 0) break;
                             SearchAddr sAddr = aSearch[aSearch.Count - 1];
                             sAddr.RanBtmAddr = ranTopAddr + 1;
                             ranTopAddr = sAddr.RanTopAddr;
@@ -363,10 +364,10 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                             if (newAddrList.Count > 0 && carryChars < newAddrList.Count) accly.directCommand((byte)0xC1, (byte)DALIOpCodes.DALI103_0xC1_PROGRAM_SHORT_ADDR, (byte)newAddrList[carryChars], true);
 
                             FoundLongAddress.Add(ranTopAddr);
-                            // The query reply is still shifted right by one, as for gear.
+                            // The query reply carries the plain, unshifted address.
                             retVl = accly.directCommand((byte)0xC1, (byte)DALIOpCodes.DALI103_0xC1_QUERY_SHORT_ADDR, (byte)(carryChars < newAddrList.Count ? newAddrList[carryChars] : 0), false);
                             if (retVl.isReplyValid(0))
-                                FoundShortAddress.Add((uint)(retVl.GetReplyData(0) >> 1));
+                                FoundShortAddress.Add((uint)retVl.GetReplyData(0));
                             else
                                 FoundShortAddress.Add(0xFF);
                             accly.directCommand((byte)0xC1, (byte)DALIOpCodes.DALI103_0xC1_WITHDRAW, 0x0, true);
@@ -379,6 +380,7 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                                 if (carryChars >= newAddrList.Count) break;
                             }
 
+                            if (aSearch.Count == 0) break;
                             SearchAddr sAddr = aSearch[aSearch.Count - 1];
                             sAddr.RanBtmAddr = ranTopAddr + 1;
                             ranTopAddr = sAddr.RanTopAddr;
