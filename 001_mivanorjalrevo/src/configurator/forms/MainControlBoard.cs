@@ -199,7 +199,7 @@ namespace mivanor.jalrevo.configurator.forms {
                                     }
                                     // Bit 0 marks offline, bit 1 marks not connected. Online and
                                     // connected gives 0; offline and disconnected gives 3.
-                                    int raw = (ag.isOffline() ? 0 : 1) | (ag.isConnected() ? 0 : 2);
+                                    int raw = (ag.isOffline() ? 1 : 0) | (ag.isConnected() ? 0 : 2);
                                     if (raw != acnf.GatewayStatus[i]) {
                                         acnf.GatewayStatus[i] = raw;
                                         ignoreGatewayList.RenewGatewayInfo = true;
