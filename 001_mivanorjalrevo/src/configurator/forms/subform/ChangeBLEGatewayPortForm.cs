@@ -60,6 +60,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
         }
 
         public BLEDevices SelectedBLE = null;
+        private BLEDevices checkedBLE = null;
         public ChangeBLEGatewayPortForm( MivanorGateway gwt)
         {
             InitializeComponent();
@@ -89,7 +90,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
             SelectedBLE = null;
 
             // Acts only when there is a passed gateway and a checked node. The device used is
-            // whatever the combo box shows at that moment.
+            // the one whose check produced the listed gateway.
             for (int i=0; i< opCGWT.Nodes.Count; i++)
             {
                 if (passedGateway == null)
@@ -99,7 +100,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
 
                 if ( opCGWT.Nodes[i].Checked)
                 {
-                    SelectedBLE = (BLEDevices) opIBLE.SelectedItem;
+                    SelectedBLE = checkedBLE;
 
                     DaemonBackAccessManager.startProcessWaitForm(connectBLE, null, null, null, null );
                     break;
@@ -135,9 +136,20 @@ namespace mivanor.jalrevo.configurator.forms.subform
             if (bleScan != null)
             {
                 bleScan.stopScanner();
+                bleScan = null;
             }
 
             Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (bleScan != null)
+            {
+                bleScan.stopScanner();
+                bleScan = null;
+            }
+            base.OnFormClosed(e);
         }
 
         public void changeLanguageTextAtPost()
@@ -281,6 +293,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
                 if ( gt != null )
                 {
                     FoundGateways.Add(gt);
+                    checkedBLE = sel;
                     opCGWT.Nodes.Add( gt.Cache.DeviceInformation.DeviceName    );
                 }
             }));
