@@ -104,6 +104,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
             this.nPSWD.Name = "nPSWD";
             this.nPSWD.Size = new Size(260, 23);
             this.nPSWD.TabIndex = 7;
+            this.nPSWD.UseSystemPasswordChar = true;
             // 
             // shPWD
             // 
