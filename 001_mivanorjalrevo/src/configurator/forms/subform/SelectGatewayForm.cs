@@ -529,6 +529,13 @@ namespace mivanor.jalrevo.configurator.forms.subform
                 {
                     this.Invoke((Action)(() =>
                     {
+                        Object curtype = gwTYPES.SelectedItem;
+                        if (!(curtype is GatewayTypeCatalog) || ((GatewayTypeCatalog)curtype).GWType != GatewayTypeCatalog.GWTYPE.USB_SERIAL) return;
+                        if (mycnName != this.bkPortName) return;
+                        // In serial mode FoundGateways holds only the gateway on the current port. It is
+                        // updated on the UI thread together with the node.
+                        FoundGateways.Clear();
+                        FoundGateways.Add(daliGateway);
                         TreeNode tn = opCGWT.Nodes.Add(daliGateway.Cache.DeviceInformation.DeviceName);
                         tn.Nodes.Add(suplTexts["msgK8"] + mycnName);
                         tn.Nodes.Add(suplTexts["msgK9"] + ver);
@@ -548,10 +555,6 @@ namespace mivanor.jalrevo.configurator.forms.subform
                 }
                 catch (Exception)
                 { ; }
-                // In serial mode FoundGateways holds only the gateway on the current port. It is
-                // updated after the node is added, on this background thread.
-                FoundGateways.Clear();
-                FoundGateways.Add(daliGateway);
             }
             finally
             {
