@@ -616,10 +616,10 @@ namespace mivanor.jalrevo.configurator.gateways
 
             //addressing device
             gateway_main.Nodes.Add(DisStr_CtrlDALIAddr).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_ADDRESS,
-                aggt.Channels[0]);
+                aggt.Channels.FirstOrDefault());
             //user control
             gateway_main.Nodes.Add(DisStr_CtrlUserInput).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_QUICK,
-                aggt.Channels[0]);
+                aggt.Channels.FirstOrDefault());
             //v4
             if (aggt.AccessLayer is LORBETOR4SerialAccessImp || aggt.AccessLayer is LORBETOR4BLEAccessImp || aggt.AccessLayer is LORBETOR4SimpleIPAccessImp || aggt.AccessLayer is LORBETOR4SimpleUDPAccessImp)
             {
@@ -658,7 +658,7 @@ namespace mivanor.jalrevo.configurator.gateways
             // Zenrivan
             if (aggt.AccessLayer is ZenriVanModbusTCPAccessImp)
             {
-                TreeNode tmp_root_se = gateway_main.Nodes.Add(DisStr_CtrlConfiguration); tmp_root_se.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_CONFIGURATIONMWDLC02, aggt.Channels[0]);
+                TreeNode tmp_root_se = gateway_main.Nodes.Add(DisStr_CtrlConfiguration); tmp_root_se.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_CONFIGURATIONMWDLC02, aggt.Channels.FirstOrDefault());
             }
 
 
