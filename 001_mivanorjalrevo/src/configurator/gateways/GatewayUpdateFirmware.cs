@@ -91,7 +91,10 @@ namespace mivanor.jalrevo.configurator.gateways {
         }
 
         private void FullAutoAddressForm_FormClosing(object sender, FormClosingEventArgs e) {
-
+            if (!btnStart.Visible) {
+                fmupdatecancel = true;
+                e.Cancel = true;
+            }
         }
 
         private void button1_Click(object sender, EventArgs e) {
@@ -136,7 +139,12 @@ namespace mivanor.jalrevo.configurator.gateways {
                     textBox1.AppendText(suplTexts["msgK17"]);
                 });
 
-                stopAllThreadsAndErase(true);
+                if (!stopAllThreadsAndErase(true)) {
+                    this.Invoke((MethodInvoker)delegate () {
+                        textBox1.AppendText(suplTexts["msgK23"]);
+                    });
+                    return;
+                }
 
                 if (fmupdatecancel) return;
                 this.Invoke((MethodInvoker)delegate () {
@@ -147,6 +155,7 @@ namespace mivanor.jalrevo.configurator.gateways {
                 // Page writes start at address 0 on each run, because codeaddr persists in the
                 // field.
                 codeaddr = 0;
+                codebuf.Clear();
                 byte[] cds = new byte[64];
 
 
@@ -195,7 +204,9 @@ namespace mivanor.jalrevo.configurator.gateways {
                 });
             }
             catch (Exception ignore) {
-
+                this.Invoke((MethodInvoker)delegate () {
+                    textBox1.AppendText(suplTexts["msgK23"]);
+                });
             }
             finally {
                 this.Invoke((MethodInvoker)delegate () {
@@ -242,7 +253,14 @@ namespace mivanor.jalrevo.configurator.gateways {
                     textBox1.AppendText(suplTexts["msgK17"]);
                 });
 
-                stopAllThreadsAndErase(false);
+                if (!stopAllThreadsAndErase(false))
+                {
+                    this.Invoke((MethodInvoker)delegate ()
+                    {
+                        textBox1.AppendText(suplTexts["msgK23"]);
+                    });
+                    return;
+                }
 
                 if (fmupdatecancel) return;
                 this.Invoke((MethodInvoker)delegate ()
@@ -300,7 +318,9 @@ namespace mivanor.jalrevo.configurator.gateways {
             }
             catch (Exception ignore)
             {
-
+                this.Invoke((MethodInvoker)delegate () {
+                    textBox1.AppendText(suplTexts["msgK23"]);
+                });
             }
             finally
             {
