@@ -286,9 +286,10 @@ namespace mivanor.jalrevo.configurator.gateways
 				bool fnd = false;
 				for(int j = 0; j < this.configFile.Gateways.Count; j ++) {
 					// Matches a grid member to a configured gateway by comparing its GRIDID with
-					// that gateway's myGRIDID. The cast and the dereference assume every gateway
-					// in the file has an LORBETOR3Extend of this type.
-					if(firstAdvServer.SmartGrid.GRIDServers[i].GRIDID == ((LORBETOR3CMD.LORBETOR3ServerParameters)this.configFile.Gateways[j].Cache.DeviceInformation.LORBETOR3Extend).SmartGrid.myGRIDID) {
+					// that gateway's myGRIDID. Gateways without an LORBETOR3Extend of this type
+					// are skipped.
+					LORBETOR3CMD.LORBETOR3ServerParameters gwExt = this.configFile.Gateways[j].Cache.DeviceInformation.LORBETOR3Extend as LORBETOR3CMD.LORBETOR3ServerParameters;
+					if(gwExt != null && firstAdvServer.SmartGrid.GRIDServers[i].GRIDID == gwExt.SmartGrid.myGRIDID) {
 						n = this.gridSvrs.Nodes.Add(firstAdvServer.SmartGrid.GRIDServers[i].GRIDID.ToString() + " - "
 						                            + this.configFile.Gateways[j].Cache.DeviceInformation.LORBETOR3Extend.ServiceInstanceName
 						                            + " : "
