@@ -82,7 +82,7 @@ namespace mivanor.jalrevo.configurator.gateways {
                     // Signs in with an empty user name and the locally stored password. A
                     // reachable device that rejects the password therefore reports msgK2 rather
                     // than a connection failure.
-                    if (gateway.signIn("", gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD])) {
+                    if (gateway.signIn("", gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, ""))) {
                         MessageBox.Show(suplTexts["msgK1"]);
                     }
                     else {
@@ -375,6 +375,14 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// </summary>
         private void syncDeviceClock(mivanor.jalrevo.configurator.util.ProcessingMessage pm) {
             System.DateTime now = System.DateTime.Now;
+
+            if (gateway.Cache.DeviceInformation.Clock == null) {
+                gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
+            }
+
+            if (gateway.Cache.DeviceInformation.Clock == null) {
+                return;
+            }
 
             gateway.Cache.DeviceInformation.Clock.fromDateTime(now);
 
