@@ -220,6 +220,8 @@ namespace mivanor.jalrevo.configurator.gateways.subforms {
         /// again.
         /// </summary>
         private void button1_Click(object sender, EventArgs e) {
+            var oldGroupKey = this.gateway.Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey;
+
             // find a new group no. for free G
             for(int i = 0; i < this.FreeG.Count; i++) {
                 for (int c = 0; c < this.FreeG.Count; c++) {
@@ -269,12 +271,15 @@ namespace mivanor.jalrevo.configurator.gateways.subforms {
                 }
             }
 
-            // Free gateways still holding the final group key are reset to no group and written
-            // back. This removes the ones taken out of the group.
+            // Free gateways still holding the final group key, or the previous key as a non-master
+            // member, are reset to no group and written back. This removes the ones taken out of
+            // the group.
             for (int i = 0; i < this.FreeG.Count; i++) {
-                // This runs after the key bump, so a free device with the old key is not reset if
-                // the key was changed.
-                if (this.FreeG[i].Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey == this.gateway.Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey) {
+                // This runs after the key bump, so a free member with the old key is also reset;
+                // a free master with the old key is left alone.
+                if (this.FreeG[i].Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey == this.gateway.Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey
+                        || (this.FreeG[i].Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey == oldGroupKey
+                            && this.FreeG[i].Cache.DeviceInformation.LORBETOR4Extend.GRIDChannelID != 0)) {
                     this.FreeG[i].Cache.DeviceInformation.LORBETOR4Extend.GRIDGroupKey = 0;
                     this.FreeG[i].Cache.DeviceInformation.LORBETOR4Extend.GRIDChannelID = 0;
                     this.FreeG[i].Cache.DeviceInformation.LORBETOR4Extend.GRIDMaxChannel = 0;
