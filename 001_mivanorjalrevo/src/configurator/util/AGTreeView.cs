@@ -83,7 +83,7 @@ namespace mivanor.jalrevo.configurator.util
 				{	
 					// Space toggles Checked only on levels that show a check box, and the level is
 					// checked against the array bounds first.
-					if ( this.SelectedNode.Level < checkBoxList.Length )
+					if ( this.SelectedNode.Level < checkBoxList.Length && !readOnly )
 					{
 						if ( checkBoxList[ this.SelectedNode.Level ]  )
 						{
@@ -100,23 +100,23 @@ namespace mivanor.jalrevo.configurator.util
 		{
 			listNs.Clear();
 			base.OnBeforeSelect ( e );
-			// The base handler runs first, and then the cancel flag is overwritten, so a handler's
-			// choice is replaced by the enabled state.
-			e.Cancel = !this.enabled;
+			// The base handler runs first, and then the cancel flag is also set when disabled, so a
+			// handler's cancel is kept.
+			e.Cancel = e.Cancel || !this.enabled;
 		}
 
 		protected override void OnBeforeExpand( TreeViewCancelEventArgs e )
 		{
 			listNs.Clear();
 			base.OnBeforeExpand ( e );
-			e.Cancel = !this.enabled;
+			e.Cancel = e.Cancel || !this.enabled;
 		}
 
 		protected override void OnBeforeCollapse( TreeViewCancelEventArgs e )
 		{
 			listNs.Clear();
 			base.OnBeforeCollapse ( e );
-			e.Cancel = !this.enabled;
+			e.Cancel = e.Cancel || !this.enabled;
 		}
 
 		protected override void OnPaint (PaintEventArgs e) 
@@ -348,6 +348,7 @@ namespace mivanor.jalrevo.configurator.util
 			objGraphics.Dispose();
 
 			e.Graphics.DrawImage(objBitmap, e.Bounds);
+			objBitmap.Dispose();
 		}
 	}
 }
