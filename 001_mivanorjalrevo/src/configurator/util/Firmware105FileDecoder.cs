@@ -61,26 +61,33 @@ namespace mivanor.jalrevo.configurator.util
             if (DescriptionLine1 == null)
                 DescriptionLine1 = Description;
 
-            string[] getTags = DescriptionLine1.Split(new char[] { ' ' });
-            string[] getTags1 = getTags[0].Split(new char[] { '-' });
-            if (getTags1.Length >= 3)
+            bool dateFound = false;
+            bool versionFound = false;
+            foreach (var summaryLine in summary)
             {
-                int y = 0;
-                int m = 0;
-                int d = 0;
-                int.TryParse(getTags1[0], out y);
-                int.TryParse(getTags1[1], out m);
-                int.TryParse(getTags1[2], out d);
-                VersionDate = (uint)(y * 10000 + m * 100 + d);
-            }
-            getTags1 = getTags[getTags.Length - 1].Split(new char[] { '.' });
-            if (getTags1.Length >= 2)
-            {
-                int vh = 0;
-                int vl = 0;
-                int.TryParse(getTags1[0], out vh);
-                int.TryParse(getTags1[1], out vl);
-                VersionCode = (uint)(((vh << 8) + vl) << 16);
+                string[] getTags = summaryLine.Split(new char[] { ' ' });
+                string[] getTags1 = getTags[0].Split(new char[] { '-' });
+                if (getTags1.Length >= 3 && !dateFound)
+                {
+                    int y = 0;
+                    int m = 0;
+                    int d = 0;
+                    int.TryParse(getTags1[0], out y);
+                    int.TryParse(getTags1[1], out m);
+                    int.TryParse(getTags1[2], out d);
+                    VersionDate = (uint)(y * 10000 + m * 100 + d);
+                    dateFound = true;
+                }
+                getTags1 = getTags[getTags.Length - 1].Split(new char[] { '.' });
+                if (getTags1.Length >= 2 && !versionFound)
+                {
+                    int vh = 0;
+                    int vl = 0;
+                    int.TryParse(getTags1[0], out vh);
+                    int.TryParse(getTags1[1], out vl);
+                    VersionCode = (uint)(((vh << 8) + vl) << 16);
+                    versionFound = true;
+                }
             }
 
             // for the application code.
