@@ -111,7 +111,8 @@ namespace mivanor.jalrevo.configurator.util
                 if (!boxes.Contains(groupBoxs[i]))
                 {
                     groupBoxs[i].Visible = false;
-                    groupBoxs[i].Height = groupBoxHeights[i];
+                    if (groupBoxHeights != null)
+                        groupBoxs[i].Height = groupBoxHeights[i];
                 }
             int[] ghs = new int[boxes.Length];
             // A box already known keeps its stored height, so one that is expanded still collapses
@@ -187,7 +188,7 @@ namespace mivanor.jalrevo.configurator.util
                 return;
             // e.X and e.Y are relative to the clicked box. Only clicks above and left of refObj's
             // position toggle the box.
-            if (e.X < refObj.Left && e.Y < refObj.Top)
+            if (e.X < refObj.Left && e.Y < refObj.Top && groupBoxHeights != null)
             {
                 initvals();
                 container.SuspendLayout();
