@@ -95,6 +95,8 @@ namespace mivanor.jalrevo.configurator.util
             MivanorGateway gwObj = MivanorGatewayManager.createGatewayConnectionByLORBETOR3(strAddr, port, ((LORBETOR3ServerParameters)(cInfo.LORBETOR3Extend)).DALIChannelCount, hostName, instanceName, CommonAttributes.DefaultUsername, CommonAttributes.DefaultUserPassword);
             MivanorV3AccessImp aai = (MivanorV3AccessImp)gwObj.AccessLayer;
             aai.setOnline();
+            try
+            {
             ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServiceHostName = e.Announcement.Hostname;
             ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServiceInstanceName = e.Announcement.Instance;
             gwObj.Cache.DeviceInformation.parseLORBETOR3MDNSText(e.Announcement.Txt.ToArray());
@@ -111,7 +113,15 @@ namespace mivanor.jalrevo.configurator.util
             }
             if (!((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.isProgramProtected())
                 ((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.turnonProgramProtection();
-            aai.setOffline();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            finally
+            {
+                aai.setOffline();
+            }
             FoundGateways.Add(gwObj);
         }
     }
