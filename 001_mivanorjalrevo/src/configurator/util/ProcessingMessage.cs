@@ -17,6 +17,7 @@ namespace mivanor.jalrevo.configurator.util
         public delegate void SimpleHandler();
         public bool Finished;
         public object Result;
+        public Exception Error;
         public object Parameter1;
         public object Parameter2;
         public object Parameter3;
@@ -113,7 +114,8 @@ namespace mivanor.jalrevo.configurator.util
                 }
                 catch (Exception ve)
                 {
-                    ve.ToString();
+                    this.Error = ve;
+                    System.Diagnostics.Trace.WriteLine(ve.ToString());
                 }
             }
             this.Finished = true;
