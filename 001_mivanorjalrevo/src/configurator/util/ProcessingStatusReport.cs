@@ -118,7 +118,7 @@ namespace mivanor.jalrevo.configurator.util
                 }
                 catch (Exception ve)
                 {
-                    ve.ToString();
+                    this.appendStatusReport(ve.ToString());
                 }
             }
             this.Finished = true;
