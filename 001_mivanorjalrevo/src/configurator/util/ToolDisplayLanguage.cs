@@ -377,7 +377,7 @@ namespace mivanor.jalrevo.configurator.util
             // order, e.g. "Off;On". Extra entries are ignored and an empty text ends the call.
             if (ctl is ComboBox)
             {
-                string s12 = getDisplayText(sect, ctl.Name, ctl.Text, null);
+                string s12 = getDisplayText(sect, ctl.Name, "", null);
                 if (s12 == "")
                 {
                     return;
@@ -389,6 +389,7 @@ namespace mivanor.jalrevo.configurator.util
                 {
                     ccs[i] = ss12[i];
                 }
+                return;
             }
             if (ctl.Name != null)
             {
