@@ -91,7 +91,7 @@ namespace mivanor.jalrevo.uipages.daemons
                 // The index is masked to 0..63, so Gears must hold 64 entries.
                 tgr.Add(wrkChnl.Cache.Gears[(target >> 1) & 0x3F]);
             }
-            else if ((target & 0xC0) == 0x80)
+            else if ((target & 0xE0) == 0x80)
             {
                 int grpno = (target >> 1) & 0x0F;
                 tgr.Add(wrkChnl.Cache.GearGroups[grpno]);
