@@ -18,7 +18,7 @@ namespace mivanor.jalrevo.uipages.daemons
         private static string errorPage = "<HTML><BODY>Error!</BODY></BODY>";
         private static string workDir;
         private const string HTTP_WEBSOCKET_2ndKey = "258EAFA5-E914-47DA-95CA-C5AB0DC85B11";
-        private const string HTTP_HEADER_WEBSOCKET = "HTTP/1.1 101 Switching Protocols\r\nConnection: Upgrade\r\nUpgrade: websocket\r\nSec-WebSocket-Protocol: LORBETOR4TCP\r\nSec-WebSocket-Accept: ";
+        private const string HTTP_HEADER_WEBSOCKET = "HTTP/1.1 101 Switching Protocols\r\nConnection: Upgrade\r\nUpgrade: websocket\r\nSec-WebSocket-Accept: ";
         private const string HTTP_HEADER_NEWLINE = "\r\n";
         private static string[] CONTENT_TYPES = new string[] 
         {
@@ -121,6 +121,8 @@ namespace mivanor.jalrevo.uipages.daemons
                 {
                     Socket wsoc = serverListener.AcceptSocket();
                     if (wsoc == null) break;
+                    try
+                    {
 
                     wsoc.ReceiveTimeout = 1000; // one seconds, waiting for unresponding server.
                     wsoc.SendTimeout = 3000; // waiting 3 seconds, if no destination connection  ...
@@ -179,6 +181,11 @@ namespace mivanor.jalrevo.uipages.daemons
                     }
                     ns.Close();
                     wsoc.Shutdown(SocketShutdown.Both);
+                    }
+                    catch (Exception)
+                    {
+                        wsoc.Close();
+                    }
                 }
             }
             catch (Exception e1)
@@ -264,7 +271,10 @@ namespace mivanor.jalrevo.uipages.daemons
 
         private static bool processWebSockets(NetworkStream ns, StreamReader rd, StreamWriter sw, RequestDecoder req)
         {
-            string inc = req.Headers["Sec-WebSocket-Key"].Trim() + HTTP_WEBSOCKET_2ndKey;
+            string key;
+            if (!req.Headers.TryGetValue("Sec-WebSocket-Key", out key))
+                return false;
+            string inc = key.Trim() + HTTP_WEBSOCKET_2ndKey;
 
             byte[] sha1_coding = System.Text.Encoding.UTF8.GetBytes(inc);
             var si = System.Security.Cryptography.SHA1.Create();
@@ -272,7 +282,11 @@ namespace mivanor.jalrevo.uipages.daemons
 
             string base64_cd = System.Convert.ToBase64String(wacc, 0, wacc.Length);
 
-            string sr = HTTP_HEADER_WEBSOCKET + base64_cd + HTTP_HEADER_NEWLINE + HTTP_HEADER_NEWLINE;
+            string sr = HTTP_HEADER_WEBSOCKET + base64_cd + HTTP_HEADER_NEWLINE;
+            string proto;
+            if (req.Headers.TryGetValue("Sec-WebSocket-Protocol", out proto) && proto.Contains("LORBETOR4TCP"))
+                sr += "Sec-WebSocket-Protocol: LORBETOR4TCP" + HTTP_HEADER_NEWLINE;
+            sr += HTTP_HEADER_NEWLINE;
             sw.Write(sr);
 
             return true;
@@ -334,7 +348,7 @@ namespace mivanor.jalrevo.uipages.daemons
                     URI = hh.Length < 2 ? "" : hh[1];
                     Protocol = hh.Length < 3 ? "" : hh[2];
 
-                    Headers = new System.Collections.Generic.Dictionary<string, string>();
+                    Headers = new System.Collections.Generic.Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                     if (String.IsNullOrEmpty(cmdLine))
                         return;
 
@@ -351,10 +365,22 @@ namespace mivanor.jalrevo.uipages.daemons
                         cmdLine = rd.ReadLine();
                     }
 
-                    if (rd.EndOfStream)
+                    string cl;
+                    int len;
+                    if (!Headers.TryGetValue("Content-Length", out cl) || !int.TryParse(cl.Trim(), out len) || len <= 0)
                         return;
 
-                    Content = rd.ReadToEnd();
+                    StringBuilder sb = new StringBuilder();
+                    char[] body = new char[1024];
+                    int got = 0;
+                    while (got < len)
+                    {
+                        int n = rd.Read(body, 0, Math.Min(body.Length, len - got));
+                        if (n <= 0) break;
+                        sb.Append(body, 0, n);
+                        got += Encoding.UTF8.GetByteCount(body, 0, n);
+                    }
+                    Content = sb.ToString();
                 }
                 catch (Exception ex)
                 {
