@@ -86,7 +86,7 @@ namespace mivanor.jalrevo.uipages.daemons {
             year = idx / 32;
             doy = idx % 32;
 
-            if (year >= WorkingDays.Count)  return false;
+            if (idx < 0 || year >= WorkingDays.Count)  return false;
             return (WorkingDays[year] & (1<<doy)) != 0;
         }
 
