@@ -109,9 +109,16 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes {
                     if (reg.MemberUIs.Count == 0) continue;
 
                     if (DaemonServer.ServiceAllStop) return;
-                    DALIChannelControl ch = reg.MemberUIs[0].MemberGear.OwnerChannel;
-                    DALIAddress grp = DALIAddress.fromGroupShortAddress(reg.DALIGroupNo);
-                    ch.CtrlGear.stepDown(grp);
+                    if (reg.UseDALIGroup && reg.DALIGroupNo >= 0 && reg.DALIGroupNo < 16) {
+                        List<DALIChannelControl> chs = reg.getAssociatedChannels();
+                        DALIAddress grp = DALIAddress.fromGroupShortAddress(reg.DALIGroupNo);
+                        for (int c = 0; c < chs.Count; c++)
+                            chs[c].CtrlGear.stepDown(grp);
+                    }
+                    else {
+                        for (int c = 0; c < reg.MemberUIs.Count; c++)
+                            reg.MemberUIs[c].MemberGear.OwnerChannel.CtrlGear.stepDown(reg.MemberUIs[c].MemberGear.ShortAddress);
+                    }
 
                     if (DaemonServer.ServiceAllStop) break;
                 }
@@ -130,7 +137,7 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes {
             }
 
             #region slowly on lights
-            for (int j = 0; j < ConfigurationFile.MidRestCCTParameters.StartDimDown; j++) {
+            for (int j = 0; j < 1; j++) {
                 for (int i = 0; i < regs.Count; i++) {
                     if (DaemonServer.ServiceAllStop) return;
                     UICnfRegion reg = regs[i];
