@@ -46,7 +46,7 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes
         }
 
         /// <summary>
-        /// Projects the configured last hour and minute forward from the trigger time. Example:
+        /// Projects the configured last hour and minute forward from the given time. Example:
         /// triggered at 23:10 with last time 01:30 gives 23:10 + (24-23+1)h + (30-10)min = next day
         /// 01:30.
         /// </summary>
@@ -58,11 +58,11 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes
             // day.
             if (nowTime.Hour > ConfigurationFile.OfficeOffParameters.LastHour)
             {
-                retTime = OfficeOffTriggeredTime.AddHours(24 - nowTime.Hour + ConfigurationFile.OfficeOffParameters.LastHour);
+                retTime = nowTime.AddHours(24 - nowTime.Hour + ConfigurationFile.OfficeOffParameters.LastHour);
             }
             else
             {
-                retTime = OfficeOffTriggeredTime.AddHours(ConfigurationFile.OfficeOffParameters.LastHour - nowTime.Hour);
+                retTime = nowTime.AddHours(ConfigurationFile.OfficeOffParameters.LastHour - nowTime.Hour);
             }
             retTime = retTime.AddMinutes(ConfigurationFile.OfficeOffParameters.LastMinute - nowTime.Minute);
 
@@ -82,7 +82,7 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes
 
                 // With a zero repeat interval, or in the special case this condition tests, the
                 // turn-off is sent once and the cycle ends.
-                if (ConfigurationFile.OfficeOffParameters.RepeatMinutes == 0 || ((ConfigurationFile.OfficeOffParameters.TurnOffHour == ConfigurationFile.OfficeOffParameters.LastHour) && (ConfigurationFile.OfficeOffParameters.LastHour > ConfigurationFile.OfficeOffParameters.LastMinute)))
+                if (ConfigurationFile.OfficeOffParameters.RepeatMinutes == 0 || ((ConfigurationFile.OfficeOffParameters.TurnOffHour == ConfigurationFile.OfficeOffParameters.LastHour) && (ConfigurationFile.OfficeOffParameters.TurnOffMinute > ConfigurationFile.OfficeOffParameters.LastMinute)))
                 {
                     OfficeOffState = -1;
                 }
@@ -134,9 +134,12 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes
             }
             else
             {
-                // A finished cycle goes back to 0. If the clock is still inside the window, the
-                // next tick starts a new cycle.
-                OfficeOffState = 0;
+                // A finished cycle goes back to 0 only once the clock has left the window, so a
+                // new cycle waits for the next day.
+                if (!isOfficeOffBetweenTime(ccdCNF, nowTime))
+                {
+                    OfficeOffState = 0;
+                }
                 return;
             }
 
