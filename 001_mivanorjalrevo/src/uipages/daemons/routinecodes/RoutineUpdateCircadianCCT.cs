@@ -93,6 +93,7 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes
             // slots are rejected by the bounds checks below.
             int periodIdx = nowTime.Hour * 2;
             periodIdx += nowTime.Minute / 30;
+            if (periodIdx >= monthNum) { return; }
             // The target slot wraps within the same month, so the last slot of the day blends
             // toward the first.
             int periodIdxTarget = (periodIdx + 1) % monthNum;
