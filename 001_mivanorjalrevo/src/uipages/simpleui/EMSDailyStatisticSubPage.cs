@@ -309,7 +309,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     myParms.hourTo = myH1;
                     myParms.maxRecords = 97;
                     myParms.DisableFilter = drawerAttributes.AnalysisDisableFilter;
-                    EMSRecordEnumeration emsRecords = EMSDaemon.ems.getLastRecordsOfGears(myGears, timeFrom, timeEnd);
+                    EMSRecordEnumeration emsRecords = EMSDaemon.ems.getLastRecordsOfGears(myGears, myFrom, myEnd);
                     //Analysis the data.
                     List<EMSSummaryData> mySD = EMSSummaryData.analysisEMSDailyUsageRecords(myParms, emsRecords);
                     // Invoke moves the result and the redraw onto the UI thread and blocks this
@@ -833,7 +833,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     lock (this)
                     {
                         gears.Clear();
-                        foreach (UICnfDeviceAccessParameter tmpD in selectedRegion.MemberUIs)
+                        foreach (UICnfDeviceAccessParameter tmpD in emsMembers)
                         {
                             gears.Add(tmpD.MemberGear);
                         }
