@@ -424,8 +424,15 @@ namespace mivanor.jalrevo.uipages.simpleui
         /// </summary>
         private void updateData2()
         {
-            if (gears == null) return;
+            if (this.gears == null) return;
             if (uiFile == null) return;
+            // Works on a copy taken under lock(this), so a region change during the pass cannot
+            // modify the list being enumerated.
+            List<DALI102Gear> gears;
+            lock (this)
+            {
+                gears = new List<DALI102Gear>(this.gears);
+            }
             double totalInputVA = 0;
             double totalInputPower = 0;
             double totalOutputPower = 0;
