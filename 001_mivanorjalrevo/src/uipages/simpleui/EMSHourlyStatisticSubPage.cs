@@ -257,7 +257,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     {
                         myParams.DayOfWeeks[a] = DayOfWeeks[a];
                     }
-                    EMSRecordEnumeration myEmsRecordEnu = EMSDaemon.ems.getLastRecordsOfGears(tmpGears, timeFrom, timeEnd);
+                    EMSRecordEnumeration myEmsRecordEnu = EMSDaemon.ems.getLastRecordsOfGears(tmpGears, tarTimeFrom, tarTimeEnd);
                     List<EMSSummaryData> mySD = EMSSummaryData.analysisEMSHourlyUsageRecords(myParams, myEmsRecordEnu);
                     // The result is stored and drawn on the UI thread, because lastAnaData,
                     // drawerAttributes and anaCharts belong to it. Invoke blocks this worker until
