@@ -571,6 +571,8 @@ namespace mivanor.jalrevo.uipages.simpleui
                 if (selReg.MemberUIs[i].MemberGear != null)
                 {
                     c = 0;
+                    // gearDimData skips members without a gear; the row uses its gear's entry.
+                    int d = gearDimData.FindIndex(gd => gd.Driver == selReg.MemberUIs[i].MemberGear);
                     //增加顯示的LABEL
                     Label tmplabel = new Label();
                     tmplabel.Font = sp_label.Font;
@@ -585,7 +587,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     if (selReg.MemberUIs[i].MemberGear.DisplayName == null ||
                         selReg.MemberUIs[i].MemberGear.DisplayName.Length == 0)
                     {
-                        tmplabel.Text = tmpST3.Replace("#0#", ((ushort)('A' + selReg.MemberUIs[i].MemberGear.ChannelID) + selReg.MemberUIs[i].MemberGear.ShortAddress.Address) + "");
+                        tmplabel.Text = tmpST3.Replace("#0#", ((char)('A' + selReg.MemberUIs[i].MemberGear.ChannelID)) + "" + selReg.MemberUIs[i].MemberGear.ShortAddress.Address);
                     }
                     else
                     {
@@ -620,7 +622,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.DIMMER))
                     {
                         var bt =
-                        DimmerBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Dimmer, i, -1);
+                        DimmerBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Dimmer, d, -1);
                         // The row's Mode button acts on the values of its dimmer or on/off bar,
                         // and the on/off bar wins when both exist.
                         tmpmode.Tag = bt;
@@ -628,15 +630,15 @@ namespace mivanor.jalrevo.uipages.simpleui
                     if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.ON_OFF_STOP))
                     {
                         var bt =
-                        OnOffBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.OnOffStop, i, -1);
+                        OnOffBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.OnOffStop, d, -1);
                         tmpmode.Tag = bt;
                     }
 
                     size = 0;
-                    if (i < gearDimData.Count) size = gearDimData[i].DT8.OutputColorType;
+                    if (d >= 0) size = gearDimData[d].DT8.OutputColorType;
                     if (size == DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE)
                     {
-                        CTBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.CT, i, -1);
+                        CTBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.CT, d, -1);
                     }
                     if (size == DALI209Color.COLOR_TYPE_RGBWAF)
                     {
@@ -647,36 +649,36 @@ namespace mivanor.jalrevo.uipages.simpleui
                             && selReg.SimpleUI.UIFullColorAmber == false
                             && selReg.SimpleUI.UIFullColorFree == false)
                         {
-                            RGBBar.createSceneRGBButtom(x, Normal_Height, ref c, tmplabel, selReg, i, -1);
+                            RGBBar.createSceneRGBButtom(x, Normal_Height, ref c, tmplabel, selReg, d, -1);
                         }
                         else
                         {
                             if (selReg.SimpleUI.UIFullColorRed == true)
                             {
-                                RedBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Red, i, -1);
+                                RedBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Red, d, -1);
                             }
                             if (selReg.SimpleUI.UIFullColorGreen == true)
                             {
-                                GreenBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Green, i, -1);
+                                GreenBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Green, d, -1);
                             }
 
                             if (selReg.SimpleUI.UIFullColorBlue == true)
                             {
-                                BlueBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Blue, i, -1);
+                                BlueBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Blue, d, -1);
                             }
 
                             if (selReg.SimpleUI.UIFullColorWhite == true)
                             {
-                                WhiteBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.White, i, -1);
+                                WhiteBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.White, d, -1);
                             }
                             if (selReg.SimpleUI.UIFullColorAmber == true)
                             {
-                                AmberBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Amber, i, -1);
+                                AmberBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.Amber, d, -1);
                             }
 
                             if (selReg.SimpleUI.UIFullColorFree == true)
                             {
-                                FreeBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.FreeC, i, -1);
+                                FreeBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.FreeC, d, -1);
                             }
                         }
                     }
@@ -694,9 +696,9 @@ namespace mivanor.jalrevo.uipages.simpleui
                     }
                     else
                     {
-                        // The next column starts half the free width to the right; for example,
-                        // 1183 / 2 = 591 pixels.
-                        x += dp_w_space / 2;
+                        // The next column starts one column width to the right; for example,
+                        // 587 pixels.
+                        x += dpHintButtonWidth;
                     }
                 }
             }
@@ -977,10 +979,12 @@ namespace mivanor.jalrevo.uipages.simpleui
 
             // The edited values go into the cached gear first, because the fallback command below
             // passes the cached scene level.
-            for (int t = 0; t < gearDimData.Count; t++)
+            for (int t = 0, m = 0; t < gearDimData.Count && m < selReg.MemberUIs.Count; m++)
             {
-                selReg.MemberUIs[t].MemberGear.Scenes[sceneID] = (short)gearDimData[t].ArcLevels;
-                selReg.MemberUIs[t].MemberGear.DT8Color.Scenes[sceneID].copyFrom(gearDimData[t].DT8);
+                if (selReg.MemberUIs[m].MemberGear == null) continue;
+                selReg.MemberUIs[m].MemberGear.Scenes[sceneID] = (short)gearDimData[t].ArcLevels;
+                selReg.MemberUIs[m].MemberGear.DT8Color.Scenes[sceneID].copyFrom(gearDimData[t].DT8);
+                t++;
             }
             if (GroupGear != null)
             {
@@ -990,6 +994,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 
             for (int t = 0; t < selReg.MemberUIs.Count; t++)
             {
+                if (selReg.MemberUIs[t].MemberGear == null) continue;
                 DALIChannelControl channel = selReg.MemberUIs[t].MemberGear.OwnerChannel;
                 // When the colour scene write returns false, only the plain level is stored.
                 if (!channel.CtrlColor.setScene(selReg.MemberUIs[t].MemberGear, sceneID))
