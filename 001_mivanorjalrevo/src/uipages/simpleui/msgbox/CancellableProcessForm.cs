@@ -109,7 +109,7 @@ namespace mivanor.jalrevo.uipages.simpleui.msgbox
             // 
             // button10
             // 
-            this.button10.DialogResult = DialogResult.Cancel;
+            this.button10.DialogResult = DialogResult.None;
             this.button10.FlatAppearance.BorderColor = Color.White;
             this.button10.FlatAppearance.BorderSize = 0;
             this.button10.FlatStyle = FlatStyle.Flat;
