@@ -768,7 +768,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             highest = RoundInputVoltage(highest);
 
             int oldVH = 0, oldFH = 0, oldPFH = 0, oldTmpH = 0;
-            for (int j = 0; j < anas.Count; j++)
+            for (int j = 0; j < anas.Count && j < ChartDrawer.LinePerChart; j++)
             {
                 int voltageH = (int)(dotH * anas[j].InputVoltage / anas[j].RecordCount / highest);
                 int freqH = (int)(dotH * anas[j].InputFrequency / anas[j].RecordCount / highestFreq);
