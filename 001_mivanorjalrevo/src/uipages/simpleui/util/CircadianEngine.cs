@@ -55,8 +55,8 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             for (int x = 0; x < width; x++)
             {
                 int ii = x * list.Length / width;
-                int x0 = ii * step;
-                int x1 = (ii + 1) * step;
+                int x0 = ii * width / list.Length;
+                int x1 = (ii + 1) * width / list.Length;
                 int xk0 = list[ii];
                 int xk1;
                 if (ii + 1 < list.Length)
