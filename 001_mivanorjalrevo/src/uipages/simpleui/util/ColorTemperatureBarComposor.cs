@@ -442,10 +442,10 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                     vl.RangeFrom =uip.SimpleUI.UICTLevelCoolerMirek;
                     vl.RangeEnd = uip.SimpleUI.UICTLevelWarmerMirek;
                 } else {
-                    // Without SimpleUI settings the range defaults to 500 down to 150 mirek, about
-                    // 2000 K to 6667 K.
-                    vl.RangeFrom = 500;
-                    vl.RangeEnd = 150;    //max
+                    // Without SimpleUI settings the range defaults to 150 up to 500 mirek, about
+                    // 6667 K to 2000 K.
+                    vl.RangeFrom = 150;
+                    vl.RangeEnd = 500;    //max
                 }
                 if(vl.Driver != null && vl.Driver.DT8 != null)
                     vl.Value = vl.Driver.DT8.ColorTemperature;
