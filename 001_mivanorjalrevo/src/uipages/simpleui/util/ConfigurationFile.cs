@@ -159,6 +159,8 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             // has been saved; the ModBus TCP parameters are not written here.
             if (saveUIConfigurationFile(gw))
             {
+                EnergyManagerParameters.copyFrom(ui, ui.AdvEnergyManager);
+                EnergyManagerParameters.Active = false;
                 saveCircadianParameters();
                 saveMiddayRestCCTParameters();
                 saveEnergyManagerParameters();
