@@ -174,7 +174,11 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 buttonPosX + LeftDistance - TopDistance, buttonPosY, TopDistance * 2, TopDistance * 2));
             bitmapPanel.DrawEllipse(blackBrush, new Rectangle(
                 buttonPosX + LeftDistance - TopDistance, buttonPosY, TopDistance * 2, TopDistance * 2));
+            br.Dispose();
+            bitmapPanel.Dispose();
+            Image oldImage = vl.OwnerBar.BackgroundImage;
             vl.OwnerBar.BackgroundImage = stInfoMap;
+            if (oldImage != null) oldImage.Dispose();
             // Channel values are kept in 0..254, and the percentages are relative to 254.
             if (vl.ValueR > 254) vl.ValueR = 254;
             if (vl.ValueG > 254) vl.ValueG = 254;
