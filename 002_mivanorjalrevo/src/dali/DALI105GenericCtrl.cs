@@ -162,7 +162,7 @@ namespace mivanor.jalrevo.dali
 
         public bool QueryFirmwareFeature(int addr)
         {
-            // These queries report only whether the frame went out, not the device's answer; the
+            // This query reports only whether the frame went out, not the device's answer; the
             // answer has to be read separately.
             return send105Command((byte)addr, 251, 5, 0);
         }
@@ -171,15 +171,15 @@ namespace mivanor.jalrevo.dali
 
         public bool isRestartEnabled(int addr)
         {
-            return send105Command((byte)addr, 251, 6, 0);
+            return send105CommandWithReply((byte)addr, 251, 6, 0) == 255;
         }
         public bool isFirmwareUpdateRunning(int addr)
         {
-            return send105Command((byte)addr, 251, 7, 0);
+            return send105CommandWithReply((byte)addr, 251, 7, 0) == 255;
         }
         public bool isBlockNFault(int addr)
         {
-            return send105Command((byte)addr, 251, 8, 0);
+            return send105CommandWithReply((byte)addr, 251, 8, 0) == 255;
         }
 
         /// <summary>
