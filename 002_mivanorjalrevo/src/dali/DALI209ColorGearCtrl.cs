@@ -484,7 +484,7 @@ namespace mivanor.jalrevo.dali
             }
         }
         /// <summary>
-        /// Primary index 0..5 is added to the selector for primary 0. Any other index returns
+        /// Primary index 0..5 times three is added to the selector for primary 0. Any other index returns
         /// 0xFFFF without a bus exchange.
         /// </summary>
         public int getPrimN_TYValue(DALIAddress addr, int pNo)
@@ -495,7 +495,7 @@ namespace mivanor.jalrevo.dali
             }
             lock (this.daliController)
             {
-                return daliQueryDT8ValueCommand(addr, DALIOpCodes.DALI209Color_ColorValue_TY_PRIMN0 + pNo, 0xFFFF);
+                return daliQueryDT8ValueCommand(addr, DALIOpCodes.DALI209Color_ColorValue_TY_PRIMN0 + pNo * 3, 0xFFFF);
             }
         }
         public int getPrimN_XCoordinate(DALIAddress addr, int pNo)
@@ -506,7 +506,7 @@ namespace mivanor.jalrevo.dali
             }
             lock (this.daliController)
             {
-                return daliQueryDT8ValueCommand(addr, DALIOpCodes.DALI209Color_ColorValue_X_COOR_PRIMN0 + pNo, 0xFFFF);
+                return daliQueryDT8ValueCommand(addr, DALIOpCodes.DALI209Color_ColorValue_X_COOR_PRIMN0 + pNo * 3, 0xFFFF);
             }
         }
         public int getPrimN_YCoordinate(DALIAddress addr, int pNo)
@@ -517,7 +517,7 @@ namespace mivanor.jalrevo.dali
             }
             lock (this.daliController)
             {
-                return daliQueryDT8ValueCommand(addr, DALIOpCodes.DALI209Color_ColorValue_Y_COOR_PRIMN0 + pNo, 0xFFFF);
+                return daliQueryDT8ValueCommand(addr, DALIOpCodes.DALI209Color_ColorValue_Y_COOR_PRIMN0 + pNo * 3, 0xFFFF);
             }
         }
         /// <summary>
