@@ -270,9 +270,9 @@ namespace mivanor.jalrevo.dali {
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                // The first send passes false as the fourth argument, but the retry passes true,
-                // so the retried packet does not match the original.
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, -1, -1, false, false, false, 2);
+                // The retry passes false as the fourth argument, the same as the first send,
+                // so the retried packet matches the original.
+                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, false, DTR0, -1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -426,23 +426,23 @@ namespace mivanor.jalrevo.dali {
                 data = checkResponse(sn, 30000);
                 reply = new AccessReply(data);
             }
-            // Unlike the 102 path, this path has no 80-byte length check before copying the last
-            // chunk. Padding the bitmap and clearing byte 7 happen only when the final reply has
-            // more than 7 bytes, so on a missing reply the bitmap may hold fewer than 32 bytes.
+            // Like the 102 path, the last chunk is copied only when the final reply carries more
+            // than 80 bytes. Clearing byte 7 happens only when the final reply has more than 7
+            // bytes, and the bitmap is always padded to at least 32 bytes.
             if (reply.buffer != null && reply.buffer.Length > 7)
             {
-                if (reply.buffer[6] == 0)
+                if (reply.buffer.Length > 80 && reply.buffer[6] == 0)
                 {
                     for (int i = 0; i < 8; i++)
                         useableBytes.Add(reply.buffer[AccessReplyMemory.OFSDF021PartialBitmap + i]);
                     for (int i = 0; i < 64; i++)
                         memoryBytes.Add(reply.buffer[AccessReplyMemory.OFSDALIMemory + i]);
                 }
-                while (useableBytes.Count < 32)
-                    useableBytes.Add(0);
                 if (data != null && data.Length > 7)
                     data[7] = 0;
             }
+            while (useableBytes.Count < 32)
+                useableBytes.Add(0);
             if (memoryBytes.Count > 0)
             {
                 uint cutat = memoryBytes[0] + 1u;
