@@ -344,8 +344,10 @@ public class DALIQuickAccess {
             if ( cancel )
                 return false;
             // This call clears DataIsValid and sets it again itself. Its cancel is caught by the
-            // check after the branch only through the final assignment, which runs regardless.
+            // check right after it.
             loadDALI102MostColorData(chnl, dev, ref cancel);
+            if ( cancel )
+                return false;
         } else {
             dev.ArcLevel    = (short)chnl.CtrlGear.getDeviceArcLevel(saddr);
             if ( cancel )
