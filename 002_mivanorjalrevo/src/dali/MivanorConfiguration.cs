@@ -100,7 +100,14 @@ namespace mivanor.jalrevo.dali
                     return false;
                 Stream readmem = ent.Open();
                 byte[] ggt = new byte[ent.Length];
-                readmem.Read(ggt, 0, ggt.Length);
+                int rdoff = 0;
+                while (rdoff < ggt.Length)
+                {
+                    int rn = readmem.Read(ggt, rdoff, ggt.Length - rdoff);
+                    if (rn <= 0)
+                        break;
+                    rdoff += rn;
+                }
                 readmem.Close();
                 StreamReader read = null;
                 read = new StreamReader(new MemoryStream(ggt));
@@ -116,6 +123,7 @@ namespace mivanor.jalrevo.dali
         public void loadFromStream(StreamReader inRd)
         {
             List<MivanorGateway> loadGateways = new List<MivanorGateway>();
+            List<SerialTokens> loadTokens = new List<SerialTokens>();
             SerialTokens tks = SerializeDecoder.parseStreamFile(inRd);
             for (int i = 0; i < 100; i++)
             {
@@ -179,6 +187,8 @@ namespace mivanor.jalrevo.dali
                         }
                     }
                 }
+                if (loadGateways.Count > loadTokens.Count)
+                    loadTokens.Add(goten);
             }
             if (Gateways.Count == 1 && loadGateways.Count == 1)
                 loadGateways.Clear();
@@ -187,9 +197,9 @@ namespace mivanor.jalrevo.dali
                 Gateways.Clear();
                 Gateways.AddRange(loadGateways);
             }
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < loadTokens.Count; i++)
             {
-                SerialTokens goten = tks.findSubTokenByName("Gateway_" + i);
+                SerialTokens goten = loadTokens[i];
                 if (goten != null)
                 {
                     Gateways[i].loadFromTokenStream(this, goten);
