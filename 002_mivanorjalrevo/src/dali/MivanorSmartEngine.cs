@@ -828,10 +828,9 @@ namespace mivanor.jalrevo.dali {
                     // with rcvOffset moving 128 per block that is received.
                     for (int j = 0; j < rcvBuf.Length - 7; j++)
                     {
-                        // The append test uses j + offset without rcvOffset, while the assignment
-                        // adds rcvOffset, so the two index expressions differ from the second
-                        // block on.
-                        if (j + offset >= values.Count)
+                        // The append test and the assignment use the same index,
+                        // rcvOffset + j + offset.
+                        if (rcvOffset + j + offset >= values.Count)
                             values.Add(rcvBuf[6 + j]);
                         else
                             values[rcvOffset + j + offset] = rcvBuf[6 + j];
@@ -847,7 +846,7 @@ namespace mivanor.jalrevo.dali {
             {
                 for (int j = 0; j < rcvBuf.Length - 7; j++)
                 {
-                    if (j + offset >= values.Count)
+                    if (rcvOffset + j + offset >= values.Count)
                         values.Add(rcvBuf[6 + j]);
                     else
                         values[rcvOffset + j + offset] = rcvBuf[6 + j];
@@ -901,7 +900,7 @@ namespace mivanor.jalrevo.dali {
                     // "Length - 9" leaves one trailing byte out of the data.
                     for (int j = 0; j < rcvBuf.Length - 9; j++)
                     {
-                        if (j + offset >= values.Count)
+                        if (rcvOffset + j + offset >= values.Count)
                             values.Add(rcvBuf[8 + j]);
                         else
                             values[rcvOffset + j + offset] = rcvBuf[8 + j];
@@ -915,7 +914,7 @@ namespace mivanor.jalrevo.dali {
             {
                 for (int j = 0; j < rcvBuf.Length - 9; j++)
                 {
-                    if (j + offset >= values.Count)
+                    if (rcvOffset + j + offset >= values.Count)
                         values.Add(rcvBuf[8 + j]);
                     else
                         values[rcvOffset + j + offset] = rcvBuf[8 + j];
@@ -972,8 +971,7 @@ namespace mivanor.jalrevo.dali {
                 lstSeqID = physicalLaer.sendCodes(ChannelID, sndBlock);
                 if (lstSeqID == UInt32.MaxValue) return false;
 
-                // Unlike readFlashStorage1, a missing reply here does not abort. That block is
-                // skipped, the old sequence ID is kept, and the method still returns true.
+                // As in readFlashStorage1, a missing reply aborts the read and returns false.
                 if (physicalLaer.checkResponse(ChannelID, sndSeqID, out rcvBuf, out lstRcvTime, 1000))
                 {
                     for (int j = 0; j < rcvBuf.Length - 7; j++)
@@ -982,6 +980,7 @@ namespace mivanor.jalrevo.dali {
                     }
                     sndSeqID = lstSeqID;
                 }
+                else return false;
             }
             if (physicalLaer.checkResponse(ChannelID, sndSeqID, out rcvBuf, out lstRcvTime, 1000))
             {
@@ -990,6 +989,7 @@ namespace mivanor.jalrevo.dali {
                     values.Add(rcvBuf[6 + j]);
                 }
             }
+            else return false;
             return true;
         }
 		
@@ -1040,6 +1040,7 @@ namespace mivanor.jalrevo.dali {
                     }
                     sndSeqID = lstSeqID;
                 }
+                else return false;
             }
             if (physicalLaer.checkResponse(ChannelID, sndSeqID, out rcvBuf, out lstRcvTime, 1000))
             {
@@ -1048,6 +1049,7 @@ namespace mivanor.jalrevo.dali {
                     values.Add(rcvBuf[8 + j]);
                 }
             }
+            else return false;
             return true;
         }
 
@@ -1676,8 +1678,9 @@ namespace mivanor.jalrevo.dali {
 
             sndBlock.Add((byte)devInfo.LORBETOR4Extend.EthernetV6PreFix);
 
-            // addrbytes is not reset before this parse, so when the gateway string fails to parse,
-            // the bytes from the IPv6 address above are sent in its place.
+            // addrbytes is reset before this parse, so an unparsable gateway string sends zeros
+            // and never reuses the IPv6 address bytes.
+            addrbytes = null;
             if (IPAddress.TryParse(devInfo.LORBETOR4Extend.EthernetV6Gateway, out ipa))
                 addrbytes = ipa.GetAddressBytes();
 
