@@ -84,9 +84,9 @@ namespace mivanor.jalrevo.dali.config
         /// </summary>
         public bool copyTo(List<byte> buf)
         {
-            // LocalCode (bit 2) is not packed into this byte, so a record read back through
-            // copyFrom always has LocalCode false.
-            byte bx = (byte)((AutoStart?1:0) | (ResetLocalVars?2:0));
+            // AutoStart, ResetLocalVars and LocalCode are packed into bits 0, 1 and 2 of this
+            // byte, matching copyFrom.
+            byte bx = (byte)((AutoStart?1:0) | (ResetLocalVars?2:0) | (LocalCode?4:0));
             buf.Add(bx);
             buf.Add((byte)(CodeStartAddress));
             buf.Add((byte)((CodeStartAddress) >> 8));
