@@ -8,7 +8,7 @@ namespace mivanor.jalrevo.dali.config {
     public class UICnfAdvCtrl_MQTTService : UICnfUserInputControls {
         new public bool Active = false;
         public string MQTTServer = "localhost";
-        public int MQTTPPort = 502;
+        public int MQTTPPort = 1883;
         public string PrefixString = "mivanor";
         public virtual void saveToStream(UIConfiguration owner, System.IO.StreamWriter otBuf) {
             SerializeSaver.saveToStream(otBuf, "Enabled", Enabled ? "TRUE" : "FALSE", true);
