@@ -111,22 +111,21 @@ namespace mivanor.jalrevo.dali.config
             InputInstance.RemoveAt(inx);
             if (syncPairCMDS == true)
             {
-                while (ControlCommand.Count > InputInstance.Count)
-                    ControlCommand.RemoveAt(ControlCommand.Count - 1);
-                while (OutputColor.Count > InputInstance.Count)
-                    OutputColor.RemoveAt(OutputColor.Count - 1);
-                // The lists are padded with "D254" and new colours up to the new count, and then
-                // the entry at the removed index is taken out. This means a list that matched
-                // before ends up one shorter than the instance list. For example, with 3 instances
-                // and 3 commands, removing index 1 leaves 2 instances and 1 command.
-                while (ControlCommand.Count < InputInstance.Count)
-                    ControlCommand.Add("D254");
-                while (OutputColor.Count < InputInstance.Count)
-                    OutputColor.Add(new DALI209ColorOutputState());
                 if (inx < ControlCommand.Count)
                     ControlCommand.RemoveAt(inx);
                 if (inx < OutputColor.Count)
                     OutputColor.RemoveAt(inx);
+                while (ControlCommand.Count > InputInstance.Count)
+                    ControlCommand.RemoveAt(ControlCommand.Count - 1);
+                while (OutputColor.Count > InputInstance.Count)
+                    OutputColor.RemoveAt(OutputColor.Count - 1);
+                // The entry at the removed index is taken out first, and the lists are then
+                // trimmed or padded with "D254" and new colours up to the new count. For example,
+                // with 3 instances and 3 commands, removing index 1 leaves 2 instances and 2 commands.
+                while (ControlCommand.Count < InputInstance.Count)
+                    ControlCommand.Add("D254");
+                while (OutputColor.Count < InputInstance.Count)
+                    OutputColor.Add(new DALI209ColorOutputState());
             }
             return inx;
         }
@@ -176,16 +175,16 @@ namespace mivanor.jalrevo.dali.config
             return Feedbacks[0] == code;
         }
         /// <summary>
-        /// ControlCommand and InputInstance are assigned by reference, so the copy and the source
-        /// share those lists. OutputColor and Feedbacks are rebuilt as separate lists.
+        /// ControlCommand, InputInstance, OutputColor and Feedbacks are rebuilt as separate lists,
+        /// so the copy and the source share no lists.
         /// </summary>
         public bool copyFrom(UICnfRegionUserInputControl src)
         {
             UseApplicationController = src.UseApplicationController;
             ControlRegion = src.ControlRegion;
             ControlType = src.ControlType;
-            ControlCommand = src.ControlCommand;
-            InputInstance = src.InputInstance;
+            ControlCommand = new List<string>(src.ControlCommand);
+            InputInstance = new List<DALI103InputInstance>(src.InputInstance);
             InputBehaviour = src.InputBehaviour;
             OutputColor.Clear();
             for (int inx = 0; inx < src.OutputColor.Count; inx++)
