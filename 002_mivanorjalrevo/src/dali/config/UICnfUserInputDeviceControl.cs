@@ -71,8 +71,7 @@ namespace mivanor.jalrevo.dali.config
             else return "Default";
         }
         /// <summary>
-        /// LongStart and Paddles have no name here, so they save as "Unknown" and load back as
-        /// Unknown.
+        /// Values without a name here save as "Unknown" and load back as Unknown.
         /// </summary>
         public static string getInputBehaviourName(InputBehaviours nm)
         {
@@ -81,6 +80,8 @@ namespace mivanor.jalrevo.dali.config
             else if (nm == InputBehaviours.ShortClick) return "Short Click";
             else if (nm == InputBehaviours.DoubleClick) return "Double Click";
             else if (nm == InputBehaviours.LongPress) return "Long Press";
+            else if (nm == InputBehaviours.LongStart) return "Long Start";
+            else if (nm == InputBehaviours.Paddles) return "Paddles";
             else return "Unknown";
         }
         public static InputBehaviours getInputBehaviourByName(string nm)
@@ -90,6 +91,8 @@ namespace mivanor.jalrevo.dali.config
             else if (nm == "Short Click") return InputBehaviours.ShortClick;
             else if (nm == "Double Click") return InputBehaviours.DoubleClick;
             else if (nm == "Long Press") return InputBehaviours.LongPress;
+            else if (nm == "Long Start") return InputBehaviours.LongStart;
+            else if (nm == "Paddles") return InputBehaviours.Paddles;
             else return InputBehaviours.Unknown;
         }
 
