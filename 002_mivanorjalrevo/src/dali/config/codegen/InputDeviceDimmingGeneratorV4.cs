@@ -330,7 +330,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                     sbder.AppendLine("#RGVAR_" + usrCtrl.ControlRegion.ReservedRegionStateVar.ToString() + " = " + usrCtrl.ControlCommandStateNumber[i - 1].ToString() + " ");
                     sbder.AppendLine("} ");
                 }
-                if (usrCtrl.ControlCommandStateNumber.Count > 2)
+                if (usrCtrl.ControlCommandStateNumber.Count > 3)
                 {
                     sbder.AppendLine("ELSE {");
                     sbder.AppendLine("#RGVAR_" + usrCtrl.ControlRegion.ReservedRegionStateVar.ToString() + " = " + usrCtrl.ControlCommandStateNumber[1].ToString() + " ");
