@@ -504,7 +504,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             cResult &= channel.CtrlFeature.setFeedbackActiveColor(busAddress, sequence, inpInst.Feedback.ActiveColor);
             if (cancel) return false;
             
-            return true;
+            return cResult;
             
  
         }
