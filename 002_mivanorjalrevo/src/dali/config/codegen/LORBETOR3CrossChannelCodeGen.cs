@@ -80,11 +80,13 @@ namespace mivanor.jalrevo.dali.config.codegen
                 return false;
             }
 
-            // This pass covers every interpreter, without the null or owner filters used in the
+            // This pass covers every non-null interpreter, without the owner filter used in the
             // first pass.
             for (int i = 0; i < Interpreters.Count; i++)
             {
                 UIV1AdvInterpreterInstance te = Interpreters[i];
+                if (te == null)
+                    continue;
                 string[] sstrs = te.SourceData.Split('.');
                 str.Add("#INT_START_" + i);
 
