@@ -469,7 +469,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 for (int inst = 0; inst < usrCtrl.InputInstance.Count; inst++)
                 {
                     if (usrCtrl.InputInstance[inst].hasFeature(32) == false)
-                        return true;
+                        continue;
                     // The per-device word joins the device's command short address with 0x01, then
                     // (InstanceSequence | 0x20) in the second byte, then the opcode. For example,
                     // InstanceSequence 2 gives 0x22 in the second byte, which is 0x2200.
@@ -527,7 +527,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 for (int inst = 0; inst < usrCtrl.InputInstance.Count; inst++)
                 {
                     if (usrCtrl.InputInstance[inst].hasFeature(32) == false)
-                        return true;
+                        continue;
                     // Same per-device layout as activate, with the stop opcode.
                     int dcode = usrCtrl.InputInstance[inst].OwnerDevice.ShortAddress.toCommandShortAddress() |
                         0x01 | ((usrCtrl.InputInstance[inst].InstanceSequence | 0x20) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP << 16);
