@@ -236,6 +236,10 @@ namespace mivanor.jalrevo.dali.config.codegen
                                 break;
                             }
                         }
+                        if (tRgn.DALIGroupNo != -1)
+                        {
+                            reservedChannelAndGroup.AddRange(TempGroupList);
+                        }
                     }
                     else
                     {
@@ -790,17 +794,17 @@ namespace mivanor.jalrevo.dali.config.codegen
                                     comandState = tMem.ControlRegion.ReservedCommandStates[comandIndex];
                                 }
 
-                                Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_" + iInst);
+                                Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_" + iInst);
                                 LORBETOR3InputDeviceDimmingGenerator.generateFeedbackDeactivateCodes(tMem, iInst, Codes);
                                 // At power-up only the instance whose command matches the saved
                                 // state replays its DALI output; every instance has its feedback
                                 // turned off first.
-                                Codes.AppendLine("if (LV8 != " + comandState + ") Jump #RootStartPoint_OneTwoNext_" + iRegion + "_" + (iInst + 1).ToString());
+                                Codes.AppendLine("if (LV8 != " + comandState + ") Jump #RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_" + (iInst + 1).ToString());
                                 LORBETOR3InputDeviceDimmingGenerator.appendDALICodes(tMem, iInst, Codes);
                                 LORBETOR3InputDeviceDimmingGenerator.generateFeedbackActivateCodes(tMem, iInst, Codes);
                             }
                         }
-                        Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_" + tMem.InputInstance.Count);
+                        Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_" + tMem.InputInstance.Count);
                     }
 
                     if (tMem.ControlType == UICnfUserInputControls.ControlTypes.TwoState)
@@ -828,15 +832,15 @@ namespace mivanor.jalrevo.dali.config.codegen
                         }
                         // When neither saved state matches, both commands are skipped and nothing
                         // is sent at power-up.
-                        Codes.AppendLine("if (LV8 != " + comandIndex1 + ") Jump #RootStartPoint_OneTwoNext_" + iRegion + "_1");
+                        Codes.AppendLine("if (LV8 != " + comandIndex1 + ") Jump #RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_T1");
                         LORBETOR3InputDeviceDimmingGenerator.appendDALICodes(tMem, 0, Codes);
                         LORBETOR3InputDeviceDimmingGenerator.generateFeedbackDeactivateCodesByGroup(tMem, Codes);
-                        Codes.AppendLine("Jump #RootStartPoint_OneTwoNext_" + iRegion + "_2");
-                        Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_1");
-                        Codes.AppendLine("if (LV8 != " + comandIndex2 + ") Jump #RootStartPoint_OneTwoNext_" + iRegion + "_2");
+                        Codes.AppendLine("Jump #RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_T2");
+                        Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_T1");
+                        Codes.AppendLine("if (LV8 != " + comandIndex2 + ") Jump #RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_T2");
                         LORBETOR3InputDeviceDimmingGenerator.appendDALICodes(tMem, 1, Codes);
                         LORBETOR3InputDeviceDimmingGenerator.generateFeedbackActivateCodesByGroup(tMem, Codes);
-                        Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_2");
+                        Codes.AppendLine("#RootStartPoint_OneTwoNext_" + iRegion + "_" + iCtrl + "_T2");
                     }
                 }
                 Codes.AppendLine("#RootStartPoint_PEnd_" + iRegion);
@@ -1109,6 +1113,8 @@ namespace mivanor.jalrevo.dali.config.codegen
                         // the top switches to the dim-down mode.
                         Codes.AppendLine("If (LV8 >= " + tMem.ControlCommandStateNumber[(tMem.ControlCommandStateNumber.Count - 1)] + ") Jump #InstEventCommandPoint_" + iCtrl + "_" + iCtrl + "_DoDimDown");
                         Codes.AppendLine("LV9 = 0x0100");
+                        Codes.AppendLine("If (LV8 > " + tMem.ControlCommandStateNumber[0] + ") Jump #DimmerCMDS_" + iCtrl + "_" + iCtrl + "_START");
+                        Codes.AppendLine("LV8 = " + tMem.ControlCommandStateNumber[1]);
                         Codes.AppendLine("Jump #DimmerCMDS_" + iCtrl + "_" + iCtrl + "_START");
 
                         Codes.AppendLine("#InstEventCommandPoint_" + iCtrl + "_" + iCtrl + "_DoDimDown"); //Press Only ON/OFF OFF
@@ -1234,9 +1240,9 @@ namespace mivanor.jalrevo.dali.config.codegen
                     Codes.AppendLine("#DimmerCMDS_" + iCtrl + "_" + iCtrl + "_START");
                     Codes.AppendLine("GV" + tMem.ControlRegion.ReservedRegionStateVar + " = LV8 | LV9");
 
-                    // The high byte is compared with state 0 here; an off mode sends command 0 and
+                    // The high byte is compared with the off mode 0x0000 here; an off mode sends command 0 and
                     // turns its feedback off.
-                    Codes.AppendLine("If (LV9 != " + tMem.ControlCommandStateNumber[0] + ") Jump #DimmerCMDS_" + iCtrl + "_" + iCtrl + "_ST0");
+                    Codes.AppendLine("If (LV9 != 0x0000) Jump #DimmerCMDS_" + iCtrl + "_" + iCtrl + "_ST0");
                     LORBETOR3InputDeviceDimmingGenerator.appendDALICodes(tMem, 0, Codes);
                     LORBETOR3InputDeviceDimmingGenerator.generateFeedbackDeactivateCodes(tMem, 0, Codes);
                     Codes.AppendLine("Jump #DALIEventCheckPoint");
@@ -2110,6 +2116,17 @@ namespace mivanor.jalrevo.dali.config.codegen
             return true;
         }
 
+        private static void readFully(Stream st, byte[] buf)
+        {
+            int off = 0;
+            while (off < buf.Length)
+            {
+                int n = st.Read(buf, off, buf.Length - off);
+                if (n <= 0) { break; }
+                off += n;
+            }
+        }
+
         /// <summary>
         /// Reads back a package from step_GenerateSmartPhoneUIDescription. Both entries must exist;
         /// the full configuration is loaded first, then the "#n" names are filled in from the
@@ -2129,7 +2146,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             }
             Stream st = ent.Open();
             byte[] readStrData = new byte[ent.Length];
-            st.Read(readStrData, 0, readStrData.Length);
+            readFully(st, readStrData);
             st.Close();
             ent = ziparc.GetEntry("FullConfig2.txt");
             if (ent == null)
@@ -2138,7 +2155,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             }
             st = ent.Open();
             byte[] readFulData = new byte[ent.Length];
-            st.Read(readFulData, 0, readFulData.Length);
+            readFully(st, readFulData);
             st.Close();
             ziparc.Dispose();
 
