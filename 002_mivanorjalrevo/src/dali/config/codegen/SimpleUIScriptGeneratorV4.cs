@@ -42,8 +42,8 @@ namespace mivanor.jalrevo.dali.config.codegen
             bool ret = true;
             ret &= step1Initialize();
             ret &= step2ClearResource(ref cancel);
-            // The result of this call is ignored here. step6GenerateCodes runs it again anyway.
-            step3GenerateRegionAndInputVariables();
+            // step6GenerateCodes runs this again, and both results count.
+            ret &= step3GenerateRegionAndInputVariables();
             ret &= step5SetupInputInstances(ref cancel);
             ret &= step6GenerateCodes(ref cancel);
             return ret;
@@ -69,7 +69,7 @@ namespace mivanor.jalrevo.dali.config.codegen
         public bool step2ClearResource(ref bool cancel)
         {
             // The order matters. Inputs are silenced first, then the engine is suspended and its
-            // threads are stopped, and only then is the whole flash erased, so nothing runs from
+            // threads are stopped, and only then is thread 0's code area erased, so nothing runs from
             // flash while it is being erased.
             if (cancel) return false;
             if (gateway == null) return false;
@@ -95,9 +95,10 @@ namespace mivanor.jalrevo.dali.config.codegen
             if (gateway.Cache.DeviceInformation.StorageInfo == null) return false;
 
             if (cancel) return false;
-            // This erases flash from address 0 to the full storage size, which includes every
-            // thread's code area.
-            engine.eraseFlashMemory(0, gateway.Cache.DeviceInformation.StorageInfo.FlashStorageSize);
+            // This erases only thread 0's code area, so the other threads' code stays in flash.
+            var thread0 = engine.getThreadConfigs(0);
+            if (thread0 == null) return false;
+            engine.eraseFlashMemory(thread0.CodeStartAddress, thread0.CodeSize);
             return true;
         }
 
@@ -176,6 +177,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                             break;
                         }
                     }
+                    if (reg.DALIGroupNo != -1) allocatedGroups.AddRange(regionGroups);
                 }
                 else
                     reg.DALIGroupNo = -1;
@@ -217,7 +219,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                     {
                         // Could not find available groups.
                         // notify user.
-                        ErrorGrouped.Add(reg);
+                        if (!ErrorGrouped.Contains(reg)) ErrorGrouped.Add(reg);
                     }
                     else
                     {
@@ -625,7 +627,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             if (gateway == null) return false;
             // Variables are rebuilt here so the numbering always matches the current
             // configuration, even when step 3 was not run before.
-            step3GenerateRegionAndInputVariables();
+            if (!step3GenerateRegionAndInputVariables()) return false;
             int regions = gateway.UIConfig.Regions.Count;
             // Codes is appended to and never cleared in this class, so each run expects an empty
             // builder.
@@ -684,7 +686,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             // Temporary variables start at the next whole word. After 5 shorts, which use 2.5
             // words, the first temporary variable is word 3. These variables live only in RAM and
             // are never saved.
-            reserved_variable_count = (reserved_variable_count + 1) / 2;
+            int temp_word = (reserved_variable_count + 1) / 2;
             for (int r = 0; r < regions; r++)
             {
                 for (int v = 0; v < gateway.UIConfig.Regions[r].ReservedAdditionTempVar.Count; v++)
@@ -692,10 +694,11 @@ namespace mivanor.jalrevo.dali.config.codegen
                     gateway.UIConfig.Regions[r].ReservedAdditionTempVar[v] = reserved_variable_count;
                     Codes.AppendLine("SHORT #RGVAR_"
                         + gateway.UIConfig.Regions[r].ReservedAdditionTempVar[v].ToString()
-                    + " @RAM[" + reserved_variable_count.ToString() + "]");
-                    string u1 = reserved_variable_count.ToString() + ".Int." + gateway.UIConfig.Regions[r].Name;
+                    + " @RAM[" + temp_word.ToString() + "]");
+                    string u1 = temp_word.ToString() + ".Int." + gateway.UIConfig.Regions[r].Name;
                     if (!RAMUsed.Contains(u1)) RAMUsed.Add(u1);
                     reserved_variable_count++;
+                    temp_word++;
                 }
             }
 
@@ -861,7 +864,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                             if ((usrCtrl.InputInstance.Count >= 1) &&
                                 (usrCtrl.InputInstance[0] != null))
                             {
-                                uint code0 = getInputEventCode(usrCtrl, 0);
+                                uint code0 = getInputEventCode(usrCtrl, 0) & 0xFFFC00;
                                 if (bActivated) Codes.Append("ELSE ");
                                 // A one-button dimmer uses short click to toggle and long-start or
                                 // long-repeat to dim.
@@ -1229,7 +1232,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             {
                 UICnfRegion reg = gateway.UIConfig.Regions[r];
                 if (!reg.SimpleUI.UserVisilbe) continue;
-                if (r > 0) uiDesc.Append(",");
+                if (uiDesc[uiDesc.Length - 1] == '}') uiDesc.Append(",");
                 Members.Clear();
                 foreach (UICnfDeviceAccessParameter dev in reg.MemberUIs)
                 {
