@@ -70,8 +70,8 @@ namespace mivanor.jalrevo.dali.ems
         public List<EMSHourRecordPerDay> getAllRecords()
         {
             List<EMSHourRecordPerDay> rds = new List<EMSHourRecordPerDay>();
-            // nextRecord always returns true here, so this loop has no exit of its own.
-            while (nextRecord())
+            // nextRecord always returns true here, so the loaded page is taken once.
+            if (nextRecord())
             {
                 rds.AddRange(records);
             }
@@ -559,8 +559,8 @@ namespace mivanor.jalrevo.dali.ems
                     ulong vv2 = maxInxBlock.getRecordYMDHMS();
                     if (minInx + 1 == maxInx)
                     {
-                        if (vv1 > vv2) this.HourlyStartIndex = minInx * sectorSize;
-                        else this.HourlyStartIndex = maxInx * sectorSize;
+                        if (vv1 > vv2) this.HourlyStartIndex = (minInx + 1) * sectorSize;
+                        else this.HourlyStartIndex = (maxInx + 1) * sectorSize;
                         break;
                     }
                     else if (vv1 > vv2)
@@ -593,8 +593,8 @@ namespace mivanor.jalrevo.dali.ems
 
             //daily record file initiate...
             cntInFileTag = getDailyRecordCount();
-            // Same search for the daily file. Here minInx and maxInx are section numbers, but
-            // DailyStartIndex takes the section number itself before the snapping below.
+            // Same search for the daily file. Here minInx and maxInx are section numbers, and
+            // DailyStartIndex takes the record index of the section after the wrap point.
             if (cntInFileTag >= MaxDailyDayCount)
             {
                 long minInx = 0;
@@ -610,8 +610,8 @@ namespace mivanor.jalrevo.dali.ems
                     ulong vv2 = maxInxBlock.getRecordYMDHMS();
                     if (minInx + 1 == maxInx)
                     {
-                        if (vv1 > vv2) this.DailyStartIndex = minInx;
-                        else this.DailyStartIndex = maxInx;
+                        if (vv1 > vv2) this.DailyStartIndex = (minInx + 1) * sectorSize;
+                        else this.DailyStartIndex = (maxInx + 1) * sectorSize;
                         break;
                     }
                     else if (vv1 > vv2)
@@ -1008,9 +1008,9 @@ namespace mivanor.jalrevo.dali.ems
             if (recordLister.myRecordIndex < 0)
             {
                 // A negative start index is added to the count, which shortens the count by the
-                // same amount, and the walk then starts at section 0.
+                // same amount, and the walk then starts at the oldest section.
                 recordLister.maxcount += recordLister.myRecordIndex;//reduce the count...
-                recordLister.myRecordIndex = 0;
+                recordLister.myRecordIndex = (getRecordCount() >= MaxRecordCount) ? this.RecordStartIndex / sectorSize : 0;
             }
             return recordLister.markDefault();
         }
@@ -1297,14 +1297,14 @@ namespace mivanor.jalrevo.dali.ems
             }
             else
             {//反方向转循环指针，保证每一次读取的数据记录数一致
-                inx = ttc - this.DailyStartIndex - cnt;
+                inx = ttc + this.DailyStartIndex - cnt;
                 //如果越界则从头开始读...
                 if (inx < this.DailyStartIndex) inx = this.DailyStartIndex;
             }
             for (int i = 0; i < cnt; i++)
             {
                 EMSDailyRecord rd = new EMSDailyRecord();
-                long p2 = (i + inx) % MaxDailyDayCount;
+                long p2 = ((i + inx) % MaxDailyDayCount + MaxDailyDayCount) % MaxDailyDayCount;
                 readDailyRecord(p2, rd);
                 rds.Add(rd);
             }
