@@ -49,9 +49,9 @@ namespace mivanor.jalrevo.dali.ems
             // hourly records.
             MaxDailyDayCount = sectorSize * 31;
             MaxHourlyDayCount = sectorSize * 24 * 31;
-            // The 64 here is not scaled by the channel count; 4 records per hour over 31 days
-            // gives 24 * 4 * 64 * 31 = 190464.
-            MaxRecordCount = 24 * RcdPerHour * 64 * MaxDayCount;
+            // The sector size scales with the channel count; 4 channels at 4 records per hour over
+            // 31 days give 24 * 4 * 256 * 31 = 761856.
+            MaxRecordCount = 24 * RcdPerHour * sectorSize * MaxDayCount;
 
             return true;
         }
@@ -307,19 +307,11 @@ namespace mivanor.jalrevo.dali.ems
         {
             List<EMSDailyRecord> rtn = new List<EMSDailyRecord>();
             int ttl = getDailyRecordCount();
-            int idx = DailyStartIndex;
-            // Unlike the other readers, offset is used only while the write position is past cnt.
-            if (DailyStartIndex > cnt)
+            // Like the other readers, walks back cnt + offset records and wraps negatives into the ring.
+            int idx = DailyStartIndex - cnt - offset;
+            while (idx < 0)
             {
-                idx = DailyStartIndex - cnt - offset;
-            }
-            else
-            {
-                idx = ttl - DailyStartIndex - cnt;
-                if (idx < DailyStartIndex)
-                {
-                    idx = DailyStartIndex;
-                }
+                idx += MaxDailyDayCount;
             }
             for (int i = 0; i < cnt; ++i)
             {
