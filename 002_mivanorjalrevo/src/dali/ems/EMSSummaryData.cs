@@ -163,7 +163,7 @@ namespace mivanor.jalrevo.dali.ems
             HighestDriverTemperature = src.HighestDriverTemperature;
             HighestLumenTemperature = src.HighestLumenTemperature;
             LowestDriverTemperature = src.LowestDriverTemperature;
-            LowestLumenTemperature = HighestLumenTemperature;
+            LowestLumenTemperature = src.LowestLumenTemperature;
 
             TotalInputMaxPower = src.TotalInputMaxPower;
             TotalOutpuMaxPower = src.TotalOutpuMaxPower;
@@ -303,15 +303,12 @@ namespace mivanor.jalrevo.dali.ems
             }
             else
             {
-                sm.ConversionLossEnergy += (iPower - oPower);
+                sm.ConversionLossPower += (iPower - oPower);
             }
 
             double iApower = gr.EMSData.InputPowerAtMax / portion;
             double oApower = gr.EMSData.OutputPowerAtMax / portion;
             double drvApower = gr.EMSData.DriverMaxInputPower / portion;
-            sm.TotalInputMaxPower += gr.EMSData.InputPowerAtMax;
-            sm.TotalOutpuMaxPower += gr.EMSData.OutputPowerAtMax;
-            sm.TotalDriverMaxPower += gr.EMSData.DriverMaxInputPower;
 
             iPower = getEnergyDifference(last.getInputActiveAccumatedEnergy(0), curt.getInputActiveAccumatedEnergy(0)) / portion;
             oPower = getEnergyDifference(last.getOutputAccumatedEnergy(0), curt.getOutputAccumatedEnergy(0)) / portion;
@@ -323,11 +320,11 @@ namespace mivanor.jalrevo.dali.ems
 
             if (oPower == 0)
             {
-                sm.StandbyEnergy += iPower / portion;
+                sm.StandbyEnergy += iPower;
             }
             else
             {
-                sm.ConversionLossEnergy += (iPower - oPower) / portion;
+                sm.ConversionLossEnergy += (iPower - oPower);
             }
 
             // Example: maxSec 900 and a 1300 s difference put 900 s in this period and carry 400 s
@@ -602,6 +599,12 @@ namespace mivanor.jalrevo.dali.ems
                                 usgl = summaries[esmLoop];
                                 stm2 = usgl.getSummaryTime();
                             }
+                            // The period holding the older end gets the part from tm3 up to stm1.
+                            if (esmLoop >= 0 && tm3 < stm1)
+                            {
+                                double rate3 = (stm1 - tm3).TotalMinutes / TimeDifference;
+                                appendData(curGear, usg, curt, last, rate3, false);
+                            }
                         }
                         curt = next;
                         tm1 = tm3;
@@ -794,15 +797,12 @@ namespace mivanor.jalrevo.dali.ems
             }
             else
             {
-                sm.ConversionLossEnergy += (iPower - oPower);
+                sm.ConversionLossPower += (iPower - oPower);
             }
 
             double iApower = gr.EMSData.InputPowerAtMax;
             double oApower = gr.EMSData.OutputPowerAtMax;
             double drvApower = gr.EMSData.DriverMaxInputPower;
-            sm.TotalInputMaxPower += gr.EMSData.InputPowerAtMax;
-            sm.TotalOutpuMaxPower += gr.EMSData.OutputPowerAtMax;
-            sm.TotalDriverMaxPower += gr.EMSData.DriverMaxInputPower;
 
             long driverTimePassed, lumenTimePassed;
             // When the older record has no reply, its counters cannot serve as a base, so energy
@@ -1076,8 +1076,9 @@ namespace mivanor.jalrevo.dali.ems
                 {
 
                     // Adds daily windows, each shifted one day from the last, until a window
-                    // reaches the record's time or maxRecords is hit.
-                    while ((summaries.Count == 0 || summaries[summaries.Count - 1].TimeTo < currTime) && summaries.Count < para.maxRecords)
+                    // reaches the record's time or maxRecords is hit. No window is added that
+                    // would start after the record.
+                    while ((summaries.Count == 0 || (summaries[summaries.Count - 1].TimeTo < currTime && summaries[summaries.Count - 1].TimeFrom.AddDays(1) <= currTime)) && summaries.Count < para.maxRecords)
                     {
                         esum = new EMSSummaryData();
                         esum.TimeFrom = summaries[summaries.Count - 1].TimeFrom.AddDays(1);
@@ -1104,6 +1105,7 @@ namespace mivanor.jalrevo.dali.ems
 
             if (esum.ActiveDrivers.Contains(gr) == false)
             {
+                esum.ActiveDrivers.Add(gr);
                 double iPower, oPower;
                 double inPower;
                 iPower = curt.getInputActivePower(0);
