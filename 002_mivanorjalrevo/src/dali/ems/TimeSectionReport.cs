@@ -260,8 +260,8 @@ namespace mivanor.jalrevo.dali.ems
             ulong sum = 0;
             int rc = 0;
 
-            // The end index is excluded here, while the min/max loops include it.
-            for (int i = from; i < end; i++)
+            // The baseline at from is excluded here, while the min/max loops include it.
+            for (int i = from + 1; i <= end; i++)
             {
                 ulong value = rds[i].Data[dinx];
 
@@ -288,7 +288,7 @@ namespace mivanor.jalrevo.dali.ems
         {
             ulong sum = 0;
             int preinx = from;
-            for (int i = from+1; i < end; i++)
+            for (int i = from+1; i <= end; i++)
             {
                 if (rds[i].Data[dinx] <= 0xfd)
                 {
@@ -489,6 +489,8 @@ namespace mivanor.jalrevo.dali.ems
             ulong in1, in2, out1, v1, v2, start, run, startcnt, runcnt,
                 indev, temtop, temavg, temlow, lumenv, lumentop, lumebot, outdev, tmint, tmbot;
             ulong tminv, errcnt55, errcnt56, errcnt57;
+            ulong drvtop = 0, drvbot = 255, lumtop = 0, lumbot = 255;
+            int cnt = 0;
 
 
             in1 = 0;
@@ -524,6 +526,7 @@ namespace mivanor.jalrevo.dali.ems
                 if (dtymd[0] != rds[index].Data[8] || dtymd[1] != rds[index].Data[9] ||
                     dtymd[2] != rds[index].Data[10] || dtymd[3] != rds[index].Data[11])
                     continue;
+                cnt++;
 
 
                 setGearID(rds[index].getGearID());
@@ -540,8 +543,8 @@ namespace mivanor.jalrevo.dali.ems
                 run += rds[index].getValue(ReportDataStartIndex + 25, 4);
                 startcnt += rds[index].getValue(ReportDataStartIndex + 29, 3);
                 runcnt += rds[index].getValue(ReportDataStartIndex + 32, 3);
-                // Averages and one-byte counts are summed, not averaged, and setValue keeps only
-                // the low bytes, so large totals wrap. Example: errcnt 300 is stored as 44.
+                // Averages are summed here and divided by the report count below. One-byte counts
+                // are summed, and setValue keeps only the low bytes, so large totals wrap. Example: errcnt 300 is stored as 44.
                 v1 += rds[index].getValue(ReportDataStartIndex + 35, 2);
                 v2 += rds[index].getValue(ReportDataStartIndex + 37, 2);
                 indev += rds[index].getValue(ReportDataStartIndex + 39, 2);
@@ -553,6 +556,10 @@ namespace mivanor.jalrevo.dali.ems
                 lumentop += rds[index].getValue(ReportDataStartIndex + 52, 1);
                 lumebot += rds[index].getValue(ReportDataStartIndex + 53, 1);
                 tminv+= rds[index].getValue(ReportDataStartIndex + 54, 1);
+                drvtop = Math.Max(drvtop, rds[index].getValue(ReportDataStartIndex + 41, 1));
+                drvbot = Math.Min(drvbot, rds[index].getValue(ReportDataStartIndex + 42, 1));
+                lumtop = Math.Max(lumtop, rds[index].getValue(ReportDataStartIndex + 45, 1));
+                lumbot = Math.Min(lumbot, rds[index].getValue(ReportDataStartIndex + 46, 1));
 
                 errcnt55 += rds[index].getValue(ReportDataStartIndex + 55, 1);
                 errcnt56 += rds[index].getValue(ReportDataStartIndex + 56, 1);
@@ -563,6 +570,18 @@ namespace mivanor.jalrevo.dali.ems
 
             }
 
+            if (cnt > 0)
+            {
+                v1 /= (ulong)cnt;
+                v2 /= (ulong)cnt;
+                indev /= (ulong)cnt;
+                lumenv /= (ulong)cnt;
+                outdev /= (ulong)cnt;
+                setValue(drvtop, ReportDataStartIndex + 41, 1);
+                setValue(drvbot, ReportDataStartIndex + 42, 1);
+                setValue(lumtop, ReportDataStartIndex + 45, 1);
+                setValue(lumbot, ReportDataStartIndex + 46, 1);
+            }
             setValue(in1, ReportDataStartIndex + 1, 6);
             setValue(in2, ReportDataStartIndex + 8, 6);
             setValue(out1, ReportDataStartIndex + 15, 6);
