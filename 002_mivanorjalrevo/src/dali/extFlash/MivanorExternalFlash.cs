@@ -63,7 +63,7 @@ namespace mivanor.jalrevo.dali.extFlash
             fileSize = (fileSize << 8) + (0xff & result[1]);
             fileSize = (fileSize << 8) + (0xff & result[2]);
             fileSize = (fileSize << 8) + (0xff & result[3]);
-            if (fileSize > 0x2000000)
+            if (fileSize < 0 || fileSize > 0x2000000)
             {
                 return false;
             }
@@ -112,7 +112,7 @@ namespace mivanor.jalrevo.dali.extFlash
             fileSize = (fileSize << 8) + (0xff & result[1]);
             fileSize = (fileSize << 8) + (0xff & result[2]);
             fileSize = (fileSize << 8) + (0xff & result[3]);
-            if (fileSize > 0x2000000)
+            if (fileSize < 0 || fileSize > 0x2000000)
             {
                 return false;
             }
@@ -143,6 +143,7 @@ namespace mivanor.jalrevo.dali.extFlash
         public bool readFlashByPageID(int startPage, int size, MemoryStream mms, ProcessStatusControl stCtrl = null)
         {
             int cnt = 0;
+            long startLength = mms.Length;
             byte[] res;
             DateTime DT;
             ulong flashAddress = ((ulong)((ulong)startPage << 1));
@@ -273,7 +274,7 @@ namespace mivanor.jalrevo.dali.extFlash
                 double d = mms.Length;
                 stCtrl.setPercentage(d / size);
             }
-            return mms.Length >= size;
+            return mms.Length - startLength >= size;
         }
 
         /// <summary>
@@ -845,7 +846,7 @@ namespace mivanor.jalrevo.dali.extFlash
             {
                 return false;
             }
-            return initExtFlash();
+            return initExtFlash(true);
         }
 
         /// <summary>
@@ -1037,7 +1038,7 @@ namespace mivanor.jalrevo.dali.extFlash
             FlashParameterBlock_P = bi;
             ms.SetLength(0);
             // Loads 0x8000 bytes, 256 entries of 128 bytes. The parameter index accessors allow
-            // indexes up to 900, which goes past this buffer.
+            // only indexes that fit within this buffer.
             if(!readFlashByPageID(bi*64,CacheParameter.Length,ms))
             {
                 return false;
@@ -1057,7 +1058,7 @@ namespace mivanor.jalrevo.dali.extFlash
 
         public string getParameter(int index)
         {
-            if (index < 0 || index > 900)
+            if (index < 0 || index > 900 || index >= (CacheParameter.Length >> 7))
             {
                 return "";
             }
@@ -1068,7 +1069,7 @@ namespace mivanor.jalrevo.dali.extFlash
 
         public bool setParameter(int index, string str)
         {
-            if (index < 0 || index > 900)
+            if (index < 0 || index > 900 || index >= (CacheParameter.Length >> 7))
             {
                 return false;
             }
@@ -1165,7 +1166,7 @@ namespace mivanor.jalrevo.dali.extFlash
             fileSize = (fileSize << 8) + (0xff & result[1]);
             fileSize = (fileSize << 8) + (0xff & result[2]);
             fileSize = (fileSize << 8) + (0xff & result[3]);
-            if (fileSize > 0x80000 - 8)
+            if (fileSize < 0 || fileSize > 0x80000 - 8)
             {
                 return false;
             }
