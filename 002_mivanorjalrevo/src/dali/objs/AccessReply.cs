@@ -47,7 +47,7 @@ namespace mivanor.jalrevo.dali.objs
         {
             if (buffer != null && buffer[2] == 255)
             {
-                return buffer != null && buffer.Length > 7 && buffer[7] == 0;
+                return buffer != null && buffer.Length > 8 && buffer[8] == 0;
             }
             return buffer != null && buffer.Length > 6 && buffer[6] == 0;
         }
@@ -208,7 +208,7 @@ namespace mivanor.jalrevo.dali.objs
             }
             if (buffer[2] == 255)
             {
-                if (buffer.Length < 12)
+                if (buffer.Length < 12 + (repno * 2))
                 {
                     return false;
                 }
@@ -218,7 +218,7 @@ namespace mivanor.jalrevo.dali.objs
                 return ( buffer[10 + ( repno * 2 )] & 255 ) == 255;
 
             }
-            if (buffer.Length < 10)
+            if (buffer.Length < 10 + (repno * 2))
             {
                 return false;
             }
