@@ -237,9 +237,8 @@ namespace mivanor.jalrevo.dali.objs
                 LightReportTimer.ToString(),LightHysteresis.ToString(),
                 LightHysteresisMin.ToString() });
 
-            // Capability is written at index 1 but the loader reads Timing from index 1, so the
-            // two orders differ. ColorCapability is last so that older 8- or 9-element files still
-            // load.
+            // Capability is written at index 1, and the loader reads it only from ten-element
+            // records. ColorCapability is last so that older 8- or 9-element files still load.
             SerializeSaver.saveToStream(otBuf, "FeedbackVALS", new string[]{ Feedback.Activated?"1":"0",
                 Feedback.Capability.ToString(),Feedback.Timing.ToString(),
                 Feedback.ActiveBrightness.ToString(), Feedback.ActiveColor.ToString(),
@@ -343,20 +342,25 @@ namespace mivanor.jalrevo.dali.objs
             tk = tks.findSubTokenByName("FeedbackVALS");
             if (tk != null && tk.isArray) {
                 if (tk.values.Count >= 8) {
+                    // Older files of eight or nine elements lack Capability, so every later field
+                    // moves by one only when it is present.
+                    int sh = tk.values.Count >= 10 ? 1 : 0;
                     ushort iv;
                     ushort.TryParse(tk.values[0], out iv);
                     Feedback.Activated = iv != 0;
-                    ushort.TryParse(tk.values[1], out Feedback.Timing);
-                    ushort.TryParse(tk.values[2], out Feedback.ActiveBrightness);
-                    ushort.TryParse(tk.values[3], out Feedback.ActiveColor);
-                    ushort.TryParse(tk.values[4], out Feedback.InactiveBrightness);
-                    ushort.TryParse(tk.values[5], out Feedback.InactiveColor);
-                    ushort.TryParse(tk.values[6], out Feedback.ActiveVolume);
-                    ushort.TryParse(tk.values[7], out Feedback.ActivePitch);
-                    // A ninth element is optional. A stored 0 is read as every color capability
-                    // bit set (0xFF).
-                    if (tk.values.Count >= 9) {
-                        ushort.TryParse(tk.values[8], out Feedback.ColorCapability);
+                    if (sh == 1)
+                        ushort.TryParse(tk.values[1], out Feedback.Capability);
+                    ushort.TryParse(tk.values[1 + sh], out Feedback.Timing);
+                    ushort.TryParse(tk.values[2 + sh], out Feedback.ActiveBrightness);
+                    ushort.TryParse(tk.values[3 + sh], out Feedback.ActiveColor);
+                    ushort.TryParse(tk.values[4 + sh], out Feedback.InactiveBrightness);
+                    ushort.TryParse(tk.values[5 + sh], out Feedback.InactiveColor);
+                    ushort.TryParse(tk.values[6 + sh], out Feedback.ActiveVolume);
+                    ushort.TryParse(tk.values[7 + sh], out Feedback.ActivePitch);
+                    // The element after ActivePitch is optional. A stored 0 is read as every color
+                    // capability bit set (0xFF).
+                    if (tk.values.Count >= 9 + sh) {
+                        ushort.TryParse(tk.values[8 + sh], out Feedback.ColorCapability);
                         if (Feedback.ColorCapability == 0)
                             Feedback.ColorCapability = 0xFF;
                     }
