@@ -361,7 +361,7 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
                             int cmd = 0;
                             int.TryParse(src[2].Substring(2), out cmd);
 
-                            if (src[2].StartsWith("CA"))
+                            if (src[2].StartsWith("CA") && src[2] != "CA")
                             {
                                 int t = 0;
                                 int.TryParse(src[3], out t);
