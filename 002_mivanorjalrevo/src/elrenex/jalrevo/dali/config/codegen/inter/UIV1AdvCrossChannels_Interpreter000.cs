@@ -180,8 +180,8 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
                     string[] tgt = targets[i].Split(new char[] { '.' });
                     if (tgt.Length == 3)
                     {
-                        // This LV0 value is overwritten straight away, because the next lines OR
-                        // into LV6 rather than into LV0.
+                        // This LV0 value keeps the command bits, and the next lines OR the
+                        // target address into LV0.
                         str.Add("LV0 = LV6 & 0xFF01");
 
                         if (tgt[2].StartsWith("G"))
@@ -190,14 +190,14 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
                             int.TryParse(tgt[2].Substring(1), out root);
                             // Group addresses are 128 + 2n. For example G3 gives 134, and E5 gives
                             // 10 below.
-                            str.Add("LV0 = LV6 | " + (128 + (root * 2)));
+                            str.Add("LV0 = LV0 | " + (128 + (root * 2)));
 
                         }
                         else if (tgt[2].StartsWith("E"))
                         {
                             int root = 0;
                             int.TryParse(tgt[2].Substring(1), out root);
-                            str.Add("LV0 = LV6 | " + (root * 2));
+                            str.Add("LV0 = LV0 | " + (root * 2));
                         }
 
                         str.Add("DALI.Direct L[" + tgt[1] + "], 2, LV0");
