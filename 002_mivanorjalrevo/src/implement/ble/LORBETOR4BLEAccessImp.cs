@@ -79,13 +79,17 @@ namespace mivanor.jalrevo.implement.ble
         }
 
         /// <summary>
-        /// Each dash-separated hex group becomes one byte, most significant first; a trailing group
-        /// with no dashes gives a single value.
+        /// Each dash- or colon-separated hex group becomes one byte, most significant first; a trailing group
+        /// with no separators gives a single value.
         /// </summary>
         public UInt64 getMacAddressInLong()
         {
-            String[] sub = getMacAddress().Split('-');
+            String[] sub = getMacAddress().Split('-', ':');
             UInt64 xx = 0;
+            if (sub.Length == 1)
+            {
+                return Convert.ToUInt64(sub[0], 16);
+            }
             for (int i = 0; i < sub.Length; i++)
             {
                 int x = Convert.ToInt32(sub[i], 16);
@@ -540,11 +544,9 @@ namespace mivanor.jalrevo.implement.ble
                     ret = null;
                     try
                     {
-                        // czi remembers how far earlier passes scanned, so only entries added
-                        // since then are checked; it resets to 0 when the list has shrunk below
-                        // it.
-                        if (czi >= buffedReplies.Count)
-                            czi = 0;
+                        // Each pass scans from the start, because other threads may remove
+                        // entries while the lock is released and shift the indices.
+                        czi = 0;
                         for (int k = czi; k < this.buffedReplies.Count; k++)
                         {
                             byte[] bs = this.buffedReplies[k];
@@ -1174,8 +1176,6 @@ namespace mivanor.jalrevo.implement.ble
                     }
                     // Reply bits are set per pair up to bit 63, but only bits 0-15 are written to
                     // the synthetic frame.
-                    mask |= ((UInt64)1) << i;
-
                     AccessReply reply = new AccessReply(obj);
 
                     if (reply.isSuccessfullyProcessed() && reply.isReplyValid(0))
@@ -1195,7 +1195,7 @@ namespace mivanor.jalrevo.implement.ble
                 {
                     s = new byte[8];
                     s[2] = (byte)8;
-                    s[3] = (byte)channel;
+                    s[3] = (byte)(channel | 0x80);
                     s[4] = (byte)serialn;
                     s[5] = (byte)(serialn >> 8);
                     s[6] = (byte)AccessReply.ReplyError_BadData;
@@ -1205,7 +1205,7 @@ namespace mivanor.jalrevo.implement.ble
                 {
                     s = new byte[10 + reps.Count];
                     s[2] = (byte)(10 + reps.Count);
-                    s[3] = (byte)channel;
+                    s[3] = (byte)(channel | 0x80);
                     s[4] = (byte)serialn;
                     s[5] = (byte)(serialn >> 8);
                     s[6] = (byte)0;
@@ -1261,10 +1261,10 @@ namespace mivanor.jalrevo.implement.ble
             {
                 return false;
             }
-            if (reply == null || reply.Length < 6)
+            if (reply == null || reply.Length < 7)
                 return false;
 
-            return ((reply[4] & 2) != 0);
+            return ((reply[6] & 2) != 0);
         }
 
         /// <summary>
