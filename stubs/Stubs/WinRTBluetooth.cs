@@ -81,7 +81,7 @@ namespace System.Runtime.InteropServices.WindowsRuntime
 namespace Windows.Devices.Enumeration
 {
     public enum DeviceInformationKind { AssociationEndpoint = 5 }
-    public enum DevicePairingKinds { ConfirmOnly = 1 }
+    public enum DevicePairingKinds { ConfirmOnly = 1, ProvidePin = 4 }
     public enum DevicePairingProtectionLevel { None = 1 }
     public enum DevicePairingResultStatus { Paired = 0, NotReadyToPair = 1 }
 

@@ -109,7 +109,12 @@ namespace mivanor.jalrevo.implement.ble {
 
             // A single Read returns whatever bytes are already waiting, up to 2048, so a longer
             // reply can be split across calls and a multi-byte UTF-8 character can be cut in half.
-            int len = this.sPort.Read(receiveBuffers, 0, receiveBuffers.Length);
+            int len;
+            try {
+                len = this.sPort.Read(receiveBuffers, 0, receiveBuffers.Length);
+            } catch (TimeoutException) {
+                return "";
+            }
             if (len <= 0) return "";
             return System.Text.Encoding.UTF8.GetString(receiveBuffers, 0, len);
         }
@@ -403,7 +408,7 @@ namespace mivanor.jalrevo.implement.ble {
                     };
                 var p2 = d.DeviceInformation.Pairing.Custom;
                 p2.PairingRequested += pairRequested;
-                var p3 = d.DeviceInformation.Pairing.Custom.PairAsync(DevicePairingKinds.ConfirmOnly, DevicePairingProtectionLevel.None);
+                var p3 = d.DeviceInformation.Pairing.Custom.PairAsync(DevicePairingKinds.ConfirmOnly | DevicePairingKinds.ProvidePin, DevicePairingProtectionLevel.None);
                 p3.AsTask().Wait();
                 var rs = p3.GetResults();
                 // The fixed two-second pause runs after pairing returns and before the services
@@ -440,7 +445,7 @@ namespace mivanor.jalrevo.implement.ble {
                 };
                 var p2 = d.DeviceInformation.Pairing.Custom;
                 p2.PairingRequested += pairRequested;
-                var p3 = d.DeviceInformation.Pairing.Custom.PairAsync(DevicePairingKinds.ConfirmOnly, DevicePairingProtectionLevel.None);
+                var p3 = d.DeviceInformation.Pairing.Custom.PairAsync(DevicePairingKinds.ConfirmOnly | DevicePairingKinds.ProvidePin, DevicePairingProtectionLevel.None);
                 p3.AsTask().Wait();
                 var p4 = p3.GetResults();
                 Thread.Sleep(2000);
