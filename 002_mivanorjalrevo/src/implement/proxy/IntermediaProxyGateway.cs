@@ -32,14 +32,14 @@ namespace mivanor.jalrevo.implement.proxy
             BroadcastStateObject udpstate = new BroadcastStateObject();
             udpstate.EndPoint = new IPEndPoint(IPAddress.Any, port);
             udpstate.Client = new UdpClient();
-            // Address reuse is set before Connect binds the socket, so other listeners on the same
+            // Address reuse is set before Bind binds the socket, so other listeners on the same
             // port can coexist.
             udpstate.Client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             udpstate.Client.ExclusiveAddressUse = false;
             udpstate.Client.EnableBroadcast = true;
-            // Connecting to the broadcast address makes the plain Send in the callback go to every
-            // host on the port, not back to the sender only.
-            udpstate.Client.Connect(new IPEndPoint(IPAddress.Broadcast, port));
+            // Binding to the service port lets discovery packets sent to that port arrive; the
+            // callback replies to the sender of each packet.
+            udpstate.Client.Client.Bind(udpstate.EndPoint);
             udpstate.Client.BeginReceive(new AsyncCallback(braodcastReceiveCallback), udpstate);
             this.broadcastObject = udpstate;
             return true;
@@ -59,7 +59,7 @@ namespace mivanor.jalrevo.implement.proxy
                 // EndReceive must complete before the next BeginReceive on the same client.
                 ustate.Client.EndReceive(ar, ref ie);
 
-                ustate.Client.Send(BroadcastReturn, BroadcastReturn.Length);
+                ustate.Client.Send(BroadcastReturn, BroadcastReturn.Length, ie);
 
                 // Re-armed only after a successful send, so a failed send stops discovery for
                 // good.
@@ -87,7 +87,8 @@ namespace mivanor.jalrevo.implement.proxy
             BitConverter.GetBytes((uint)15000).CopyTo(inOptionValues, Marshal.SizeOf(dummy) * 2);//探测时间间隔
             tcpSocket.IOControl(IOControlCode.KeepAliveValues, inOptionValues, null);
 
-            // Listen is called without a preceding Bind to the local endpoint built above.
+            // Listen is called after a Bind to the local endpoint built above.
+            tcpSocket.Bind(localport);
             tcpSocket.Listen(50);
 
             SocketAsyncEventArgs acceptEA = new SocketAsyncEventArgs();
@@ -95,8 +96,9 @@ namespace mivanor.jalrevo.implement.proxy
             acceptEA.Completed += new EventHandler<SocketAsyncEventArgs>(AcceptCallback);
 
             // If AcceptAsync completes synchronously it returns false and Completed is not raised,
-            // so that first accept would go unhandled here.
-            tcpSocket.AcceptAsync(acceptEA);
+            // so that first accept is handled inline here.
+            if (!tcpSocket.AcceptAsync(acceptEA))
+                AcceptCallback(tcpSocket, acceptEA);
 
             return true;
         }
@@ -141,8 +143,9 @@ namespace mivanor.jalrevo.implement.proxy
                         BitConverter.GetBytes((uint)15000).CopyTo(inOptionValues, Marshal.SizeOf(dummy) * 2);//探测时间间隔
                         client.clientSocket.IOControl(IOControlCode.KeepAliveValues, inOptionValues, null);
                         // Started before the client is added to the list; a synchronous completion
-                        // here returns false and raises no callback.
-                        client.clientSocket.ReceiveAsync(receiveargs);
+                        // here returns false, raises no callback and is handled inline.
+                        if (!client.clientSocket.ReceiveAsync(receiveargs))
+                            ServerReceiveDataCallback(client.clientSocket, receiveargs);
 
                         // The list is not locked, while accepts may complete on different threads.
                         clients.Add(client);
