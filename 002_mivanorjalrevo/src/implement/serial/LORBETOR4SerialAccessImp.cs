@@ -488,16 +488,19 @@ namespace mivanor.jalrevo.implement.serial
                     newResponse = null;
                     try
                     {
-                        // Only entries added since the last pass are scanned. If another thread
-                        // has removed entries and the list shrank below the saved index, the scan
-                        // restarts from the beginning.
+                        // Every buffered entry is scanned on each pass, because another thread
+                        // may remove entries and shift the rest to lower indexes.
                         if (startIndex >= this.buffedReplies.Count)
                         {
                             startIndex = 0;
                         }
-                        for (int j = startIndex; j < this.buffedReplies.Count; j++)
+                        for (int j = 0; j < this.buffedReplies.Count; j++)
                         {
                             byte[] dat = this.buffedReplies[j];
+                            if (dat == null || dat.Length <= 6)
+                            {
+                                continue;
+                            }
                             // Unsolicited device events are left in the buffer for
                             // eventNotifier_NotifyListeners and never returned as replies.
                             if (isResponse_Event(dat))
@@ -1165,10 +1168,9 @@ namespace mivanor.jalrevo.implement.serial
                         r_codeOK = false;
                         break;
                     }
-                    // Bit i marks the i-th pair as answered. Only the low 16 bits go into the
-                    // reply, at bytes 8 and 9. Example: three answered commands give a mask of
+                    // Bit i marks the i-th pair as validly answered. Only the low 16 bits go into
+                    // the reply, at bytes 8 and 9. Example: three valid answers give a mask of
                     // 0x0007.
-                    mask = mask | (1UL << i);
                     AccessReply rp = new AccessReply(rpl);
                     if (rp.isSuccessfullyProcessed() && rp.isReplyValid(0))
                     {
@@ -1240,7 +1242,7 @@ namespace mivanor.jalrevo.implement.serial
 
         /// <summary>
         /// Returns false on timeout or on a short reply, so a gateway that does not answer is
-        /// treated as not needing sign-in. Bit 1 of reply byte 4 signals that sign-in is required.
+        /// treated as not needing sign-in. Bit 1 of reply byte 6 signals that sign-in is required.
         /// </summary>
         public bool isSignInRequired()
         {
@@ -1254,8 +1256,8 @@ namespace mivanor.jalrevo.implement.serial
             {
                 return false;
             }
-            if (replies == null || replies.Length < 6) return false;
-            return ((replies[4] & 0x02) != 0);
+            if (replies == null || replies.Length < 7) return false;
+            return ((replies[6] & 0x02) != 0);
         }
 
         /// <summary>
