@@ -158,6 +158,7 @@ namespace mivanor.jalrevo.implement.smpip
             }
             catch (Exception x)
             {
+                if (this.udpBRD != null && this.udpBRD.Client != null && !this.udpBRD.Client.IsBound) { this.udpBRD.Close(); this.udpBRD = null; }
                 GC.Collect();
                 x.ToString();
                 return false;
@@ -190,6 +191,7 @@ namespace mivanor.jalrevo.implement.smpip
             }
             catch (Exception x)
             {
+                if (this.udpBRD != null && this.udpBRD.Client != null && !this.udpBRD.Client.IsBound) { this.udpBRD.Close(); this.udpBRD = null; }
                 GC.Collect();
                 x.ToString();
             }
