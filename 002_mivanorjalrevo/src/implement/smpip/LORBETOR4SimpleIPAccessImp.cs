@@ -188,7 +188,11 @@ namespace mivanor.jalrevo.implement.smpip
                     {
                         this.stream.Close();
                     }
-                    buffedReplies.Clear();
+                    lock (buffedReplies)
+                    {
+                        buffedReplies.Clear();
+                        RepliesTick.Clear();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -597,6 +601,7 @@ namespace mivanor.jalrevo.implement.smpip
                 LastWriteTime = DateTime.Now;
                 if (resignIn() == false)
                 {
+                    this.closeConnection();
                     return false;
                 }
             }
@@ -862,6 +867,7 @@ namespace mivanor.jalrevo.implement.smpip
                             expectCount = this.receiveBuffers.Length - this.receivedCount;
                         }
 
+                        readCount = 0;
                         if (expectCount > 0)
                         {
                             readCount = this.stream.Read(receiveBuffers, receivedCount, expectCount);
@@ -1098,7 +1104,7 @@ namespace mivanor.jalrevo.implement.smpip
                                 return true;
                             }
                         }
-                        indx = buffedReplies.Count;
+                        indx = 0;
                         data_ = readDataFromPort(10);
                     }catch(Exception ex)
                     {
@@ -1713,7 +1719,6 @@ namespace mivanor.jalrevo.implement.smpip
                     }
                     else
                     {
-                        validflags |= (1ul << i);
                         AccessReply reply = new AccessReply(replys);
                         if (reply.isSuccessfullyProcessed() == true)
                         {
@@ -1803,7 +1808,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 return false;
             }
-            return (r[4] & 2) != 0;
+            return (r[6] & 2) != 0;
         }
         private bool resignIn()
         {
