@@ -165,8 +165,8 @@ namespace mivanor.jalrevo.implement.smpip
         }
 
         /// <summary>
-        /// Asks over the broadcast service channel 0xff and reads bit 1 of reply byte 4. No reply,
-        /// or a reply shorter than 6 bytes, counts as not required.
+        /// Asks over the broadcast service channel 0xff and reads bit 1 of reply byte 6. No reply,
+        /// or a reply shorter than 7 bytes, counts as not required.
         /// </summary>
         public bool isSignInRequired()
         {
@@ -180,11 +180,11 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 return false;
             }
-            if ((buffer2 == null) || (buffer2.Length < 6))
+            if ((buffer2 == null) || (buffer2.Length < 7))
             {
                 return false;
             }
-            return ((buffer2[4] & 2) != 0);
+            return ((buffer2[6] & 2) != 0);
         }
 
         public void setMivanorGateway(MivanorGateway gw)
@@ -998,12 +998,8 @@ namespace mivanor.jalrevo.implement.smpip
                         okay = false;
                         break;
                     }
-                    else
-                    {
-                        // validFlags carries one bit per pair, but only its low 16 bits reach the
-                        // synthetic reply, so pairs beyond the 16th leave no valid flag.
-                        validFlags |= (ulong)(((ulong)1) << i);
-                    }
+                    // validFlags carries one bit per pair, but only its low 16 bits reach the
+                    // synthetic reply, so pairs beyond the 16th leave no valid flag.
                     AccessReply replies = new AccessReply(buffer);
                     if (replies.isSuccessfullyProcessed() &&
                         replies.isReplyValid(0))
@@ -1365,9 +1361,9 @@ namespace mivanor.jalrevo.implement.smpip
                     buffer2 = null;
                     try
                     {
-                        // num2 is where the previous scan stopped, so replies already checked are
-                        // skipped on the next pass. It resets to 0 when replies have been removed
-                        // and the list has shrunk below it.
+                        // num2 is where the scan starts. It is set back to 0 after each pass,
+                        // because entries may be removed and others appended while the lock is
+                        // released. It also resets to 0 when the list has shrunk below it.
                         if (num2 >= this.buffedReplies.Count)
                         {
                             num2 = 0;
@@ -1414,7 +1410,7 @@ namespace mivanor.jalrevo.implement.smpip
                             time = time2;
                             return true;
                         }
-                        num2 = this.buffedReplies.Count;
+                        num2 = 0;
                         buffer2 = this.readDataFromPort(50);
                     }
                     catch (Exception)
@@ -1642,6 +1638,7 @@ namespace mivanor.jalrevo.implement.smpip
                 this.LastWriteTime = DateTime.Now;
                 if (!this.resignIn())
                 {
+                    this.closeConnection();
                     return false;
                 }
             }
