@@ -1171,14 +1171,14 @@ namespace mivanor.jalrevo.implement.v3old
                 result = server.sendCMDAndWaitReply(cmd);
                 if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY)
                 {
-                    // Each reply is appended whole, so the result can be longer than flaSize if
-                    // the last block comes back full. If a block fails, the bytes collected so far
-                    // are returned instead of null, and the caller cannot tell a short image from
-                    // a truncated one.
+                    // Each reply is appended whole, and anything beyond flaSize is trimmed after
+                    // the loop. If a block fails, null is returned.
                     content.AddRange(result.Content);
                 }
-                else break;
+                else return null;
             }
+            if (content.Count > flaSize)
+                content.RemoveRange((int)flaSize, content.Count - (int)flaSize);
             return content;
 
         }
@@ -1476,11 +1476,11 @@ namespace mivanor.jalrevo.implement.v3old
             /// Sending Command
             cmd.SerialNo = (ushort)server.random.Next();
             cmd.OpCodeType = (ushort)FUNC_TYPE_SERVERCONFIG;
-            cmd.OpCode = (ushort)FUNC_TYPE_SERVERCONFIG_GET_MODULE_PARAMETERS;
+            cmd.OpCode = (ushort)FUNC_TYPE_SERVERCONFIG_SET_MODULE_PARAMETERS;
             cmd.Content = new byte[40];
             cmd.setUINTContent(0, 3);
-            // The target here is 2 (thermal boundary), but the opcode is GET_MODULE_PARAMETERS,
-            // not SET. The value at offset 20 and the bytes from 28 to 39 are left zero.
+            // The target here is 2 (thermal boundary), with the SET_MODULE_PARAMETERS opcode.
+            // The value at offset 20 and the bytes from 28 to 39 are left zero.
             cmd.setUINTContent(4, 2);/// Send 2 to target
             cmd.setUINTContent(8, bny.RecoverPoint);
             cmd.setUINTContent(12, bny.OverheatPoint);
