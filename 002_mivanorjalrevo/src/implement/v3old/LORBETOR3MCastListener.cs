@@ -102,13 +102,15 @@ namespace mivanor.jalrevo.implement.v3old
                 
                 mcs1 = new UdpClient();
                     
-                // Address reuse and binding to Any on the group port allow several listeners on
-                // different adapters to share the same port.
+                // Address reuse and binding to the adapter address on the group port allow several
+                // listeners on different adapters to share the same port.
                 mcs1.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                mcs1.Client.Bind(new IPEndPoint(System.Net.IPAddress.Any, mdnsPort));
-                // The group is joined without naming the local address, so the joining interface
-                // is left to the system.
-                mcs1.JoinMulticastGroup(ip0);
+                mcs1.Client.Bind(lep);
+                // The group is joined on the local address of this listener's adapter.
+                if (ip0.AddressFamily == AddressFamily.InterNetwork)
+                    mcs1.Client.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, mcastOption);
+                else
+                    mcs1.JoinMulticastGroup(ip0);
                 
                 mcs1.Client.ReceiveTimeout = 2000 ;
 
