@@ -171,7 +171,7 @@ namespace mivanor.jalrevo.implement.v3old
                 }
             }
             // Reached when no zero byte is found before the window or content ends.
-            return Encoding.UTF8.GetString(Content, inx, len).Trim(trimchar);
+            return Encoding.UTF8.GetString(Content, inx, Math.Min(len, Content.Length - inx)).Trim(trimchar);
         }
     }
     public class LORBETOR3SecurityCtrl
