@@ -347,7 +347,11 @@ namespace mivanor.jalrevo.standin
                 case 14: { byte[] v = get("s64", 64 * 8); if (sid < 64 && c.Length >= 16) Array.Copy(c, 8, v, sid * 8, 8); put("s64", v); return new byte[4]; }
                 case 15: return get("nvm", 256 * 4);
                 case 16: { uint[] v = vars("nvm", 256); if (sid < 256) v[sid] = u32(c, 4); put("nvm", words(v)); return new byte[4]; }
-                case 17: return running.SelectMany(x => BitConverter.GetBytes((ushort)1).Concat(BitConverter.GetBytes((ushort)x[1])).Concat(BitConverter.GetBytes(x[0]))).ToArray();
+                case 17:
+                    // One 4-byte slot (state, scene id) per running index, from index 0.
+                    int slots = running.Count == 0 ? 0 : (int)running.Max(x => x[0]) + 1;
+                    return Enumerable.Range(0, slots).SelectMany(i => running.Where(x => x[0] == i).Select(x => new ushort[] { 1, (ushort)x[1] }).DefaultIfEmpty(new ushort[2]).First())
+                        .SelectMany(v => BitConverter.GetBytes(v)).ToArray();
                 case 18:
                     uint scene = u32(c, 4);
                     if (u32(c, 0) == 1 && running.Any(x => x[1] == scene)) return words(running.First(x => x[1] == scene)[0]);

@@ -418,7 +418,7 @@ namespace mivanor.jalrevo.implement.v3old
             LORBETOR3ReplyData r = server.sendCMDAndWaitReply(a);
             if (r != null && r.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY && r.Content.Length >= 4)
             {
-                LORBETOR3ActiveSmartScene[] ret = new LORBETOR3ActiveSmartScene[r.Content.Length / 8];
+                LORBETOR3ActiveSmartScene[] ret = new LORBETOR3ActiveSmartScene[r.Content.Length / 4];
                 for (int i = 0; i < ret.Length; i++)
                 {
                     ret[i] = new LORBETOR3ActiveSmartScene();
@@ -534,7 +534,7 @@ namespace mivanor.jalrevo.implement.v3old
             a.SerialNo = (UInt16)server.random.Next();
             a.OpCodeType = (UInt16)FUNC_TYPE_SMART_SCENE;
             a.OpCode = (UInt16)FUNC_TYPE_SMART_SCENE_SET_CURRENT_LOCAL_VARIABLES;
-            a.Content = new byte[8 + (vars.Length % 33) * 4];
+            a.Content = new byte[8 + Math.Min(vars.Length, 32) * 4];
             a.setUINTContent(0, rid);
             a.setUINTContent(4, 0);
             for (int i = 0; i < (a.Content.Length - 8) / 4; i++)
