@@ -141,6 +141,7 @@ namespace mivanor.jalrevo.implement.v3old
             if (this.lorbetor3Imp != null)
             {
                 this.lorbetor3Imp.setOnline();
+                this.statusOffline = lorbetor3Imp.isOffline();
                 // The connection is tested again straight after going online, which refreshes
                 // lastTestResult.
                 this.sendTest(300);
@@ -408,12 +409,12 @@ namespace mivanor.jalrevo.implement.v3old
 
         /// <summary>
         /// This matches the headers built in eventNotifier_checkEvents: size byte 0xB, byte 6 set
-        /// to 0xFF, and the top three channel bits 110. msg must have at least 7 bytes or the index
+        /// to 0xFF, and the top two channel bits 11. msg must have at least 7 bytes or the index
         /// throws.
         /// </summary>
         private bool isResponse_Event(byte[] msg)
         {
-            return (msg[2] == 0xB && msg[6] == 0xff && (msg[3] & 0b1110_0000) == 0b1100_0000);
+            return (msg[2] == 0xB && msg[6] == 0xff && (msg[3] & 0b1100_0000) == 0b1100_0000);
         }
 
         public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
@@ -489,12 +490,14 @@ namespace mivanor.jalrevo.implement.v3old
                             if (!isResponse_Event(foundmsg))
                             {
                                 i++;
+                                foundmsg = null;
                                 continue;
                             }
                             if (foundtime.CompareTo(validtime) < 0)
                             {
                                 this.buffedEvents.RemoveAt(i);
                                 this.EventsTick.RemoveAt(i);
+                                foundmsg = null;
                                 continue;
                             }
                             this.buffedEvents.RemoveAt(i);
