@@ -129,34 +129,45 @@ namespace mivanor.jalrevo.implement.v3old
         }
 
         /// <summary>
-        /// The copy is built by parsing this.Parameters at offset 0 as if it were a full block, so
-        /// it is read as State, Type and then parameters, not as a field-by-field copy.
+        /// The copy is built by writing this trigger to a full block and parsing that block into
+        /// the new instance, then copying the name and ID.
         /// </summary>
         public virtual LORBETOR3Trigger cloneInstance()
         {
             if (this is LORBETOR3TriggerImmediately)
             {
                 LORBETOR3TriggerImmediately t = new LORBETOR3TriggerImmediately();
-                t.CopyFromChars(this.Parameters, 0);
+                fillClone(t);
                 return t;
             }
             if (this is LORBETOR3TriggerTimer)
             {
                 LORBETOR3TriggerTimer t = new LORBETOR3TriggerTimer();
-                t.CopyFromChars(this.Parameters, 0);
+                fillClone(t);
                 return t;
             }
             if (this is LORBETOR3TriggerDALICMD)
             {
                 LORBETOR3TriggerDALICMD t = new LORBETOR3TriggerDALICMD();
-                t.CopyFromChars(this.Parameters, 0);
+                fillClone(t);
                 return t;
             }
             {
                 LORBETOR3Trigger t = new LORBETOR3Trigger();
-                t.CopyFromChars(this.Parameters, 0);
+                fillClone(t);
                 return t;
             }
+        }
+
+        private void fillClone(LORBETOR3Trigger t)
+        {
+            byte[] buf = new byte[2 + Parameters.Length];
+            this.CopyToChars(buf, 0);
+            t.Parameters = new byte[Parameters.Length];
+            t.CopyFromChars(buf, 0);
+            t.DynamicSceneID = this.DynamicSceneID;
+            t.DisplayName = this.DisplayName;
+            t.TriggerID = this.TriggerID;
         }
     }
 
