@@ -28,8 +28,8 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_TRIGGER_GET_DATA;
 					int num = 3;
 					// Needs at least ten tokens, four operands separated by three commas. A
-					// shorter line throws an index error here instead of returning false.
-					if ((!line[num + 1].Equals(",")) || (!line[num + 3].Equals(",")) || (!line[num + 5].Equals(",")))
+					// shorter line returns false.
+					if (line.Count < num + 7 || (!line[num + 1].Equals(",")) || (!line[num + 3].Equals(",")) || (!line[num + 5].Equals(",")))
 					{
 						return false;
 					}
@@ -59,7 +59,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_TRACER_GET_DTR;
 					int num2 = 3;
-					if ((!line[num2 + 1].Equals(",")) || (!line[num2 + 3].Equals(",")))
+					if (line.Count < num2 + 5 || (!line[num2 + 1].Equals(",")) || (!line[num2 + 3].Equals(",")))
 					{
 						return false;
 					}
@@ -106,7 +106,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_TRIGGER_GET_MISS_COUNT;
 					int num3 = 3;
-					if (!MacroCode_Syntex.parseOperandValue(line[num3], microInstruction, 1u, true))
+					if (line.Count <= num3 || !MacroCode_Syntex.parseOperandValue(line[num3], microInstruction, 1u, true))
 					{
 						return false;
 					}
@@ -135,7 +135,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 					}
 					// The last flag is false for the second operand here and in the run command,
 					// unlike every other operand in this file.
-					if (!MacroCode_Syntex.parseOperandValue(line[num4], microInstruction, 2u, false))
+					if (line.Count <= num4 || !MacroCode_Syntex.parseOperandValue(line[num4], microInstruction, 2u, false))
 					{
 						return false;
 					}
@@ -158,7 +158,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_STOP_MACROSAT;
 					int num5 = 3;
-					if (!MacroCode_Syntex.parseOperandValue(line[num5], microInstruction, 1u, true))
+					if (line.Count <= num5 || !MacroCode_Syntex.parseOperandValue(line[num5], microInstruction, 1u, true))
 					{
 						return false;
 					}
@@ -178,7 +178,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 					{
 						return false;
 					}
-					if (!MacroCode_Syntex.parseOperandValue(line[num6], microInstruction, 2u, false))
+					if (line.Count <= num6 || !MacroCode_Syntex.parseOperandValue(line[num6], microInstruction, 2u, false))
 					{
 						return false;
 					}
