@@ -30,7 +30,7 @@ namespace mivanor.jalrevo.smartengine
                 }
             }
 
-            for (int i = 0; i < blks.Count; i++)
+            for (int i = 0; i + 1 < blks.Count; i++)
             {
                 if (blks[i + 1].Token.Token == "*" || blks[i + 1].Token.Token == "/")
                 {
@@ -39,14 +39,14 @@ namespace mivanor.jalrevo.smartengine
                         blks[i].SubTokens.Add(blks[i + 1]);
                         blks[i].SubTokens.Add(blks[i + 2]);
                         blks.RemoveAt(i + 1);
-                        blks.RemoveAt(i + 2);
+                        blks.RemoveAt(i + 1);
                         i--;
                     }
                 }
             }
 
 
-            for (int i = 0; i < blks.Count; i++)
+            for (int i = 0; i + 1 < blks.Count; i++)
             {
                 if (blks[i + 1].Token.Token == "+" || blks[i + 1].Token.Token == "-" ||
                     blks[i + 1].Token.Token == "&" || blks[i + 1].Token.Token == "|" || blks[i + 1].Token.Token == "^" ||
@@ -57,13 +57,13 @@ namespace mivanor.jalrevo.smartengine
                         blks[i].SubTokens.Add(blks[i + 1]);
                         blks[i].SubTokens.Add(blks[i + 2]);
                         blks.RemoveAt(i + 1);
-                        blks.RemoveAt(i + 2);
+                        blks.RemoveAt(i + 1);
                         i--;
                     }
                 }
             }
 
-            for (int i = 0; i < blks.Count; i++)
+            for (int i = 0; i + 1 < blks.Count; i++)
             {
                 if (blks[i + 1].Token.Token == "==" || blks[i + 1].Token.Token == "!=" || blks[i + 1].Token.Token == ">=" || blks[i + 1].Token.Token == "<=" || blks[i + 1].Token.Token == ">" || blks[i + 1].Token.Token == "<")
                 {
@@ -72,7 +72,7 @@ namespace mivanor.jalrevo.smartengine
                         blks[i].SubTokens.Add(blks[i + 1]);
                         blks[i].SubTokens.Add(blks[i + 2]);
                         blks.RemoveAt(i + 1);
-                        blks.RemoveAt(i + 2);
+                        blks.RemoveAt(i + 1);
                         i--;
                     }
                 }
