@@ -222,10 +222,10 @@ namespace mivanor.jalrevo.smartengine
                 {
                     codes.Add((byte)EngineConstants.CODE_MOVE_32DATA_TO_LV32);
                     codes.Add((byte)(tvarN));
-                    codes.Add((byte)(svar.VariableAddress));
-                    codes.Add((byte)(svar.VariableAddress >> 8));
-                    codes.Add((byte)(svar.VariableAddress >> 16));
-                    codes.Add((byte)(svar.VariableAddress >> 24));
+                    codes.Add((byte)(svar.DefaultValue));
+                    codes.Add((byte)(svar.DefaultValue >> 8));
+                    codes.Add((byte)(svar.DefaultValue >> 16));
+                    codes.Add((byte)(svar.DefaultValue >> 24));
                     return true;
                 }
             }
@@ -346,7 +346,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                    codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA);
                     codes.Add((byte)(tvar.VariableAddress));
                     codes.Add((byte)(tvar.VariableAddress >> 8));
                     if (!packDataTypeCode(codes, tvar, 0))
@@ -798,11 +798,11 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                        blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(svar.VariableAddress));
                         blk.Codes.Add((byte)(svar.VariableAddress >> 8));
-                        blk.Codes.Add((byte)(svar.VariableAddress >> 16));
                         if (!packDataTypeCode(blk.Codes, svar, 5))
                         {
                             return false;
@@ -836,11 +836,11 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                        blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(svar.VariableAddress));
                         blk.Codes.Add((byte)(svar.VariableAddress >> 8));
-                        blk.Codes.Add((byte)(svar.VariableAddress >> 16));
                         if (!packDataTypeCode(blk.Codes, svar, 5))
                         {
                             return false;
@@ -1788,8 +1788,8 @@ namespace mivanor.jalrevo.smartengine
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT)
                 {
                     blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT);
-                    blk.Codes.Add((byte)(svarT.DefaultValue));
-                    blk.Codes.Add((byte)(svarT.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(lv1AddrT));
+                    blk.Codes.Add((byte)(lv1AddrT >> 8));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                 }
                 else
@@ -1799,9 +1799,9 @@ namespace mivanor.jalrevo.smartengine
                     if (svarS.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svarS.VariableAddress < 256)
                     {
                         blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT_R);
-                        blk.Codes.Add((byte)(svarT.DefaultValue));
-                        blk.Codes.Add((byte)(svarT.DefaultValue >> 8));
-                        blk.Codes.Add((byte)(svarS.DefaultValue));
+                        blk.Codes.Add((byte)(lv1AddrT));
+                        blk.Codes.Add((byte)(lv1AddrT >> 8));
+                        blk.Codes.Add((byte)(svarS.VariableAddress));
                     }
                     else
                     {
@@ -1811,9 +1811,9 @@ namespace mivanor.jalrevo.smartengine
                             return false;
                         }
                         blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT_R);
-                        blk.Codes.Add((byte)(svarT.DefaultValue));
-                        blk.Codes.Add((byte)(svarT.DefaultValue >> 8));
-                        blk.Codes.Add((byte)(lvs.DefaultValue));
+                        blk.Codes.Add((byte)(lv1AddrT));
+                        blk.Codes.Add((byte)(lv1AddrT >> 8));
+                        blk.Codes.Add((byte)(lv1AddrS));
                     }
                 }
                 if (recoveryFlag)
@@ -1847,8 +1847,8 @@ namespace mivanor.jalrevo.smartengine
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT)
                 {
                     blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT);
-                    blk.Codes.Add((byte)(svarT.DefaultValue));
-                    blk.Codes.Add((byte)(svarT.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(lv1AddrT));
+                    blk.Codes.Add((byte)(lv1AddrT >> 8));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                 }
                 else
@@ -1856,9 +1856,9 @@ namespace mivanor.jalrevo.smartengine
                     if (svarS.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svarS.VariableAddress < 256)
                     {
                         blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT_R);
-                        blk.Codes.Add((byte)(svarT.DefaultValue));
-                        blk.Codes.Add((byte)(svarT.DefaultValue >> 8));
-                        blk.Codes.Add((byte)(svarS.DefaultValue));
+                        blk.Codes.Add((byte)(lv1AddrT));
+                        blk.Codes.Add((byte)(lv1AddrT >> 8));
+                        blk.Codes.Add((byte)(svarS.VariableAddress));
                     }
                     else
                     {
@@ -1868,9 +1868,9 @@ namespace mivanor.jalrevo.smartengine
                             return false;
                         }
                         blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT_R);
-                        blk.Codes.Add((byte)(svarT.DefaultValue));
-                        blk.Codes.Add((byte)(svarT.DefaultValue >> 8));
-                        blk.Codes.Add((byte)(lvs.DefaultValue));
+                        blk.Codes.Add((byte)(lv1AddrT));
+                        blk.Codes.Add((byte)(lv1AddrT >> 8));
+                        blk.Codes.Add((byte)(lv1AddrS));
                     }
                 }
                 if (recoveryFlag)
@@ -2031,7 +2031,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         // The bracketed right operand is compiled into wLV+1, so the accumulator
                         // in wLV is not overwritten. point then moves past the closing ")".
-                        int subPoint = point + 1;
+                        int subPoint = point + 2;
                         if (!parseAithmaticFullBlock(compiler, blk, ref subPoint, end, wLV + 1))
                         {
                             return false;
@@ -2148,7 +2148,7 @@ namespace mivanor.jalrevo.smartengine
                                         rightVar = compiler.getVariable(blk.FuncToken[point + 3].Token);
                                         if (rightVar == null)
                                         {
-                                            int subPoint = point + 1;
+                                            int subPoint = point + 3;
                                             if (!EngineFunctions.parseFunctionSubBlock(compiler, blk, 
                                                 ref subPoint, end, EngineFunctions.FUNCTION_REPLY_VAR))
                                             {
@@ -2156,7 +2156,7 @@ namespace mivanor.jalrevo.smartengine
                                             }
 
                                             rightVar = SerialVariables.parseVariable("LV#" + EngineFunctions.FUNCTION_REPLY_VAR);
-                                            point = subPoint - 1;
+                                            point = subPoint - 3;
 
 
                                         }
@@ -2397,7 +2397,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else
                         {
-                            blk.Codes.Add((byte)((bankVar.VariableAddress)));
+                            blk.Codes.Add((byte)((point2Var.VariableAddress)));
                         }
                     }
                     if (tempVarT.VariableRegion == SerialVariables.DATA_REGION.LOCAL && tempVarT.VariableAddress <= 255)
@@ -2528,7 +2528,7 @@ namespace mivanor.jalrevo.smartengine
                     }
 
                     if (tempVarT.VariableRegion != SerialVariables.DATA_REGION.LOCAL
-                        && tempVarT.VariableAddress != EngineFunctions.FUNCTION_REPLY_VAR)
+                        || tempVarT.VariableAddress != EngineFunctions.FUNCTION_REPLY_VAR)
                     {
                         moveLocalVarToVariables(blk.Codes,tempVarT, EngineFunctions.FUNCTION_REPLY_VAR);
                     }
@@ -2561,8 +2561,21 @@ namespace mivanor.jalrevo.smartengine
 
             }
 
+            // A compound assignment loads its target into LV0 first and computes the right side
+            // in LV1, as for a bracketed operand, so the target is read before LV1 and up change.
+            bool compound = mainSymbol == "+=" || mainSymbol == "-=" || mainSymbol == "*=" || mainSymbol == "/="
+                || mainSymbol == "%=" || mainSymbol == "&=" || mainSymbol == "|=" || mainSymbol == "^=";
+            if (compound && !moveVariablesToLocalX(blk.Codes, tempVarT, 0))
+            {
+                return false;
+            }
             int p = 2;
-            if (!parseAithmaticFullBlock(compiler, blk ,ref p , blk.FuncToken.Count , 0))
+            if (!parseAithmaticFullBlock(compiler, blk ,ref p , blk.FuncToken.Count , compound ? 1 : 0))
+            {
+                return false;
+            }
+            if (compound && !paseOneBlockArithmatic(compiler, blk, SerialVariables.parseVariable("LV#" + 0),
+                SerialVariables.parseVariable("LV#" + 1), mainSymbol.Substring(0, 1), SerialVariables.parseVariable("LV#" + 0)))
             {
                 return false;
             }
