@@ -504,7 +504,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
         private void textBox4_TextChanged(object sender, EventArgs e)
         {
             if (this.stopHandleEvents) return;
-            short.TryParse(((Control)sender).Text, out this.actDevice.OperationMode);
+            if (!short.TryParse(((Control)sender).Text, out short mode)) return;
+            this.actDevice.OperationMode = mode;
             DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, null, 60001);
         }
 
