@@ -486,7 +486,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102
         private void textBox4_TextChanged(object sender, EventArgs e)
         {
             if (stopHandleEvents) return;
-            Int16.TryParse(((Control)sender).Text, out actDevice.OperationMode);
+            if (!Int16.TryParse(((Control)sender).Text, out short mode)) return;
+            actDevice.OperationMode = mode;
             util.DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0, null, 60001);
         }
 
