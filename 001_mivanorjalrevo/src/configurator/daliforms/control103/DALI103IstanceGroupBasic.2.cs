@@ -168,7 +168,6 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
 
             bool chkd = ((CheckBox)sender).Checked;
 
-            actInstance.EventFilter = (uint)(actInstance.EventFilter & 0xFFFFFFFFFF0001FF);
             if (chkd) {
                 // Sets or clears only the bit named by the Tag, then queues code 9001 so the whole
                 // filter value is sent.
