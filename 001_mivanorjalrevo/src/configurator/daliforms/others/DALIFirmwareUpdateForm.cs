@@ -410,6 +410,11 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                     }
 
                     if (Cancelled) return;
+                    if (!res)
+                    {
+                        setMessage(suplTexts["msgK10"]);
+                        return;
+                    }
                 }
             }
 
