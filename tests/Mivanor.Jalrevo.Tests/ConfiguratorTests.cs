@@ -149,6 +149,10 @@ namespace mivanor.jalrevo.tests
                         Assert.Equal(host.Gateway.Channels[0].Gears.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlLuminaire).Nodes.Count);
                         Assert.Equal(host.Gateway.Channels[0].Inputs.Count, Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlInputs).Nodes.Count);
                         Assert.NotNull(Tree.find(root.Nodes, DALIGatewayOptionLister.DisStr_CtrlStorage));
+                        // A status pass that meets the tree emptied by a rebuild ends without an error.
+                        t.Nodes.Nodes.Clear();
+                        call(t.Lister, "backStatChecker");
+                        t.Lister.ListGatewayOptions();
                     }
                 }
                 finally

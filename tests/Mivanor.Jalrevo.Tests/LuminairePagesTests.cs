@@ -262,6 +262,13 @@ namespace mivanor.jalrevo.tests
             click(driver, "btnUPLD1"); click(driver, "btnUPLD2"); click(driver, "btnUPLD4");
             byte[] bank = b.CtrlGear.readWholeBank(cc.ShortAddress, 3);
             Assert.Equal(new byte[] { 11, 22, 33 }, new[] { bank[15], bank[5], bank[40] });
+
+            // Thermal protection ticked and unticked again: it stays off, its bytes 64 to 67 zero.
+            CheckBox thermal = child<CheckBox>(driver, "agCCThmlPro");
+            thermal.Checked = true;
+            thermal.Checked = false;
+            Assert.False(thermal.Checked);
+            Assert.Equal(new byte[4], cc.Banks[3].Memory.Skip(64).Take(4));
         }
 
         [Fact]
