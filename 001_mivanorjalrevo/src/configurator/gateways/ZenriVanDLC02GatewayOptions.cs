@@ -76,7 +76,7 @@ namespace mivanor.jalrevo.configurator.gateways
             // configured password.
             if (res == TestConnectionResult.PASSED || res == TestConnectionResult.LOGIN_REQUIRED)
             {
-                bool ok = this.gateway.signIn("", this.gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]);
+                bool ok = this.gateway.signIn("", this.gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, ""));
                 if (ok)
                 {
                     MessageBox.Show(suplTexts["msgK1"]);
