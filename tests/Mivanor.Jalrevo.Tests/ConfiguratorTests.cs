@@ -550,6 +550,32 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void V3SmartScenesPageKeepsALaterScenesTriggerWithItWhenAnEarlierSceneIsDeleted()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                MivanorGateway gw = connectV3(host);
+                using (Tree t = new Tree(gw))
+                {
+                    com.zalderel.tool.configurator.servers.LORBETOR3SmartEngineScenes page = t.open<com.zalderel.tool.configurator.servers.LORBETOR3SmartEngineScenes>(DALIGatewayOptionLister.DisStr_CtrlV3SmartScenes);
+                    TreeView tree = field<TreeView>(page, "tgList");
+                    for (int i = 0; i < 3; i++)
+                        call(page, "add1SmartSceneToolStripMenuItem_Click", new ToolStripMenuItem { Tag = "S1" }, EventArgs.Empty);
+                    tree.SelectedNode = tree.Nodes[0].Nodes[2];
+                    call(page, "add1SmartSceneToolStripMenuItem_Click", new ToolStripMenuItem { Tag = "T1" }, EventArgs.Empty);
+                    object trigger = tree.Nodes[0].Nodes[2].Nodes[0].Tag;
+
+                    tree.SelectedNode = tree.Nodes[0].Nodes[0];
+                    call(page, "button1_Click_1", null, EventArgs.Empty);
+
+                    Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+                    Assert.Same(trigger, tree.Nodes[0].Nodes[1].Nodes[0].Tag);
+                }
+            }
+        }
+
+        [Fact]
         public void V3GridSyncAllGivesEveryGatewayAnEntryAndUntickingRemovesOne()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())
