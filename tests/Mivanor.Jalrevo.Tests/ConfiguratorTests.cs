@@ -425,6 +425,22 @@ namespace mivanor.jalrevo.tests
             }
         }
 
+        [Fact]
+        public void ZenriVanPageTestConnectionReportsTheReachableGateway()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            using (Dialogs dialogs = new Dialogs())
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByZenriVan("127.0.0.1", host.Gateway.ModbusPort, 2);
+                gw.setOnline();
+                using (Tree t = new Tree(gw))
+                {
+                    call(t.open<ZenriVanDLC02GatewayOptions>(DALIGatewayOptionLister.DisStr_CtrlConfiguration), "button20_Click", null, EventArgs.Empty);
+                    Assert.Contains("Connection okay.", dialogs.Texts);
+                }
+            }
+        }
+
         private static MivanorGateway connectV3(StandInGatewayHost host)
         {
             MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByLORBETOR3("127.0.0.1", host.Gateway.V3Port, 2, host.Gateway.Hostname, host.Gateway.V3Instance, "belnovan", "pass");
