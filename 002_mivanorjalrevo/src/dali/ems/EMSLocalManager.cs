@@ -162,11 +162,11 @@ namespace mivanor.jalrevo.dali.ems
                 qmincount = 1;
             }
 
-            // Sizes assume 4 records per hour and 64 gears per channel regardless of
-            // EMSSavePeriod.
-            Int32 blksize = EMSRecord.DataBlockSize * 24 * 4 * 64 * MaxDayCount;
-            Int32 rptsize = TimeSectionReport.BlockTotalSize * 64 * 24 * MaxDayCount;
-            Int32 rptddsize = TimeSectionReport.BlockTotalSize * 64 * MaxDayCount;
+            // Sizes assume 4 records per hour regardless of EMSSavePeriod, and one sector of 64
+            // gears per channel.
+            Int32 blksize = EMSRecord.DataBlockSize * 24 * 4 * sectorSize * MaxDayCount;
+            Int32 rptsize = TimeSectionReport.BlockTotalSize * sectorSize * 24 * MaxDayCount;
+            Int32 rptddsize = TimeSectionReport.BlockTotalSize * sectorSize * MaxDayCount;
 
             EMSMemoryStorage ms = new EMSMemoryStorage();
             ms.initManager(blksize, rptsize, rptddsize, totalChannlCount, qmincount, MaxDayCount);
