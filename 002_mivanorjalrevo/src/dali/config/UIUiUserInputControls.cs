@@ -259,6 +259,10 @@ namespace mivanor.jalrevo.dali.config
             InputInstance.RemoveAt(instid);
             if (syncPairCMDS == true)
             {
+                if (instid < ControlCommand.Count)
+                {
+                    ControlCommand.RemoveAt(instid);
+                }
                 while (ControlCommand.Count > InputInstance.Count)
                 {
                     ControlCommand.RemoveAt(ControlCommand.Count - 1);
@@ -266,10 +270,6 @@ namespace mivanor.jalrevo.dali.config
                 while (ControlCommand.Count < InputInstance.Count)
                 {
                     ControlCommand.Add("D254");
-                }
-                if (instid < ControlCommand.Count)
-                {
-                    ControlCommand.RemoveAt(instid);
                 }
             }
             return instid;
