@@ -74,15 +74,14 @@ namespace mivanor.jalrevo.dali.config.codegen
         }
 
         /// <summary>
-        /// Runs the steps in order. Step 3's return value is ignored here and step 4 is not part of
-        /// this sequence.
+        /// Runs the steps in order. Step 4 is not part of this sequence.
         /// </summary>
         public bool startGenerateCodes(ref bool cancel)
         {
             bool isok = true;
             isok &= step1Initialize();
             isok &= step2ClearResource(ref cancel);           
-            step3GenerateRegionAndInputVariables();
+            isok &= step3GenerateRegionAndInputVariables();
             isok &= step5SetupInputInstances(ref cancel);
             isok &= step6GenerateCodes(ref cancel);
             return isok;
@@ -286,7 +285,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                         }
                         if (tRgn.DALIGroupNo == -1)
                         {
-                            ErrorGrouped.Add(tRgn);
+                            if (!ErrorGrouped.Contains(tRgn)) ErrorGrouped.Add(tRgn);
                         }
                         else
                         {
@@ -727,7 +726,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             if (gateway == null) { return false; }
             // Step 5 may have reconfigured controls, so the region, command and input tables are
             // rebuilt here before any code is emitted.
-            step3GenerateRegionAndInputVariables();
+            if (!step3GenerateRegionAndInputVariables()) { return false; }
             int tRegions = gateway.UIConfig.Regions.Count;
             //first allocate indexes.
             int mGV = 0;
