@@ -52,6 +52,10 @@ namespace mivanor.jalrevo.tests
             inp.Feedback.Capability = 3;
             inp.Feedback.Timing = 20;
             inp.Feedback.ActivePitch = 7;
+            inp.Instances.Add(new DALI103InputInstance(inp, 0));
+            inp.Instances[0].Feedback.Capability = 3;
+            inp.Instances[0].Feedback.Timing = 20;
+            inp.Instances[0].Feedback.ActivePitch = 7;
 
             MivanorConfiguration opened = saveAndOpen(cnf);
 
@@ -76,6 +80,31 @@ namespace mivanor.jalrevo.tests
             DALI103Inputs i2 = opened.Gateways[0].Channels[0].Cache.Inputs[5];
             Assert.True(i2.Groups[7]);
             Assert.Equal(new ushort[] { 3, 20, 7 }, new[] { i2.Feedback.Capability, i2.Feedback.Timing, i2.Feedback.ActivePitch });
+            DALI103InputInstance n2 = i2.Instances[0];
+            Assert.Equal(new ushort[] { 3, 20, 7 }, new[] { n2.Feedback.Capability, n2.Feedback.Timing, n2.Feedback.ActivePitch });
+        }
+
+        [Fact]
+        public void FirmwareTransferQueriesReadTheGearsAnswer()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost("G3"))
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
+                gw.AccessLayer.setOnline();
+                Assert.True(gw.signIn("", host.Gateway.Password));
+                DALI105GenericCtrl fw = gw.Channels[0].CtrlFirmwareUpdate;
+                int addr = DALI105GenericCtrl.packIndividualAddress(true, 3);
+                // A header block of 65 bytes announcing two blocks arrives whole: no block fault.
+                byte[] header = new byte[65];
+                header[1] = 65; header[16] = 2;
+                Assert.True(fw.StartFirmwareTransfer(addr));
+                fw.BeginBlock(0);
+                fw.TransferBlocks(header);
+                Assert.True(fw.isBlock0Accepted(addr));
+                Assert.False(fw.isBlockNFault(addr));
+                Assert.False(fw.isRestartEnabled(addr));
+                gw.AccessLayer.closeConnection();
+            }
         }
 
         [Fact]
