@@ -546,9 +546,8 @@ namespace mivanor.jalrevo.implement.demo
                         failed = true;
                         break;
                     }
-                    // Bit i marks that pair i was answered; only the low 16 bits reach the frame,
-                    // so pairs after the 16th are not reported in it.
-                    resman |= (((ulong)1) << i);
+                    // Bit i marks that pair i was validly answered; only the low 16 bits reach the
+                    // frame, so pairs after the 16th are not reported in it.
                     AccessReply reply = new AccessReply(rawls);
                     if (reply.isSuccessfullyProcessed())
                     {
