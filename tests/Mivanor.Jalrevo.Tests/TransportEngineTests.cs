@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.config.codegen;
@@ -118,6 +119,29 @@ namespace mivanor.jalrevo.tests
 
             cl.compileCodes("LV#1 = 1\nNOSUCHFUNCTION(1)\n");
             Assert.Equal(new[] { 1 }, cl.CompileErrorLines.ToArray());
+        }
+        [Fact]
+        public void V4CompoundAssignmentAppliesItsOperatorToTheTarget()
+        {
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            List<byte> compound = cl.compileCodes("LV#1 += LV#2 * LV#3\n").Codes;
+            Assert.Empty(cl.CompileErrorLines);
+            Assert.Equal(cl.compileCodes("LV#1 = LV#1 + (LV#2 * LV#3)\n").Codes, compound);
+        }
+        [Fact]
+        public void V4FlashReadOverIPTakesACountOfNoWholeBlocks()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 0);
+                gw.setOnline();
+                Assert.True(gw.signIn("", host.Gateway.Password));
+                // 640 bytes, as a thread's code of five 128-byte pages: two 512-byte ISP blocks.
+                List<byte> flash = new List<byte>();
+                Assert.True(gw.SmartEngineV4.readFlashStorage(0, 640, flash, 0));
+                Assert.Equal(Enumerable.Repeat((byte)0xFF, 640), flash.GetRange(0, 640));
+                gw.setOffline();
+            }
         }
         [Fact]
         public void V3GatewayConnectionTestSignInAndDALIFrames()
