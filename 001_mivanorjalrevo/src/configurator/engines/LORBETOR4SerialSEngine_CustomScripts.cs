@@ -268,14 +268,14 @@ namespace mivanor.jalrevo.configurator.engines
                 var codStart = gateway.Cache.Threads[k].CodeStartAddress;
                 var randCount = gateway.Cache.Threads[k].CodeSize;
                 // Clamps the copy to Flash. With 1024 bytes, start 1000 and size 50, randCount
-                // becomes 1024 - 1000 - 1 = 23, so bytes 1000..1022 are copied.
+                // becomes 1024 - 1000 = 24, so bytes 1000..1023 are copied.
                 if (codStart >= gateway.Cache.Flash.Count)
                 {
                     codStart = gateway.Cache.Flash.Count - 1;
                 }
-                if (codStart + randCount >= gateway.Cache.Flash.Count)
+                if (codStart + randCount > gateway.Cache.Flash.Count)
                 {
-                    randCount = gateway.Cache.Flash.Count - codStart - 1;
+                    randCount = gateway.Cache.Flash.Count - codStart;
                 }
                 byte[] bl = new byte[randCount];
                 gateway.Cache.Flash.CopyTo(codStart, bl, 0, bl.Length);
