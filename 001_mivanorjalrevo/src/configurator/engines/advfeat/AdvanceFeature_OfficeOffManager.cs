@@ -124,7 +124,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
         {
 
             this.gateway = daligateway;
-            this.selCtrl = this.gateway.UIConfig.AdvOfficeOff;
+            this.selCtrl = ctrl;
             try
             {
                 this.stopHandleEvents = true;
