@@ -115,7 +115,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
         public void changeWorkingObject(MivanorGateway daligateway, UICnfAdvCtrl_MiddayRestCCT ctrl)
         {
             gateway = daligateway;
-            selCtrl = this.gateway.UIConfig.AdvMiddayRest;
+            selCtrl = ctrl;
 
             // The finally block restores listening even if the refresh throws.
             try
