@@ -225,6 +225,27 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void DeleteOnARegionsControlOptionKeepsEveryRegion()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = connectIP(host);
+                dali.config.UICnfRegion hall = new dali.config.UICnfRegion { Name = "Hall" }, office = new dali.config.UICnfRegion { Name = "Office" };
+                office.UserInputControls.Add(new dali.config.UICnfRegionUserInputControl(dali.config.UICnfUserInputControls.ControlTypes.OneState));
+                gw.UIConfig.Regions.Add(hall);
+                gw.UIConfig.Regions.Add(office);
+                using (Tree t = new Tree(gw))
+                {
+                    LORBETOR4UI_UIRegion regions = field<LORBETOR4UI_UIRegion>(t.open<LORBETOR4UI_Main>(DALIGatewayOptionLister.DisStr_CtrlUserInput), "ignoreUIRegions");
+                    TreeView tree = field<TreeView>(regions, "agRegions");
+                    tree.SelectedNode = tree.Nodes[1].Nodes[0];
+                    call(regions, "agRegions_KeyDown", tree, new KeyEventArgs(Keys.Delete));
+                    Assert.Equal(new[] { hall, office }, gw.UIConfig.Regions);
+                }
+            }
+        }
+
+        [Fact]
         public void AutoLoginQRCodeDecodesToTheGatewaysPassword()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())
