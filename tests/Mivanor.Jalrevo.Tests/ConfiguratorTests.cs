@@ -581,33 +581,16 @@ namespace mivanor.jalrevo.tests
                     call(page, "button1_Click", null, EventArgs.Empty);
                     Assert.Equal(2, scenes.Count);
                     Assert.Equal(code, scenes[1].Codes.Take(32).ToArray());
-                    Assert.Equal(2, field<TreeView>(page, "tgList").Nodes[0].Nodes.Count);
-                }
-            }
-        }
-
-        [Fact]
-        public void V3SmartScenesPageKeepsALaterScenesTriggerWithItWhenAnEarlierSceneIsDeleted()
-        {
-            using (StandInGatewayHost host = new StandInGatewayHost())
-            using (Dialogs dialogs = new Dialogs())
-            {
-                MivanorGateway gw = connectV3(host);
-                using (Tree t = new Tree(gw))
-                {
-                    com.zalderel.tool.configurator.servers.LORBETOR3SmartEngineScenes page = t.open<com.zalderel.tool.configurator.servers.LORBETOR3SmartEngineScenes>(DALIGatewayOptionLister.DisStr_CtrlV3SmartScenes);
                     TreeView tree = field<TreeView>(page, "tgList");
-                    for (int i = 0; i < 3; i++)
-                        call(page, "add1SmartSceneToolStripMenuItem_Click", new ToolStripMenuItem { Tag = "S1" }, EventArgs.Empty);
-                    tree.SelectedNode = tree.Nodes[0].Nodes[2];
-                    call(page, "add1SmartSceneToolStripMenuItem_Click", new ToolStripMenuItem { Tag = "T1" }, EventArgs.Empty);
-                    object trigger = tree.Nodes[0].Nodes[2].Nodes[0].Tag;
+                    Assert.Equal(2, tree.Nodes[0].Nodes.Count);
 
+                    // Deleting the first scene keeps the second scene's trigger with that scene.
+                    tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                    call(page, "add1SmartSceneToolStripMenuItem_Click", new ToolStripMenuItem { Tag = "T1" }, EventArgs.Empty);
+                    object trigger = tree.Nodes[0].Nodes[1].Nodes[0].Tag;
                     tree.SelectedNode = tree.Nodes[0].Nodes[0];
                     call(page, "button1_Click_1", null, EventArgs.Empty);
-
-                    Assert.Equal(2, tree.Nodes[0].Nodes.Count);
-                    Assert.Same(trigger, tree.Nodes[0].Nodes[1].Nodes[0].Tag);
+                    Assert.Same(trigger, tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Nodes[0].Tag);
                 }
             }
         }

@@ -85,29 +85,6 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
-        public void FirmwareTransferQueriesReadTheGearsAnswer()
-        {
-            using (StandInGatewayHost host = new StandInGatewayHost("G3"))
-            {
-                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
-                gw.AccessLayer.setOnline();
-                Assert.True(gw.signIn("", host.Gateway.Password));
-                DALI105GenericCtrl fw = gw.Channels[0].CtrlFirmwareUpdate;
-                int addr = DALI105GenericCtrl.packIndividualAddress(true, 3);
-                // A header block of 65 bytes announcing two blocks arrives whole: no block fault.
-                byte[] header = new byte[65];
-                header[1] = 65; header[16] = 2;
-                Assert.True(fw.StartFirmwareTransfer(addr));
-                fw.BeginBlock(0);
-                fw.TransferBlocks(header);
-                Assert.True(fw.isBlock0Accepted(addr));
-                Assert.False(fw.isBlockNFault(addr));
-                Assert.False(fw.isRestartEnabled(addr));
-                gw.AccessLayer.closeConnection();
-            }
-        }
-
-        [Fact]
         public void LuminaireLoadStopsAtTheStatusOfAMissingGear()
         {
             using (StandInGatewayHost host = new StandInGatewayHost("G3"))

@@ -319,36 +319,13 @@ namespace mivanor.jalrevo.tests
                 RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(w[3]));
                 Assert.Equal(0, level(0));
                 Assert.Equal(0, level(1));
-                // The finished cycle sends nothing more inside the window.
-                RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(w[3]));
+                // Switched on again inside the window, the hall stays on: the finished cycle sends
+                // nothing more there.
+                Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
+                RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(w[3] + 1));
+                RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(w[3] + 1));
+                Assert.Equal(200, level(0));
             }
-            off.Active = false;
-        }
-
-        [Fact]
-        public void OfficeOffWithoutRepeatsLeavesLightsSwitchedOnAgainInItsWindow()
-        {
-            AdvanceOfficeOffControlParameters off = ConfigurationFile.OfficeOffParameters;
-            off.Active = true;
-            off.TurnOffHour = 18;
-            off.TurnOffMinute = 0;
-            off.LastHour = 20;
-            off.LastMinute = 0;
-            off.RepeatMinutes = 0;
-            off.TurnOffSpeed = hall.FadingSpeed;
-            off.RegionIndexs.Clear();
-            off.RegionIndexs.Add(0);
-            DaemonServer.ServiceAllStop = false;
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddHours(17));
-            Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(18 * 60 + 30));
-            Assert.Equal(0, level(0));
-
-            // Someone switches the hall on again at 18:31: the daemon's next passes leave it on.
-            Assert.True(gateway.Channels[0].CtrlGear.dimDirectly(DALIAddress.fromGroupShortAddress(3), 200));
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(18 * 60 + 31));
-            RoutineTurnOffOfficeLight.routineTurnOffOfficeLight(cnf, DateTime.Today.AddMinutes(18 * 60 + 31));
-            Assert.Equal(200, level(0));
             off.Active = false;
         }
 

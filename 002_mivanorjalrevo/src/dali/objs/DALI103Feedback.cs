@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace mivanor.jalrevo.dali.objs
 {
     /// <summary>
@@ -37,6 +39,34 @@ namespace mivanor.jalrevo.dali.objs
         public ushort InactiveBrightness;
         public ushort ActiveVolume;
         public ushort ActivePitch;
+
+        /// <summary>
+        /// Reads a saved FeedbackVALS record of at least eight values. The saver writes ten values
+        /// with Capability at position 1; files of eight or nine values lack it, so sh moves every
+        /// later field by one only when it is present. The last value is read only when present.
+        /// </summary>
+        public void loadValues(List<string> values)
+        {
+            int sh = values.Count >= 10 ? 1 : 0;
+            ushort vl;
+            ushort.TryParse(values[0], out vl);
+            Activated = vl != 0;
+            if (sh == 1)
+            {
+                ushort.TryParse(values[1], out Capability);
+            }
+            ushort.TryParse(values[1 + sh], out Timing);
+            ushort.TryParse(values[2 + sh], out ActiveBrightness);
+            ushort.TryParse(values[3 + sh], out ActiveColor);
+            ushort.TryParse(values[4 + sh], out InactiveBrightness);
+            ushort.TryParse(values[5 + sh], out InactiveColor);
+            ushort.TryParse(values[6 + sh], out ActiveVolume);
+            ushort.TryParse(values[7 + sh], out ActivePitch);
+            if (values.Count >= 9 + sh)
+            {
+                ushort.TryParse(values[8 + sh], out ColorCapability);
+            }
+        }
 
         public void asToDevice()
         {

@@ -342,28 +342,10 @@ namespace mivanor.jalrevo.dali.objs
             tk = tks.findSubTokenByName("FeedbackVALS");
             if (tk != null && tk.isArray) {
                 if (tk.values.Count >= 8) {
-                    // Older files of eight or nine elements lack Capability, so every later field
-                    // moves by one only when it is present.
-                    int sh = tk.values.Count >= 10 ? 1 : 0;
-                    ushort iv;
-                    ushort.TryParse(tk.values[0], out iv);
-                    Feedback.Activated = iv != 0;
-                    if (sh == 1)
-                        ushort.TryParse(tk.values[1], out Feedback.Capability);
-                    ushort.TryParse(tk.values[1 + sh], out Feedback.Timing);
-                    ushort.TryParse(tk.values[2 + sh], out Feedback.ActiveBrightness);
-                    ushort.TryParse(tk.values[3 + sh], out Feedback.ActiveColor);
-                    ushort.TryParse(tk.values[4 + sh], out Feedback.InactiveBrightness);
-                    ushort.TryParse(tk.values[5 + sh], out Feedback.InactiveColor);
-                    ushort.TryParse(tk.values[6 + sh], out Feedback.ActiveVolume);
-                    ushort.TryParse(tk.values[7 + sh], out Feedback.ActivePitch);
-                    // The element after ActivePitch is optional. A stored 0 is read as every color
-                    // capability bit set (0xFF).
-                    if (tk.values.Count >= 9 + sh) {
-                        ushort.TryParse(tk.values[8 + sh], out Feedback.ColorCapability);
-                        if (Feedback.ColorCapability == 0)
-                            Feedback.ColorCapability = 0xFF;
-                    }
+                    Feedback.loadValues(tk.values);
+                    // A stored ColorCapability of 0 is read as every color capability bit set (0xFF).
+                    if (tk.values.Count >= 9 && Feedback.ColorCapability == 0)
+                        Feedback.ColorCapability = 0xFF;
                 }
             }
         }

@@ -163,30 +163,9 @@ namespace mivanor.jalrevo.dali.objs
             DALISignalQuality.deserializeSave((tks.getSubTokenStringByName("DALISignQuali", "")));
             
             SerialTokens tk = tks.findSubTokenByName("FeedbackVALS");
-            // The saver writes ten values with Capability at position 1; files of eight or nine
-            // values lack it, so sh moves every later field by one only when it is present.
             if (tk != null && tk.isArray && tk.values.Count >= 8)
             {
-                int sh = tk.values.Count >= 10 ? 1 : 0;
-                ushort vl;
-                ushort.TryParse(tk.values[0], out vl);
-                Feedback.Activated = vl != 0;
-                if (sh == 1)
-                {
-                    ushort.TryParse(tk.values[1], out Feedback.Capability);
-                }
-                ushort.TryParse(tk.values[1 + sh], out Feedback.Timing);
-                ushort.TryParse(tk.values[2 + sh], out Feedback.ActiveBrightness);
-                ushort.TryParse(tk.values[3 + sh], out Feedback.ActiveColor);
-                ushort.TryParse(tk.values[4 + sh], out Feedback.InactiveBrightness);
-                ushort.TryParse(tk.values[5 + sh], out Feedback.InactiveColor);
-                ushort.TryParse(tk.values[6 + sh], out Feedback.ActiveVolume);
-                ushort.TryParse(tk.values[7 + sh], out Feedback.ActivePitch);
-                // The last value is read only when present, keeping eight-value files loadable.
-                if (tk.values.Count >= 9 + sh)
-                {
-                    ushort.TryParse(tk.values[8 + sh], out Feedback.ColorCapability);
-                }
+                Feedback.loadValues(tk.values);
             }
             Banks.Clear();
             // At most 256 banks and 64 instances are read back, each stopping at the first gap in

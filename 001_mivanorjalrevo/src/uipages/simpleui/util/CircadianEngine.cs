@@ -51,7 +51,6 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                     k = 2000;
                 list[i] = k;
             }
-            int step = width / list.Length;
             for (int x = 0; x < width; x++)
             {
                 int ii = x * list.Length / width;
