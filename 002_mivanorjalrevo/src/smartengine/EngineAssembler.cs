@@ -59,11 +59,11 @@ namespace mivanor.jalrevo.smartengine
                 codes.Add((byte)((addr >> 8) & 0xff));
             }
             else
-            if (addr < 134217727)
+            if (addr < -65535)
             {
-                // A negative offset is written as a 4-byte little-endian word after the leading 0,
-                // with the top nibble forced to 7.
-                addr = (7 << 28) | addr;
+                // A negative offset beyond 16 bits is written as a 4-byte little-endian word after
+                // the leading 0, with the top nibble forced to 7.
+                addr = (7 << 28) | (addr & 0x0FFFFFFF);
                 codes.Add((byte)(addr & 0xff));
                 codes.Add((byte)((addr >> 8) & 0xff));
                 codes.Add((byte)((addr >> 16) & 0xff));
@@ -113,9 +113,8 @@ namespace mivanor.jalrevo.smartengine
         }
         public bool conditionJumpIfSmallLocalAndN_Signed(List<Byte> codes, int lvTg, int nVal, int addr, Conditions func)
         {
-            // This returns false only when both values are out of range. Either one alone passes
-            // and is then truncated.
-            if (lvTg >= 16 && nVal >= 65536)
+            // This returns false when either value is out of range.
+            if (lvTg >= 16 || nVal >= 65536)
                 return false;
             if (addr > 65535)
                 return false;
@@ -185,7 +184,7 @@ namespace mivanor.jalrevo.smartengine
         }
         public bool conditionJumpIfSmallLocalAndN_Unsigned(List<Byte> codes, int lvTg, int nVal, int addr, Conditions func)
         {
-            if (lvTg >= 16 && nVal >= 65536)
+            if (lvTg >= 16 || nVal >= 65536)
                 return false;
             // The target is stored 6 higher than given, and the check is made on that stored
             // value.
@@ -224,12 +223,14 @@ namespace mivanor.jalrevo.smartengine
         }
         public bool conditionJumpIfSmallLocal(List<Byte> codes, int lvTg, int lvSrc, int addr, Conditions func)
         {
-            if (lvTg >= 16 && lvSrc >= 16)
+            if (lvTg >= 16 || lvSrc >= 16)
                 return false;
             if (addr > 65535)
                 return false;
-            // The And conditions emit no opcode byte here, so only the operand and address bytes
-            // are written for them.
+            // The And conditions have no opcode in this form and are refused.
+            if (func == Conditions.AndNEqualZero || func == Conditions.AndNNotZero
+                || func == Conditions.AndN16EqualZero || func == Conditions.AndN16NotZero)
+                return false;
             if (func == Conditions.Equal)
                 codes.Add(0x01);
             if (func == Conditions.NotEqual)
@@ -251,7 +252,8 @@ namespace mivanor.jalrevo.smartengine
         }
         public bool arithmaticSmallLocals(List<Byte> codes, int lvTg, int lvSrc, Arithmatics func)
         {
-            if (lvTg >= 16 && lvSrc >= 16)
+            // The unary forms below do not encode lvTg, so only lvSrc limits them.
+            if (lvSrc >= 16 || (lvTg >= 16 && func != Arithmatics.Not && func != Arithmatics.BitReverse))
                 return false;
             if (func == Arithmatics.Equal)
                 codes.Add(7);
