@@ -1139,9 +1139,9 @@ namespace mivanor.jalrevo.smartengine
             }
             else if (token == "DALI.SEND102" || token == "DALI.SEND102TWICE" || token == "D.S2" || token == "D.S2T")
             {
-                // SEND102 requires at least eight tokens even for the bare three-token form below.
-                // Shorter input returns false.
-                if (blk.FuncToken.Count < from + 8)
+                // SEND102 requires at least four tokens, enough for the bare three-token form
+                // below. Shorter input returns false.
+                if (blk.FuncToken.Count < from + 4)
                 {
                     return false;
                 }
@@ -1232,7 +1232,7 @@ namespace mivanor.jalrevo.smartengine
 
             else if (token == "DALI.DIM" || token == "D.DM" || token == "DALI.DIMGROUP" || token == "D.DMG")
             {
-                if (blk.FuncToken.Count >= from + 8 && blk.FuncToken[from + 1].Token != "(" || (blk.FuncToken[from + 3].Token == ",") && (blk.FuncToken[from + 5].Token == ","))
+                if (blk.FuncToken.Count >= from + 8 && blk.FuncToken[from + 1].Token == "(" && (blk.FuncToken[from + 3].Token == ",") && (blk.FuncToken[from + 5].Token == ","))
                 {
                     int skip = 7;
                     SerialVariables p1 = compiler.getVariable(blk.FuncToken[from + 2].Token);
@@ -1357,18 +1357,18 @@ namespace mivanor.jalrevo.smartengine
                         return true;
                     }
                 }
-                else if (blk.FuncToken.Count >= from + 4)
+                else if (blk.FuncToken.Count >= from + 5)
                 {
-                    int skip = 3;
+                    int skip = 4;
                     SerialVariables p1 = compiler.getVariable(blk.FuncToken[from + 1].Token);
                     SerialVariables p2 = compiler.getVariable(blk.FuncToken[from + 2].Token);
                     SerialVariables p3 = compiler.getVariable("0x40");
                     SerialVariables p4 = compiler.getVariable(blk.FuncToken[from + 3].Token);
                     SerialVariables p5;
-                    if (blk.FuncToken.Count >= from + 5 && blk.FuncToken[from + 4].Token == "%")
+                    if (blk.FuncToken.Count >= from + 6 && blk.FuncToken[from + 5].Token == "%")
                     {
                         p5 = getDimmingLevelByString(compiler, blk.FuncToken[from + 4].Token + blk.FuncToken[from + 5].Token);
-                        skip = 4;
+                        skip = 5;
                     }
                     else
                     {
@@ -1820,7 +1820,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.Codes.Add(0x07);//file: source
                             blk.Codes.Add((byte)(wLV << 4 | FUNCTION_REPLY_VAR));
                         }
-                        from += 3;
+                        from += 2;
                         return true;
                     }
                     return false;
@@ -1892,7 +1892,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.Codes.Add(0x07);//file: source
                             blk.Codes.Add((byte)(wLV << 4 | FUNCTION_REPLY_VAR));
                         }
-                        from += 3;
+                        from += 2;
                         return true;
                     }
                     return false;
@@ -2991,8 +2991,8 @@ namespace mivanor.jalrevo.smartengine
             {
                 SerialVariables pt;
                 int paramTokenCount = 0;
-                // Bus events accept (x), (), a bare x, or nothing. Bare () is counted as three
-                // tokens, although only two are present.
+                // Bus events accept (x), (), a bare x, or nothing. Bare () is counted as the two
+                // tokens it has.
                 if (blk.FuncToken.Count >= from + 4 && blk.FuncToken[from + 1].Token == "(" && blk.FuncToken[from + 3].Token == ")")
                 {
                     pt = compiler.getVariable(blk.FuncToken[from + 2].Token);
@@ -3001,7 +3001,7 @@ namespace mivanor.jalrevo.smartengine
                 else if (blk.FuncToken.Count >= from + 3 && blk.FuncToken[from + 1].Token == "(" && blk.FuncToken[from + 2].Token == ")")
                 {
                     pt = compiler.getVariable("0X00");
-                    paramTokenCount = 3;
+                    paramTokenCount = 2;
                 }
                 else if (blk.FuncToken.Count >= from + 2)
                 {
@@ -3059,7 +3059,7 @@ namespace mivanor.jalrevo.smartengine
                 else if (blk.FuncToken.Count >= from + 3 && blk.FuncToken[from + 1].Token == "(" && blk.FuncToken[from + 2].Token == ")")
                 {
                     pt = compiler.getVariable("0X00");
-                    paramTokenCount = 3;
+                    paramTokenCount = 2;
                 }
                 else if (blk.FuncToken.Count >= from + 2)
                 {
