@@ -67,6 +67,10 @@ namespace mivanor.jalrevo.smartengine
                 {
                     // A name that getVariable cannot resolve yields null here.
                     SerialVariables vr_e_ = compiler.getVariable(vearname);
+                    if (vr_e_ == null)
+                    {
+                        return false;
+                    }
                     if (simbolname == ">")
                     {
                         // The compare opcodes work on local slot 0, so the variable is copied
