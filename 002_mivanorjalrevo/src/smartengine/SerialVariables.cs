@@ -58,9 +58,8 @@ namespace mivanor.jalrevo.smartengine {
                     svar.VriableSubAddress = 3;
                 } else if (s_Type.StartsWith("B")) {
                     svar.VariableDataType = DATA_TYPE.BIT;
-                    // For bits the result comes from the bit number alone, so the word address is
-                    // never parsed and stays 0.
-                    return int.TryParse(s_Type.Substring(1), out svar.VriableSubAddress);
+                    // For bits the sub-address is the bit number; the word address is parsed below.
+                    if (!int.TryParse(s_Type.Substring(1), out svar.VriableSubAddress)) return false;
                 } else {
                     // A suffix that is not recognised falls back to INT and leaves the sub-address
                     // unchanged.
@@ -158,7 +157,7 @@ namespace mivanor.jalrevo.smartengine {
                 }
 
                 return null;
-            } else if (name.StartsWith("TRUE") || name.StartsWith("YES")) {
+            } else if (name == "TRUE" || name == "YES") {
                 try {
                     string s = name.Substring(2);
                     SerialVariables r = new SerialVariables();
@@ -172,7 +171,7 @@ namespace mivanor.jalrevo.smartengine {
                 }
 
                 return null;
-            } else if (name.StartsWith("FALSE") || name.StartsWith("NO")) {
+            } else if (name == "FALSE" || name == "NO") {
                 try {
                     string s = name.Substring(2);
                     SerialVariables r = new SerialVariables();
