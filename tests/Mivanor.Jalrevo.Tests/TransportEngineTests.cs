@@ -122,6 +122,8 @@ namespace mivanor.jalrevo.tests
             // An undeclared name in a short IF condition is an error line, not a crash or the constant 0.
             cl.compileCodes("LV#1 = 1\nIF (NOSUCHVAR > 0) GOTO @A\n@A:\n");
             Assert.Equal(new[] { 1 }, cl.CompileErrorLines.ToArray());
+            cl.compileCodes("LV#1 = 1\nGOTO @NOWHERE\n");
+            Assert.Equal(new[] { 1 }, cl.CompileErrorLines.ToArray());
             // Bare calls compile as their bracketed forms, "%" included, also inside an expression.
             Assert.Equal(cl.compileCodes("D.S2(0,0xFF,0)\nD.SS(0,1,2,50%)\nLV#1 = LV#2 + D.G2S(0,5) + 1\n").Codes,
                 cl.compileCodes("D.S2 0 0xFF 0\nD.SS 0 1 2 50%\nLV#1 = LV#2 + D.G2S 0 5 + 1\n").Codes);

@@ -379,6 +379,11 @@ namespace mivanor.jalrevo.smartengine
                     int fi = this.labelName.IndexOf(lj[0]);
                     if (fi < 0)
                     {
+                        int errLine;
+                        if (int.TryParse(lj[3], out errLine))
+                        {
+                            this.CompileErrorLines.Add(errLine);
+                        }
                         return false;
                     }
                     int jumpBkAddr = labelAddr[fi];
@@ -684,6 +689,10 @@ namespace mivanor.jalrevo.smartengine
         {
             this.CompileErrorLines.Clear();
             this.Variables.Clear();
+            this.lastBitIndex = -1;
+            this.lastByteIndex = -1;
+            this.lastShortIndex = -1;
+            this.lastIntIndex = -1;
             //	初始化关键变量区
             for (int j = 0; j < KEYVARS.Length; j++)
             {
