@@ -397,7 +397,14 @@ namespace mivanor.jalrevo.smartengine.cloud
 
         private void sendHandshakeCallback(IAsyncResult ar)
         {
-            gatewayClient.EndSend(ar);
+            try
+            {
+                gatewayClient.EndSend(ar);
+            }
+            catch (Exception ee)
+            {
+                privateCloseConnection();
+            }
         }
 
 
@@ -505,6 +512,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                             if (gatewayClientConnection.gatewayClient.Available > 0)
                             {
                                 gatewayClientConnection.privateCloseConnection();
+                                continue;
                             }
                             gatewayClientConnection.jointClient(this, tmp);
                             return true;
@@ -644,6 +652,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                             if (gatewayClientConnection.gatewayClient.Available > 0)
                             {
                                 gatewayClientConnection.privateCloseConnection();
+                                continue;
                             }
                             gatewayClientConnection.jointClient(this, tmp);
                             return true;
