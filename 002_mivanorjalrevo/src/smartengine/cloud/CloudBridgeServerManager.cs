@@ -49,9 +49,8 @@ namespace mivanor.jalrevo.smartengine.cloud
             {
                 if (n < 0 || n >= ClientsV3.Count) break;
                 CloudBridgeDeviceInstance inst = ClientsV3[n];
-                // An entry counts as a match when either ID1 or ID2 equals the key. Both IDs do
-                // not have to match.
-                if (inst.ID1 == id1 || inst.ID2 == id2)
+                // An entry counts as a match only when both ID1 and ID2 equal the key.
+                if (inst.ID1 == id1 && inst.ID2 == id2)
                     return inst;
                 else if (inst.ID1 > id1 || (inst.ID1 == id1 && inst.ID2 > id2))
                 {
@@ -85,7 +84,7 @@ namespace mivanor.jalrevo.smartengine.cloud
             {
                 if (n < 0 || n >= ClientsV3.Count) break;
                 CloudBridgeDeviceInstance inste = ClientsV3[n];
-                if (inste.ID1 == id1 || inste.ID2 == id2)
+                if (inste.ID1 == id1 && inste.ID2 == id2)
                     return n;        // the client already exist  insert fail
                 else if (inste.ID1 > id1 || (inste.ID1 == id1 && inste.ID2 > id2))
                 {
@@ -132,7 +131,7 @@ namespace mivanor.jalrevo.smartengine.cloud
             {
                 if (n < 0 || n >= ClientsV3.Count) break;
                 CloudBridgeDeviceInstance inste = ClientsV3[n];
-                if ( inste.ID1 == id1 || inste.ID2 == id2)    // the client already exist  remove now
+                if ( inste.ID1 == id1 && inste.ID2 == id2)    // the client already exist  remove now
                 {
                     // Removing shifts every later entry down by one, which changes any index the
                     // caller holds.
@@ -170,7 +169,7 @@ namespace mivanor.jalrevo.smartengine.cloud
             {
                 if (n < 0 || n >= ClientsV4.Count) break;
                 CloudBridgeDeviceInstance inst = ClientsV4[n];
-                if (inst.ID1 == id1 || inst.ID2 == id2)
+                if (inst.ID1 == id1 && inst.ID2 == id2)
                     return inst;
                 else if (inst.ID1 > id1 || (inst.ID1 == id1 && inst.ID2 > id2))
                 {
@@ -202,7 +201,7 @@ namespace mivanor.jalrevo.smartengine.cloud
             {
                 if (n < 0 || n >= ClientsV4.Count) break;
                 CloudBridgeDeviceInstance inste = ClientsV4[n];
-                if (inste.ID1 == id1 || inste.ID2 == id2)
+                if (inste.ID1 == id1 && inste.ID2 == id2)
                     return n;        // the client already exist  insert fail
                 else if (inste.ID1 > id1 || (inste.ID1 == id1 && inste.ID2 > id2))
                 {
@@ -245,7 +244,7 @@ namespace mivanor.jalrevo.smartengine.cloud
             {
                 if (n < 0 || n >= ClientsV4.Count) break;
                 CloudBridgeDeviceInstance inste = ClientsV4[n];
-                if (inste.ID1 == id1 || inste.ID2 == id2)    // the client already exist  remove now
+                if (inste.ID1 == id1 && inste.ID2 == id2)    // the client already exist  remove now
                 {
                     ClientsV4.RemoveAt(n);
                     return n;
@@ -344,6 +343,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                             // below still runs on the removed entry.
                             if (nextinst.Connections.Count == 0)
                                 removeClient(nextinst);
+                            else KillCount++;
                         }
                         else KillCount = 0; 
                     }
@@ -377,6 +377,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                             nextinst = ClientsV4[KillCountV4];
                             if (nextinst.Connections.Count == 0)
                                 removeClientV4(nextinst);
+                            else KillCountV4++;
                         }
                         else KillCountV4 = 0;
                     }
@@ -402,6 +403,10 @@ namespace mivanor.jalrevo.smartengine.cloud
                     }
                 }
             }
+            catch (Exception ex)
+            {
+                CloudManagerLogger.logMessage("Cloud server error: " + ex.Message);
+            }
             finally
             {
                 // This runs even if socket setup throws, so startServer can be called again.
@@ -409,7 +414,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                
             }
 
-            // This line is reached only when Running turns false. An exception skips it.
+            // This line is reached when Running turns false or after an exception is logged.
             CloudManagerLogger.logMessage("Cloud server is stopped. ");
 
         }
