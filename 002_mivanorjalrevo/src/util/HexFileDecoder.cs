@@ -126,20 +126,19 @@ namespace mivanor.jalrevo.util
                     {
                         bool find = false;
                         caddr += ext_addr_seg;
-                        // Record data goes into every block whose start is at or below the
-                        // address, so with several blocks one record can be copied into more than
-                        // one of them.
+                        // Record data goes into the first block whose start is at or below the
+                        // address.
                         for (int i = 0; i < ret.Count; i++)
                         {
                             if (ret[i].LineAddress <= caddr && type == 0)
                             {
                                 ret[i].appendData(caddr, dt);
                                 find = true;
+                                break;
                             }
                         }
-                        // End records and other non-data types also create a new block here when
-                        // no block matched.
-                        if (!find)
+                        // A data record that no block matched starts a new block.
+                        if (!find && type == 0)
                         {
                             CodeFileLine nct = new CodeFileLine();
                             nct.LineAddress = caddr;
