@@ -54,8 +54,8 @@ namespace mivanor.jalrevo.util
         }
 
         /// <summary>
-        /// Characters trimmed from the end of every value. Trimming a closing brace lets a value
-        /// directly before it end cleanly. Quoted values also lose trailing spaces and braces.
+        /// Characters trimmed from the end of every value. Quoted values also lose trailing spaces
+        /// and braces.
         /// </summary>
         static private char[] TRIMEND = new char[] { ' ', '\r', '\t', '\n', '}' };
         /// <summary>
@@ -170,8 +170,8 @@ namespace mivanor.jalrevo.util
             }
         }
         /// <summary>
-        /// Reads a scalar up to ','. val is the first character already consumed by
-        /// getNextValueChar, and a quote there starts a quoted string.
+        /// Reads a scalar up to ',', or a bare one up to a '}'. val is the first character already
+        /// consumed by getNextValueChar, and a quote there starts a quoted string.
         /// </summary>
         static private string getValue(StreamReader r, char val = (char)0)
         {
@@ -187,6 +187,10 @@ namespace mivanor.jalrevo.util
             }
             while (!r.EndOfStream)
             {
+                if (comp_stage != 11 && r.Peek() == '}')
+                {
+                    return curVal.ToString().TrimEnd(TRIMEND);
+                }
                 char nowr = (char)r.Read();
                 switch (comp_stage)
                 {
@@ -214,8 +218,8 @@ namespace mivanor.jalrevo.util
                         }
                     case 1:
                         {
-                            // A bare value runs to the next comma, so the final value before '}'
-                            // is only ended by trimming the brace. For example, "a: 5 }" gives
+                            // A bare value runs to the next comma, or stops before a '}' that is
+                            // left for the caller. For example, "a: 5 }" gives
                             // "5".
                             if (nowr == ',')
                             {
