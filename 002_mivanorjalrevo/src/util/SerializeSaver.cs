@@ -37,7 +37,7 @@ namespace mivanor.jalrevo.util
             otBuf.Write("\"" + name + "\" : [\"");
             for (int i = 0; i < values.Length; i++)
             {
-                string vval = values[i];
+                string vval = values[i] ?? "";
                 if (i != 0)
                 {
                     otBuf.Write("\", \"");
