@@ -181,26 +181,15 @@ namespace mivanor.jalrevo.tests
             find<Button>(dimmer, "btnUPL").PerformClick();
             yes.Dispose();
             Assert.Equal(200, gateway.Channels[1].CtrlInput.readWholeBank(dev.ShortAddress, 4)[33]);
-
-            // The product has no page for its occupancy instance: the tab goes.
-            page.setAccessDevice(gateway, downloadedInstance(page, 1, 1));
-            Assert.DoesNotContain(tab, find<TabControl>(page, "tabControl1").TabPages.Cast<TabPage>());
-        }
-
-        [Fact]
-        public void IndicatorColourPickedOnTheDimmerPageIsShownAndStoredAsThatColour()
-        {
-            DALI103InstancesControls page = show(new DALI103InstancesControls());
-            DALI103Inputs dev = gateway.Channels[1].Cache.Inputs[3];
-            bool cancel = false;
-            gateway.DALIQuicks.loadAllDALI103Banks(gateway.Channels[1], dev, null, ref cancel);
-            page.setAccessDevice(gateway, downloadedInstance(page, 0, 1));
-            AG2CtrlInst_AdvDimmer_BTN_MD1 dimmer = Assert.IsType<AG2CtrlInst_AdvDimmer_BTN_MD1>(find<TabPage>(page, "tbcAPPCTRL").Controls.Cast<Control>().Single());
             ComboBox led = find<ComboBox>(dimmer, "evtLED1");
             led.SelectedIndex = led.Items.IndexOf("Red");
             // The swatch shows red, and the first indicator's bit goes into the red byte (24) only.
             Assert.Equal(System.Drawing.Color.Red, find<Label>(dimmer, "indBlk1").BackColor);
             Assert.Equal(new[] { 1, 0, 0 }, dev.Banks[4].Memory.Skip(24).Take(3).Select(b => b & 1));
+
+            // The product has no page for its occupancy instance: the tab goes.
+            page.setAccessDevice(gateway, downloadedInstance(page, 1, 1));
+            Assert.DoesNotContain(tab, find<TabControl>(page, "tabControl1").TabPages.Cast<TabPage>());
         }
 
         [Fact]
