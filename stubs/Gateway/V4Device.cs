@@ -1,5 +1,5 @@
 // Stand-in gateway (a device we do not have): the V4 frame protocol the access layers of
-// 002_mivanorjalrevo/src/implement (serial, smpip, ble) speak, and the device it describes:
+// Mivanor.Jalrevo.Dali/src/implement (serial, smpip, ble) speak, and the device it describes:
 // identity, settings, sign-in, clock, smart engine storage (flash, variables, threads) and the
 // external flash of MivanorExternalFlash. Request: D5 D5 LEN CH SNlo SNhi payload D5, or the long
 // form D5 D5 FF LENhi LENlo CH SNlo SNhi payload D5; replies echo the form with CH | 0x80.

@@ -1,5 +1,5 @@
 // Stand-in for System.Management (WMI), which throws NotImplementedException under Mono. Only what
-// 001_mivanorjalrevo/src/configurator/util/ComputerIDTool.cs calls: ManagementClass.GetInstances(),
+// Mivanor.Jalrevo.Configurator/src/configurator/util/ComputerIDTool.cs calls: ManagementClass.GetInstances(),
 // ManagementObjectSearcher("SELECT * FROM <class>").Get() and the objects' properties, for the classes
 // Win32_Processor, Win32_BIOS, Win32_BaseBoard and Win32_DiskDrive, answered from this machine's
 // /proc/cpuinfo, /sys/class/dmi/id and /sys/block. A property the machine does not tell is null.

@@ -1,6 +1,6 @@
 // Stand-in for the Tmds.MDns package (not served by the package registry): the ServiceBrowser and
-// ServiceAnnouncementEventArgs that 001_mivanorjalrevo/src/configurator/util/IPV3Discoverer.cs calls,
-// and the Name type that 001_mivanorjalrevo/src/Tmds/MDns/Nsswitch.cs declares fields of.
+// ServiceAnnouncementEventArgs that Mivanor.Jalrevo.Configurator/src/configurator/util/IPV3Discoverer.cs calls,
+// and the Name type that Mivanor.Jalrevo.Configurator/src/Tmds/MDns/Nsswitch.cs declares fields of.
 // No multicast: the browser sends one-shot mDNS queries (RFC 6762 5.5, DNS wire format) by unicast
 // UDP to each address of the setting MIVANOR_MDNS_RESPONDERS (comma-separated host:port, default
 // 127.0.0.1:5353), every three seconds while browsing. The stand-in gateway answers them with

@@ -1,6 +1,6 @@
 // Stand-in for the Windows Runtime Bluetooth LE API (Windows.Devices.Bluetooth, GenericAttributeProfile,
 // Enumeration, Windows.Foundation, Windows.Storage.Streams and the AsTask/AsBuffer/ToArray extensions),
-// which does not exist under Mono. Only the members that 002_mivanorjalrevo/src/implement/ble calls.
+// which does not exist under Mono. Only the members that Mivanor.Jalrevo.Dali/src/implement/ble calls.
 // There is no radio: a "device" is the stand-in gateway's BLE bridge, a TCP port on this machine. The
 // watcher tries each address of the setting MIVANOR_BLE_GATEWAYS (comma-separated host:port, default
 // 127.0.0.1:8019); the bridge greets each connection with one line "<address> <name>" and then carries
