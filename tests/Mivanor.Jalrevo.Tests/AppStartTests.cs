@@ -12,7 +12,7 @@ using Xunit;
 
 namespace mivanor.jalrevo.tests
 {
-    // J1: Main opens the main window, the window's settings go to the registry on close and come back at the next start;
+    // Main opens the main window, the window's settings go to the registry on close and come back at the next start;
     // Main opens a project file given to it, and the tablet UI when the window was closed for it.
     public class AppStartTests
     {
