@@ -603,7 +603,7 @@ namespace mivanor.jalrevo.standin
             activate();
         }
 
-        private int features => 0x01 | 0x02 | (3 << 5);
+        private int colourTypeFeatures => 0x01 | 0x02 | (3 << 5);
 
         /// <summary>QUERY COLOUR VALUE: 16-bit values answer the high byte and leave the low byte in DTR0.</summary>
         private int value(DaliGear g)
@@ -672,7 +672,7 @@ namespace mivanor.jalrevo.standin
                 case 0xF3: Features = g.DTR0 & 1; break;
                 case 0xF7: return Features;
                 case 0xF8: return Type == NONE ? 0 : Type;
-                case 0xF9: return features;
+                case 0xF9: return colourTypeFeatures;
                 case 0xFA: return value(g);
                 case 0xFB: return Control;
                 case 0xFC: return g.DTR0 < 3 ? g.DTR0 + 1 : 0;
