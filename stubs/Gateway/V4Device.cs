@@ -562,8 +562,7 @@ namespace mivanor.jalrevo.standin
                 case LORBETOR4BlckID_DataAccess.ToISP_Read_Flash_Storage:
                     if (p.Length < 7 || addr < 0 || addr >= flash.Length) break;
                     int n = id == LORBETOR4BlckID_DataAccess.Read_Flash_Storage ? p[6] : p[6] * 128;
-                    byte[] data = flash.Skip(addr).Take(n).ToArray();
-                    send(data);
+                    send(flash.Skip(addr).Take(n).ToArray());
                     return;
                 case LORBETOR4BlckID_DataAccess.Write_Flash_Storage:
                     if (p.Length < 6 || addr < 0 || addr + p.Length - 6 > flash.Length) break;
