@@ -70,7 +70,7 @@ namespace mivanor.jalrevo.smartengine
             {
                 if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_GVAR_TO_LVAR);
+                    codes.Add(EngineConstants.CODE_MOVE_GVAR_TO_LVAR);
                     codes.Add((byte)(tvarN));
                     codes.Add((byte)(tvarN >> 8));
                     codes.Add((byte)(svar.VariableAddress));
@@ -82,7 +82,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (tvarN > 255)
                     {
-                        codes.Add((byte)EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
+                        codes.Add(EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
                         codes.Add((byte)(0));
                         codes.Add((byte)(svar.VariableAddress));
                         codes.Add((byte)(svar.VariableAddress >> 8));
@@ -91,7 +91,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                        codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(tvarN >> 8));
                         codes.Add((byte)0);
@@ -99,7 +99,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        codes.Add((byte)EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
+                        codes.Add(EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(svar.VariableAddress));
                         codes.Add((byte)(svar.VariableAddress >> 8));
@@ -112,7 +112,7 @@ namespace mivanor.jalrevo.smartengine
             {
                 if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_NVMVAR_TO_LVAR);
+                    codes.Add(EngineConstants.CODE_MOVE_NVMVAR_TO_LVAR);
                     codes.Add((byte)(tvarN));
                     codes.Add((byte)(tvarN >> 8));
                     codes.Add((byte)(svar.VariableAddress));
@@ -124,7 +124,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (tvarN > 255)
                     {
-                        codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                        codes.Add(EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
                         codes.Add((byte)(0));
                         codes.Add((byte)(svar.VariableAddress));
                         codes.Add((byte)(svar.VariableAddress >> 8));
@@ -133,7 +133,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                        codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(tvarN >> 8));
                         codes.Add((byte)0);
@@ -141,7 +141,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                        codes.Add(EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(svar.VariableAddress));
                         codes.Add((byte)(svar.VariableAddress >> 8));
@@ -154,7 +154,7 @@ namespace mivanor.jalrevo.smartengine
             {
                 if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_NVRVAR_TO_LVAR);
+                    codes.Add(EngineConstants.CODE_MOVE_NVRVAR_TO_LVAR);
                     codes.Add((byte)(tvarN));
                     codes.Add((byte)(tvarN >> 8));
                     codes.Add((byte)(svar.VariableAddress));
@@ -166,7 +166,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (tvarN > 255)
                     {
-                        codes.Add((byte)EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
+                        codes.Add(EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
                         codes.Add((byte)(0));
                         codes.Add((byte)(svar.VariableAddress));
                         codes.Add((byte)(svar.VariableAddress >> 8));
@@ -175,7 +175,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                        codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(tvarN >> 8));
                         codes.Add((byte)0);
@@ -183,7 +183,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        codes.Add((byte)EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
+                        codes.Add(EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(svar.VariableAddress));
                         codes.Add((byte)(svar.VariableAddress >> 8));
@@ -194,7 +194,7 @@ namespace mivanor.jalrevo.smartengine
             }
             else if (svar.VariableRegion == SerialVariables.DATA_REGION.LOCAL)
             {
-                codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
                 codes.Add((byte)(tvarN));
                 codes.Add((byte)(tvarN >> 8));
                 codes.Add((byte)(svar.VariableAddress));
@@ -212,7 +212,7 @@ namespace mivanor.jalrevo.smartengine
                 // Values below 65536 use the shorter two-byte immediate.
                 if (svar.DefaultValue < 65536)
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_16DATA_TO_LV32);
+                    codes.Add(EngineConstants.CODE_MOVE_16DATA_TO_LV32);
                     codes.Add((byte)tvarN);
                     codes.Add((byte)(svar.DefaultValue));
                     codes.Add((byte)(svar.DefaultValue >> 8));
@@ -220,7 +220,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_32DATA_TO_LV32);
+                    codes.Add(EngineConstants.CODE_MOVE_32DATA_TO_LV32);
                     codes.Add((byte)(tvarN));
                     codes.Add((byte)(svar.DefaultValue));
                     codes.Add((byte)(svar.DefaultValue >> 8));
@@ -242,7 +242,7 @@ namespace mivanor.jalrevo.smartengine
             {
                 if (tvarN > 0)
                 {
-                    codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT);
+                    codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT);
                     codes.Add((byte)(svar.VariableAddress));
                     codes.Add((byte)(svar.VariableAddress >> 8));
                     codes.Add((byte)(tvarN));
@@ -250,7 +250,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else if (tvarN < 0)
                 {
-                    codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT);
+                    codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT);
                     codes.Add((byte)(svar.VariableAddress));
                     codes.Add((byte)(svar.VariableAddress >> 8));
                     codes.Add((byte)(0-tvarN));
@@ -273,7 +273,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (tvarN < 65536)
                     {
-                        codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         codes.Add((byte)(0x30 | svar.VariableAddress));
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(tvarN >> 8));
@@ -281,7 +281,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         codes.Add((byte)(0x70 | svar.VariableAddress));
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(tvarN >> 8));
@@ -306,7 +306,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (tvarN < 65536)
                     {
-                        codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         codes.Add((byte)(0x20 | svar.VariableAddress));
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(tvarN >> 8));
@@ -314,7 +314,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         codes.Add((byte)(0x60 | svar.VariableAddress));
                         codes.Add((byte)(tvarN));
                         codes.Add((byte)(tvarN >> 8));
@@ -338,7 +338,7 @@ namespace mivanor.jalrevo.smartengine
             {
                 if (tvar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                    codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                     codes.Add((byte)(tvar.VariableAddress));
                     codes.Add((byte)(tvar.VariableAddress >> 8));
                     codes.Add((byte)(tvarN));
@@ -346,7 +346,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else
                 {
-                    codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA);
+                    codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA);
                     codes.Add((byte)(tvar.VariableAddress));
                     codes.Add((byte)(tvar.VariableAddress >> 8));
                     if (!packDataTypeCode(codes, tvar, 0))
@@ -360,7 +360,7 @@ namespace mivanor.jalrevo.smartengine
             }
             else if (tvar.VariableRegion == SerialVariables.DATA_REGION.GLOBAL)
             {
-                codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                 codes.Add((byte)(tvar.VariableAddress));
                 codes.Add((byte)(tvar.VariableAddress >> 8));
                 codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -373,7 +373,7 @@ namespace mivanor.jalrevo.smartengine
             }
             else if (tvar.VariableRegion == SerialVariables.DATA_REGION.NVM)
             {
-                codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                 codes.Add((byte)(tvar.VariableAddress));
                 codes.Add((byte)(tvar.VariableAddress >> 8));
                 codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -395,14 +395,14 @@ namespace mivanor.jalrevo.smartengine
         {
             if (vdata < 65536)
             {
-                codes.Add((byte)EngineConstants.CODE_MOVE_16DATA_TO_LV32);
+                codes.Add(EngineConstants.CODE_MOVE_16DATA_TO_LV32);
                 codes.Add((byte)(lvar));
                 codes.Add((byte)(vdata));
                 codes.Add((byte)(vdata >> 8));
             }
             else
             {
-                codes.Add((byte)EngineConstants.CODE_MOVE_32DATA_TO_LV32);
+                codes.Add(EngineConstants.CODE_MOVE_32DATA_TO_LV32);
                 codes.Add((byte)(lvar));
                 codes.Add((byte)(vdata));
                 codes.Add((byte)(vdata >> 8));
@@ -439,7 +439,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         if (tvar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                             blk.Codes.Add((byte)(0));
@@ -447,7 +447,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                             if (!packDataTypeCode(blk.Codes, tvar, 0))
@@ -464,7 +464,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     int tn = 0;
                     setConstantDataToLocalVar(blk.Codes, tn, (uint)svar.DefaultValue);
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -479,7 +479,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     int tn = 0;
                     setConstantDataToLocalVar(blk.Codes, tn, (uint)svar.DefaultValue);
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -499,7 +499,7 @@ namespace mivanor.jalrevo.smartengine
                     int tn = tvar.VariableAddress;
                     if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_GVAR_TO_LVAR);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_GVAR_TO_LVAR);
                         blk.Codes.Add((byte)(tn));
                         blk.Codes.Add((byte)(tn >> 8));
                         blk.Codes.Add((byte)(svar.VariableAddress));
@@ -511,7 +511,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         if (tn > 255)
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
                             blk.Codes.Add((byte)(0));
                             blk.Codes.Add((byte)(svar.VariableAddress));
                             blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -520,7 +520,7 @@ namespace mivanor.jalrevo.smartengine
                             {
                                 return false;
                             }
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                             blk.Codes.Add((byte)(tn));
                             blk.Codes.Add((byte)(tn >> 8));
                             blk.Codes.Add((byte)0);
@@ -528,7 +528,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
                             blk.Codes.Add((byte)(tn));
                             blk.Codes.Add((byte)(svar.VariableAddress));
                             blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -539,7 +539,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else if (tvar.VariableRegion == SerialVariables.DATA_REGION.GLOBAL)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
                     blk.Codes.Add((byte)(0));
                     blk.Codes.Add((byte)(svar.VariableAddress));
                     blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -548,7 +548,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress ));
                     blk.Codes.Add((byte)(tvar.VariableAddress>>8));
                     blk.Codes.Add((byte)(tvar.VariableAddress>> 18));
@@ -561,7 +561,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else if (tvar.VariableRegion == SerialVariables.DATA_REGION.NVM)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_GDATA_16_TO_LVAR32);
                     blk.Codes.Add((byte)(0));
                     blk.Codes.Add((byte)(svar.VariableAddress));
                     blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -570,7 +570,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -590,7 +590,7 @@ namespace mivanor.jalrevo.smartengine
                     int tn = tvar.VariableAddress;
                     if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVMVAR_TO_LVAR);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_NVMVAR_TO_LVAR);
                         blk.Codes.Add((byte)(tn));
                         blk.Codes.Add((byte)(tn >> 8));
                         blk.Codes.Add((byte)(svar.VariableAddress));
@@ -602,7 +602,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         if (tn > 255)
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
                             blk.Codes.Add((byte)(0));
                             blk.Codes.Add((byte)(svar.VariableAddress));
                             blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -611,7 +611,7 @@ namespace mivanor.jalrevo.smartengine
                             {
                                 return false;
                             }
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                             blk.Codes.Add((byte)(tn));
                             blk.Codes.Add((byte)(tn >> 8));
                             blk.Codes.Add((byte)0);
@@ -619,7 +619,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
                             blk.Codes.Add((byte)(tn));
                             blk.Codes.Add((byte)(svar.VariableAddress));
                             blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -630,7 +630,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else if (tvar.VariableRegion == SerialVariables.DATA_REGION.GLOBAL)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
                     blk.Codes.Add((byte)(0));
                     blk.Codes.Add((byte)(svar.VariableAddress));
                     blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -639,7 +639,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -652,7 +652,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else if (tvar.VariableRegion == SerialVariables.DATA_REGION.NVM)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_NVMDATA_16_TO_LVAR32);
                     blk.Codes.Add((byte)(0));
                     blk.Codes.Add((byte)(svar.VariableAddress));
                     blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -661,7 +661,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -684,13 +684,13 @@ namespace mivanor.jalrevo.smartengine
                         {
                             // Both locals are below 16, so one byte holds them as target in the
                             // high nibble and source in the low. Example: LV2 = LV7 emits 0x27.
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV_8);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV_8);
                             blk.Codes.Add((byte)((tvar.VariableAddress<<4) | svar.VariableAddress));
                             return true;
                         }
                         else if (svar.VariableAddress < 256)
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress>>8));
                             blk.Codes.Add((byte)(svar.VariableAddress));
@@ -698,7 +698,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else if (tvar.VariableAddress < 256)
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV_R);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV_R);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(svar.VariableAddress));
                             blk.Codes.Add((byte)(svar.VariableAddress>>8));
@@ -706,7 +706,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress>>8));
                             blk.Codes.Add((byte)(svar.VariableAddress));
@@ -717,7 +717,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else if (tvar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                         blk.Codes.Add((byte)(svar.VariableAddress));
@@ -730,7 +730,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                         if (!packDataTypeCode(blk.Codes, tvar, 5))
@@ -759,7 +759,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             tn++;
                         }
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
                         blk.Codes.Add((byte)(tn));
                         blk.Codes.Add((byte)(tn >> 8));
                         blk.Codes.Add((byte)(svar.VariableAddress));
@@ -769,7 +769,7 @@ namespace mivanor.jalrevo.smartengine
                             return false;
                         }
 
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                         if (!packDataTypeCode(blk.Codes, tvar, 5))
@@ -785,7 +785,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT && (svar.VariableAddress < 256 ))
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -798,7 +798,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(svar.VariableAddress));
@@ -807,7 +807,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -823,7 +823,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (svar.VariableDataType == SerialVariables.DATA_TYPE.INT && (svar.VariableAddress < 256))
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -836,7 +836,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA_16);
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(svar.VariableAddress));
@@ -845,7 +845,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -865,7 +865,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (tvar.VariableAddress < 256 && tvar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(svar.VariableAddress));
                         blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -878,7 +878,7 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)(svar.VariableAddress));
                         blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -889,7 +889,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         if (tvar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                             blk.Codes.Add((byte)(0));
@@ -897,7 +897,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                             if (!packDataTypeCode(blk.Codes, tvar, 0))
@@ -913,7 +913,7 @@ namespace mivanor.jalrevo.smartengine
                 else if (tvar.VariableRegion == SerialVariables.DATA_REGION.GLOBAL)
                 {
                     int tn = 0;
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
                     blk.Codes.Add((byte)(tn));
                     blk.Codes.Add((byte)(svar.VariableAddress));
                     blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -922,7 +922,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -936,7 +936,7 @@ namespace mivanor.jalrevo.smartengine
                 else if (tvar.VariableRegion == SerialVariables.DATA_REGION.NVM)
                 {
                     int tn = 0;
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_NVRDATA_16_TO_LVAR32);
                     blk.Codes.Add((byte)(tn));
                     blk.Codes.Add((byte)(svar.VariableAddress));
                     blk.Codes.Add((byte)(svar.VariableAddress >> 8));
@@ -945,7 +945,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -988,14 +988,14 @@ namespace mivanor.jalrevo.smartengine
                             {
                                 return false;
                             }
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                             blk.Codes.Add((byte)(0x20 | dataSize));
                             blk.Codes.Add((byte)tvar.VariableAddress);
                             blk.Codes.Add((byte)0);
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                             blk.Codes.Add((byte)(0x30 | dataSize));
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)svar.VariableAddress);
@@ -1010,21 +1010,21 @@ namespace mivanor.jalrevo.smartengine
                             {
                                 return false;
                             }
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                             blk.Codes.Add((byte)(0x20 | dataSize));
                             blk.Codes.Add((byte)0);
                             blk.Codes.Add((byte)0);
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                             blk.Codes.Add((byte)(0x30 | dataSize));
                             blk.Codes.Add((byte)0);
                             blk.Codes.Add((byte)svar.VariableAddress);
                         }
                         if (tvar.VariableDataType == SerialVariables.DATA_TYPE.INT)
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV_CROSS_LV);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV_CROSS_LV);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                             blk.Codes.Add((byte)(0));
@@ -1032,7 +1032,7 @@ namespace mivanor.jalrevo.smartengine
                         }
                         else
                         {
-                            blk.Codes.Add((byte)EngineConstants.CODE_MOVE_LV32_TO_DATA);
+                            blk.Codes.Add(EngineConstants.CODE_MOVE_LV32_TO_DATA);
                             blk.Codes.Add((byte)(tvar.VariableAddress));
                             blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                             if (!packDataTypeCode(blk.Codes, tvar, 0))
@@ -1054,19 +1054,19 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                         blk.Codes.Add((byte)(0x20 | dataSize));
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)0);
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                         blk.Codes.Add((byte)(0x30 | dataSize));
                         blk.Codes.Add((byte)0);
                         blk.Codes.Add((byte)(svar.VariableAddress));
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -1086,19 +1086,19 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                         blk.Codes.Add((byte)(0x20 | dataSize));
                         blk.Codes.Add((byte)(0));
                         blk.Codes.Add((byte)0);
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                         blk.Codes.Add((byte)(0x30 | dataSize));
                         blk.Codes.Add((byte)0);
                         blk.Codes.Add((byte)(svar.VariableAddress));
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
@@ -1151,7 +1151,7 @@ namespace mivanor.jalrevo.smartengine
                 // selector. Example: LV3 += 10 emits 0xC3, 0x0A, 0x00.
                 if (svarS.VariableRegion== SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                    blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                     blk.Codes.Add((byte)(0xC0 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                     blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1163,7 +1163,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CALC_PLUS);
+                    blk.Codes.Add(EngineConstants.CODE_CALC_PLUS);
                     // Packs the target local in the high nibble and the source local in the low
                     // nibble. Example: target 3 and source 4 give 0x34.
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
@@ -1197,7 +1197,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                    blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                     // The high nibble 0xD selects subtraction for the immediate form.
                     blk.Codes.Add((byte)(0xD0 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
@@ -1210,7 +1210,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CALC_MINUS);
+                    blk.Codes.Add(EngineConstants.CODE_CALC_MINUS);
                         blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                     }
                 if (recoveryFlag)
@@ -1240,7 +1240,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                    blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                     // The high nibble 0xE selects multiplication for the immediate form.
                     blk.Codes.Add((byte)(0xE0 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
@@ -1253,7 +1253,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CALC_MULTI);
+                    blk.Codes.Add(EngineConstants.CODE_CALC_MULTI);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1283,7 +1283,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion== SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                    blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                     // The high nibble 0xF selects division for the immediate form.
                     blk.Codes.Add((byte)(0xF0 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
@@ -1296,7 +1296,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CALC_DIVIDE);
+                    blk.Codes.Add(EngineConstants.CODE_CALC_DIVIDE);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1329,7 +1329,7 @@ namespace mivanor.jalrevo.smartengine
                     // The immediate modulo takes the local index as a whole byte with no selector
                     // in the high nibble. The comparisons below reuse this opcode with the high
                     // nibbles 0x4 to 0x9.
-                    blk.Codes.Add((byte)EngineConstants.CODE_LCALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_LCALC_MODULO);
                     blk.Codes.Add((byte)lv1AddrT);
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                     blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1341,7 +1341,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_ECALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_ECALC_MODULO);
                     blk.Codes.Add((byte)((lv1AddrT<<4)|lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1377,14 +1377,14 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (svarS.DefaultValue < 65536)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         blk.Codes.Add((byte)(0x20 + lv1AddrT));
                         blk.Codes.Add((byte)svarS.DefaultValue);
                         blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         blk.Codes.Add((byte)(0x60 + lv1AddrT));
                         blk.Codes.Add((byte)svarS.DefaultValue);
                         blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1399,7 +1399,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CALC_ANDBIT);
+                    blk.Codes.Add(EngineConstants.CODE_CALC_ANDBIT);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1434,14 +1434,14 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (svarS.DefaultValue < 65536)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         blk.Codes.Add((byte)(0x30 + lv1AddrT));
                         blk.Codes.Add((byte)svarS.DefaultValue);
                         blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
                     }
                     else
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                        blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                         blk.Codes.Add((byte)(0x70 + lv1AddrT));
                         blk.Codes.Add((byte)svarS.DefaultValue);
                         blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1456,7 +1456,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CALC_LORBIT);
+                    blk.Codes.Add(EngineConstants.CODE_CALC_LORBIT);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1491,7 +1491,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     return false;
                 }
-                blk.Codes.Add((byte)EngineConstants.CODE_CALC_LXOR);
+                blk.Codes.Add(EngineConstants.CODE_CALC_LXOR);
                 blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
 
                 if (recoveryFlag)
@@ -1522,7 +1522,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion== SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_LCALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_LCALC_MODULO);
                     // The immediate comparisons share the modulo opcode, and the high nibble picks
                     // the test: 0x4 for !=, 0x5 for ==, 0x6 for >, 0x7 for >=, 0x8 for <, 0x9 for
                     // <=.
@@ -1537,7 +1537,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_COMPARE_NEQ);
+                    blk.Codes.Add(EngineConstants.CODE_COMPARE_NEQ);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1568,7 +1568,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion== SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_LCALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_LCALC_MODULO);
                     blk.Codes.Add((byte)(0x50+lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                     blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1580,7 +1580,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_COMPARE_EQ);
+                    blk.Codes.Add(EngineConstants.CODE_COMPARE_EQ);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1611,7 +1611,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_LCALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_LCALC_MODULO);
                     blk.Codes.Add((byte)(0x60 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                     blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1623,7 +1623,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_COMPARE_GREATE);
+                    blk.Codes.Add(EngineConstants.CODE_COMPARE_GREATE);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1654,7 +1654,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_LCALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_LCALC_MODULO);
                     blk.Codes.Add((byte)(0x70 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                     blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1666,7 +1666,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_COMPARE_GREATEEQ);
+                    blk.Codes.Add(EngineConstants.CODE_COMPARE_GREATEEQ);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1697,7 +1697,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_LCALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_LCALC_MODULO);
                     blk.Codes.Add((byte)(0x80 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                     blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1709,7 +1709,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_COMPARE_LESS);
+                    blk.Codes.Add(EngineConstants.CODE_COMPARE_LESS);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1740,7 +1740,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svarS.DefaultValue < 65536)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_LCALC_MODULO);
+                    blk.Codes.Add(EngineConstants.CODE_LCALC_MODULO);
                     blk.Codes.Add((byte)(0x90 + lv1AddrT));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
                     blk.Codes.Add((byte)(svarS.DefaultValue >> 8));
@@ -1752,7 +1752,7 @@ namespace mivanor.jalrevo.smartengine
                     {
                         return false;
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_COMPARE_LESEEQ);
+                    blk.Codes.Add(EngineConstants.CODE_COMPARE_LESEEQ);
                     blk.Codes.Add((byte)((lv1AddrT << 4) | lv1AddrS));
                 }
                 if (recoveryFlag)
@@ -1787,7 +1787,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT);
+                    blk.Codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT);
                     blk.Codes.Add((byte)(lv1AddrT));
                     blk.Codes.Add((byte)(lv1AddrT >> 8));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
@@ -1798,7 +1798,7 @@ namespace mivanor.jalrevo.smartengine
                     // loaded into a local first.
                     if (svarS.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svarS.VariableAddress < 256)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT_R);
+                        blk.Codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT_R);
                         blk.Codes.Add((byte)(lv1AddrT));
                         blk.Codes.Add((byte)(lv1AddrT >> 8));
                         blk.Codes.Add((byte)(svarS.VariableAddress));
@@ -1810,7 +1810,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT_R);
+                        blk.Codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_LEFT_R);
                         blk.Codes.Add((byte)(lv1AddrT));
                         blk.Codes.Add((byte)(lv1AddrT >> 8));
                         blk.Codes.Add((byte)(lv1AddrS));
@@ -1846,7 +1846,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svarS.VariableRegion == SerialVariables.DATA_REGION.CONSTANT)
                 {
-                    blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT);
+                    blk.Codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT);
                     blk.Codes.Add((byte)(lv1AddrT));
                     blk.Codes.Add((byte)(lv1AddrT >> 8));
                     blk.Codes.Add((byte)(svarS.DefaultValue));
@@ -1855,7 +1855,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     if (svarS.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svarS.VariableAddress < 256)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT_R);
+                        blk.Codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT_R);
                         blk.Codes.Add((byte)(lv1AddrT));
                         blk.Codes.Add((byte)(lv1AddrT >> 8));
                         blk.Codes.Add((byte)(svarS.VariableAddress));
@@ -1867,7 +1867,7 @@ namespace mivanor.jalrevo.smartengine
                         {
                             return false;
                         }
-                        blk.Codes.Add((byte)EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT_R);
+                        blk.Codes.Add(EngineConstants.CODE_FLOW_SHIFT_LV32_RIGHT_R);
                         blk.Codes.Add((byte)(lv1AddrT));
                         blk.Codes.Add((byte)(lv1AddrT >> 8));
                         blk.Codes.Add((byte)(lv1AddrS));
@@ -2301,7 +2301,7 @@ namespace mivanor.jalrevo.smartengine
 
                     // This is the instruction tied to the label above. Selector 0x10 is followed
                     // by four zero operand bytes.
-                    blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                    blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                     blk.Codes.Add((byte)(0x10));
                     blk.Codes.Add((byte)0);
                     blk.Codes.Add((byte)0);
@@ -2316,7 +2316,7 @@ namespace mivanor.jalrevo.smartengine
                     // BYTE, 2 for SHORT, 4 for INT, and 1 for any other type.
                     if ( point2Var.VariableRegion== SerialVariables.DATA_REGION.CONSTANT && point2Var.DefaultValue<256)
                     {
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                         if(bankVar.VariableDataType == SerialVariables.DATA_TYPE.BYTE)
                         {
                             blk.Codes.Add((byte)(0x30 | 1));
@@ -2341,7 +2341,7 @@ namespace mivanor.jalrevo.smartengine
                             // A larger constant index is loaded with selector 0xB0, its bytes
                             // written most significant first. The 0x20 form is then used with
                             // useLV1 set.
-                            blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                            blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                             blk.Codes.Add((byte)(0xB0));
                             blk.Codes.Add((byte)(point2Var.DefaultValue>>24));
                             blk.Codes.Add((byte)(point2Var.DefaultValue>>16));
@@ -2356,7 +2356,7 @@ namespace mivanor.jalrevo.smartengine
                             useLV1 = true;
                         }
 
-                        blk.Codes.Add((byte)EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
+                        blk.Codes.Add(EngineConstants.CODE_MOVE_16_CODE_TO_LV32);
                         if (bankVar.VariableDataType == SerialVariables.DATA_TYPE.BYTE)
                         {
                             blk.Codes.Add((byte)(0x20 | 1));
@@ -2475,7 +2475,7 @@ namespace mivanor.jalrevo.smartengine
                             return false;
                         }
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                    blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                     blk.Codes.Add((byte)(0x10 | lv1AddrT));
 
                     if (recoveryFlag)
@@ -2504,7 +2504,7 @@ namespace mivanor.jalrevo.smartengine
                             return false;
                         }
                     }
-                    blk.Codes.Add((byte)EngineConstants.CODE_CONDITION_SET_CTRL_OR);
+                    blk.Codes.Add(EngineConstants.CODE_CONDITION_SET_CTRL_OR);
                     blk.Codes.Add((byte)(0x00 | lv1AddrT));
 
                     if (recoveryFlag)
