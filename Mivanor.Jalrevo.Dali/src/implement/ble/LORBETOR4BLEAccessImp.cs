@@ -822,7 +822,7 @@ namespace mivanor.jalrevo.implement.ble
             bs[4] = (byte)DTR0;//DTR0
             bs[5] = (byte)DTR1;//DTR1
             bs[6] = (byte)DTR2;//DTR2
-            bs[7] = (byte)DALI102Target;//Target
+            bs[7] = DALI102Target;//Target
 
             bs[8] = DALI102Command;
             return this.sendCodes(channel, bs);
@@ -845,8 +845,8 @@ namespace mivanor.jalrevo.implement.ble
             bs[4] = (byte)DTR0;//DTR0
             bs[5] = (byte)DTR1;//DTR1
             bs[6] = (byte)DTR2;//DTR2
-            bs[7] = (byte)DeviceType;//DeviceType
-            bs[8] = (byte)DALI102Target;//Target
+            bs[7] = DeviceType;//DeviceType
+            bs[8] = DALI102Target;//Target
 
             bs[9] = DALI102Command;
             return this.sendCodes(channel, bs);
@@ -1092,7 +1092,7 @@ namespace mivanor.jalrevo.implement.ble
             bs[3] = 0x01;//feature
             bs[4] = 0x00;//feature
             bs[5] = 0xfe;//feature
-            bs[6] = (byte)srcDev;
+            bs[6] = srcDev;
             if ((addrs == null) || (addrs.Length == 0))
             {
                 for (int i = 0; i < 64; i++)

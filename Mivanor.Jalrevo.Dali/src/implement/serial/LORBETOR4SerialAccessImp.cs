@@ -792,8 +792,8 @@ namespace mivanor.jalrevo.implement.serial
                 instVec[0x05] = (byte)(DTR1);
                 instVec[0x06] = (byte)(DTR2);
 
-                instVec[0x07] = (byte)(DALI102Target);
-                instVec[0x08] = (byte)(DALI102Command);
+                instVec[0x07] = DALI102Target;
+                instVec[0x08] = DALI102Command;
                 return this.sendCodes(channel, instVec);
         }
 
@@ -820,9 +820,9 @@ namespace mivanor.jalrevo.implement.serial
                 instVec[0x04] = (byte)(DTR0);
                 instVec[0x05] = (byte)(DTR1);
                 instVec[0x06] = (byte)(DTR2);
-                instVec[0x07] = (byte)(DeviceType);
-                instVec[0x08] = (byte)(DALI102Target);
-                instVec[0x09] = (byte)(DALI102Command);
+                instVec[0x07] = DeviceType;
+                instVec[0x08] = DALI102Target;
+                instVec[0x09] = DALI102Command;
                 
                 return this.sendCodes(channel, instVec);
         }
@@ -834,9 +834,9 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x01] = 0x18;
             instVec[0x02] = (byte)((priorty & 0x07) | ((repeattimes & 0x07) << 3));
             instVec[0x03] = 0x00;
-            instVec[0x04] = (byte)DALI103Target;
-            instVec[0x05] = (byte)DALI103OpCode;
-            instVec[0x06] = (byte)DALI103Command;
+            instVec[0x04] = DALI103Target;
+            instVec[0x05] = DALI103OpCode;
+            instVec[0x06] = DALI103Command;
             return this.sendCodes(channel, instVec);
         }
 
@@ -859,9 +859,9 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x04] = (byte)(DTR0);
             instVec[0x05] = (byte)(DTR1);
             instVec[0x06] = (byte)(DTR2);
-            instVec[0x07] = (byte)(DALI103Target);
-            instVec[0x08] = (byte)(DALI103OpCode);
-            instVec[0x09] = (byte)(DALI103Command);
+            instVec[0x07] = DALI103Target;
+            instVec[0x08] = DALI103OpCode;
+            instVec[0x09] = DALI103Command;
             return this.sendCodes(channel, instVec);
         }
 
@@ -875,7 +875,7 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x00] = 0x20;
             instVec[0x01] = 0x81;
             instVec[0x02] = (byte)((priorty & 0x07) | 0);
-            instVec[0x03] = (byte)DALI102Target;
+            instVec[0x03] = DALI102Target;
             instVec[0x04] = (byte)bank;
             instVec[0x05] = (byte)(start);
             instVec[0x06] = (byte)(end);
@@ -890,7 +890,7 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x00] = 0x20;
             instVec[0x01] = 0x80;
             instVec[0x02] = (byte)((priorty & 0x07) | 0);
-            instVec[0x03] = (byte)DALI102Target;
+            instVec[0x03] = DALI102Target;
             instVec[0x04] = (byte)bank;
             instVec[0x05] = (byte)(0);
             instVec[0x06] = (byte)(0);
@@ -903,7 +903,7 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x00] = 0x30;
             instVec[0x01] = 0x81;
             instVec[0x02] = (byte)((priorty & 0x07) | 0);
-            instVec[0x03] = (byte)DALI102Target;
+            instVec[0x03] = DALI102Target;
             instVec[0x04] = (byte)bank;
             instVec[0x05] = (byte)(start);
             instVec[0x06] = (byte)(end);
@@ -915,7 +915,7 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x00] = 0x30;
             instVec[0x01] = 0x80;
             instVec[0x02] = (byte)((priorty & 0x07) | 0);
-            instVec[0x03] = (byte)DALI102Target;
+            instVec[0x03] = DALI102Target;
             instVec[0x04] = (byte)bank;
             instVec[0x05] = (byte)(0);
             instVec[0x06] = (byte)(0);
@@ -928,10 +928,10 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x00] = 0x01;
             instVec[0x01] = 0x20;
             instVec[0x02] = (byte)((priorty & 0x07) | ((repeattimes & 0x07) << 3));
-            instVec[0x03] = (byte)(Op1);
-            instVec[0x04] = (byte)(Op2);
-            instVec[0x05] = (byte)(Op3);
-            instVec[0x06] = (byte)(Op4);
+            instVec[0x03] = Op1;
+            instVec[0x04] = Op2;
+            instVec[0x05] = Op3;
+            instVec[0x06] = Op4;
             return this.sendCodes(channel, instVec);
         }
 
@@ -981,7 +981,7 @@ namespace mivanor.jalrevo.implement.serial
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    instVec[0x07 + i] = (byte)addrs[i];
+                    instVec[0x07 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, instVec);
@@ -1020,7 +1020,7 @@ namespace mivanor.jalrevo.implement.serial
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    instVec[0x07 + i] = (byte)addrs[i];
+                    instVec[0x07 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, instVec);
@@ -1054,7 +1054,7 @@ namespace mivanor.jalrevo.implement.serial
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    instVec[0x07 + i] = (byte)addrs[i];
+                    instVec[0x07 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, instVec);
@@ -1081,7 +1081,7 @@ namespace mivanor.jalrevo.implement.serial
             instVec[0x03] = 0x01;
             instVec[0x04] = 0x00;
             instVec[0x05] = 0xFE;
-            instVec[0x06] = (byte)srcDev;
+            instVec[0x06] = srcDev;
             if (addrs == null || addrs.Length == 0)
             {
                 for (int i = 0; i < 64; i++)
@@ -1093,7 +1093,7 @@ namespace mivanor.jalrevo.implement.serial
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    instVec[0x07 + i] = (byte)addrs[i];
+                    instVec[0x07 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, instVec);
@@ -1132,7 +1132,7 @@ namespace mivanor.jalrevo.implement.serial
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    instVec[0x07 + i] = (byte)addrs[i];
+                    instVec[0x07 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, instVec);

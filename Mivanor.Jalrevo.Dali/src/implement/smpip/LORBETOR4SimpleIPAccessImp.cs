@@ -1725,7 +1725,7 @@ namespace mivanor.jalrevo.implement.smpip
                             if (reply.isReplyValid(0) == true)
                             {
                                 validflags |= (1ul << i);
-                                rv = (byte)reply.GetReplyData(0);
+                                rv = reply.GetReplyData(0);
                             }
                         }
                         datas.Add(rv);
@@ -1911,7 +1911,7 @@ namespace mivanor.jalrevo.implement.smpip
 
             for (int i = 2; i < bi.Count; ++i)
             {
-                bi[i] ^= (byte)((key2[(i - 2) % 16]));
+                bi[i] ^= key2[(i - 2) % 16];
             }
             bi.AddRange(expRpl);
             int xor = 0;

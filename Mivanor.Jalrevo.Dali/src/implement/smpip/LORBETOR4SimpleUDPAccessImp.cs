@@ -822,7 +822,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    barys[7 + i] = (byte)addrs[i];
+                    barys[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, barys);
@@ -860,7 +860,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    barys[7 + i] = (byte)addrs[i];
+                    barys[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, barys);
@@ -895,7 +895,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    barys[7 + i] = (byte)addrs[i];
+                    barys[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, barys);
@@ -934,7 +934,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    barys[7 + i] = (byte)addrs[i];
+                    barys[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, barys);
@@ -969,7 +969,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    barys[7 + i] = (byte)addrs[i];
+                    barys[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, barys);
@@ -1004,7 +1004,7 @@ namespace mivanor.jalrevo.implement.smpip
                     if (replies.isSuccessfullyProcessed() &&
                         replies.isReplyValid(0))
                     {
-                        validFlags |= (ulong)(((ulong)1) << i);
+                        validFlags |= ((ulong)1) << i;
                         rpvl = replies.GetReplyData(0);
                     }
                     barys.Add(rpvl);

@@ -1286,7 +1286,7 @@ namespace mivanor.jalrevo.implement.v3old
                 // = 12*32). Example: 2014-08-28 packs as 2014*384 + 8*32 + 28 = 773660. Dividing
                 // by 384 gives 2014, the remainder 284 divided by 32 gives 8, and what is left
                 // gives the day, 28. Bytes 4..5 hold the low half and bytes 6..7 the high half.
-                int adat = (int)((result.asShort(6) << 16) + result.asShort(4));
+                int adat = (result.asShort(6) << 16) + result.asShort(4);
                 uint y = (uint)adat / (12 * 32);
                 uint m = ((uint)adat - y * 12 * 32) / 32;
                 // A packed December date leaves no month remainder, so it would come out as month
@@ -1427,7 +1427,7 @@ namespace mivanor.jalrevo.implement.v3old
                 // This uses the same date packing and December correction as the firmware version.
                 // Here the words sit at 24..31 of the same GET_PARAMETER 0 reply: the version
                 // words at 24 and 26, and the date halves at 28 (low) and 30 (high).
-                int adat = (int)((result.asShort(30) << 16) + result.asShort(28));
+                int adat = (result.asShort(30) << 16) + result.asShort(28);
                 uint y = (uint)adat / (12 * 32);
                 uint m = ((uint)adat - y * 12 * 32) / 32;
                 if (m == 0) { m = 12; y--; }

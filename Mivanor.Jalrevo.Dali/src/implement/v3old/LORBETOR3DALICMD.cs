@@ -77,8 +77,8 @@ namespace mivanor.jalrevo.implement.v3old
             cnt = 4 ;
             for ( ; cnt < TotalLength; cnt ++)
             {
-                CRCval ^= (int) (output[cnt] & 0xFF);
-                SUMval += (int) (output[cnt] & 0xFF);
+                CRCval ^= output[cnt] & 0xFF;
+                SUMval += output[cnt] & 0xFF;
             }
             output[2] = (byte) (CRCval & 0xFF) ;
             output[3] = (byte) (SUMval & 0xFF) ;

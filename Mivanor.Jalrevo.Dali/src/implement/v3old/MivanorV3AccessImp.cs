@@ -317,7 +317,7 @@ namespace mivanor.jalrevo.implement.v3old
                 }
                 this.buffedReplies.Add(stepResult);
                 this.RepliesTick.Add(DateTime.Now);
-                return (int)(oResult.SerialNumber);
+                return oResult.SerialNumber;
 
             }
         }
@@ -717,12 +717,12 @@ namespace mivanor.jalrevo.implement.v3old
                 }
                 if (queryDTR1)
                 {
-                    opCodes.Add((byte)DALI102Target);
+                    opCodes.Add(DALI102Target);
                     opCodes.Add((byte)DALIOpCodes.DALI102Gear_QueryDTR1);
                 }
                 if (queryDTR2)
                 {
-                    opCodes.Add((byte)DALI102Target);
+                    opCodes.Add(DALI102Target);
                     opCodes.Add((byte)DALIOpCodes.DALI102Gear_QueryDTR2);
                 }
                 int sendingResult = this.lorbetor3Imp.directCustomSendNoWait(channel, 2, opCodes);
@@ -777,12 +777,12 @@ namespace mivanor.jalrevo.implement.v3old
                 }
                 if (queryDTR1)
                 {
-                    opCodes.Add((byte)DALI102Target);
+                    opCodes.Add(DALI102Target);
                     opCodes.Add((byte)DALIOpCodes.DALI102Gear_QueryDTR1);
                 }
                 if (queryDTR2)
                 {
-                    opCodes.Add((byte)DALI102Target);
+                    opCodes.Add(DALI102Target);
                     opCodes.Add((byte)DALIOpCodes.DALI102Gear_QueryDTR2);
                 }
                 int sendingResult = this.lorbetor3Imp.directCustomSendNoWait(channel, 2, opCodes);
@@ -877,14 +877,14 @@ namespace mivanor.jalrevo.implement.v3old
                     }
                 }
 
-                opCodes.Add((byte)DALI103Target);
-                opCodes.Add((byte)DALI103OpCode);
-                opCodes.Add((byte)DALI103Command);
+                opCodes.Add(DALI103Target);
+                opCodes.Add(DALI103OpCode);
+                opCodes.Add(DALI103Command);
                 if (twice)
                 {
-                    opCodes.Add((byte)DALI103Target);
-                    opCodes.Add((byte)DALI103OpCode);
-                    opCodes.Add((byte)DALI103Command);
+                    opCodes.Add(DALI103Target);
+                    opCodes.Add(DALI103OpCode);
+                    opCodes.Add(DALI103Command);
                 }
                 if (queryDTR0)
                 {

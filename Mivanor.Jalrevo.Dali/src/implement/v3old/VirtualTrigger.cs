@@ -476,7 +476,7 @@ namespace mivanor.jalrevo.implement.v3old
             output[offset + 3] = (byte)((this.DynamicSceneID >> 8) & 255);
             output[offset + 4] = (byte)(this.ServerID & 255);
             output[offset + 5] = (byte)((this.ServerID >> 8) & 255);
-            output[offset + 6] = (byte)(this.ChannelID);
+            output[offset + 6] = this.ChannelID;
             output[offset + 7] = (byte)(0);
             output[offset + 8] = (byte)(this.SourceFlag & 255);
             output[offset + 9] = (byte)((this.SourceFlag >> 8) & 255);

@@ -448,7 +448,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                         {
                             // Cast to byte keeps the result in 0..255 so it cannot collide with
                             // the 0x0fff and 0xffff markers.
-                            return (byte)sendup[16]; 
+                            return sendup[16]; 
                         }
                     }
                     else
@@ -570,7 +570,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                     int exx = ntstm.Read(sendup, 0, sendup.Length);
                     if (exx == 17)
                     {
-                        byte rtn = (byte)sendup[8];
+                        byte rtn = sendup[8];
                         return TestConnectionResult.PASSED;
                     }
                     else
@@ -1437,7 +1437,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                 byte[] rokii = null;
                 DateTime time = DateTime.MinValue;
                 byte data = 0x0;
-                bool isSuccess = (bool)true;
+                bool isSuccess = true;
 
                 for(int i=0; i<mcds.Length / 2; i ++)
                 {
@@ -1453,14 +1453,14 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                     // The bit is set for every pair that got a reply, so the later check adds
                     // nothing; only the first 16 bits reach the record.
-                    Valid |= (ulong)(1UL << i);
+                    Valid |= 1UL << i;
 
 
                     AccessReply areply = new AccessReply(rokii);
                     if (areply.isSuccessfullyProcessed() && areply.isReplyValid(0))
                     {
-                        Valid |= (ulong)(1UL << i);
-                        data = (byte)areply.GetReplyData(0);
+                        Valid |= 1UL << i;
+                        data = areply.GetReplyData(0);
                     }
                     msgs.Add(data);
                 }
