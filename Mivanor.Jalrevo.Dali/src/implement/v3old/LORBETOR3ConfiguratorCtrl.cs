@@ -560,9 +560,9 @@ namespace mivanor.jalrevo.implement.v3old
             if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY
                 && result.Content.Length >= 28)
             {
-                LORBETOR3RemoteServerInfo weg = new LORBETOR3RemoteServerInfo();
-                weg.CopyFromChars(result.Content);
-                return weg;
+                LORBETOR3RemoteServerInfo serverInfo = new LORBETOR3RemoteServerInfo();
+                serverInfo.CopyFromChars(result.Content);
+                return serverInfo;
             }
             /// Calculation and Return
             return new LORBETOR3RemoteServerInfo();
@@ -584,9 +584,9 @@ namespace mivanor.jalrevo.implement.v3old
             if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY
                 && result.Content.Length >= 28)
             {
-                LORBETOR3RemoteServerInfo weg = new LORBETOR3RemoteServerInfo();
-                weg.CopyFromChars(result.Content);
-                return weg;
+                LORBETOR3RemoteServerInfo serverInfo = new LORBETOR3RemoteServerInfo();
+                serverInfo.CopyFromChars(result.Content);
+                return serverInfo;
             }
             /// Calculation and Return
             return null;
@@ -604,9 +604,9 @@ namespace mivanor.jalrevo.implement.v3old
             if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY
                 && result.Content.Length >= 28)
             {
-                LORBETOR3RemoteServerInfo weg = new LORBETOR3RemoteServerInfo();
-                weg.CopyFromChars(result.Content);
-                return weg;
+                LORBETOR3RemoteServerInfo serverInfo = new LORBETOR3RemoteServerInfo();
+                serverInfo.CopyFromChars(result.Content);
+                return serverInfo;
             }
             /// Calculation and Return
             return new LORBETOR3RemoteServerInfo();
@@ -626,9 +626,9 @@ namespace mivanor.jalrevo.implement.v3old
             if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY
                 && result.Content.Length >= 28)
             {
-                LORBETOR3RemoteServerInfo weg = new LORBETOR3RemoteServerInfo();
-                weg.CopyFromChars(result.Content);
-                return weg;
+                LORBETOR3RemoteServerInfo serverInfo = new LORBETOR3RemoteServerInfo();
+                serverInfo.CopyFromChars(result.Content);
+                return serverInfo;
             }
             /// Calculation and Return
             return null;
