@@ -331,29 +331,29 @@ namespace mivanor.jalrevo.implement.zenrivan
         {
             lock (this)
             {
-                List<byte> rokii = new List<byte>();
-                rokii.Add(0);
-                rokii.Add(0);
-                rokii.Add((byte)(10));
-                rokii.Add((byte)(channel));
-                rokii.Add((byte)(serialno >> 0));
-                rokii.Add((byte)(serialno >> 8));
-                rokii.Add(0);
-                rokii.Add(0);
+                List<byte> record = new List<byte>();
+                record.Add(0);
+                record.Add(0);
+                record.Add((byte)(10));
+                record.Add((byte)(channel));
+                record.Add((byte)(serialno >> 0));
+                record.Add((byte)(serialno >> 8));
+                record.Add(0);
+                record.Add(0);
 
                 if (replies == null || replies.Length == 0)
                 {
-                    rokii.Add(0);
+                    record.Add(0);
                     // An empty answer is stored as one invalid pair so that readers always find at
                     // least one reply slot.
-                    rokii.Add(0);
+                    record.Add(0);
                 }
                 else
                 {
                     for (int i = 0; i < replies.Length; i++)
                     {
-                        rokii.Add((byte)1);
-                        rokii.Add(replies[i]);
+                        record.Add((byte)1);
+                        record.Add(replies[i]);
                     }
                 }
                 lock (buffedReplies)
@@ -368,7 +368,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                     {
                         RepliesTick.RemoveAt(0);
                     }
-                    buffedReplies.Add(rokii.ToArray());
+                    buffedReplies.Add(record.ToArray());
                     RepliesTick.Add(DateTime.Now);
                 }
             }
@@ -835,42 +835,42 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                 List<byte> replies = new List<byte>();
 
-                uint ruin = send102Code(channel, DALI102Target, DALI102Command, twice);
+                uint res = send102Code(channel, DALI102Target, DALI102Command, twice);
                 // 0x0fff or above means no answer or a failure, so a single empty reply is queued
                 // and the DTR queries are skipped.
-                if(ruin >= 0x0fff)
+                if(res >= 0x0fff)
                 {
                     return packReplyMessage(channel, getSerialNumber(), null);
                 }
                 // Values between 256 and 0x0ffe are not produced by send102Code, so this branch
                 // only guards the band boundaries.
-                if(ruin > 255)
+                if(res > 255)
                 {
                     replies.Add(0);
                 }
 
                 if (queryDTR0)
                 {
-                    ruin = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR0, false);
-                    if (ruin <= 255)
+                    res = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR0, false);
+                    if (res <= 255)
                     {
-                        replies.Add((byte)ruin);
+                        replies.Add((byte)res);
                     }
                 }
                 if (queryDTR1)
                 {
-                    ruin = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR1, false);
-                    if (ruin <= 255)
+                    res = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR1, false);
+                    if (res <= 255)
                     {
-                        replies.Add((byte)ruin);
+                        replies.Add((byte)res);
                     }
                 }
                 if (queryDTR2)
                 {
-                    ruin = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR2, false);
-                    if (ruin <= 255)
+                    res = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR2, false);
+                    if (res <= 255)
                     {
-                        replies.Add((byte)ruin);
+                        replies.Add((byte)res);
                     }
                 }
 
@@ -899,44 +899,44 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                 // Enable-device-type must come directly before the device-type command, since DALI
                 // applies it to the next command only; if it fails nothing further is sent.
-                uint ruin = send102Code(channel, (byte)DALIOpCodes.DALI102Special_EnableDeviceX, DeviceType, false);
-                if (ruin >= 0x0fff)
+                uint res = send102Code(channel, (byte)DALIOpCodes.DALI102Special_EnableDeviceX, DeviceType, false);
+                if (res >= 0x0fff)
                 {
                     return packReplyMessage(channel, getSerialNumber(), null);
                 }
 
-                ruin = send102Code(channel, DALI102Target, DALI102Command, twice);
-                if (ruin >= 0x0fff)
+                res = send102Code(channel, DALI102Target, DALI102Command, twice);
+                if (res >= 0x0fff)
                 {
                     return packReplyMessage(channel, getSerialNumber(), null);
                 }
-                if (ruin > 255)
+                if (res > 255)
                 {
                     replies.Add(0);
                 }
 
                 if (queryDTR0)
                 {
-                    ruin = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR0, false);
-                    if (ruin <= 255)
+                    res = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR0, false);
+                    if (res <= 255)
                     {
-                        replies.Add((byte)ruin);
+                        replies.Add((byte)res);
                     }
                 }
                 if (queryDTR1)
                 {
-                    ruin = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR1, false);
-                    if (ruin <= 255)
+                    res = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR1, false);
+                    if (res <= 255)
                     {
-                        replies.Add((byte)ruin);
+                        replies.Add((byte)res);
                     }
                 }
                 if (queryDTR2)
                 {
-                    ruin = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR2, false);
-                    if (ruin <= 255)
+                    res = send102Code(channel, DALI102Target, (byte)DALIOpCodes.DALI102Gear_QueryDTR2, false);
+                    if (res <= 255)
                     {
-                        replies.Add((byte)ruin);
+                        replies.Add((byte)res);
                     }
                 }
 
@@ -1434,7 +1434,7 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                 ulong Valid = 0;
                
-                byte[] rokii = null;
+                byte[] record = null;
                 DateTime time = DateTime.MinValue;
                 byte data = 0x0;
                 bool isSuccess = true;
@@ -1445,7 +1445,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                     uint serialnumber = sendDALI102Command(channel, mcds[i*2], mcds[i * 2 + 1], priorty: priorty);
                     // sendDALI102Command queues its reply synchronously, so checkResponse finds it
                     // at once; no waiting is needed.
-                    if (!this.checkResponse((int)channel, serialnumber, out rokii, out time, 1000))
+                    if (!this.checkResponse((int)channel, serialnumber, out record, out time, 1000))
                     {
                         isSuccess = false;
                         break;
@@ -1456,7 +1456,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                     Valid |= 1UL << i;
 
 
-                    AccessReply areply = new AccessReply(rokii);
+                    AccessReply areply = new AccessReply(record);
                     if (areply.isSuccessfullyProcessed() && areply.isReplyValid(0))
                     {
                         Valid |= 1UL << i;
