@@ -30,13 +30,13 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 
 		public const byte OPERAND_AS_NONE = 15;
 
-		public byte OperandSource1 = 15;
+		public byte OperandSource1 = OPERAND_AS_NONE;
 
-		public byte OperandSource2 = 15;
+		public byte OperandSource2 = OPERAND_AS_NONE;
 
-		public byte OperandSource3 = 15;
+		public byte OperandSource3 = OPERAND_AS_NONE;
 
-		public byte OperandSource4 = 15;
+		public byte OperandSource4 = OPERAND_AS_NONE;
 
 		public byte Value1;
 
