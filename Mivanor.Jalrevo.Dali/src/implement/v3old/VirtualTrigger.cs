@@ -175,7 +175,7 @@ namespace mivanor.jalrevo.implement.v3old
     {
         public LORBETOR3TriggerImmediately()
         {
-            this.Type = 1;
+            this.Type = (byte)TYPE_IMMEDIATELY;
         }
 
         public override bool CopyFromChars(byte[] buf, int offset)
@@ -186,7 +186,7 @@ namespace mivanor.jalrevo.implement.v3old
             }
 
             this.State = buf[offset + 0];
-            this.Type = 1;
+            this.Type = (byte)TYPE_IMMEDIATELY;
             for (int i = 0; i < Parameters.Length; i++)
             {
                 Parameters[i] = buf[offset + 2 + i];
@@ -245,7 +245,7 @@ namespace mivanor.jalrevo.implement.v3old
 
         public LORBETOR3TriggerDALICMD()
         {
-            this.Type = 3;
+            this.Type = (byte)TYPE_DALI;
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace mivanor.jalrevo.implement.v3old
             }
 
             this.State = buf[offset + 0];
-            this.Type = 3;
+            this.Type = (byte)TYPE_DALI;
             for (int i = 0; i < Parameters.Length; i++)
             {
                 Parameters[i] = buf[offset + 2 + i];
@@ -511,7 +511,7 @@ namespace mivanor.jalrevo.implement.v3old
 
         public LORBETOR3TriggerTimer()
         {
-            this.Type = 2;
+            this.Type = (byte)TYPE_TIME;
         }
 
         public override bool CopyFromChars(byte[] buf, int offset)
@@ -522,7 +522,7 @@ namespace mivanor.jalrevo.implement.v3old
             }
 
             this.State = buf[offset + 0];
-            this.Type = 2;
+            this.Type = (byte)TYPE_TIME;
             for (int i = 0; i < Parameters.Length; i++)
             {
                 Parameters[i] = buf[offset + 2 + i];
