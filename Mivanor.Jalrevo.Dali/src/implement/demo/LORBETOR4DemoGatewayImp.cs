@@ -529,9 +529,9 @@ namespace mivanor.jalrevo.implement.demo
         {
             lock (this)
             {
-                List<byte> lusts = new List<byte>();
-                ulong resman = 0;
-                byte[] rawls;
+                List<byte> replies = new List<byte>();
+                ulong mask = 0;
+                byte[] raw;
                 DateTime reptime;
                 byte bk = 0;
                 bool failed = false;
@@ -541,25 +541,25 @@ namespace mivanor.jalrevo.implement.demo
                     uint sendnumber = sendDALI102Command(channel, mcds[i * 2], mcds[i * 2 + 1], priorty, 0);
                     // The first missing reply stops the loop; earlier results are kept but the
                     // error frame is built instead.
-                    if (!checkResponse(channel, sendnumber, out rawls, out reptime, 1000))
+                    if (!checkResponse(channel, sendnumber, out raw, out reptime, 1000))
                     {
                         failed = true;
                         break;
                     }
                     // Bit i marks that pair i was validly answered; only the low 16 bits reach the
                     // frame, so pairs after the 16th are not reported in it.
-                    AccessReply reply = new AccessReply(rawls);
+                    AccessReply reply = new AccessReply(raw);
                     if (reply.isSuccessfullyProcessed())
                     {
                         if (reply.isReplyValid(0))
                         {
-                            resman |= (((ulong)1) << i);
+                            mask |= (((ulong)1) << i);
                             bk = reply.GetReplyData(0);
                         }
                     }
                     // A pair answered without valid data still adds 0, so the list index stays
                     // aligned with the pair index.
-                    lusts.Add(bk);
+                    replies.Add(bk);
                 }
                 // A new serial number for the combined result, separate from those used by each
                 // command.
@@ -578,17 +578,17 @@ namespace mivanor.jalrevo.implement.demo
                 {
                     // Success frame is 10 bytes of header plus one data byte per pair; for 3 pairs
                     // that is 13 bytes.
-                    nbary = new byte[10 + lusts.Count];
-                    nbary[2] = (byte)(10 + lusts.Count);
+                    nbary = new byte[10 + replies.Count];
+                    nbary[2] = (byte)(10 + replies.Count);
                     nbary[3] = ((byte)(channel | 0x80));
                     nbary[4] = (byte)serial;
                     nbary[5] = (byte)(serial >> 8);
                     nbary[6] = (byte)0;
                     nbary[7] = (byte)(0);
-                    nbary[8] = (byte)resman;
-                    nbary[9] = (byte)(resman >> 8);
-                    for (int i = 0; i < lusts.Count; i++)
-                        nbary[10 + i] = lusts[i];
+                    nbary[8] = (byte)mask;
+                    nbary[9] = (byte)(mask >> 8);
+                    for (int i = 0; i < replies.Count; i++)
+                        nbary[10 + i] = replies[i];
                 }
                 // The built frame is not returned or stored; callers get only the serial number.
                 return serial;
