@@ -1706,7 +1706,7 @@ namespace mivanor.jalrevo.implement.smpip
                 byte[] replys;
                 DateTime dt;
                 byte rv = 0 & 0xff;
-                bool debug = true;
+                bool okay = true;
                 for (int i = 0; i < (mcds.Length / 2); ++i)
                 {
                     rv = 0;
@@ -1714,7 +1714,7 @@ namespace mivanor.jalrevo.implement.smpip
                     uint sn = sendDALI102Command(channel, mcds[i * 2], mcds[(i * 2) + 1], priorty, 0);
                     if (checkResponse(channel, sn, out replys, out dt) == false)
                     {
-                        debug = false;
+                        okay = false;
                         break;
                     }
                     else
@@ -1734,7 +1734,7 @@ namespace mivanor.jalrevo.implement.smpip
                 uint issued = getSerialNumber();
                 byte[] aggre;
 
-                if (debug == false)
+                if (okay == false)
                 {
                     aggre = new byte[8];
                     aggre[2] = (byte)8;
@@ -1799,8 +1799,8 @@ namespace mivanor.jalrevo.implement.smpip
             bi[1] = 2 & 0xff;
             uint serialNumber = sendCodes(255, bi);
             byte[] r;
-            DateTime flamp;
-            if (checkResponse(-1, serialNumber, out r, out flamp, 300) == false)
+            DateTime dt;
+            if (checkResponse(-1, serialNumber, out r, out dt, 300) == false)
             {
                 return false;
             }
@@ -1832,8 +1832,8 @@ namespace mivanor.jalrevo.implement.smpip
             }
             uint serialNumber = sendCodes(255, bi);
             byte[] r;
-            DateTime flamp;
-            if (checkResponse(-1, serialNumber, out r, out flamp, 300) == false)
+            DateTime dt;
+            if (checkResponse(-1, serialNumber, out r, out dt, 300) == false)
             {
                 return false;
             }
@@ -1866,8 +1866,8 @@ namespace mivanor.jalrevo.implement.smpip
             }
             uint serialNumber = sendCodes(255, bi);
             byte[] r;
-            DateTime flamp;
-            if (checkResponse(-1, serialNumber, out r, out flamp, 300) == false)
+            DateTime dt;
+            if (checkResponse(-1, serialNumber, out r, out dt, 300) == false)
             {
                 return false;
             }
