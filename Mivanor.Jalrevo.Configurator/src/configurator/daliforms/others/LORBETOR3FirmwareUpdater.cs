@@ -150,7 +150,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             Int32 rs = ((((strt[5] << 8) + strt[4]) << 16) + (strt[7] << 8) + strt[6]);
 
             uint ys = ((uint)rs / (12 * 32));
-            uint xs = (uint)((uint)rs - (ys * 12 * 32)) / 32;
+            uint xs = ((uint)rs - (ys * 12 * 32)) / 32;
             if (xs == 0)
             {
                 xs = 12;

@@ -176,19 +176,19 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                 {
                     // Base index b stands for the value b + 1 (dlExtFTMPlnd lists "1".."16"). For
                     // example, multiplier 4 with base 2 gives 60 * 3 = 180.000.
-                    targetFadeTime.Text = (0.1 * (double)((int)(actDevice[0].ExtFadeTimeBase + 1))).ToString("F3");
+                    targetFadeTime.Text = (0.1 * (double)(actDevice[0].ExtFadeTimeBase + 1)).ToString("F3");
                 }
                 if (actDevice[0].ExtFadeTimeMultiplier == 2)
                 {
-                    targetFadeTime.Text = (1.0 * (double)((int)(actDevice[0].ExtFadeTimeBase + 1))).ToString("F3");
+                    targetFadeTime.Text = (1.0 * (double)(actDevice[0].ExtFadeTimeBase + 1)).ToString("F3");
                 }
                 if (actDevice[0].ExtFadeTimeMultiplier == 3)
                 {
-                    targetFadeTime.Text = (10.0 * (double)((int)(actDevice[0].ExtFadeTimeBase + 1))).ToString("F3");
+                    targetFadeTime.Text = (10.0 * (double)(actDevice[0].ExtFadeTimeBase + 1)).ToString("F3");
                 }
                 if (actDevice[0].ExtFadeTimeMultiplier == 4)
                 {
-                    targetFadeTime.Text = (60.0 * (double)((int)(actDevice[0].ExtFadeTimeBase + 1))).ToString("F3");
+                    targetFadeTime.Text = (60.0 * (double)(actDevice[0].ExtFadeTimeBase + 1)).ToString("F3");
                     return;
                 }
             }
