@@ -256,8 +256,8 @@ namespace mivanor.jalrevo.configurator.daliforms.others.dalidecode
                 // as an error.
                 if (caLog.Length > 4)
                 {
-                    gearCode = (byte)caLog[2];
-                    gearDTR = (byte)caLog[3];
+                    gearCode = caLog[2];
+                    gearDTR = caLog[3];
                 }
 
                 // Packs the width marker 0x10 above the two frame bytes. For example, address 0x05
@@ -1291,9 +1291,9 @@ namespace mivanor.jalrevo.configurator.daliforms.others.dalidecode
                 // path.
                 if (caLog.Length > 4)
                 {
-                    gearCode = (byte)caLog[1];
-                    gearDTR1 = (byte)caLog[2];
-                    gearDTR = (byte)caLog[3];
+                    gearCode = caLog[1];
+                    gearDTR1 = caLog[2];
+                    gearDTR = caLog[3];
                 }
 
                 // 24-bit frames are packed with the width marker 0x18 and all three bytes. For
