@@ -2335,8 +2335,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others.dalidecode
                         }
                         return "Event - " + sEvent + ": " + sInfo + " (0x" + eventInfo.ToString("X2") + ")";
                     }
-                    sEvent = "Event - " + sEvent + ": Values - " + eventInfo.ToString();
-                    return sEvent;
+                    return "Event - " + sEvent + ": Values - " + eventInfo.ToString();
                 }
 
             }
