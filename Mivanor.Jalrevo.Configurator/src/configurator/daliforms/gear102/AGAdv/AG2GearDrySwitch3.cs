@@ -80,29 +80,29 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv
             // control as it was.
             if (actDevice.Banks[3].Memory.Count >= 16)
             {
-                int aaa = actDevice.Banks[3].Memory[SW1_POS] % 3;
-                int bbb = actDevice.Banks[3].Memory[SW1_POS] / 3;
+                int action = actDevice.Banks[3].Memory[SW1_POS] % 3;
+                int mode = actDevice.Banks[3].Memory[SW1_POS] / 3;
 
-                if (aaa < this.agDS1Action.Items.Count)
-                    this.agDS1Action.SelectedIndex = aaa;
-                if (bbb < this.agDS1Mode.Items.Count)
-                    this.agDS1Mode.SelectedIndex = bbb;
+                if (action < this.agDS1Action.Items.Count)
+                    this.agDS1Action.SelectedIndex = action;
+                if (mode < this.agDS1Mode.Items.Count)
+                    this.agDS1Mode.SelectedIndex = mode;
 
-                aaa = actDevice.Banks[3].Memory[SW2_POS] % 3;
-                bbb = actDevice.Banks[3].Memory[SW2_POS] / 3;
+                action = actDevice.Banks[3].Memory[SW2_POS] % 3;
+                mode = actDevice.Banks[3].Memory[SW2_POS] / 3;
 
-                if (aaa < this.agDS1Action.Items.Count)
-                    this.agDS2Action.SelectedIndex = aaa;
-                if (bbb < this.agDS1Mode.Items.Count)
-                    this.agDS2Mode.SelectedIndex = bbb;
+                if (action < this.agDS1Action.Items.Count)
+                    this.agDS2Action.SelectedIndex = action;
+                if (mode < this.agDS1Mode.Items.Count)
+                    this.agDS2Mode.SelectedIndex = mode;
 
-                aaa = actDevice.Banks[3].Memory[SW3_POS] % 3;
-                bbb = actDevice.Banks[3].Memory[SW3_POS] / 3;
+                action = actDevice.Banks[3].Memory[SW3_POS] % 3;
+                mode = actDevice.Banks[3].Memory[SW3_POS] / 3;
 
-                if (aaa < this.agDS1Action.Items.Count)
-                    this.agDS3Action.SelectedIndex = aaa;
-                if (bbb < this.agDS1Mode.Items.Count)
-                    this.agDS3Mode.SelectedIndex = bbb;
+                if (action < this.agDS1Action.Items.Count)
+                    this.agDS3Action.SelectedIndex = action;
+                if (mode < this.agDS1Mode.Items.Count)
+                    this.agDS3Mode.SelectedIndex = mode;
 
                 this.agontime.Text = (actDevice.Banks[3].Memory[5] * 256 + actDevice.Banks[3].Memory[6])
                     + "";
