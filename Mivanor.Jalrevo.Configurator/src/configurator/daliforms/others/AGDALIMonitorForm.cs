@@ -51,8 +51,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             string _defaultLogFolder = DefaultLoggingDirectory();
             // FileMode.Create truncates an existing file, so two files started within the same
             // second share one name and the later one overwrites the earlier.
-            _defaultLogFolder += "\\" + CommonAttributes.DefaultKeywork + "LOGS_" + DateTime.Now.ToString("yyyyMMdd-hhmmss") + ".logs";
-            return _defaultLogFolder;
+            return _defaultLogFolder + "\\" + CommonAttributes.DefaultKeywork + "LOGS_" + DateTime.Now.ToString("yyyyMMdd-hhmmss") + ".logs";
         }
 
         public Dictionary<string, string> suplTexts = new Dictionary<string, string> {
