@@ -266,9 +266,9 @@ namespace mivanor.jalrevo.uipages.simpleui.util
         private static ulong RoundTimeInSeconds(ulong highest)
         {
             if (highest < 120) return highest;
-            else if (highest < 7200) highest = ((ulong)(highest / 60) + 1) * 60;
-            else if (highest < 172800) highest = ((ulong)(highest / 60 / 60) + 1) * 60 * 60;
-            else highest = ((ulong)(highest / 60 / 60 / 24) + 1) * 60 * 60 * 24;
+            else if (highest < 7200) highest = ((highest / 60) + 1) * 60;
+            else if (highest < 172800) highest = ((highest / 60 / 60) + 1) * 60 * 60;
+            else highest = ((highest / 60 / 60 / 24) + 1) * 60 * 60 * 24;
 
             return highest;
         }
@@ -592,7 +592,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             float startDT = -60, endDT = 150;
             float angleRangeDT = endDT - startDT;
 
-            int addUpX = (int)(allChartHeight * 4 / 10);
+            int addUpX = allChartHeight * 4 / 10;
 
             calculatePie(out pie1, allChartWidth, allChartHeight, 70);
             double dtemp = anas.DriverTemperature;
@@ -665,7 +665,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             // Bars take about 80% of the width and the remainder is split evenly as side margins.
             // For example, width 960 gives bars of 768 / 96 = 8 pixels and margins of (960 - 768)
             // / 2 = 96.
-            int lineWidth = (int)((dotW * 8) / ChartDrawer.LinePerChart);
+            int lineWidth = (dotW * 8) / ChartDrawer.LinePerChart;
 
             if (lineWidth <= 0) lineWidth = 1;
 
@@ -740,7 +740,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             allChartHeight = allChartHeight - footHeight;
 
             int dotW = allChartWidth / 10;
-            int lineWidth = (int)((dotW * 8) / ChartDrawer.LinePerChart);
+            int lineWidth = (dotW * 8) / ChartDrawer.LinePerChart;
 
             if (lineWidth <= 0) lineWidth = 1;
             dotW = allChartWidth - lineWidth * ChartDrawer.LinePerChart;
@@ -773,7 +773,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 int voltageH = (int)(dotH * anas[j].InputVoltage / anas[j].RecordCount / highest);
                 int freqH = (int)(dotH * anas[j].InputFrequency / anas[j].RecordCount / highestFreq);
 
-                int pfH = (int)(0);
+                int pfH = 0;
                 // Temperature uses the fixed -60 to 150 scale, so 45 lands at half height.
                 int TmpH = (int)(dotH * (anas[j].DriverTemperature / anas[j].RecordCount - startDT) / rangeDT);
 
@@ -848,7 +848,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             // Bars take about 90% of the width, and the left margin takes the rest minus 2. For
             // example, width 960 gives 9-pixel bars and a 94-pixel margin.
-            int lineWidth = (int)((dotW * 9) / ChartDrawer.LinePerChart);
+            int lineWidth = (dotW * 9) / ChartDrawer.LinePerChart;
 
             if (lineWidth <= 0) lineWidth = 1;
             dotW = allChartWidth - lineWidth * ChartDrawer.LinePerChart - 2;
@@ -886,7 +886,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             int dotW = allChartWidth / 10;
 
-            int lineWidth = (int)((dotW * 9) / ChartDrawer.LinePerChart);
+            int lineWidth = (dotW * 9) / ChartDrawer.LinePerChart;
 
             if (lineWidth <= 0) lineWidth = 1;
             dotW = allChartWidth - lineWidth * ChartDrawer.LinePerChart - 2;
@@ -940,7 +940,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             int dotW = allChartWidth / 10;
 
-            int lineWidth = (int)((dotW * 9) / ChartDrawer.LinePerChart);
+            int lineWidth = (dotW * 9) / ChartDrawer.LinePerChart;
 
             if (lineWidth <= 0) lineWidth = 1;
             dotW = allChartWidth - lineWidth * ChartDrawer.LinePerChart - 2;
@@ -993,7 +993,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             int dotW = allChartWidth / 10;
 
-            int lineWidth = (int)((dotW * 9) / ChartDrawer.LinePerChart);
+            int lineWidth = (dotW * 9) / ChartDrawer.LinePerChart;
 
             if (lineWidth <= 0) lineWidth = 1;
             dotW = allChartWidth - lineWidth * ChartDrawer.LinePerChart - 2;

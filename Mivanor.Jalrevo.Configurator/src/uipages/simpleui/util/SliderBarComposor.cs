@@ -100,9 +100,9 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             if (unitVal > 254)
                 unitVal = 0;
             // Maps 0..254 onto colour intensity 0..255; e.g. 127 gives 127 and 254 gives 255.
-            int intensity = (int)(unitVal * 255 / 254);
+            int intensity = unitVal * 255 / 254;
             // Thumb offset along the gradient; e.g. value 127 with SliderWidth 260 gives 130.
-            int run = (int)(unitVal * SliderWidth / 254);
+            int run = unitVal * SliderWidth / 254;
             if (intensity > 255)
                 intensity = 255;
             if (intensity < 0)
