@@ -60,14 +60,14 @@ namespace mivanor.jalrevo.uipages.daemons
 
                 // Stored as the single letter T or F. getParametersFromRegistry treats anything
                 // other than T as inactive.
-                mivanorSubKey.SetValue("CircadianSetting", (object)(Active ? "T" : "F"));
+                mivanorSubKey.SetValue("CircadianSetting", Active ? "T" : "F");
 
                 toWrite.Clear();
                 for (int i = 0; i < RegionIndexs.Count; i++)
                 {
                     toWrite.Append(RegionIndexs[i].ToString() + ";");
                 }
-                mivanorSubKey.SetValue("Circadianregions", (object)toWrite.ToString());
+                mivanorSubKey.SetValue("Circadianregions", toWrite.ToString());
 
                 // Setting this flag asks the daemon side to reload the region list.
                 ParameterRenewed = true;
@@ -261,14 +261,14 @@ namespace mivanor.jalrevo.uipages.daemons
                 toWrite.Append(EndScene.ToString() + ";");
                 toWrite.Append(StartFadingTime.ToString() + ";");
                 toWrite.Append(EndFadingTime.ToString() + ";");
-                mivanorSubKey.SetValue("MidRestCCTSetting", (object)toWrite.ToString());
+                mivanorSubKey.SetValue("MidRestCCTSetting", toWrite.ToString());
 
                 toWrite.Clear();
                 for (int i = 0; i < RegionIndexs.Count; i++)
                 {
                     toWrite.Append(RegionIndexs[i].ToString() + ";");
                 }
-                mivanorSubKey.SetValue("MidRestCCTregions", (object)toWrite.ToString());
+                mivanorSubKey.SetValue("MidRestCCTregions", toWrite.ToString());
 
                 ParameterRenewed = true;
             }

@@ -294,7 +294,7 @@ namespace mivanor.jalrevo.uipages.daemons
 
                 if (currChannel == null) { return 0; }
 
-                APIDALIChannelControl apiChannel = (APIDALIChannelControl)currChannel;
+                APIDALIChannelControl apiChannel = currChannel;
 
                 int gearID = addre / 64;
                 int internalAddre = addre % 64;
@@ -721,7 +721,7 @@ namespace mivanor.jalrevo.uipages.daemons
 
                 if (currChannel == null) { return; }
 
-                APIDALIChannelControl apiChannel = (APIDALIChannelControl)currChannel;
+                APIDALIChannelControl apiChannel = currChannel;
 
                 int gearID = addre / 64;
                 int internalAddre = addre % 64;

@@ -440,7 +440,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 					// the first member gear directly.
 					if (reg.DALIGroupNo >= 0 && reg.DALIGroupNo < 16)
 					{
-						GroupGear = ((APIDALIChannelControl)GroupGear.OwnerChannel).Cache.GearGroups[reg.DALIGroupNo];
+						GroupGear = GroupGear.OwnerChannel.Cache.GearGroups[reg.DALIGroupNo];
 					}
 				}
 
@@ -484,7 +484,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 						GroupGear = reg.MemberUIs[0].MemberGear;
 						if (reg.DALIGroupNo >= 0 && reg.DALIGroupNo < 16)
 						{
-							GroupGear = ((APIDALIChannelControl)GroupGear.OwnerChannel).Cache.GearGroups[reg.DALIGroupNo];
+							GroupGear = GroupGear.OwnerChannel.Cache.GearGroups[reg.DALIGroupNo];
 						}
 					}
 
@@ -536,16 +536,16 @@ namespace mivanor.jalrevo.uipages.simpleui
 
 				if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.ALL)
 				{
-					for (int j = 0; j < ((APIDALIChannelControl)chl).Cache.Gears.Length; j++)
+					for (int j = 0; j < chl.Cache.Gears.Length; j++)
 					{
-						((APIDALIChannelControl)chl).Cache.Gears[j].selfRecallScene(sceneID);
+						chl.Cache.Gears[j].selfRecallScene(sceneID);
 					}
 				}
 				else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.GROUP)
 				{
-					for (int j = 0; j < ((APIDALIChannelControl)chl).Cache.Gears.Length; j++)
+					for (int j = 0; j < chl.Cache.Gears.Length; j++)
 					{
-						var tgt = ((APIDALIChannelControl)chl).Cache.Gears[j];
+						var tgt = chl.Cache.Gears[j];
 						// Address % 16 keeps the index within the 16 group flags.
 						if (tgt.Groups[GroupGear.ShortAddress.Address % 16])
 						{
@@ -555,7 +555,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 				}
 				else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL)
 				{
-					((APIDALIChannelControl)chl).Cache.Gears[GroupGear.ShortAddress.Address % 64].selfRecallScene(sceneID);
+					chl.Cache.Gears[GroupGear.ShortAddress.Address % 64].selfRecallScene(sceneID);
 				}
 			}
 			return callDALI;

@@ -213,7 +213,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                 // is the first member's gear.
                 if (selReg.DALIGroupNo >= 0 && selReg.DALIGroupNo < 16)
                 {
-                    gear = ((APIDALIChannelControl)gear.OwnerChannel).Cache.GearGroups[selReg.DALIGroupNo];
+                    gear = gear.OwnerChannel.Cache.GearGroups[selReg.DALIGroupNo];
                 }
             }
             GroupGear = gear;
@@ -291,23 +291,23 @@ namespace mivanor.jalrevo.uipages.simpleui
                 }
                 if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.ALL)
                 {
-                    for (int i = 0; i < ((APIDALIChannelControl)channel).Cache.Gears.Length; i++)
+                    for (int i = 0; i < channel.Cache.Gears.Length; i++)
                     {
-                        ((APIDALIChannelControl)channel).Cache.Gears[i].selfRecallScene(sceneID);
+                        channel.Cache.Gears[i].selfRecallScene(sceneID);
                     }
                 }
                 else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.GROUP)
                 {
-                    for (int i = 0; i < ((APIDALIChannelControl)channel).Cache.Gears.Length; i++)
+                    for (int i = 0; i < channel.Cache.Gears.Length; i++)
                     {
-                        DALI102Gear gear = ((APIDALIChannelControl)channel).Cache.Gears[i];
+                        DALI102Gear gear = channel.Cache.Gears[i];
                         // Address % 16 keeps the group index within 0..15.
                         if (gear.Groups[GroupGear.ShortAddress.Address % 16]) gear.selfRecallScene(sceneID);
                     }
                 }
                 else if (GroupGear.ShortAddress.Type == DALIAddress.ADDRESS_TYPE.INDIVIDUAL)
                 {
-                    ((APIDALIChannelControl)channel).Cache.Gears[GroupGear.ShortAddress.Address % 64].selfRecallScene(sceneID);
+                    channel.Cache.Gears[GroupGear.ShortAddress.Address % 64].selfRecallScene(sceneID);
                 }
             }
             updateDisplay(true);
@@ -1050,7 +1050,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             if (vl.Type == DimmerBarValues.DimmerBarType.OnOffStop)
             {
                 // The on/off drawing returns an image, which becomes the bar's background.
-                vl.OwnerBar.BackgroundImage = (Image)OnOffBar.drawBarByTwoColor(vl, sceneID, 5, Color.Black, Color.White);
+                vl.OwnerBar.BackgroundImage = OnOffBar.drawBarByTwoColor(vl, sceneID, 5, Color.Black, Color.White);
             }
         }
 

@@ -334,7 +334,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
             control.RangeEnd = 254;
             control.Value = control.Driver.ArcLevels;
 
-            Txt.Tag = (object)control;
+            Txt.Tag = control;
             Txt.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button4_MouseDown);
             Txt.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button4_MouseUp);
             Txt.MouseMove += new System.Windows.Forms.MouseEventHandler(this.button4_MouseMove);
@@ -361,7 +361,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
             PLeft.Text = tpPLeft.Text;
             PLeft.Click += new System.EventHandler(this.button4_LeftClick);
-            PLeft.Tag = (object)control;
+            PLeft.Tag = control;
             control.LeftArraw = PLeft;
 
             Button PRight = new Button();
@@ -384,7 +384,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
             PRight.Text = tpPRight.Text;
             PRight.Click += new System.EventHandler(this.button4_RightClick);
-            PRight.Tag = (object)control;
+            PRight.Tag = control;
             control.RightArraw = PRight;
 
             Button OnOff = new Button();
@@ -406,20 +406,20 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
             OnOff.TextAlign = tpPTxt.TextAlign;
 
             OnOff.Click += new EventHandler(button4_OnOffClick);
-            OnOff.Tag = (object)control;
+            OnOff.Tag = control;
             control.DisplayValue = OnOff;
 
             // Every button is added both to the panel and to addedControls, so the owner can later
             // find and remove the controls it created.
-            panel3.Controls.Add((Control)control.OwnerBar);
-            addedControls.Add((Control)control.OwnerBar);
+            panel3.Controls.Add(control.OwnerBar);
+            addedControls.Add(control.OwnerBar);
 
-            panel3.Controls.Add((Control)control.RightArraw);
-            addedControls.Add((Control)control.RightArraw);
-            panel3.Controls.Add((Control)control.DisplayValue);
-            addedControls.Add((Control)control.DisplayValue);
-            panel3.Controls.Add((Control)control.LeftArraw);
-            addedControls.Add((Control)control.LeftArraw);
+            panel3.Controls.Add(control.RightArraw);
+            addedControls.Add(control.RightArraw);
+            panel3.Controls.Add(control.DisplayValue);
+            addedControls.Add(control.DisplayValue);
+            panel3.Controls.Add(control.LeftArraw);
+            addedControls.Add(control.LeftArraw);
             // itmheight is passed by ref and grows by one label row, so the next call places its
             // row underneath this one.
             itmheight += (lnam.Height + lnam.Margin.Top + lnam.Margin.Bottom);
