@@ -48,11 +48,11 @@ namespace mivanor.jalrevo.uipages.daemons
         public void saveParametersToRegistry()
         {
             // Registry: obtain, write and compute files seeting..
-            RegistryKey localMachineSubKey = Registry.CurrentUser;
-            RegistryKey mivanorSubKey = localMachineSubKey.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
+            RegistryKey root = Registry.CurrentUser;
+            RegistryKey mivanorSubKey = root.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
             if(mivanorSubKey == null)
             {
-                mivanorSubKey = localMachineSubKey.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
+                mivanorSubKey = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
             }
             if (mivanorSubKey != null)
             {
@@ -72,18 +72,18 @@ namespace mivanor.jalrevo.uipages.daemons
                 // Setting this flag asks the daemon side to reload the region list.
                 ParameterRenewed = true;
             }
-            localMachineSubKey.Close();
+            root.Close();
         }
         public bool getParametersFromRegistry()
         {
             lock (this)
             {
                 // Registry: obtain, write and compute files seeting..
-                RegistryKey localMachineSubKey = Registry.CurrentUser;
-                RegistryKey mivanorSubKey = localMachineSubKey.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
+                RegistryKey root = Registry.CurrentUser;
+                RegistryKey mivanorSubKey = root.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
                 if (mivanorSubKey == null)
                 {
-                    mivanorSubKey = localMachineSubKey.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
+                    mivanorSubKey = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
                 }
 
                 Object obj = "";
@@ -94,7 +94,7 @@ namespace mivanor.jalrevo.uipages.daemons
                     obj = mivanorSubKey.GetValue("CircadianSetting", "");
                     objR = mivanorSubKey.GetValue("Circadianregions", "");
                 }
-                localMachineSubKey.Close();
+                root.Close();
 
                 if (obj == null)
                     return false;
@@ -239,11 +239,11 @@ namespace mivanor.jalrevo.uipages.daemons
         public void saveParametersToRegistry()
         {
             // Registry: obtain, write and compute files seeting..
-            RegistryKey localMachineSubKey = Registry.CurrentUser;
-            RegistryKey mivanorSubKey = localMachineSubKey.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
+            RegistryKey root = Registry.CurrentUser;
+            RegistryKey mivanorSubKey = root.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
             if (mivanorSubKey == null)
             {
-                mivanorSubKey = localMachineSubKey.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
+                mivanorSubKey = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
             }
             if (mivanorSubKey != null)
             {
@@ -272,18 +272,18 @@ namespace mivanor.jalrevo.uipages.daemons
 
                 ParameterRenewed = true;
             }
-            localMachineSubKey.Close();
+            root.Close();
         }
         public bool getParametersFromRegistry()
         {
             lock (this)
             {
                 // Registry: obtain, write and compute files seeting..
-                RegistryKey localMachineSubKey = Registry.CurrentUser;
-                RegistryKey mivanorSubKey = localMachineSubKey.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
+                RegistryKey root = Registry.CurrentUser;
+                RegistryKey mivanorSubKey = root.OpenSubKey(CommonAttributes.LastConnectionRegKey, true);
                 if (mivanorSubKey == null)
                 {
-                    mivanorSubKey = localMachineSubKey.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
+                    mivanorSubKey = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
                 }
 
                 Object obj = "";
@@ -294,7 +294,7 @@ namespace mivanor.jalrevo.uipages.daemons
                     obj = mivanorSubKey.GetValue("MidRestCCTSetting", "");
                     objR = mivanorSubKey.GetValue("MidRestCCTregions", "");
                 }
-                localMachineSubKey.Close();
+                root.Close();
 
                 if (obj == null)
                     return false;
