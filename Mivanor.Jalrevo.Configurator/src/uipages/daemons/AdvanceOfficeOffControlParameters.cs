@@ -227,11 +227,11 @@ namespace mivanor.jalrevo.uipages.daemons
                 {
                     k_Key = r_Key.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
                 }
-                Object builder = "";
+                Object s_setting = "";
                 Object s_regions = "";
                 if (k_Key != null)
                 {
-                    builder = k_Key.GetValue("OfficeDailyOffSetting", "");
+                    s_setting = k_Key.GetValue("OfficeDailyOffSetting", "");
                     s_regions = k_Key.GetValue("OfficeDailyOffregions", "");
 
                 }
@@ -239,8 +239,8 @@ namespace mivanor.jalrevo.uipages.daemons
 
                 // GetValue with a default of "" does not give null for a missing value, so this
                 // covers only a null read.
-                if (builder == null) return false;
-                String[] sts = builder.ToString().Split(';');
+                if (s_setting == null) return false;
+                String[] sts = s_setting.ToString().Split(';');
                 // The trailing ';' makes a complete record split into 9 parts, so 8 is the
                 // minimum.
                 if (sts.Length < 8) return false;
