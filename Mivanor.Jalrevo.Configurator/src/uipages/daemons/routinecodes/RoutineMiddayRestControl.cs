@@ -68,23 +68,23 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes {
                 else {
                     if (reg.MemberUIs.Count == 0) continue;
                     for (int c = 0; c < reg.MemberUIs.Count; c++) {
-                        DALIAddress gw = reg.MemberUIs[c].MemberGear.ShortAddress;
+                        DALIAddress gearAddr = reg.MemberUIs[c].MemberGear.ShortAddress;
                         DALIChannelControl ch = reg.MemberUIs[c].MemberGear.OwnerChannel;
-                        bool t = ch.CtrlGear.isDeviceLampOn(gw);
+                        bool t = ch.CtrlGear.isDeviceLampOn(gearAddr);
                         if (DaemonServer.ServiceAllStop) break;
                         if (t) {
                             hasOnLight = true;
 
                             if (DaemonServer.ServiceAllStop) return;
                             if (ConfigurationFile.MidRestCCTParameters.EndFadingTime != reg.FadingSpeed)
-                                ch.CtrlGear.setFadeTime(gw, ConfigurationFile.MidRestCCTParameters.StartFadingTime);
+                                ch.CtrlGear.setFadeTime(gearAddr, ConfigurationFile.MidRestCCTParameters.StartFadingTime);
 
                             if (DaemonServer.ServiceAllStop) return;
-                            ch.CtrlColor.setColorTemperature(gw, ConfigurationFile.MidRestCCTParameters.StartCCTLv, true);
+                            ch.CtrlColor.setColorTemperature(gearAddr, ConfigurationFile.MidRestCCTParameters.StartCCTLv, true);
 
                             if (DaemonServer.ServiceAllStop) return;
                             if (ConfigurationFile.MidRestCCTParameters.EndFadingTime != reg.FadingSpeed)
-                                ch.CtrlGear.setFadeTime(gw, reg.FadingSpeed);
+                                ch.CtrlGear.setFadeTime(gearAddr, reg.FadingSpeed);
                         }
                     }
                 }
@@ -176,22 +176,22 @@ namespace mivanor.jalrevo.uipages.daemons.routinecodes {
                     else {
                         if (reg.MemberUIs.Count == 0) continue;
                         for (int c = 0; c < reg.MemberUIs.Count; c++) {
-                            DALIAddress gw = reg.MemberUIs[c].MemberGear.ShortAddress;
+                            DALIAddress gearAddr = reg.MemberUIs[c].MemberGear.ShortAddress;
                             DALIChannelControl ch = reg.MemberUIs[c].MemberGear.OwnerChannel;
-                            bool t = ch.CtrlGear.isDeviceLampOn(gw);
+                            bool t = ch.CtrlGear.isDeviceLampOn(gearAddr);
                             if (DaemonServer.ServiceAllStop) break;
 
                             if (t) {
                                 if (DaemonServer.ServiceAllStop) return;
                                 if (ConfigurationFile.MidRestCCTParameters.EndFadingTime != reg.FadingSpeed)
-                                    ch.CtrlGear.setFadeTime(gw, ConfigurationFile.MidRestCCTParameters.EndFadingTime);
+                                    ch.CtrlGear.setFadeTime(gearAddr, ConfigurationFile.MidRestCCTParameters.EndFadingTime);
 
                                 if (DaemonServer.ServiceAllStop) return;
-                                ch.CtrlGear.recallScene(gw, scene);
+                                ch.CtrlGear.recallScene(gearAddr, scene);
 
                                 if (DaemonServer.ServiceAllStop) return;
                                 if (ConfigurationFile.MidRestCCTParameters.EndFadingTime != reg.FadingSpeed)
-                                    ch.CtrlGear.setFadeTime(gw, reg.FadingSpeed);
+                                    ch.CtrlGear.setFadeTime(gearAddr, reg.FadingSpeed);
                             }
                         }
                     }
