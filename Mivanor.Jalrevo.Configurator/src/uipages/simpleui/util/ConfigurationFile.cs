@@ -141,9 +141,9 @@ namespace mivanor.jalrevo.uipages.simpleui.util
         /// one inactive before saving, so a new configuration never starts with a service daemon
         /// running.
         /// </summary>
-        public static bool saveNewUIConfigurationFile(mivanor.jalrevo.dali.MivanorConfiguration gw)
+        public static bool saveNewUIConfigurationFile(mivanor.jalrevo.dali.MivanorConfiguration cnfFile)
         {
-            mivanor.jalrevo.dali.config.UIConfiguration ui = gw.mainUIFile();
+            mivanor.jalrevo.dali.config.UIConfiguration ui = cnfFile.mainUIFile();
             CircadianParameters.copyFrom(ui, ui.AdvCircadianLighting);
             CircadianParameters.Active = false;
             MidRestCCTParameters.copyFrom(ui, ui.AdvMiddayRest);
@@ -157,7 +157,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             // The registry copies of the parameters are written only after the configuration file
             // has been saved; the ModBus TCP parameters are not written here.
-            if (saveUIConfigurationFile(gw))
+            if (saveUIConfigurationFile(cnfFile))
             {
                 EnergyManagerParameters.copyFrom(ui, ui.AdvEnergyManager);
                 EnergyManagerParameters.Active = false;
@@ -174,8 +174,8 @@ namespace mivanor.jalrevo.uipages.simpleui.util
         /// Figures out the working folder and always save the data:
         /// *  Save Configuration
         /// </summary>
-        /// <param name="gw"></param>
-        public static bool saveUIConfigurationFile(dali.MivanorConfiguration gw)
+        /// <param name="cnfFile"></param>
+        public static bool saveUIConfigurationFile(dali.MivanorConfiguration cnfFile)
         {
             // Refreshes the Energy Manager parameters and the ScreenAlwaysOn flag from the
             // registry before writing the file.
@@ -190,7 +190,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             FileStream ioStream = new FileStream(dirWork.FullName + @"\" + LastConfigurationTemp, FileMode.Create, FileAccess.Write);
             StreamWriter ioWrite = new StreamWriter(ioStream);
 
-            gw.saveToStream(ioWrite);
+            cnfFile.saveToStream(ioWrite);
 
             ioWrite.Close();
             ioStream.Close();
