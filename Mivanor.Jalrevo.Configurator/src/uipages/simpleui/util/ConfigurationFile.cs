@@ -270,7 +270,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             return vDisplayFace.ToString();
         }
 
-        public static void saveDisplayLanguage(string face)
+        public static void saveDisplayLanguage(string language)
         {
             RegistryKey root = Registry.CurrentUser;
             RegistryKey lc = root.OpenSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
@@ -278,7 +278,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 lc = root.CreateSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
             if (lc != null)
             {
-                lc.SetValue("DisplayLanguage", face);
+                lc.SetValue("DisplayLanguage", language);
             }
             root.Close();
         }
@@ -292,13 +292,13 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             RegistryKey lc = root.OpenSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
             if (lc == null)
                 lc = root.CreateSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
-            Object vDisplayFace = "Dark";
+            Object vDisplayLanguage = "Dark";
             if (lc != null)
             {
-                vDisplayFace = lc.GetValue("DisplayLanguage", "EN");
+                vDisplayLanguage = lc.GetValue("DisplayLanguage", "EN");
             }
             root.Close();
-            return vDisplayFace.ToString();
+            return vDisplayLanguage.ToString();
         }
 
         public static void saveEnergyManagerParameters()
@@ -425,17 +425,17 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             RegistryKey lc = root.OpenSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
             if (lc == null)
                 lc = root.CreateSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
-            Object vScreen = true;
+            Object vActiveSync = true;
             if (lc != null)
             {
-                vScreen = lc.GetValue("ActiveSyncOn", true);
+                vActiveSync = lc.GetValue("ActiveSyncOn", true);
             }
             root.Close();
 
-            if (vScreen is bool)
-                ActiveSyncStatusOn = (bool)vScreen;
-            else if (vScreen is string)
-                ActiveSyncStatusOn = vScreen.ToString().ToUpper() != "FALSE";
+            if (vActiveSync is bool)
+                ActiveSyncStatusOn = (bool)vActiveSync;
+            else if (vActiveSync is string)
+                ActiveSyncStatusOn = vActiveSync.ToString().ToUpper() != "FALSE";
             else
                 ActiveSyncStatusOn = true;
 
@@ -467,18 +467,18 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             RegistryKey lc = root.OpenSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
             if (lc == null)
                 lc = root.CreateSubKey(configurator.CommonAttributes.LastConnectionRegKey, true);
-            Object vScreen = true;
+            Object vTimeSpeed = true;
             if (lc != null)
             {
-                vScreen = lc.GetValue("ActiveSyncTimeSpeed", true);
+                vTimeSpeed = lc.GetValue("ActiveSyncTimeSpeed", true);
             }
             root.Close();
 
-            if (vScreen is int)
-                ActiveSyncTimeSpeed = (int)vScreen;
-            else if (vScreen is string) {
+            if (vTimeSpeed is int)
+                ActiveSyncTimeSpeed = (int)vTimeSpeed;
+            else if (vTimeSpeed is string) {
                 // TryParse sets the field to 0 on failure, so the fallback to 100 must follow it.
-                if (!int.TryParse(vScreen.ToString(), out ActiveSyncTimeSpeed))
+                if (!int.TryParse(vTimeSpeed.ToString(), out ActiveSyncTimeSpeed))
                     ActiveSyncTimeSpeed = 100;
             }
             else
