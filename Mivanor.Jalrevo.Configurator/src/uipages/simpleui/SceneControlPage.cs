@@ -390,7 +390,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                 button10.Tag = dim;
             }
             int x = 0;//UI的偏移
-            int size = 0, c;//色彩類型
+            int colorType = 0, c;//色彩類型
             int heightOffset = 0;
             int Normal_Height = 0;
 
@@ -634,13 +634,13 @@ namespace mivanor.jalrevo.uipages.simpleui
                         tmpmode.Tag = bt;
                     }
 
-                    size = 0;
-                    if (d >= 0) size = gearDimData[d].DT8.OutputColorType;
-                    if (size == DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE)
+                    colorType = 0;
+                    if (d >= 0) colorType = gearDimData[d].DT8.OutputColorType;
+                    if (colorType == DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE)
                     {
                         CTBar.createSceneButtom2(x, Normal_Height, ref c, tmplabel, selReg, DimmerBarValues.DimmerBarType.CT, d, -1);
                     }
-                    if (size == DALI209Color.COLOR_TYPE_RGBWAF)
+                    if (colorType == DALI209Color.COLOR_TYPE_RGBWAF)
                     {
                         if (selReg.SimpleUI.UIFullColorRed
                             && selReg.SimpleUI.UIFullColorGreen == true
