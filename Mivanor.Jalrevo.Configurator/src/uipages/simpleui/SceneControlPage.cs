@@ -903,7 +903,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                     // With no control options at all, the type goes straight to 0.
                     if (selReg.SimpleUI.UIControlOptions.Count == 0)
                     {
-                        vl.Driver.DT8.OutputColorType = 0;
+                        vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_NONE;
                     }
                     else
                     {
@@ -913,7 +913,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                         // within four steps even when no colour option is enabled.
                         do
                         {
-                            if (vl.Driver.DT8.OutputColorType == 0)
+                            if (vl.Driver.DT8.OutputColorType == DALI209Color.COLOR_TYPE_NONE)
                             {
                                 vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
                                 if (selReg.SimpleUI.UIControlOptions.Contains(UIControlOption.COLOR_TEMPERATURE)) break;
@@ -933,7 +933,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                             }
                             if (vl.Driver.DT8.OutputColorType == DALI209Color.COLOR_TYPE_XY_COORDINATE)
                             {
-                                vl.Driver.DT8.OutputColorType = 0;
+                                vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_NONE;
                                 break;
                             }
                             vl.Driver.DT8.OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;

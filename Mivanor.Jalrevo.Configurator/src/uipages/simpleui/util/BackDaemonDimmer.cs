@@ -86,7 +86,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             DALIChannelControl chnl = dim.Driver.OwnerChannel;
             if (chnl == null) return;
             DALIAddress addr = dim.Driver.ShortAddress;
-            if (dim.DT8.OutputColorType != 0)
+            if (dim.DT8.OutputColorType != DALI209Color.COLOR_TYPE_NONE)
             {
                 dim.DT8.setTempOutput(chnl, addr);
             }
