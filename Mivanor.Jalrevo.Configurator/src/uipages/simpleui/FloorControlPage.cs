@@ -725,9 +725,9 @@ namespace mivanor.jalrevo.uipages.simpleui
 				newHeight = bounds.Height;
 				newWidth = (int)(imgRatio * newHeight);
 			}
-			int yDrawPoint = (bounds.Width - newWidth) / 2;
-			int xDrawPoint = (bounds.Height - newHeight) / 2;
-			Rectangle newBounds = new Rectangle(yDrawPoint, xDrawPoint, newWidth, newHeight);
+			int xDrawPoint = (bounds.Width - newWidth) / 2;
+			int yDrawPoint = (bounds.Height - newHeight) / 2;
+			Rectangle newBounds = new Rectangle(xDrawPoint, yDrawPoint, newWidth, newHeight);
 			g.DrawImage(img, newBounds);
 			return newBounds;
 		}
