@@ -628,11 +628,11 @@ namespace mivanor.jalrevo.uipages.simpleui
 					// An unnamed region is labelled with its 1-based number.
 					st = this.tmpST3.Replace("#0#", (i).ToString());
 				}
-				var reg = this.generateButtonObject(st, i);
-				reg.Click += this.onSelectRegion;
-				this.RegionButtons[i] = reg;
-				this.panel5.Controls.Add(reg);
-				y = reg.Top + reg.Height + reg.Margin.Bottom;
+				var regBtn = this.generateButtonObject(st, i);
+				regBtn.Click += this.onSelectRegion;
+				this.RegionButtons[i] = regBtn;
+				this.panel5.Controls.Add(regBtn);
+				y = regBtn.Top + regBtn.Height + regBtn.Margin.Bottom;
 			}
 			this.panel5.Height = y;
 
@@ -1219,12 +1219,12 @@ namespace mivanor.jalrevo.uipages.simpleui
 			}
 			else if (this.SelectedArea is UICnfRegion)
 			{
-				UICnfRegion agal = (UICnfRegion)this.SelectedArea;
-				foreach (UICnfDeviceAccessParameter dev in agal.MemberUIs)
+				UICnfRegion reg = (UICnfRegion)this.SelectedArea;
+				foreach (UICnfDeviceAccessParameter dev in reg.MemberUIs)
 				{
 					if (dev.FloorLocationX >= minX && dev.FloorLocationX <= maxX && dev.FloorLocationY >= minY && dev.FloorLocationY <= maxY)
 					{
-						regn = agal;
+						regn = reg;
 						return dev;
 					}
 				}
