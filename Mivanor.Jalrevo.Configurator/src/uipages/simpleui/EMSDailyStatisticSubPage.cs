@@ -172,17 +172,17 @@ namespace mivanor.jalrevo.uipages.simpleui
             if (tginx == 6 || tginx == 7)
             {
                 //Select the hour value.
-                string[] myDays = new string[25];
+                string[] myHours = new string[25];
                 for (int i = 0; i < 25; i++)
                 {
-                    myDays[i] = (i).ToString();
+                    myHours[i] = (i).ToString();
                 }
                 if (tginx == 6)
                 {
-                    MenuStripPopupForm.showDiaglogMessage((Control)sender, myDays, onDigit6Selected, digitA1.Width * 2);
+                    MenuStripPopupForm.showDiaglogMessage((Control)sender, myHours, onDigit6Selected, digitA1.Width * 2);
                 } else
                 {
-                    MenuStripPopupForm.showDiaglogMessage((Control)sender, myDays, onDigit7Selected, digitA1.Width * 2);
+                    MenuStripPopupForm.showDiaglogMessage((Control)sender, myHours, onDigit7Selected, digitA1.Width * 2);
                 }
             }
         }
