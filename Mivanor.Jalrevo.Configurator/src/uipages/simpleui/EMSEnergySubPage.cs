@@ -41,7 +41,7 @@ namespace mivanor.jalrevo.uipages.simpleui
         double curInputVoltage;
         double curInputFrequency;
 
-        double curLatestTemperatue;
+        double curHighestDriverTemperature;
         double curTemperatueAvg;
         double curHighestTemperatureAvg;
 
@@ -449,7 +449,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             double totalOutputEnergy = 0;
             double totalOutputLumenPower = 0;
             double highestTemperature = -100;
-            double latestTemperature = -100;
+            double highestDriverTemperature = -100;
             int totalRecordCount = 0;
             double maxInputPower = 0;
 
@@ -500,10 +500,10 @@ namespace mivanor.jalrevo.uipages.simpleui
                     inputFrequency += tmp;
                     tmpInd = tmpGear.EMSData.getDriverTemperature();
                     op_drivertempFixed += tmpInd;
-                    // Despite its name, this keeps the highest driver temperature across gears.
+                    // This keeps the highest driver temperature across gears.
                     // The -100 start lets any reading win, and with no gears the value stays -100.
-                    if (latestTemperature < tmpInd)
-                        latestTemperature = tmpInd;
+                    if (highestDriverTemperature < tmpInd)
+                        highestDriverTemperature = tmpInd;
                     tmpInd = tmpGear.EMSData.getLuminaireTemperature();
                     op_lumentempFixed += tmpInd;
 
@@ -585,7 +585,7 @@ namespace mivanor.jalrevo.uipages.simpleui
             showData.OutputPower = totalOutputPower;
             showData.StandbyPower = totalStandby;
             showData.ConversionLossPower = totalConversionLoss;
-            showData.DriverTemperature = latestTemperature;
+            showData.DriverTemperature = highestDriverTemperature;
             showData.InputVoltage = inputVoltage;
             Bitmap orgMainPowerPie = new Bitmap(pictureBox1.Width, pictureBox1.Height);
             ChartDrawer.drawMainPowerPie(orgMainPowerPie, pictureBox1.Width, pictureBox1.Height, showData);
@@ -615,7 +615,7 @@ namespace mivanor.jalrevo.uipages.simpleui
                 curTotalConversionLoss = totalConversionLoss;
                 curInputVoltage = inputVoltage;
                 curInputFrequency = inputFrequency;
-                curLatestTemperatue = latestTemperature;
+                curHighestDriverTemperature = highestDriverTemperature;
                 curTemperatueAvg = op_drivertempFixed;
                 curHighestTemperatureAvg = highestTemperature;
                 curArcLevelPer = arclvinPer;
@@ -696,8 +696,8 @@ namespace mivanor.jalrevo.uipages.simpleui
                 string abinHigestTemp_Display;
                 // Temperatures of 100 and above drop the decimal by truncation, so 123.7 shows
                 // "123". The driver value switches only above 100.
-                if (curLatestTemperatue > 100) driverTemp_Display = ((int)curLatestTemperatue).ToString();
-                else driverTemp_Display = curLatestTemperatue.ToString("0.0");
+                if (curHighestDriverTemperature > 100) driverTemp_Display = ((int)curHighestDriverTemperature).ToString();
+                else driverTemp_Display = curHighestDriverTemperature.ToString("0.0");
                 if (curTemperatueAvg >= 100) lumenTemp_Display = ((int)curTemperatueAvg).ToString();
                 else lumenTemp_Display = curTemperatueAvg.ToString("0.0");
                 if (curHighestTemperatureAvg >= 100) abinHigestTemp_Display = ((int)curHighestTemperatureAvg).ToString();
