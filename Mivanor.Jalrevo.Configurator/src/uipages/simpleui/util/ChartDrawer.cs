@@ -322,7 +322,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             SolidBrush bsc = brushBackground();
 
-            int addUpX;
+            int addUpY;
 
             Rectangle pie1, pie2;
 
@@ -377,11 +377,11 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             // The voltage dial sits a tenth of the height above centre. drawMainInputPie uses the
             // same offset for its needle.
-            addUpX = 0 - allChartHeight / 10;
+            addUpY = 0 - allChartHeight / 10;
 
-            pie1.Y += (addUpX);
+            pie1.Y += (addUpY);
 
-            pie2.Y += (addUpX);
+            pie2.Y += (addUpY);
 
 
             SolidBrush under = brushInputUnder();
@@ -431,11 +431,11 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
             // The temperature dial sits four tenths of the height below centre, matching the
             // needle offset in drawMainInputPie.
-            addUpX = (0 + allChartHeight * 4 / 10);
+            addUpY = (0 + allChartHeight * 4 / 10);
 
-            pie1.Y += (addUpX);
+            pie1.Y += (addUpY);
 
-            pie2.Y += (addUpX);
+            pie2.Y += (addUpY);
 
             // The temperature dial covers -60 to 160. It is normal up to 90, blends to over by
             // 134, and is over after that.
@@ -592,7 +592,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             float startDT = -60, endDT = 150;
             float angleRangeDT = endDT - startDT;
 
-            int addUpX = allChartHeight * 4 / 10;
+            int addUpY = allChartHeight * 4 / 10;
 
             calculatePie(out pie1, allChartWidth, allChartHeight, 70);
             double dtemp = anas.DriverTemperature;
@@ -606,22 +606,22 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             double angleDTX = Math.Sin((dtemp + startAngle + 270) * Math.PI / 180);
             double angleDTY = Math.Cos((dtemp + startAngle + 90) * Math.PI / 180);
             double sX = (angleDTX * pie1.Width * 0.51) + (allChartWidth / 2);
-            double sY = (angleDTY * pie1.Width * 0.51) + (allChartHeight / 2) + addUpX;
+            double sY = (angleDTY * pie1.Width * 0.51) + (allChartHeight / 2) + addUpY;
             double eX = (angleDTX * pie1.Width * 0.29) + (allChartWidth / 2);
-            double eY = (angleDTY * pie1.Width * 0.29) + (allChartHeight / 2) + addUpX;
+            double eY = (angleDTY * pie1.Width * 0.29) + (allChartHeight / 2) + addUpY;
             // A wider background-coloured stroke goes first. The white stroke over it then shows a
             // dark outline against the coloured arc.
             gp.DrawLine(penRevDirectPinB1, (float)sX, (float)sY, (float)eX, (float)eY);
 
             sX = (angleDTX * pie1.Width * 0.50) + (allChartWidth / 2);
-            sY = (angleDTY * pie1.Width * 0.50) + (allChartHeight / 2) + addUpX;
+            sY = (angleDTY * pie1.Width * 0.50) + (allChartHeight / 2) + addUpY;
             eX = (angleDTX * pie1.Width * 0.30) + (allChartWidth / 2);
-            eY = (angleDTY * pie1.Width * 0.30) + (allChartHeight / 2) + addUpX;
+            eY = (angleDTY * pie1.Width * 0.30) + (allChartHeight / 2) + addUpY;
             gp.DrawLine(penDirectPinB1, (float)sX, (float)sY, (float)eX, (float)eY);
 
             // Switches to the upper dial's centre, a tenth of the height above middle, as in
             // initCommonData.
-            addUpX = (0 - allChartHeight / 10);
+            addUpY = (0 - allChartHeight / 10);
 
             dtemp = anas.InputVoltage;
 
@@ -633,15 +633,15 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             double angleX = Math.Sin((270 + dtemp + startAngle) * Math.PI / 180);
             double angleY = Math.Cos((90 + dtemp + startAngle) * Math.PI / 180);
             sX = (angleX * pie1.Width * 0.51) + (allChartWidth / 2);
-            sY = (angleY * pie1.Width * 0.51) + (allChartHeight / 2) + addUpX;
+            sY = (angleY * pie1.Width * 0.51) + (allChartHeight / 2) + addUpY;
             eX = (angleX * pie1.Width * 0.29) + (allChartWidth / 2);
-            eY = (angleY * pie1.Width * 0.29) + (allChartHeight / 2) + addUpX;
+            eY = (angleY * pie1.Width * 0.29) + (allChartHeight / 2) + addUpY;
             gp.DrawLine(penRevDirectPinB1, (float)sX, (float)sY, (float)eX, (float)eY);
 
             sX = (angleX * pie1.Width * 0.50) + (allChartWidth / 2);
-            sY = (angleY * pie1.Width * 0.50) + (allChartHeight / 2) + addUpX;
+            sY = (angleY * pie1.Width * 0.50) + (allChartHeight / 2) + addUpY;
             eX = (angleX * pie1.Width * 0.30) + (allChartWidth / 2);
-            eY = (angleY * pie1.Width * 0.30) + (allChartHeight / 2) + addUpX;
+            eY = (angleY * pie1.Width * 0.30) + (allChartHeight / 2) + addUpY;
             gp.DrawLine(penDirectPinB1, (float)sX, (float)sY, (float)eX, (float)eY);
 
             gp.Dispose();
