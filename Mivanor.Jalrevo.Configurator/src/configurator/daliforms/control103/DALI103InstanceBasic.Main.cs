@@ -11,7 +11,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
 {
     /// <summary>
     /// The codes DALI103InstanceBasic queues for BackendUpdateRoutine; each names the attribute
-    /// that the routine writes (see BackendUpdateRoutine in DALI103InstanceBasic.2.cs).
+    /// that the routine writes (see BackendUpdateRoutine in DALI103InstanceBasic.Backend.cs).
     /// </summary>
     public static class DaliNative
     {
