@@ -171,7 +171,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
             if (chkd) {
                 // Sets or clears only the bit named by the Tag, then queues code 9001 so the whole
                 // filter value is sent.
-                actInstance.EventFilter = (uint)(actInstance.EventFilter | (uint)(1 << (int)bit));
+                actInstance.EventFilter = actInstance.EventFilter | (uint)(1 << (int)bit);
             } else {
                 actInstance.EventFilter = actInstance.EventFilter & ~(uint)(1 << (int)bit);
             }

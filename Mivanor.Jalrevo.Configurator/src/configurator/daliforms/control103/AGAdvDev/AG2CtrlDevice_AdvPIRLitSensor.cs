@@ -529,9 +529,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             // Variant for the input-control banks at INP_CTRL_BANK + isNo, with isNo sent as p4.
             // It has no bounds checks, so the bank and loc must exist. With mkUpd false only the
             // local byte changes.
-            if (((DALI103Inputs)this.actDevice).Banks[AdvanceButtonOptions.INP_CTRL_BANK +
+            if (this.actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK +
                 isNo].Memory[loc] == data) { return; }
-            ((DALI103Inputs)this.actDevice).Banks[AdvanceButtonOptions.INP_CTRL_BANK +
+            this.actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK +
                 isNo].Memory[loc] = ((byte)data);
             if (mkUpd)
             {
@@ -891,10 +891,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             StringBuilder bt = new StringBuilder();
             // The 32 trace bits are little-endian at 0x1A..0x1D. Bit 0 of byte 0x1A becomes the
             // leftmost character, each set bit is drawn as "I" and each clear bit as "_".
-            ulong logs = (UInt64)((byte)(bank[STATIC_LOGS_OFFSET + 3]) & 0xFF);
-            logs = (logs << 8) | (UInt64)((byte)(bank[STATIC_LOGS_OFFSET + 2]) & 0xFF);
-            logs = (logs << 8) | (UInt64)((byte)(bank[STATIC_LOGS_OFFSET + 1]) & 0xFF);
-            logs = (logs << 8) | (UInt64)((byte)(bank[STATIC_LOGS_OFFSET + 0]) & 0xFF);
+            ulong logs = (UInt64)(bank[STATIC_LOGS_OFFSET + 3] & 0xFF);
+            logs = (logs << 8) | (UInt64)(bank[STATIC_LOGS_OFFSET + 2] & 0xFF);
+            logs = (logs << 8) | (UInt64)(bank[STATIC_LOGS_OFFSET + 1] & 0xFF);
+            logs = (logs << 8) | (UInt64)(bank[STATIC_LOGS_OFFSET + 0] & 0xFF);
             for (int i = 0; i < 32; ++i)
             {
                 Boolean newline = ((logs & (1UL << i)) != 0);

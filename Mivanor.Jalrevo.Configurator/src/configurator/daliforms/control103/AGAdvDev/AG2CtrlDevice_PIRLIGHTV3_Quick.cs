@@ -361,9 +361,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                         else if (dimntg == 2)
                         { int2write = 0b11111111; }//#define DALI_ADDR_MODE_NOSENS	0b11111111
                         else if (dimntg < 19)
-                        { int2write = (0b10000000 + (((int)((dimntg - 3))) << 1)); }//#define DALI_ADDR_MODE_GROUP	0b10000000//八位位址模式，G0G1G2G3G4，0b10000XXXX
+                        { int2write = (0b10000000 + ((dimntg - 3) << 1)); }//#define DALI_ADDR_MODE_GROUP	0b10000000//八位位址模式，G0G1G2G3G4，0b10000XXXX
                         else if (dimntg < 83)
-                        { int2write = ((((int)((dimntg - 3 - 16))) << 1)); }//#define DALI_ADDR_MODE_SHORT	0b00000000	//8位址模式，AAAAAAA0
+                        { int2write = ((dimntg - 3 - 16) << 1); }//#define DALI_ADDR_MODE_SHORT	0b00000000	//8位址模式，AAAAAAA0
                         else
                         { int2write = 0b11111110; }//#define DALI_ADDR_MODE_ALLDEV	0b11111110
 
@@ -474,9 +474,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                         else if (dimntg == 2)
                         { int2write = 0b11111111; }//#define DALI_ADDR_MODE_NOSENS	0b11111111
                         else if (dimntg < 19)
-                        { int2write = (0b10000000 + (((int)((dimntg - 3))) << 1)); }//#define DALI_ADDR_MODE_GROUP	0b10000000//八位位址模式，G0G1G2G3G4，0b10000XXXX
+                        { int2write = (0b10000000 + ((dimntg - 3) << 1)); }//#define DALI_ADDR_MODE_GROUP	0b10000000//八位位址模式，G0G1G2G3G4，0b10000XXXX
                         else if (dimntg < 83)
-                        { int2write = ((((int)((dimntg - 3 - 16))) << 1)); }//#define DALI_ADDR_MODE_SHORT	0b00000000	//8位址模式，AAAAAAA0
+                        { int2write = ((dimntg - 3 - 16) << 1); }//#define DALI_ADDR_MODE_SHORT	0b00000000	//8位址模式，AAAAAAA0
                         else
                         { int2write = 0b11111110; }//#define DALI_ADDR_MODE_ALLDEV	0b11111110
 
@@ -1158,7 +1158,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             if (!(p1 is DALI103Inputs))
             { return; }
             DALI103Inputs ifDev = (DALI103Inputs)p1;
-            DALIChannelControl dgOw = ((DALIChannelControl)(ifDev.OwnerChannel));
+            DALIChannelControl dgOw = ifDev.OwnerChannel;
 
             if (null == dgOw)
             { return; }
@@ -1337,9 +1337,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                 else if (dimntg == 2)
                 { int2write = 0b11111111; }//#define DALI_ADDR_MODE_NOSENS	0b11111111
                 else if (dimntg < 19)
-                { int2write = (0b10000000 + (((int)((dimntg - 3))) << 1)); }//#define DALI_ADDR_MODE_GROUP	0b10000000//八位位址模式，G0G1G2G3G4，0b10000XXXX
+                { int2write = (0b10000000 + ((dimntg - 3) << 1)); }//#define DALI_ADDR_MODE_GROUP	0b10000000//八位位址模式，G0G1G2G3G4，0b10000XXXX
                 else if (dimntg < 83)
-                { int2write = ((((int)((dimntg - 3 - 16))) << 1)); }//#define DALI_ADDR_MODE_SHORT	0b00000000	//8位址模式，AAAAAAA0
+                { int2write = ((dimntg - 3 - 16) << 1); }//#define DALI_ADDR_MODE_SHORT	0b00000000	//8位址模式，AAAAAAA0
                 else
                 { int2write = 0b11111110; }//#define DALI_ADDR_MODE_ALLDEV	0b11111110
 

@@ -24,7 +24,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
             // Byte 2 is forced to 255 in the local copy on every refresh; the upload always writes
             // 0x55 to the same byte on the device, so this local value is never what gets sent.
-            actDevice.Banks[(int)AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[2] = 255;
+            actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[2] = 255;
 
             // Timers are stored in 20 ms units and shown in milliseconds, so a stored 25 shows as
             // 500; the stuck timer is shown unscaled.

@@ -300,8 +300,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             // The work mode sits in byte 5 for display type 0 and in byte 71 for type 1. A stored
             // value of 9 or more has no entry and clears the selection.
             int tmp = 0;
-            if (displayType == 0) tmp = (byte)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[5];
-            if (displayType == 1) tmp = (byte)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[71];
+            if (displayType == 0) tmp = actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[5];
+            if (displayType == 1) tmp = actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[71];
             if (InstWorkMode.Items.Count > tmp)
             {
                 InstWorkMode.SelectedIndex = tmp;
@@ -341,7 +341,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             else if (actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] == 0xFE) InstAG2ByteTarget.SelectedIndex = 0;
             else if (actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] == 0xFC) InstAG2ByteTarget.SelectedIndex = 1;
             else if ((actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] & 0b1110_0000) == 0b1000_0000) InstAG2ByteTarget.SelectedIndex = (3) + (actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] >> 1 & 0xf);
-            else if ((actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] & 0b1000_0000) == 0b0000_0000) InstAG2ByteTarget.SelectedIndex = (3 + 16) + (int)(actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] >> 1 & 0x3f);
+            else if ((actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] & 0b1000_0000) == 0b0000_0000) InstAG2ByteTarget.SelectedIndex = (3 + 16) + (actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[48] >> 1 & 0x3f);
             else InstAG2ByteTarget.SelectedIndex = -1;
 
             ComboBox[] cmboxs = new ComboBox[] { InstAG2byte1, InstAG2byte2, InstAG2byte3, InstAG2byte4, InstAG2byte5, InstAG2byte6, InstAG2byte7, InstAG2byte8 };

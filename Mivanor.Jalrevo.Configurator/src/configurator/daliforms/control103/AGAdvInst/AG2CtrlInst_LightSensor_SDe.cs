@@ -189,9 +189,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 			if (actDevice.Banks == null) return;
 			if (actDevice.Banks.Count <= INP_CTRL_BANK + InstNo) return;
 
-			((DALI103Inputs)actDevice).Banks[INP_CTRL_BANK + InstNo].DataIsValid = false;
-			if (!gateway.DALIQuicks.loadDALI103Banks(tpChnl, (DALI103Inputs)actDevice, INP_CTRL_BANK + InstNo, ref pm.Cancel.Value)) return;
-			((DALI103Inputs)actDevice).Banks[INP_CTRL_BANK + InstNo].DataIsValid = true;
+			actDevice.Banks[INP_CTRL_BANK + InstNo].DataIsValid = false;
+			if (!gateway.DALIQuicks.loadDALI103Banks(tpChnl, actDevice, INP_CTRL_BANK + InstNo, ref pm.Cancel.Value)) return;
+			actDevice.Banks[INP_CTRL_BANK + InstNo].DataIsValid = true;
 		}
 
 		// Upload controller advance...
@@ -330,7 +330,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 				// point.
 				double resV = Math.Pow(2d, (double)actDevice.Instances[InstNo].Resolution) - 2;
 				double maxLux = resV * (double)vDrt / 100d / (double)sv;
-				double eachLux = (double)maxLux / resV;
+				double eachLux = maxLux / resV;
 				double eachEvn = (double)maxLux / 1024;
 
 				resV = Math.Round(resV, 2);

@@ -251,10 +251,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
 		    InstAG2ByteTarget.SelectedIndex = 1;
 	    } else if((actDevice.Banks[INP_CTRL_BANK+ InstNo].Memory[48] & 0xe0) == 0x80 )
 	    {
-			    InstAG2ByteTarget.SelectedIndex = (int)(3+((actDevice.Banks[INP_CTRL_BANK+ InstNo].Memory[48] >> 1) & 0x0f));
+			    InstAG2ByteTarget.SelectedIndex = 3+((actDevice.Banks[INP_CTRL_BANK+ InstNo].Memory[48] >> 1) & 0x0f);
 	    } else if((actDevice.Banks[INP_CTRL_BANK+ InstNo].Memory[48] & 0x80) == 0 )
 	    {
-			    InstAG2ByteTarget.SelectedIndex = (int)(3+16+((actDevice.Banks[ INP_CTRL_BANK + InstNo].Memory[48] >> 1) & 0x3f));
+			    InstAG2ByteTarget.SelectedIndex = 3+16+((actDevice.Banks[ INP_CTRL_BANK + InstNo].Memory[48] >> 1) & 0x3f);
 	    } else {
 		    InstAG2ByteTarget.SelectedIndex = -1;
 	    }
@@ -624,7 +624,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
 
 	    if(pm.Cancel.Value) return;
         // As with queued writes, 0x55 goes to byte 2 before any other bank byte.
-        tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 2, (int)(0x55));
+        tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 2, 0x55);
 	    tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 3, (int)(bank[3]));
 
 	    tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 5, (int)(bank[5]));
@@ -633,34 +633,34 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
 		byte[] tmp = new byte[4];
 		Array.Copy(bank, 11, tmp, 0, tmp.Length);
 		if(pm.Cancel.Value) return;
-		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 11, (byte[])(tmp));
+		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 11, tmp);
 	    }
 
 	    {
 		byte[] tmp = new byte[11];
 		Array.Copy(bank, 19, tmp, 0, tmp.Length);
 		if(pm.Cancel.Value) return;
-		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 19, (byte[])(tmp));
+		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 19, tmp);
 	    }
 
 	    {
 		byte[] tmp = new byte[2];
 		Array.Copy(bank, 41, tmp, 0, tmp.Length);
 		if(pm.Cancel.Value) return;
-		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 41, (byte[])(tmp));
+		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 41, tmp);
 	    }
 
 	    {
 		byte[] tmp = new byte[4];
 		Array.Copy(bank, 48, tmp, 0, tmp.Length);
 		if(pm.Cancel.Value) return;
-		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 48, (byte[])(tmp));
+		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 48, tmp);
 	    }
 	    {
 		byte[] tmp = new byte[2];
 		Array.Copy(bank, 58, tmp, 0, tmp.Length);
 		if(pm.Cancel.Value) return;
-		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 58, (byte[])(tmp));
+		tpChnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+inst)), 58, tmp);
 	    }
         }
 
@@ -956,7 +956,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
 		// Before the first bank write after a device change, a Download or Leave, 0x55 goes to
 		// byte 2 ahead of the data byte. Later writes skip it, which is why each handler passes
 		// unlocked and then sets it.
-		if(!unlocked) chnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+InstNo)), 2, (int)(0x55));
+		if(!unlocked) chnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+InstNo)), 2, 0x55);
                 chnl.CtrlInput.writeBankMemory(taddr, ((byte)(INP_CTRL_BANK+InstNo)), bank, (int)(dev.Banks[INP_CTRL_BANK+ InstNo].Memory[bank]));
             }
 	}

@@ -51,18 +51,18 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             int wdh = 8;
             // Column width is the group box width minus a margin, split into 8 columns. For the
             // 483-pixel box this gives (483-32)/8 = 56 pixels.
-            int aw = (this.groupBox6.Width - 32) / (int)wdh;
+            int aw = (this.groupBox6.Width - 32) / wdh;
             for (int j = 0; j < GPCBox.Length; j++)
             {
                 var acb = new AGCheckBox();
                 acb.Text = j.ToString();
                 acb.BackColor = this.BackColor;
                 acb.Height = InstAGTrack.Height;
-                acb.Width = (int)aw;
-                acb.Left = InstAGTrack.Left + (int)((j % wdh) * aw);
+                acb.Width = aw;
+                acb.Left = InstAGTrack.Left + (j % wdh) * aw;
                 // Rows are 1.5 check-box heights apart. Box j sits in column j % 8 and row j / 8,
                 // so box 9 lands in column 1, row 1.
-                acb.Top = InstAGTrack.Top + (int)(j / wdh * (acb.Height * 3 / 2));
+                acb.Top = InstAGTrack.Top + j / wdh * (acb.Height * 3 / 2);
                 // The tag holds the group number, and InstAGEffGPs_ItemChecked reads it back as
                 // the index into TrackerGroups.
                 acb.Tag = j;
@@ -78,9 +78,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 acb.Text = j.ToString();
                 acb.BackColor = this.BackColor;
                 acb.Height = InstAGTrack.Height;
-                acb.Width = (int)aw;
-                acb.Left = InstAGTrack.Left + (int)((j % wdh) * aw);
-                acb.Top = InstAGTrack.Top + (int)(j / wdh * (acb.Height * 3 / 2));
+                acb.Width = aw;
+                acb.Left = InstAGTrack.Left + (j % wdh) * aw;
+                acb.Top = InstAGTrack.Top + j / wdh * (acb.Height * 3 / 2);
                 // The tag holds the device address, and InstAGEffUnits_ItemChecked reads it back
                 // as the index into TrackerUnitAddrs.
                 acb.Tag = j;
