@@ -142,7 +142,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             // The first queued write passes the previous lock state; every later write in this
             // session passes 1 until the bank is reloaded.
             unlocked = true;
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actDevice, 12288 | (33 + c), unlocked ? 1 : 0, InstNo);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actDevice, MemoryWriteTask | (33 + c), unlocked ? 1 : 0, InstNo);
             unlocked = true;
         }
 

@@ -56,7 +56,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             DaemonBackAccessManager.addQueueControlNoRepeat(
                   new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0,
                   actDevice,
-                  0x3000 | idxM,
+                  MemoryWriteTask | idxM,
                   (unlocked ? 1 : 0),
                   InstNo
                   );
@@ -173,7 +173,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 DaemonBackAccessManager.addQueueControlNoRepeat(
                   new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0,
                   actDevice,
-                  0x3000 | 3,
+                  MemoryWriteTask | 3,
                   (unlocked ? 1 : 0),
                   InstNo
                   );
@@ -487,7 +487,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             DaemonBackAccessManager.addQueueControlNoRepeat(
                   new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0,
                   actDevice,
-                  0x3000 | 30,
+                  MemoryWriteTask | 30,
                   (unlocked ? 1 : 0),
                   InstNo
                   );
@@ -514,7 +514,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             DaemonBackAccessManager.addQueueControlNoRepeat(
                     new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0,
                     actDevice,
-                    0x3000 | 3,
+                    MemoryWriteTask | 3,
                     (unlocked ? 1 : 0),
                     InstNo
                     );
@@ -546,7 +546,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             DaemonBackAccessManager.addQueueControlNoRepeat(
               new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0,
               actDevice,
-              0x3000 | 27,
+              MemoryWriteTask | 27,
               (unlocked ? 1 : 0),
               InstNo
               );

@@ -606,7 +606,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst {
             // byte share one key. This relies on addQueueControlNoRepeat to collapse them. The
             // flag is read before it is set below, so the first queued write of this control's
             // life passes 0 and every later one passes 1.
-            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, actDevice, 0x3000 | block, unlocked ? 1 : 0, InstNo);
+            DaemonBackAccessManager.addQueueControlNoRepeat(this.BackendUpdateRoutine, 0, actDevice, MemoryWriteTask | block, unlocked ? 1 : 0, InstNo);
             unlocked = true;
         }
 
