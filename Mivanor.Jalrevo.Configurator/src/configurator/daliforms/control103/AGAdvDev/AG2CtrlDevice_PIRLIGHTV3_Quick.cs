@@ -1242,7 +1242,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             {
                 // The low byte of the command is the memory offset. The value written is taken
                 // from the cache when the queued item runs, not from when it was queued.
-                int p16000 = p2 & 0xFF;
+                int bankOffset = p2 & 0xFF;
                 //
                 if (!(isX1))
                 {
@@ -1252,7 +1252,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                     gateway.Channels[ifDev.ChannelID].CtrlInput.writeBankMemory(ta, INP_CTRL_BANK, 0x02, 0x55);
                     gateway.Channels[ifDev.ChannelID].CtrlInput.writeBankMemory(ta, INP_CTRL_BANK + 1, 0x02, 0x55);
                 }
-                gateway.Channels[ifDev.ChannelID].CtrlInput.writeBankMemory(ta, INP_CTRL_BANK + cInx, p16000, ifDev.Banks[INP_CTRL_BANK + cInx].Memory[p16000]);
+                gateway.Channels[ifDev.ChannelID].CtrlInput.writeBankMemory(ta, INP_CTRL_BANK + cInx, bankOffset, ifDev.Banks[INP_CTRL_BANK + cInx].Memory[bankOffset]);
                 isX1 = true;
             }
         }

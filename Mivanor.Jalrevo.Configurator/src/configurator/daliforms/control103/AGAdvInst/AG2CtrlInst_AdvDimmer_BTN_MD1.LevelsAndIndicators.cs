@@ -29,7 +29,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
       private void cloneData(ProcessingMessage pm)
       {
          List<DALI103InputInstance> sns = (List<DALI103InputInstance>)pm.Parameter1;
-         bool neverMind = (bool)pm.Parameter2;
+         bool updateToDevice = (bool)pm.Parameter2;
 
          int bankid = AdvanceButtonOptions.INP_CTRL_BANK + InstNo;
          // The source bank must exist and hold at least ExpectBankSize bytes, because bytes up to
@@ -100,7 +100,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
             // Upload happens per target straight after its copy, so a failed upload leaves the
             // later targets copied in memory only.
-            if (neverMind)
+            if (updateToDevice)
             {
                doUploadInstanceAdvance(actDevice, ix.InstanceSequence,true,pm);
             }
