@@ -101,7 +101,7 @@ namespace mivanor.jalrevo.configurator
                         {
                             // On LOGIN_REQUIRED, a sign-in with an empty user and the stored
                             // configurator password is tried.
-                            if (gateway.signIn("", (String)(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD])))
+                            if (gateway.signIn("", gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]))
                             {
                                 r = TestConnectionResult.LOGIN_PASSED;
                             }
@@ -134,7 +134,7 @@ namespace mivanor.jalrevo.configurator
 
                         if (r == TestConnectionResult.LOGIN_REQUIRED)
                         {
-                            if (gateway.signIn("", (String)(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD])))
+                            if (gateway.signIn("", gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]))
                             {
                                 r = TestConnectionResult.LOGIN_PASSED;
                             }
@@ -159,7 +159,7 @@ namespace mivanor.jalrevo.configurator
 
                     if (r == TestConnectionResult.LOGIN_REQUIRED)
                     {
-                        if (gateway.signIn("", (String)(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD])))
+                        if (gateway.signIn("", gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]))
                         {
                             r = TestConnectionResult.LOGIN_PASSED;
                         }
