@@ -164,7 +164,7 @@ namespace mivanor.jalrevo.configurator.gateways {
                     if (fmupdatecancel) return;
                     appendAndWrite(file105.BlockByteData[kk]);
                     this.Invoke((MethodInvoker)delegate () {
-                        progressBar1.Value = 5 + (int)(kk * 95) / (file105.BlockByteData.Count - 1);
+                        progressBar1.Value = 5 + kk * 95 / (file105.BlockByteData.Count - 1);
                     });
                 }
 

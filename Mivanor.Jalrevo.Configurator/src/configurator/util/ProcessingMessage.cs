@@ -86,7 +86,7 @@ namespace mivanor.jalrevo.configurator.util
         }
         public void changePcr()
         {
-            this.ProcessState.Value = (int)this.newPcs;
+            this.ProcessState.Value = this.newPcs;
             // The bar shows the marquee until the first real percentage arrives.
             this.ProcessState.Style = ProgressBarStyle.Blocks;
         }
