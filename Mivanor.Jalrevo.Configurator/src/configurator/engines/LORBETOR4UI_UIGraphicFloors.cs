@@ -283,8 +283,7 @@ namespace mivanor.jalrevo.configurator.engines {
             float mY2 = (mY - YOFFSET); // scale the counting of circle center.
             int X = (int)(mX2 / ScaleX);
             int Y = (int)(mY2 / ScaleY);
-            Point p = new Point(X, Y);
-            return p;
+            return new Point(X, Y);
         }
         /// <summary>
         /// 更換當前平面圖
