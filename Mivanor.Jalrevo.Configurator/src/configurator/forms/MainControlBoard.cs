@@ -364,7 +364,7 @@ namespace mivanor.jalrevo.configurator.forms {
                         string password = configs.Gateways[i].Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD];
                         // NAT is tried first. Sign-in happens only when the probe asks for it, and a
                         // failed sign-in closes the connection.
-                        if (System.Net.IPAddress.TryParse(((LORBETOR3ServerParameters)configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend).AGCloudServer.NATIP, out var tmpIP)) {
+                        if (System.Net.IPAddress.TryParse(configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.NATIP, out var tmpIP)) {
                             acc.lorbetor3Imp.changeToNATMode();
                             configs.Gateways[i].setOnline();
                             if (acc.sendTest(1500) == TestConnectionResult.LOGIN_REQUIRED) {
@@ -378,7 +378,7 @@ namespace mivanor.jalrevo.configurator.forms {
                         if (configs.Gateways[i].isConnected()) {
                             continue;
                         }
-                        if (System.Net.IPAddress.TryParse(((LORBETOR3ServerParameters)configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend).AGCloudServer.ServerIP, out tmpIP)) {
+                        if (System.Net.IPAddress.TryParse(configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.ServerIP, out tmpIP)) {
                             acc.lorbetor3Imp.changeToCloudMode();
                             configs.Gateways[i].setOnline();
                             if (acc.sendTest(1500) == TestConnectionResult.LOGIN_REQUIRED) {
@@ -421,7 +421,7 @@ namespace mivanor.jalrevo.configurator.forms {
             for (int i = 0; i < configs.Gateways.Count; i++) {
                 if (!configs.Gateways[i].isConnected()) { 
                     if (configs.Gateways[i].AccessLayer is MivanorV3AccessImp) {
-                        LORBETOR3ServerParameters svp = (LORBETOR3ServerParameters)configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend;
+                        LORBETOR3ServerParameters svp = configs.Gateways[i].Cache.DeviceInformation.LORBETOR3Extend;
                         remote |= svp.AGCloudServer.NATIP != null && 
                             svp.AGCloudServer.NATIP.Length > 0 &&
                             svp.AGCloudServer.NATIP != "255.255.255.255" &&
@@ -1096,7 +1096,7 @@ namespace mivanor.jalrevo.configurator.forms {
                         atl = true;
                     } else if (oi is MivanorV3AccessImp) {
                         MivanorV3AccessImp oii = (MivanorV3AccessImp)oi;
-                        LoadingPassStatus &= ((LORBETOR3Server)oii.lorbetor3Imp).FileStorage.readGenericWholeFile(0, fin, pm) != 0;
+                        LoadingPassStatus &= oii.lorbetor3Imp.FileStorage.readGenericWholeFile(0, fin, pm) != 0;
                         atl = true;
                     }
                 }
@@ -1142,7 +1142,7 @@ namespace mivanor.jalrevo.configurator.forms {
                         atl = true;
                     } else if (oi is MivanorV3AccessImp) {
                         MivanorV3AccessImp oii = (MivanorV3AccessImp)oi;
-                        LoadingPassStatus &= ((LORBETOR3Server)oii.lorbetor3Imp).FileStorage.writeGenericWholeFile(0, fin, pm) != 0;
+                        LoadingPassStatus &= oii.lorbetor3Imp.FileStorage.writeGenericWholeFile(0, fin, pm) != 0;
                         fin.Position = 0;
                         atl = true;
                     }

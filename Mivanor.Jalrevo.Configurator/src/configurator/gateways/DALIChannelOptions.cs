@@ -345,7 +345,7 @@ namespace mivanor.jalrevo.configurator.gateways
                 mivanor.jalrevo.implement.v3old.MivanorV3AccessImp accessImp = (mivanor.jalrevo.implement.v3old.MivanorV3AccessImp)gateway.AccessLayer;
                 // A V3 restart goes through the server's configurator, so lorbetor3Imp must be an
                 // LORBETOR3Server. Any other type throws InvalidCastException.
-                mivanor.jalrevo.implement.v3old.LORBETOR3Server server = (mivanor.jalrevo.implement.v3old.LORBETOR3Server)accessImp.lorbetor3Imp;
+                mivanor.jalrevo.implement.v3old.LORBETOR3Server server = accessImp.lorbetor3Imp;
                 server.Configurator.restartServer();
             }
         }

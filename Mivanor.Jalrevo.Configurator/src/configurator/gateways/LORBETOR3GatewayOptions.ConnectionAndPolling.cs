@@ -31,11 +31,11 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 			{
 				return;
 			}
-			LORBETOR3ServerParameters lorbeTor3Extend = (LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			LORBETOR3ServerParameters lorbeTor3Extend = gateway.Cache.DeviceInformation.LORBETOR3Extend;
 			// When disconnected or offline, the last cached server time is shown instead.
 			if (lorbetor3Imp.isConnected() && !lorbetor3Imp.isOffline())
 			{
-				lorbeTor3Extend.ServerTime = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.getServerTime();
+				lorbeTor3Extend.ServerTime = lorbetor3Imp.lorbetor3Imp.Configurator.getServerTime();
 			}
 			svrTime.Text = lorbeTor3Extend.ServerTime.asDateTime().ToString("yyyy-MM-dd HH:mm:ss");
 		}
@@ -89,7 +89,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 			}
 			// Sign-in is tried only when the server asks for it. Any other result except a
 			// failure also shows msgK7.
-			if (testConnectionResult == TestConnectionResult.LOGIN_REQUIRED && !((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]))
+			if (testConnectionResult == TestConnectionResult.LOGIN_REQUIRED && !lorbetor3Imp.lorbetor3Imp.signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]))
 			{
 				MessageBox.Show(suplTexts["msgK6"]);
 			}
@@ -114,7 +114,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 		{
 			return;
 		}
-		((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).ServerIP = address.ToString();
+		gateway.Cache.DeviceInformation.LORBETOR3Extend.ServerIP = address.ToString();
 		gateway.Configurations[APIMivanorGateway.CONFIGURATOR_CONNECTION] = address.ToString();
 	}
 
@@ -122,7 +122,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 	{
 		if (!stopHandleEvents && int.TryParse(svrPort.Text, out var result))
 		{
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).TCPPort = result;
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.TCPPort = result;
 			gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PORT] = result.ToString();
 		}
 	}
@@ -155,13 +155,13 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 		}
 		if (cnnLocal.Checked)
 		{
-			LORBETOR3ServerParameters lorbeTor3Extend = (LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			LORBETOR3ServerParameters lorbeTor3Extend = gateway.Cache.DeviceInformation.LORBETOR3Extend;
 			lorbetor3Imp.lorbetor3Imp.changeServerConnection(lorbeTor3Extend.ServerIP, lorbeTor3Extend.TCPPort, lorbeTor3Extend.AGCloudServer.NATIP, lorbeTor3Extend.AGCloudServer.NATPort, lorbeTor3Extend.AGCloudServer.ServerIP, lorbeTor3Extend.AGCloudServer.ServerPort, lorbeTor3Extend.CloudServiceKeys[0], lorbeTor3Extend.CloudServiceKeys[1], lorbeTor3Extend.CloudServiceKeys[2], lorbeTor3Extend.CloudServiceKeys[3]);
 			lorbetor3Imp.lorbetor3Imp.changeToEthernetMode();
 		}
 		else if (cnnCloud.Checked)
 		{
-			LORBETOR3ServerParameters lorbeTor3Extend2 = (LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			LORBETOR3ServerParameters lorbeTor3Extend2 = gateway.Cache.DeviceInformation.LORBETOR3Extend;
 			lorbetor3Imp.lorbetor3Imp.changeServerConnection(lorbeTor3Extend2.ServerIP, lorbeTor3Extend2.TCPPort, lorbeTor3Extend2.AGCloudServer.NATIP, lorbeTor3Extend2.AGCloudServer.NATPort, lorbeTor3Extend2.AGCloudServer.ServerIP, lorbeTor3Extend2.AGCloudServer.ServerPort, lorbeTor3Extend2.CloudServiceKeys[0], lorbeTor3Extend2.CloudServiceKeys[1], lorbeTor3Extend2.CloudServiceKeys[2], lorbeTor3Extend2.CloudServiceKeys[3]);
 			lorbetor3Imp.lorbetor3Imp.changeToCloudMode();
 		}
@@ -171,7 +171,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 	{
 		if (!stopHandleEvents && gateway != null && IPAddress.TryParse(sNATIP.Text, out var _))
 		{
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).AGCloudServer.NATIP = sNATIP.Text;
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.NATIP = sNATIP.Text;
 		}
 	}
 
@@ -179,7 +179,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 	{
 		if (!stopHandleEvents && gateway != null && int.TryParse(sNATPORT.Text, out var result))
 		{
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).AGCloudServer.NATPort = result;
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer.NATPort = result;
 		}
 	}
 
@@ -201,13 +201,13 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 		{
 			return;
 		}
-		LORBETOR3ServerParameters lorbeTor3Extend = (LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend;
+		LORBETOR3ServerParameters lorbeTor3Extend = gateway.Cache.DeviceInformation.LORBETOR3Extend;
 		// Inside this loop, gateway is the loop variable and not the field, so each target's own
 		// cache and access layer are used; lorbeTor3Extend was read from the field beforehand and is
 		// the source of the grid settings.
 		foreach (MivanorGateway gateway in configFile.Gateways)
 		{
-			LORBETOR3ServerParameters lorbeTor3Extend2 = (LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			LORBETOR3ServerParameters lorbeTor3Extend2 = gateway.Cache.DeviceInformation.LORBETOR3Extend;
 			if (lorbeTor3Extend2.FirmwareVersion.StartsWith("30.1.") && gateway.AccessLayer is MivanorV3AccessImp)
 			{
 				LORBETOR3ServerTCP lorbeTor3ServerTCP = ((MivanorV3AccessImp)gateway.AccessLayer).lorbetor3Imp;
@@ -228,7 +228,7 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 				// The target's server list is cleared before rewriting, so entries beyond the
 				// copied ones do not survive.
 				lorbeTor3ServerTCP.SmartGrid.clearAllGridServers();
-				uint gridServerCount = ((LORBETOR3Server)lorbeTor3ServerTCP).SmartGrid.getGridServerCount();
+				uint gridServerCount = lorbeTor3ServerTCP.SmartGrid.getGridServerCount();
 				int num = 0;
 				// Bounded by both the target's reported slot count and the source array. For
 				// example, 4 slots and 6 source entries copy only the first 4.
@@ -278,23 +278,23 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 
 	private void cloudPort_TextChanged(object sender, EventArgs e)
 	{
-		if (!stopHandleEvents && gateway != null && gateway.Cache != null && gateway.Cache.DeviceInformation != null && gateway.Cache.DeviceInformation.LORBETOR3Extend != null && ((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).AGCloudServer != null && int.TryParse(cloudPort.Text, out var result))
+		if (!stopHandleEvents && gateway != null && gateway.Cache != null && gateway.Cache.DeviceInformation != null && gateway.Cache.DeviceInformation.LORBETOR3Extend != null && gateway.Cache.DeviceInformation.LORBETOR3Extend.AGCloudServer != null && int.TryParse(cloudPort.Text, out var result))
 		{
-			LORBETOR3ServerParameters lorbeTor3Extend = (LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			LORBETOR3ServerParameters lorbeTor3Extend = gateway.Cache.DeviceInformation.LORBETOR3Extend;
 			lorbeTor3Extend.AGCloudServer.ServerPort = result;
 		}
 	}
 
 	private void button3_Click_1(object sender, EventArgs e)
 	{
-		((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.getChannelPowerSaving();
-		((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.setChannelPowerSaving(1u);
+		lorbetor3Imp.lorbetor3Imp.Configurator.getChannelPowerSaving();
+		lorbetor3Imp.lorbetor3Imp.Configurator.setChannelPowerSaving(1u);
 	}
 
 	private void button4_Click_1(object sender, EventArgs e)
 	{
-		((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.getChannelPowerSaving();
-		((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.setChannelPowerSaving(0u);
+		lorbetor3Imp.lorbetor3Imp.Configurator.getChannelPowerSaving();
+		lorbetor3Imp.lorbetor3Imp.Configurator.setChannelPowerSaving(0u);
 	}
 
 	/// <summary>
@@ -305,11 +305,11 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 	{
 		if (!stopHandleEvents && gateway != null && gateway.Cache != null && gateway.Cache.DeviceInformation != null && gateway.Cache.DeviceInformation.LORBETOR3Extend != null)
 		{
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).DALIChannelPowerFlag = 0u;
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).DALIChannelPowerFlag |= (uint)(cbDisChnA.Checked ? 1 : 0);
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).DALIChannelPowerFlag |= (uint)(cbDisChnB.Checked ? 2 : 0);
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).DALIChannelPowerFlag |= (uint)(cbDisChnC.Checked ? 4 : 0);
-			((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).DALIChannelPowerFlag |= (uint)(cbDisChnD.Checked ? 8 : 0);
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelPowerFlag = 0u;
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelPowerFlag |= (uint)(cbDisChnA.Checked ? 1 : 0);
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelPowerFlag |= (uint)(cbDisChnB.Checked ? 2 : 0);
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelPowerFlag |= (uint)(cbDisChnC.Checked ? 4 : 0);
+			gateway.Cache.DeviceInformation.LORBETOR3Extend.DALIChannelPowerFlag |= (uint)(cbDisChnD.Checked ? 8 : 0);
 		}
 	}
 
@@ -325,11 +325,11 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 			{
 				return;
 			}
-			LORBETOR3ServerParameters lorbeTor3Extend = (LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			LORBETOR3ServerParameters lorbeTor3Extend = gateway.Cache.DeviceInformation.LORBETOR3Extend;
 			if (lorbetor3Imp.isConnected() && !lorbetor3Imp.isOffline())
 			{
-				lorbeTor3Extend.DALIChannelTemperature = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.getChannleTemperatures();
-				lorbeTor3Extend.DALIChannelOverheat = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.getDALIChannelOverheatState();
+				lorbeTor3Extend.DALIChannelTemperature = lorbetor3Imp.lorbetor3Imp.Configurator.getChannleTemperatures();
+				lorbeTor3Extend.DALIChannelOverheat = lorbetor3Imp.lorbetor3Imp.Configurator.getDALIChannelOverheatState();
 				// The temperature array must have four entries. Channels at or beyond
 				// DALIChannelCount show "--" instead of a reading.
 				if (lorbeTor3Extend.DALIChannelTemperature.Length >= 4)
@@ -412,8 +412,8 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 	{
 		if (MessageBox.Show(suplTexts["msgK10"], suplTexts["msgK11"], MessageBoxButtons.YesNo) == DialogResult.Yes)
 		{
-			((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).FileStorage.formatDisk();
-			((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).Configurator.restartServer();
+			lorbetor3Imp.lorbetor3Imp.FileStorage.formatDisk();
+			lorbetor3Imp.lorbetor3Imp.Configurator.restartServer();
 		}
 	}
 
@@ -422,8 +422,8 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 	/// </summary>
 	private void button6_Click_2(object sender, EventArgs e)
 	{
-		((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).DALITracer.removeAllBusMonitors();
-		((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).DALITracer.registerBusMonitor(63u);
+		lorbetor3Imp.lorbetor3Imp.DALITracer.removeAllBusMonitors();
+		lorbetor3Imp.lorbetor3Imp.DALITracer.registerBusMonitor(63u);
 	}
 
 	private void button7_Click_1(object sender, EventArgs e)

@@ -92,27 +92,27 @@ namespace mivanor.jalrevo.configurator.util
             }
             ControlDeviceInformation cInfo = new ControlDeviceInformation();
             cInfo.parseLORBETOR3MDNSText(e.Announcement.Txt.ToArray());
-            MivanorGateway gwObj = MivanorGatewayManager.createGatewayConnectionByLORBETOR3(strAddr, port, ((LORBETOR3ServerParameters)(cInfo.LORBETOR3Extend)).DALIChannelCount, hostName, instanceName, CommonAttributes.DefaultUsername, CommonAttributes.DefaultUserPassword);
+            MivanorGateway gwObj = MivanorGatewayManager.createGatewayConnectionByLORBETOR3(strAddr, port, cInfo.LORBETOR3Extend.DALIChannelCount, hostName, instanceName, CommonAttributes.DefaultUsername, CommonAttributes.DefaultUserPassword);
             MivanorV3AccessImp aai = (MivanorV3AccessImp)gwObj.AccessLayer;
             aai.setOnline();
             try
             {
-            ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServiceHostName = e.Announcement.Hostname;
-            ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServiceInstanceName = e.Announcement.Instance;
+            gwObj.Cache.DeviceInformation.LORBETOR3Extend.ServiceHostName = e.Announcement.Hostname;
+            gwObj.Cache.DeviceInformation.LORBETOR3Extend.ServiceInstanceName = e.Announcement.Instance;
             gwObj.Cache.DeviceInformation.parseLORBETOR3MDNSText(e.Announcement.Txt.ToArray());
-            ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).TCPPort = e.Announcement.Port;
-            ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServerIP = e.Announcement.Addresses[0].ToString();
+            gwObj.Cache.DeviceInformation.LORBETOR3Extend.TCPPort = e.Announcement.Port;
+            gwObj.Cache.DeviceInformation.LORBETOR3Extend.ServerIP = e.Announcement.Addresses[0].ToString();
             gwObj.Cache.DeviceInformation.SigninRequired = (aai.sendTest(300) == TestConnectionResult.LOGIN_REQUIRED); 
-            LORBETOR3ServerUIDAndVersion uidvs = ((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.GetUniqueIDAndVersion();
+            LORBETOR3ServerUIDAndVersion uidvs = ((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp.Configurator.GetUniqueIDAndVersion();
             if (uidvs != null)
             {
                 gwObj.Cache.DeviceInformation.DeviceUUID1 = ((UInt64)uidvs.UniqueID1) << 32 | uidvs.UniqueID2;
                 gwObj.Cache.DeviceInformation.DeviceUUID2 = ((UInt64)uidvs.UniqueID3) << 32 | uidvs.UniqueID4;
-                ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServiceHostName = ((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.getServiceHostName();
-                ((LORBETOR3ServerParameters)(gwObj.Cache.DeviceInformation.LORBETOR3Extend)).ServiceInstanceName = ((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.getServiceInstanceName();
+                gwObj.Cache.DeviceInformation.LORBETOR3Extend.ServiceHostName = ((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp.Configurator.getServiceHostName();
+                gwObj.Cache.DeviceInformation.LORBETOR3Extend.ServiceInstanceName = ((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp.Configurator.getServiceInstanceName();
             }
-            if (!((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.isProgramProtected())
-                ((LORBETOR3Server)(((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp)).Configurator.turnonProgramProtection();
+            if (!((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp.Configurator.isProgramProtected())
+                ((MivanorV3AccessImp)gwObj.AccessLayer).lorbetor3Imp.Configurator.turnonProgramProtection();
             }
             catch (Exception)
             {

@@ -237,7 +237,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
                     if (FoundGateways[i].AccessLayer is MivanorV3AccessImp)
                     {
                         MivanorV3AccessImp v3access = (MivanorV3AccessImp)FoundGateways[i].AccessLayer;
-                        LORBETOR3ServerUIDAndVersion uidandver = ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.GetUniqueIDAndVersion();
+                        LORBETOR3ServerUIDAndVersion uidandver = v3access.lorbetor3Imp.Configurator.GetUniqueIDAndVersion();
                         ControlDeviceInformation dvinforcache = FoundGateways[i].Cache.DeviceInformation;
                         if (uidandver != null)
                         {
@@ -249,14 +249,14 @@ namespace mivanor.jalrevo.configurator.forms.subform
                             dvinforcache.DeviceUUID1 = ((UInt64)uidandver.UniqueID1 << 32) | uidandver.UniqueID2;
                             dvinforcache.DeviceUUID2 = ((UInt64)uidandver.UniqueID3 << 32) | uidandver.UniqueID4;
 
-                            LORBETOR3ServerParameters v3exts = (LORBETOR3ServerParameters)dvinforcache.LORBETOR3Extend;
+                            LORBETOR3ServerParameters v3exts = dvinforcache.LORBETOR3Extend;
 
-                            v3exts.ServiceHostName = ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.getServiceHostName();
-                            v3exts.ServiceInstanceName = ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.getServiceInstanceName();
-                            v3exts.ProgramProtected = ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.isProgramProtected();
-                            v3exts.FirmwareVersion = ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.getFirmwareVersion();
-                            v3exts.HardwareVersion = ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.getHardwareVersion();
-                            UInt64 mac = ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.getMacAddressData();
+                            v3exts.ServiceHostName = v3access.lorbetor3Imp.Configurator.getServiceHostName();
+                            v3exts.ServiceInstanceName = v3access.lorbetor3Imp.Configurator.getServiceInstanceName();
+                            v3exts.ProgramProtected = v3access.lorbetor3Imp.Configurator.isProgramProtected();
+                            v3exts.FirmwareVersion = v3access.lorbetor3Imp.Configurator.getFirmwareVersion();
+                            v3exts.HardwareVersion = v3access.lorbetor3Imp.Configurator.getHardwareVersion();
+                            UInt64 mac = v3access.lorbetor3Imp.Configurator.getMacAddressData();
                             String tmpmacadddr = "";
                             // Only the low 48 bits are used, lowest byte first. For example, mac =
                             // 0x0000AABBCCDDEEFF gives "FF-EE-DD-CC-BB-AA".
@@ -271,9 +271,9 @@ namespace mivanor.jalrevo.configurator.forms.subform
 
                         // Program protection is switched on for every V3 gateway selected here, if
                         // it is not already on.
-                        if (!((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.isProgramProtected())
+                        if (!v3access.lorbetor3Imp.Configurator.isProgramProtected())
                         {
-                            ((LORBETOR3Server)v3access.lorbetor3Imp).Configurator.turnonProgramProtection();
+                            v3access.lorbetor3Imp.Configurator.turnonProgramProtection();
                         }
 
                         if (LORBETOR3FirmwareUpdater.isOlderFirmware(FoundGateways[i]))
@@ -367,7 +367,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
                     MivanorV3AccessImp v3access = (MivanorV3AccessImp)selectedGateway[i].AccessLayer;
                     //make sure we can access it
                     MemoryStream ms = new MemoryStream();
-                    ((LORBETOR3Server)v3access.lorbetor3Imp).FileStorage.readGenericWholeFile(0, ms, null);
+                    v3access.lorbetor3Imp.FileStorage.readGenericWholeFile(0, ms, null);
                 }
             }
         }
@@ -906,12 +906,12 @@ namespace mivanor.jalrevo.configurator.forms.subform
             if (opCGWT.Nodes.Count == FoundGateways.Count) return;
             for (int i = 0; i < opCGWT.Nodes.Count && i < FoundGateways.Count; i++)
             {
-                String newname = FoundGateways[i].Cache.DeviceInformation.DeviceName + " - " + ((LORBETOR3ServerParameters)FoundGateways[i].Cache.DeviceInformation.LORBETOR3Extend).ServerIP;
+                String newname = FoundGateways[i].Cache.DeviceInformation.DeviceName + " - " + FoundGateways[i].Cache.DeviceInformation.LORBETOR3Extend.ServerIP;
                 opCGWT.Nodes[i].Name = newname;
             }
             for (int i = opCGWT.Nodes.Count; i < FoundGateways.Count; i++)
             {
-                String addnew = FoundGateways[i].Cache.DeviceInformation.DeviceName + " - " + ((LORBETOR3ServerParameters)FoundGateways[i].Cache.DeviceInformation.LORBETOR3Extend).ServerIP;
+                String addnew = FoundGateways[i].Cache.DeviceInformation.DeviceName + " - " + FoundGateways[i].Cache.DeviceInformation.LORBETOR3Extend.ServerIP;
                 opCGWT.Nodes.Add(addnew);
             }
             for (int i = FoundGateways.Count; i < opCGWT.Nodes.Count; i++)
@@ -968,7 +968,7 @@ namespace mivanor.jalrevo.configurator.forms.subform
 
             if (FoundGateways[idx].AccessLayer is MivanorV3AccessImp)
             {
-                String fimpro = ((LORBETOR3ServerParameters)FoundGateways[idx].Cache.DeviceInformation.LORBETOR3Extend).FirmProtocol;
+                String fimpro = FoundGateways[idx].Cache.DeviceInformation.LORBETOR3Extend.FirmProtocol;
                 // "a.b.c" splits into version "a.b" and date "c". Tokens after the third are
                 // ignored, and fewer than three shows the whole string as the version.
                 String[] devtokens = fimpro.Split('.');
@@ -983,8 +983,8 @@ namespace mivanor.jalrevo.configurator.forms.subform
                     dvVerDate.Text = "";
                 }
 
-                devConn.Text = ((LORBETOR3ServerParameters)FoundGateways[idx].Cache.DeviceInformation.LORBETOR3Extend).ServerIP;
-                devPort.Text = ((LORBETOR3ServerParameters)FoundGateways[idx].Cache.DeviceInformation.LORBETOR3Extend).TCPPort.ToString();
+                devConn.Text = FoundGateways[idx].Cache.DeviceInformation.LORBETOR3Extend.ServerIP;
+                devPort.Text = FoundGateways[idx].Cache.DeviceInformation.LORBETOR3Extend.TCPPort.ToString();
             }
             else if (FoundGateways[idx].AccessLayer is LORBETOR4SimpleIPAccessImp)
             {

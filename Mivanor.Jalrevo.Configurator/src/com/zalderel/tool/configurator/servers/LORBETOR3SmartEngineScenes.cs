@@ -194,8 +194,8 @@ namespace com.zalderel.tool.configurator.servers
             lorbetor3Imp = (MivanorV3AccessImp)gateway.AccessLayer;
             // The panel works on the lists held by the gateway cache itself, so every edit here
             // changes the cache.
-            SmartScenes = ((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).SmartScenes;
-            SmartTriggers = ((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).SmartTriggers;
+            SmartScenes = gateway.Cache.DeviceInformation.LORBETOR3Extend.SmartScenes;
+            SmartTriggers = gateway.Cache.DeviceInformation.LORBETOR3Extend.SmartTriggers;
             // Layout runs first, then the tree. stopHandleEvents stays set while nodes are
             // rebuilt, so control updates caused by selection changes do not write back into
             // scenes or triggers.
