@@ -89,7 +89,7 @@ namespace mivanor.jalrevo.configurator.engines
       }
       else
       {
-        LORBETOR3ServerParameters serverParameters = (LORBETOR3ServerParameters) this.gateway.Cache.DeviceInformation.LORBETOR3Extend;
+        LORBETOR3ServerParameters serverParameters = this.gateway.Cache.DeviceInformation.LORBETOR3Extend;
         IPAddress address;
         if (IPAddress.TryParse(serverParameters.ServerIP, out address))
         {
@@ -106,7 +106,7 @@ namespace mivanor.jalrevo.configurator.engines
       }
       if (uiConfiguration.ConifgOptions.ActivateCloud && this.gateway != null)
       {
-        LORBETOR3ServerParameters serverParameters = (LORBETOR3ServerParameters) this.gateway.Cache.DeviceInformation.LORBETOR3Extend;
+        LORBETOR3ServerParameters serverParameters = this.gateway.Cache.DeviceInformation.LORBETOR3Extend;
         IPAddress address;
         if (IPAddress.TryParse(serverParameters.AGCloudServer.ServerIP, out address))
         {
@@ -184,7 +184,7 @@ namespace mivanor.jalrevo.configurator.engines
       }
       else
       {
-        LORBETOR3ServerParameters serverParameters = (LORBETOR3ServerParameters) this.gateway.Cache.DeviceInformation.LORBETOR3Extend;
+        LORBETOR3ServerParameters serverParameters = this.gateway.Cache.DeviceInformation.LORBETOR3Extend;
         IPAddress address;
         if (IPAddress.TryParse(serverParameters.ServerIP, out address))
         {

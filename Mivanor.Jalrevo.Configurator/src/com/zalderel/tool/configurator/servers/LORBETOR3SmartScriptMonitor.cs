@@ -265,7 +265,7 @@ namespace com.zalderel.tool.configurator.servers
             // The cache is updated before the gateway write, so if the write throws, the cache
             // already holds the new value.
             nvmtvar[idx] = value;
-            ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.setNVMVariables((uint)idx, value);
+            lorbetor3Imp.lorbetor3Imp.SmartScene.setNVMVariables((uint)idx, value);
         }
 
         /// <summary>
@@ -278,9 +278,9 @@ namespace com.zalderel.tool.configurator.servers
             gateway = daligateway;
             lorbetor3Imp = (MivanorV3AccessImp)gateway.AccessLayer;
 
-            gl32tvar = ((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).GlobalSceneVariables;
-            nvmtvar = ((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).NonVolatiledVariables;
-            RunningScenes = ((LORBETOR3ServerParameters)gateway.Cache.DeviceInformation.LORBETOR3Extend).RunningScenes;
+            gl32tvar = gateway.Cache.DeviceInformation.LORBETOR3Extend.GlobalSceneVariables;
+            nvmtvar = gateway.Cache.DeviceInformation.LORBETOR3Extend.NonVolatiledVariables;
+            RunningScenes = gateway.Cache.DeviceInformation.LORBETOR3Extend.RunningScenes;
 
             // Position the boxes before filling them.
             reorderDisplayItems();
@@ -353,7 +353,7 @@ namespace com.zalderel.tool.configurator.servers
                     }
 
                     LORBETOR3ActiveSmartScene scene = (LORBETOR3ActiveSmartScene)(smRun.SelectedNode.Tag);
-                    ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.setRunningSceneLocalVariable(scene.Index, (uint)i, value);
+                    lorbetor3Imp.lorbetor3Imp.SmartScene.setRunningSceneLocalVariable(scene.Index, (uint)i, value);
                 }
             }
         }
@@ -413,7 +413,7 @@ namespace com.zalderel.tool.configurator.servers
             }
 
             gl32tvar[idx] = value;
-            ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.setShare32BitVariables((uint)idx, value);
+            lorbetor3Imp.lorbetor3Imp.SmartScene.setShare32BitVariables((uint)idx, value);
         }
 
         /// <summary>
@@ -628,7 +628,7 @@ namespace com.zalderel.tool.configurator.servers
             DateTime dt = DateTime.Now;
 
             // Load value from smart scene.
-            uint[] vars = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getShare32BitVariables();
+            uint[] vars = lorbetor3Imp.lorbetor3Imp.SmartScene.getShare32BitVariables();
             gl32tvar.Clear();
             gl32tvar.AddRange(vars);
 
@@ -670,10 +670,10 @@ namespace com.zalderel.tool.configurator.servers
             DateTime dt = DateTime.Now;
 
             // Load smart scene on hardware.
-            LORBETOR3ActiveSmartScene[] actSS = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getRunningList();
+            LORBETOR3ActiveSmartScene[] actSS = lorbetor3Imp.lorbetor3Imp.SmartScene.getRunningList();
             for (int i = 0; i < actSS.Length; i++)
             {
-                uint[] actSSVar = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getRunningSceneLocalVariable(actSS[i].Index);
+                uint[] actSSVar = lorbetor3Imp.lorbetor3Imp.SmartScene.getRunningSceneLocalVariable(actSS[i].Index);
 
                 actSS[i].SceneVariables.Clear();
                 actSS[i].SceneVariables.AddRange(actSSVar);
@@ -700,7 +700,7 @@ namespace com.zalderel.tool.configurator.servers
         {
             smRun.Nodes.Clear();
 
-            List<LORBETOR3SmartScene> ssList = ((LORBETOR3ServerParameters)(gateway.Cache.DeviceInformation.LORBETOR3Extend)).SmartScenes;
+            List<LORBETOR3SmartScene> ssList = gateway.Cache.DeviceInformation.LORBETOR3Extend.SmartScenes;
 
             int j = 0;
             for (int i = 0; i < RunningScenes.Count; i++)
@@ -748,7 +748,7 @@ namespace com.zalderel.tool.configurator.servers
 
         private void stopAllThreads(ProcessingMessage pm)
         {
-            ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.stopAllDynamicScene();
+            lorbetor3Imp.lorbetor3Imp.SmartScene.stopAllDynamicScene();
         }
 
         /// <summary>
@@ -784,7 +784,7 @@ namespace com.zalderel.tool.configurator.servers
             if (pm.Parameter1 is LORBETOR3ActiveSmartScene)
             {
                 LORBETOR3ActiveSmartScene scene = (LORBETOR3ActiveSmartScene)(pm.Parameter1);
-                ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.stopDynamicSceneByRunningIndex(scene.Index);
+                lorbetor3Imp.lorbetor3Imp.SmartScene.stopDynamicSceneByRunningIndex(scene.Index);
             }
         }
 
@@ -833,7 +833,7 @@ namespace com.zalderel.tool.configurator.servers
                 LORBETOR3ActiveSmartScene ass = (LORBETOR3ActiveSmartScene)(pm.Parameter1);
                 // The read is by the scene's Index. Its results replace SceneVariables in place on
                 // the same object the tree node holds.
-                uint[] localVars = ((LORBETOR3Server)lorbetor3Imp.lorbetor3Imp).SmartScene.getRunningSceneLocalVariable(ass.Index);
+                uint[] localVars = lorbetor3Imp.lorbetor3Imp.SmartScene.getRunningSceneLocalVariable(ass.Index);
 
                 ass.SceneVariables.Clear();
                 ass.SceneVariables.AddRange(localVars);
@@ -922,7 +922,7 @@ namespace com.zalderel.tool.configurator.servers
         {
             DateTime dt = DateTime.Now;
 
-            uint[] vars = ((LORBETOR3Server)this.lorbetor3Imp.lorbetor3Imp).SmartScene.getNVMVariables();
+            uint[] vars = this.lorbetor3Imp.lorbetor3Imp.SmartScene.getNVMVariables();
             nvmtvar.Clear();
             nvmtvar.AddRange(vars);
 
