@@ -69,7 +69,7 @@ namespace mivanor.jalrevo.configurator.engines.advutil
 
         public void callTerminate(IntermediaAccessLayer accly, int chnl)
         {
-            uint retVl = ((IntermediaDALIControlLayer)accly).sendDALI102Command((ushort)chnl, (byte)DALIOpCodes.DALI102Special_Terminate, 0x0, 2, 1);
+            uint retVl = accly.sendDALI102Command((ushort)chnl, (byte)DALIOpCodes.DALI102Special_Terminate, 0x0, 2, 1);
             byte[] data;
             DateTime startTime;
             accly.checkResponse((int)(ushort)chnl, retVl, out data, out startTime, 1000);
@@ -80,7 +80,7 @@ namespace mivanor.jalrevo.configurator.engines.advutil
         /// </summary>
         public void callInstruction(IntermediaAccessLayer accly, int chnl, int code1, int code2, bool twice, bool terminate)
         {
-            uint retVl = ((IntermediaDALIControlLayer)accly).sendDALI102Command((ushort)chnl, (byte)code1, (byte)code2, 2, (short)(twice ? 1 : 0));
+            uint retVl = accly.sendDALI102Command((ushort)chnl, (byte)code1, (byte)code2, 2, (short)(twice ? 1 : 0));
             byte[] data;
             DateTime startTime;
             if (!accly.checkResponse((int)(ushort)chnl, retVl, out data, out startTime, 1000))
@@ -559,11 +559,11 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                     mivanor.jalrevo.dali.DALIChannelControl chnl = Gateway.Channels[GearChannels[scan]];
                     // Attributes are read for every cached gear, including ones that gave no
                     // reply.
-                    for (int sdx = 0; sdx < ((APIDALIChannelControl)chnl).Cache.Gears.Length; sdx++)
+                    for (int sdx = 0; sdx < chnl.Cache.Gears.Length; sdx++)
                     {
                         if (stfm.isCancel()) break;
-                        stfm.appendStatusReport(suplTexts["msgA09"].Replace("%1%", (((char)(0x41 + GearChannels[scan])).ToString() + ((APIDALIChannelControl)chnl).Cache.Gears[sdx].ShortAddress.Address.ToString()).ToString()));
-                        Gateway.DALIQuicks.loadDALI102AllAttributes(chnl, ((APIDALIChannelControl)chnl).Cache.Gears[sdx], ref stfm.getCancelObject());
+                        stfm.appendStatusReport(suplTexts["msgA09"].Replace("%1%", (((char)(0x41 + GearChannels[scan])).ToString() + chnl.Cache.Gears[sdx].ShortAddress.Address.ToString()).ToString()));
+                        Gateway.DALIQuicks.loadDALI102AllAttributes(chnl, chnl.Cache.Gears[sdx], ref stfm.getCancelObject());
                     }
                 }
             }
@@ -574,15 +574,15 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                 {
                     if (stfm.isCancel()) break;
                     mivanor.jalrevo.dali.DALIChannelControl chnl = Gateway.Channels[GearChannels[scan]];
-                    for (int sdx = 0; sdx < ((APIDALIChannelControl)chnl).Cache.Gears.Length; sdx++)
+                    for (int sdx = 0; sdx < chnl.Cache.Gears.Length; sdx++)
                     {
                         if (stfm.isCancel()) break;
                         // Memory banks are read only for gear whose cached status shows a reply.
-                        if (!((APIDALIChannelControl)chnl).Cache.Gears[sdx].Status.NoReply)
+                        if (!chnl.Cache.Gears[sdx].Status.NoReply)
                         {
-                            stfm.appendStatusReport(suplTexts["msgA10"].Replace("%1%", (((char)(0x41 + GearChannels[scan])).ToString() + ((APIDALIChannelControl)chnl).Cache.Gears[sdx].ShortAddress.Address.ToString()).ToString()));
+                            stfm.appendStatusReport(suplTexts["msgA10"].Replace("%1%", (((char)(0x41 + GearChannels[scan])).ToString() + chnl.Cache.Gears[sdx].ShortAddress.Address.ToString()).ToString()));
                             // With GearReadKnown set, the flag passed here is false.
-                            DALIQuickAccess.loadAllDALI102Banks(chnl, ((APIDALIChannelControl)chnl).Cache.Gears[sdx], !GearReadKnown, stfm, ref stfm.getCancelObject(), suplTexts["msgA14"]);
+                            DALIQuickAccess.loadAllDALI102Banks(chnl, chnl.Cache.Gears[sdx], !GearReadKnown, stfm, ref stfm.getCancelObject(), suplTexts["msgA14"]);
                         }
                     }
                 }
@@ -594,11 +594,11 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                 {
                     if (stfm.isCancel()) break;
                     mivanor.jalrevo.dali.DALIChannelControl chnl = Gateway.Channels[InputChannels[scan]];
-                    for (int sdx = 0; sdx < ((APIDALIChannelControl)chnl).Cache.Inputs.Length; sdx++)
+                    for (int sdx = 0; sdx < chnl.Cache.Inputs.Length; sdx++)
                     {
                         if (stfm.isCancel()) break;
-                        stfm.appendStatusReport(suplTexts["msgA11"].Replace("%1%", (((char)(0x41 + InputChannels[scan])).ToString() + ((APIDALIChannelControl)chnl).Cache.Inputs[sdx].ShortAddress.Address.ToString()).ToString()));
-                        Gateway.DALIQuicks.loadDALI103AllAttributes(chnl, ((APIDALIChannelControl)chnl).Cache.Inputs[sdx], ref stfm.getCancelObject(), suplTexts["msgA15"]);
+                        stfm.appendStatusReport(suplTexts["msgA11"].Replace("%1%", (((char)(0x41 + InputChannels[scan])).ToString() + chnl.Cache.Inputs[sdx].ShortAddress.Address.ToString()).ToString()));
+                        Gateway.DALIQuicks.loadDALI103AllAttributes(chnl, chnl.Cache.Inputs[sdx], ref stfm.getCancelObject(), suplTexts["msgA15"]);
                     }
                 }
             }
@@ -609,13 +609,13 @@ namespace mivanor.jalrevo.configurator.engines.advutil
                 {
                     if (stfm.isCancel()) break;
                     mivanor.jalrevo.dali.DALIChannelControl chnl = Gateway.Channels[InputChannels[scan]];
-                    for (int sdx = 0; sdx < ((APIDALIChannelControl)chnl).Cache.Inputs.Length; sdx++)
+                    for (int sdx = 0; sdx < chnl.Cache.Inputs.Length; sdx++)
                     {
                         if (stfm.isCancel()) break;
-                        if (!((APIDALIChannelControl)chnl).Cache.Inputs[sdx].Status.NoReply)
+                        if (!chnl.Cache.Inputs[sdx].Status.NoReply)
                         {
-                            stfm.appendStatusReport(suplTexts["msgA12"].Replace("%1%", (((char)(0x41 + InputChannels[scan])).ToString() + ((APIDALIChannelControl)chnl).Cache.Inputs[sdx].ShortAddress.Address.ToString()).ToString()));
-                            Gateway.DALIQuicks.loadAllDALI103Banks(chnl, ((APIDALIChannelControl)chnl).Cache.Inputs[sdx], stfm, ref stfm.getCancelObject(), suplTexts["msgA16"]);
+                            stfm.appendStatusReport(suplTexts["msgA12"].Replace("%1%", (((char)(0x41 + InputChannels[scan])).ToString() + chnl.Cache.Inputs[sdx].ShortAddress.Address.ToString()).ToString()));
+                            Gateway.DALIQuicks.loadAllDALI103Banks(chnl, chnl.Cache.Inputs[sdx], stfm, ref stfm.getCancelObject(), suplTexts["msgA16"]);
                         }
                     }
                 }

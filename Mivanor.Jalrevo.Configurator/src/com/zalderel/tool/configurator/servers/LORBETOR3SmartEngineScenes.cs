@@ -375,11 +375,11 @@ namespace com.zalderel.tool.configurator.servers
             {
                 for (int i = 0; i < 64; i++)
                 {
-                    tgdUintID.Items.Add(suplTexts["msgK03"] + i.ToString() + " - (" + ((APIDALIChannelControl)gateway.Channels[ch]).Cache.Gears[i].DisplayName + ")");
+                    tgdUintID.Items.Add(suplTexts["msgK03"] + i.ToString() + " - (" + gateway.Channels[ch].Cache.Gears[i].DisplayName + ")");
                 }
                 for (int i = 0; i < 16; i++)
                 {
-                    tgdUintID.Items.Add(suplTexts["msgK04"] + i.ToString() + " - (" + ((APIDALIChannelControl)gateway.Channels[ch]).Cache.GearGroups[i].DisplayName + ")");
+                    tgdUintID.Items.Add(suplTexts["msgK04"] + i.ToString() + " - (" + gateway.Channels[ch].Cache.GearGroups[i].DisplayName + ")");
                 }
             }
             tgdInstID.Items.Clear();
