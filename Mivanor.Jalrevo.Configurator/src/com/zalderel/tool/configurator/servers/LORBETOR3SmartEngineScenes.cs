@@ -1005,7 +1005,7 @@ namespace com.zalderel.tool.configurator.servers
                 }
                 else
                 {
-                    tgr2.ChannelID = (byte)(255);
+                    tgr2.ChannelID = LORBETOR3TriggerDALICMD.ANY_CHANNEL;
                     tgdChannel.SelectedIndex = 0;
                 }
                 bool prevStop = stopHandleEvents;
@@ -1990,7 +1990,7 @@ namespace com.zalderel.tool.configurator.servers
                 }
                 else
                 {
-                    ((LORBETOR3TriggerDALICMD)tg).ChannelID = (byte)(255);
+                    ((LORBETOR3TriggerDALICMD)tg).ChannelID = LORBETOR3TriggerDALICMD.ANY_CHANNEL;
                 }
             }
         }
