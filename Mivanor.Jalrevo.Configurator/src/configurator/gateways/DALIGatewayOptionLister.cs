@@ -377,7 +377,7 @@ namespace mivanor.jalrevo.configurator.gateways
                 }
                 // Instances of type 6 show their quantity name and short unit. Other types show a
                 // type name from DALITypeTexts.
-                if (indev.Instances[i].Type == 6)
+                if (indev.Instances[i].Type == (int)DALI103Types.TYPE_GENERAL_SENSOR)
                 {
                     // Example: instance 2 of type 6 gives "#2 - <quantity> (<unit>) - <name>".
                     dal_n.Text = "#" + i.ToString() + " - " + indev.Instances[i].getGeneralQuantityName() + " (" + indev.Instances[i].getGeneralMeasurementUnitInShort() +
