@@ -805,7 +805,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
                     for (int j = 0; j < ilist.Count; j++)
                     {
                         DALI103InputInstance dpi = ilist[j];
-                        if (dpi.Type == 1)
+                        if (dpi.Type == (int)DALI103Types.TYPE_PUSHBUTTON)
                         {
                             if (!selCtrl.UseApplicationController || isSupportedApplicationController(dpi))
                             {

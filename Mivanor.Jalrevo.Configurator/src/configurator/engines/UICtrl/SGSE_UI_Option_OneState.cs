@@ -720,7 +720,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
                     for (int i = 0; i < insts.Count; i++)
                     {
                         DALI103InputInstance inst = insts[i];
-                        if (inst.Type != 1) continue;//button only
+                        if (inst.Type != (int)DALI103Types.TYPE_PUSHBUTTON) continue;//button only
                         if (gateway.UIConfig.isInstanceUsedByOtherInputControl(selCtrl, inst)) continue;//it has been added by others.
 
                         // The channel letter is 'A'+j, then device k and instance i. For example,

@@ -776,7 +776,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
                     {
                         DALI103InputInstance inst = dev.Instances[j];
                         //只处理按键类
-                        if (inst.Type != 1)
+                        if (inst.Type != (int)DALI103Types.TYPE_PUSHBUTTON)
                             continue;
                         //必须没有被其他控制对象所引用
                         if (gateway.UIConfig.isInstanceUsedByOtherInputControl(selCtrl, inst))

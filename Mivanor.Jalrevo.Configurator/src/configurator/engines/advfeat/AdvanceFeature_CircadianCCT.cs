@@ -505,7 +505,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
                 for (int inst_index = 0; inst_index < insts.Count; inst_index++)
                 {
                     DALI103InputInstance inst = insts[inst_index];
-                    if (inst.Type != 1)
+                    if (inst.Type != (int)DALI103Types.TYPE_PUSHBUTTON)
                     { // Only for Pushbutton
                         continue;
                     }
