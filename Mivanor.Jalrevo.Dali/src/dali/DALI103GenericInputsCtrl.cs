@@ -237,9 +237,9 @@ namespace mivanor.jalrevo.dali
             for (int i = 0; i < grps.Length; i++)
             {
                 if (grps[i])
-                    add |= (long)(1L << i);
+                    add |= (1L << i);
                 else
-                    remove |= (long)(1L << i);
+                    remove |= (1L << i);
             }
 
             // The remove is sent even when the add failed. Each call takes the lock separately, so
@@ -576,7 +576,7 @@ namespace mivanor.jalrevo.dali
 
                 for (int i = 0; i < data.Length; i++)
                 {
-                    res = daliController.direct103Command(0xC1, (byte)DALIOpCodes.DALI103_0xC1_WRITE_MEMORY, (byte)data[i]);
+                    res = daliController.direct103Command(0xC1, (byte)DALIOpCodes.DALI103_0xC1_WRITE_MEMORY, data[i]);
                     if (!res.isSuccessfullyProcessed())
                         return false;
 

@@ -70,7 +70,7 @@ namespace mivanor.jalrevo.dali
                 // because all three DTR values are -1. The reply is awaited with a wait value of
                 // 1000.
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_Rest, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_Rest, true, -1, -1, -1, false, false, false, 2);
                 // The result is only a processed-or-not flag; no reply data is read.
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -82,7 +82,7 @@ namespace mivanor.jalrevo.dali
             {
                 // Same frame layout as reset, with only the opcode changed.
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_Inhibit, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_Inhibit, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -92,7 +92,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_Relight_ResetInhibit, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_Relight_ResetInhibit, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -102,7 +102,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_StartFunctionTest, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_StartFunctionTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -114,7 +114,7 @@ namespace mivanor.jalrevo.dali
                 // A duration test is started the same way as a function test; only the opcode
                 // differs.
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_StartDurationTest, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_StartDurationTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -124,7 +124,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_StopTest, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_StopTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -134,7 +134,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_ResetFunctionTest, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_ResetFunctionTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -144,7 +144,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_ResetDurationTest, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_ResetDurationTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -154,7 +154,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_ResetLampTime, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_ResetLampTime, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -166,7 +166,7 @@ namespace mivanor.jalrevo.dali
                 // val is cut to its low byte before it is loaded as the first data register, so
                 // values above 255 wrap, e.g. 256 is sent as 0.
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_StoreDTRAsEmergencyLevel, true, (byte)val, (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_StoreDTRAsEmergencyLevel, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }
@@ -240,7 +240,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
-                      (byte)DALIOpCodes.DALI202Emergency_StartIdentification, true, (int)(-1), (int)(-1), (int)(-1), false, false, false, 2);
+                      (byte)DALIOpCodes.DALI202Emergency_StartIdentification, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
             }

@@ -182,7 +182,7 @@ namespace mivanor.jalrevo.dali
                 DALI206AnalogFeatures feat = new DALI206AnalogFeatures();
 
                 if (res.isReplyValid(0))
-                    feat.CopyFromByte((byte)res.GetReplyData(0));
+                    feat.CopyFromByte(res.GetReplyData(0));
 
                 return feat;
             }
@@ -196,7 +196,7 @@ namespace mivanor.jalrevo.dali
                 DALI206AnalogFailureState state = new DALI206AnalogFailureState();
 
                 if (res.isReplyValid(0))
-                    state.CopyFromByte((byte)res.GetReplyData(0));
+                    state.CopyFromByte(res.GetReplyData(0));
 
                 return state;
             }
@@ -210,7 +210,7 @@ namespace mivanor.jalrevo.dali
                 DALI206AnalogStatus state = new DALI206AnalogStatus();
 
                 if (res.isReplyValid(0))
-                    state.CopyFromByte((byte)res.GetReplyData(0));
+                    state.CopyFromByte(res.GetReplyData(0));
 
                 return state;
             }

@@ -90,7 +90,7 @@ namespace mivanor.jalrevo.dali
                 // Reply 0 is the high byte and reply 1 the low byte. For example, 0x01 and 0x2C
                 // combine to 0x012C = 300.
                 uint l = r.GetReplyData(1);
-                return ((int)(h << 8)) | (int)l;
+                return (h << 8) | (int)l;
             }
         }
         /// <summary>

@@ -1866,7 +1866,7 @@ namespace mivanor.jalrevo.dali {
                         // Each raw 16-bit timing is scaled by 41670/13333, so a raw 13333 maps to
                         // exactly cm0_timing. The ulong cast keeps the product from overflowing
                         // int, since 41670 * 65535 is larger than int.MaxValue.
-                        sqinf.SingalTimings[i] = (int)((ulong)(cm0_timing * (ulong)sqinf.SingalTimings[i]) / 13333UL);
+                        sqinf.SingalTimings[i] = (int)((cm0_timing * (ulong)sqinf.SingalTimings[i]) / 13333UL);
                         // Samples above the midpoint (62500) are measured against the long
                         // half-bit timing. Samples at or below it are measured against the short
                         // one, and that deviation is doubled because the short period has half the

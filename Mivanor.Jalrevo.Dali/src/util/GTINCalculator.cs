@@ -42,7 +42,7 @@ namespace mivanor.jalrevo.util
             }
             // Rounds up to the next ten. For 400638133393, the weighted sum 89 gives a check digit
             // of 1.
-            sum = (uint)((10 - sum % 10) % 10);
+            sum = (10 - sum % 10) % 10;
 
             if (nodigit == 14) {
                 // Numbers longer than the layout are not cut, so the fields come from their

@@ -36,7 +36,7 @@ namespace mivanor.jalrevo.dali.config {
             if(bipad!=null && bipad.Length>=16) {
                 for(int i = 0;i<10;i++) if(bipad[i]!=0) return "0.0.0.0";
                 for(int i = 10;i<12;i++) if(bipad[i]!=255) return "0.0.0.0";
-                return ((int)(bipad[12]&255)).ToString()+"."+ ((int)(bipad[13]&255)).ToString() + "."+ ((int)(bipad[14]&255)).ToString() + "."+ ((int)(bipad[15]&255)).ToString();
+                return (bipad[12]&255).ToString()+"."+ (bipad[13]&255).ToString() + "."+ (bipad[14]&255).ToString() + "."+ (bipad[15]&255).ToString();
             }
             return "0.0.0.0";
         }
@@ -67,7 +67,7 @@ namespace mivanor.jalrevo.dali.config {
             if(bipad!=null && bipad.Length>=16) {
                 for(int i = 0;i<10;i++) if(bipad[i]!=0) return "0.0.0.0";
                 for(int i = 10;i<12;i++) if(bipad[i]!=255) return "0.0.0.0";
-                return ((int)(bipad[12]&255)).ToString()+"."+ ((int)(bipad[13]&255)).ToString() + "."+ ((int)(bipad[14]&255)).ToString() + "."+ ((int)(bipad[15]&255)).ToString();
+                return (bipad[12]&255).ToString()+"."+ (bipad[13]&255).ToString() + "."+ (bipad[14]&255).ToString() + "."+ (bipad[15]&255).ToString();
             }
             return "0.0.0.0";
         }

@@ -803,7 +803,7 @@ namespace mivanor.jalrevo.dali.ems
                 rdFile.Seek(((section * sectorSize) + offset) * EMSRecord.DataBlockSize, SeekOrigin.Begin);
                 // A short read, for example past the end of the file, gives false. The record may
                 // then be partly filled.
-                return (int)rdFile.Read(r.Data, 0, r.Data.Length) == r.Data.Length;
+                return rdFile.Read(r.Data, 0, r.Data.Length) == r.Data.Length;
             }
         }
 
@@ -822,7 +822,7 @@ namespace mivanor.jalrevo.dali.ems
             lock (this)
             {
                 hrFile.Seek(((section * sectorSize) + offset) * TimeSectionReport.BlockTotalSize, SeekOrigin.Begin);
-                return (int)hrFile.Read(r.Data, 0, r.Data.Length) == r.Data.Length;
+                return hrFile.Read(r.Data, 0, r.Data.Length) == r.Data.Length;
             }
         }
 

@@ -234,7 +234,7 @@ namespace mivanor.jalrevo.dali.ems
 		public mivanor.jalrevo.dali.objs.DALI102GearStatus getDALIStatus()
 		{
 			objs.DALI102GearStatus status = new objs.DALI102GearStatus();
-			status.CopyFromByte((byte)Data[18]);
+			status.CopyFromByte(Data[18]);
 			// Re-applies the NoReply bit packed by copyFromGear.
 			if ((Data[18]	& 0x40) != 0)
 				status.NoReply = true;

@@ -88,11 +88,11 @@ namespace mivanor.jalrevo.dali.ems
         public bool isOnTheSameDate(DateTime dttm)
         {
             int year = (int)(SummaryTime >> 40);
-            year = (int)year & 0xffff;
+            year = year & 0xffff;
             int month = (int)(SummaryTime >> 32);
-            month = (int)month & 0xff;
+            month = month & 0xff;
             int day = (int)(SummaryTime >> 24);
-            day = (int)day & 0xff;
+            day = day & 0xff;
             return (dttm.Year == year && dttm.Month == month && dttm.Day == day);
         }
 
@@ -103,17 +103,17 @@ namespace mivanor.jalrevo.dali.ems
         public DateTime getSummaryTime()
         {
             int year = (int)(SummaryTime >> 40);
-            year = (int)year & 0xffff;
+            year = year & 0xffff;
             int month = (int)(SummaryTime >> 32);
-            month = (int)month & 0xff;
+            month = month & 0xff;
             int day = (int)(SummaryTime >> 24);
-            day = (int)day & 0xff;
+            day = day & 0xff;
             int hour = (int)(SummaryTime >> 16);
-            hour = (int)hour & 0xff;
+            hour = hour & 0xff;
             int minute = (int)(SummaryTime >> 8);
-            minute = (int)minute & 0xff;
+            minute = minute & 0xff;
             int second = (int)(SummaryTime);
-            second = (int)second & 0xff;
+            second = second & 0xff;
             return new DateTime(year, month, day, hour, minute, second);
         }
 

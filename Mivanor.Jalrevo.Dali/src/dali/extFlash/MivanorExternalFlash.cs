@@ -146,7 +146,7 @@ namespace mivanor.jalrevo.dali.extFlash
             long startLength = mms.Length;
             byte[] res;
             DateTime DT;
-            ulong flashAddress = ((ulong)((ulong)startPage << 1));
+            ulong flashAddress = ((ulong)startPage << 1);
             List<Byte> b = new List<byte>();
             b.Add(0xc0);
             b.Add(0x29);
@@ -369,7 +369,7 @@ namespace mivanor.jalrevo.dali.extFlash
             int cnt = 0;
             byte[] res;
             DateTime DT;
-            ulong flashAddress = ((ulong)((ulong)startPage << 1));
+            ulong flashAddress = ((ulong)startPage << 1);
             Byte[] b = new Byte[0x400 + 6];
             b[0] = 0xc0;
             b[1] = 0x2a;
@@ -876,9 +876,9 @@ namespace mivanor.jalrevo.dali.extFlash
                 return false;
             }
             UInt32 pos = 0;
-            UInt32 fid = (((((UInt32)(((((UInt32)(res[15])) << 8) | res[14]) << 8) | res[13])) << 8) | res[12]);
-            UInt32 version = (((((UInt32)(((((UInt32)(res[19])) << 8) | res[18]) << 8) | res[17])) << 8) | res[16]);
-            UInt32 type = (((((UInt32)(((((UInt32)(res[23])) << 8) | res[22]) << 8) | res[21])) << 8) | res[20]);
+            UInt32 fid = (((((((((UInt32)(res[15])) << 8) | res[14]) << 8) | res[13])) << 8) | res[12]);
+            UInt32 version = (((((((((UInt32)(res[19])) << 8) | res[18]) << 8) | res[17])) << 8) | res[16]);
+            UInt32 type = (((((((((UInt32)(res[23])) << 8) | res[22]) << 8) | res[21])) << 8) | res[20]);
             pos = res[27];
             pos = ((((((pos << 8) | res[26]) << 8) | res[25]) << 8) | res[24]);
 

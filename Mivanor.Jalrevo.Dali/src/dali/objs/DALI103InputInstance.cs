@@ -585,7 +585,7 @@ namespace mivanor.jalrevo.dali.objs
         }
         public bool isGeneralMinMeasuredValueValid() {
             long tflag = (long)Math.Pow(2, Resolution) - 1;
-            long getmmv = (long)(GeneralMinMeasuredValue >> (int)(32 - Resolution));
+            long getmmv = (long)(GeneralMinMeasuredValue >> (32 - Resolution));
             return tflag != getmmv;
         }
         /// <summary>
@@ -619,44 +619,44 @@ namespace mivanor.jalrevo.dali.objs
                 double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
                 // Alarm thresholds are left-aligned to 24 bits. With Resolution 10, the raw value
                 // is shifted right by 14.
-                return ((uint)(GeneralAlarm0 >> (24 - Resolution))) * bass;
+                return (GeneralAlarm0 >> (24 - Resolution)) * bass;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
                 double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((uint)(GeneralAlarm0 >> (24 - Resolution)) - factor) * bass;
+                return ((GeneralAlarm0 >> (24 - Resolution)) - factor) * bass;
             }
         }
 
         public double getGeneralAlarm1Value() {
             if (!GeneralMeasureValueSigned) {
                 double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return ((uint)(GeneralAlarm1 >> (24 - Resolution))) * bass;
+                return (GeneralAlarm1 >> (24 - Resolution)) * bass;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
                 double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((uint)(GeneralAlarm1 >> (24 - Resolution)) - factor) * bass;
+                return ((GeneralAlarm1 >> (24 - Resolution)) - factor) * bass;
             }
         }
 
         public double getGeneralAlarm2Value() {
             if (!GeneralMeasureValueSigned) {
                 double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return ((uint)(GeneralAlarm2 >> (24 - Resolution))) * bass;
+                return (GeneralAlarm2 >> (24 - Resolution)) * bass;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
                 double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((uint)(GeneralAlarm2 >> (24 - Resolution)) - factor) * bass;
+                return ((GeneralAlarm2 >> (24 - Resolution)) - factor) * bass;
             }
         }
 
         public double getGeneralAlarm3Value() {
             if (!GeneralMeasureValueSigned) {
                 double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return ((uint)(GeneralAlarm3 >> (24 - Resolution))) * bass;
+                return (GeneralAlarm3 >> (24 - Resolution)) * bass;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
                 double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((uint)(GeneralAlarm3 >> (24 - Resolution)) - factor) * bass;
+                return ((GeneralAlarm3 >> (24 - Resolution)) - factor) * bass;
             }
         }
 
@@ -672,22 +672,22 @@ namespace mivanor.jalrevo.dali.objs
             double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
             // Hysteresis is a difference between readings, so it is never offset for signed
             // values.
-            return ((uint)(GeneralAlarmHysteresis0 >> (24 - Resolution))) * bass;
+            return (GeneralAlarmHysteresis0 >> (24 - Resolution)) * bass;
         }
 
         public double getGeneralAlarm1HysteresisValue() {
             double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-            return ((uint)(GeneralAlarmHysteresis1 >> (24 - Resolution))) * bass;
+            return (GeneralAlarmHysteresis1 >> (24 - Resolution)) * bass;
         }
 
         public double getGeneralAlarm2HysteresisValue() {
             double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-            return ((uint)(GeneralAlarmHysteresis2 >> (24 - Resolution))) * bass;
+            return (GeneralAlarmHysteresis2 >> (24 - Resolution)) * bass;
         }
 
         public double getGeneralAlarm3HysteresisValue() {
             double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-            return ((uint)(GeneralAlarmHysteresis3 >> (24 - Resolution))) * bass;
+            return (GeneralAlarmHysteresis3 >> (24 - Resolution)) * bass;
         }
 
         /// <summary>

@@ -250,9 +250,9 @@ namespace mivanor.jalrevo.dali.config.codegen
                         // First fit: take the lowest group number that is free on every channel
                         // this region's gear sits on. If all 16 are taken, the number stays -1 and
                         // the region is reported in ErrorGrouped.
-                        for (int iNewGroup = (int)0; iNewGroup < 16; iNewGroup++)
+                        for (int iNewGroup = 0; iNewGroup < 16; iNewGroup++)
                         {
-                            tRgn.DALIGroupNo = (int)iNewGroup;
+                            tRgn.DALIGroupNo = iNewGroup;
                             for (int iUIs = 0; iUIs < tRgn.MemberUIs.Count; iUIs++)
                             {
                                 Int32 tVal = (int)(tRgn.MemberUIs[iUIs].MemberGear.ChannelID * 256 + iNewGroup);
@@ -355,7 +355,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                                         // division. With start 94, end 254 and 10 steps, the steps
                                         // are 110, 126, ... 238, so the list runs D0, D94, nine
                                         // inner steps, D254: 12 commands.
-                                        Int32 nxtDimmer = (Int32)(startDimmer + ((endDimmer - startDimmer) * iStep) / stepDD);
+                                        Int32 nxtDimmer = startDimmer + ((endDimmer - startDimmer) * iStep) / stepDD;
                                         tCtrl.ControlCommand.Add("D" + nxtDimmer.ToString());
                                     }
                                     tCtrl.ControlCommand.Add("D" + endDimmer.ToString());
@@ -379,11 +379,11 @@ namespace mivanor.jalrevo.dali.config.codegen
                                                 cc.OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
                                                 if (dim <= cctStartDimmer)
                                                 {
-                                                    cc.ColorTemperature = (Int32)(cctLow);
+                                                    cc.ColorTemperature = cctLow;
                                                 }
                                                 else if (dim >= cctEndDimmer)
                                                 {
-                                                    cc.ColorTemperature = (Int32)(cctHigh);
+                                                    cc.ColorTemperature = cctHigh;
                                                 }
                                                 else
                                                 {
@@ -394,7 +394,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                                                         // interpolates linearly. For example, with 175..370
                                                         // over 94..254, level 174 gives 195 * 80 / 160 + 175
                                                         // = 272.
-                                                        cc.ColorTemperature = (Int32)((((cctHigh - cctLow) * (dim - cctStartDimmer)) / (cctEndDimmer - cctStartDimmer)) + cctLow);
+                                                        cc.ColorTemperature = (((cctHigh - cctLow) * (dim - cctStartDimmer)) / (cctEndDimmer - cctStartDimmer)) + cctLow;
                                                     }
                                                     else
                                                     {
@@ -402,7 +402,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                                                         // the high value is the smaller one. It still lands
                                                         // on cctLow at the start level and on cctHigh at the
                                                         // end level.
-                                                        cc.ColorTemperature = (Int32)(((cctLow - cctHigh) * (cctEndDimmer - dim)) / (cctEndDimmer - cctStartDimmer) + cctHigh);
+                                                        cc.ColorTemperature = ((cctLow - cctHigh) * (cctEndDimmer - dim)) / (cctEndDimmer - cctStartDimmer) + cctHigh;
                                                     }
                                                 }
                                                 tCtrl.OutputColor.Add(cc);

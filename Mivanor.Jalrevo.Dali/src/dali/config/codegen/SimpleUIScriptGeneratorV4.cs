@@ -118,7 +118,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 // This guard keeps a zero or negative kelvin value from reaching the division
                 // below.
                 if (kv <= 0) return 0;
-                return (int) (1000000 / kv);
+                return 1000000 / kv;
             }
             if (kstr.EndsWith("M"))
             {
@@ -131,7 +131,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             {
                 int kv = 0;
                 if (!int.TryParse(kstr, out kv)) return 0;
-                if (kv > 1000) return (int)(1000000 / kv);
+                if (kv > 1000) return 1000000 / kv;
                 return kv;
             }
         }
@@ -164,7 +164,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                     for (int devInx = 0; devInx < reg.MemberUIs.Count; devInx++)
                     {
                         // set DALIGroup when DALI Group is in regions.
-                        int regGr = ((int)reg.MemberUIs[devInx].MemberGear.ChannelID) * 256 + (int)reg.DALIGroupNo;
+                        int regGr = ((int)reg.MemberUIs[devInx].MemberGear.ChannelID) * 256 + reg.DALIGroupNo;
                         if (!regionGroups.Contains(regGr)) regionGroups.Add(regGr);
                     }
                     for (int gridx = 0; gridx < regionGroups.Count; gridx++)
@@ -193,7 +193,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                         for (int devInx = 0; devInx < reg.MemberUIs.Count; devInx++)
                         {
                             // set DALIGroup when DALI Group is in regions.
-                            int regGr = ((int)reg.MemberUIs[devInx].MemberGear.ChannelID) * 256 + (int)gid;
+                            int regGr = ((int)reg.MemberUIs[devInx].MemberGear.ChannelID) * 256 + gid;
                             if (!regionGroups.Contains(regGr)) regionGroups.Add(regGr);
                         }
                         for (int gridx = 0; gridx < regionGroups.Count; gridx++)
@@ -1097,7 +1097,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 if (siz + STACKS >= gateway.Cache.DeviceInformation.StorageInfo.RAMVariableCount) return false;
                 RAMS = (uint)(gateway.Cache.DeviceInformation.StorageInfo.RAMVariableCount - siz);
                 gateway.SmartEngineV4.changeRAMVariables((int)RAMS, codesList);
-                uint codeAddr = (uint)(0x80000000 | ((RAMS) * 4));
+                uint codeAddr = 0x80000000 | ((RAMS) * 4);
                 gateway.SmartEngineV4.startThread(3, (int)codeAddr, siz * 4 - 4, (int)(RAMS - STACKS), (int)STACKS);
             }
             else
