@@ -375,7 +375,7 @@ namespace com.zalderel.talnetor.daliobj
         /// </summary>
         public string serializeSave()
         {
-            string data = this.LEDFailureState.ToAsByte().ToString() + ","
+            return this.LEDFailureState.ToAsByte().ToString() + ","
                 + this.LEDFeature.ToAsByte().ToString() + ","
                 + this.LEDGearType.ToAsByte().ToString() + ","
                 + this.LEDOperatingMode.ToAsByte().ToString() + ","
@@ -385,7 +385,6 @@ namespace com.zalderel.talnetor.daliobj
                 + this.LEDPhysicalMinFastFadeTime.ToString() + ","
                 + (this.LEDCurrentProtectorEnabled? 1 : 0).ToString() + ","
                 + (this.LEDReferenceRunning? 1 : 0).ToString();
-            return data;
         }
 
         public void deserializeSave(string str)
