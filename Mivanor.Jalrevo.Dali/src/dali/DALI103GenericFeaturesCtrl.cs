@@ -85,40 +85,40 @@ namespace mivanor.jalrevo.dali
         {
             // Bit 32 is set on the instance number before it is used as the opcode byte. dt is
             // cast to a byte, so only its low eight bits are sent.
-            return daliTwiceUpdateCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_TIMING,(byte)dt);
+            return daliTwiceUpdateCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_TIMING,(byte)dt);
 
         }
         public bool setFeedbackActiveBrightness(DALIAddress addr, int inst, int dt)
         {
-            return daliTwiceUpdateCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_BRIGHTNESS, (byte)dt);
+            return daliTwiceUpdateCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_BRIGHTNESS, (byte)dt);
 
         }
 
         public bool setFeedbackActiveColor(DALIAddress addr, int inst, int dt)
         {
-            return daliTwiceUpdateCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_COLOR, (byte)dt);
+            return daliTwiceUpdateCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_COLOR, (byte)dt);
 
         }
 
         public bool setFeedbackInactiveBrightness(DALIAddress addr, int inst, int dt)
         {
-            return daliTwiceUpdateCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_INACT_BRIGHTNESS, (byte)dt);
+            return daliTwiceUpdateCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_INACT_BRIGHTNESS, (byte)dt);
 
         }
         public bool setFeedbackInactiveColor(DALIAddress addr, int inst, int dt)
         {
-            return daliTwiceUpdateCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_INACT_COLOR, (byte)dt);
+            return daliTwiceUpdateCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_INACT_COLOR, (byte)dt);
 
         }
 
         public bool setFeedbackSoundVolume(DALIAddress addr, int inst, int dt)
         {
-            return daliTwiceUpdateCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_VOLUME, (byte)dt);
+            return daliTwiceUpdateCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_VOLUME, (byte)dt);
 
         }
         public bool setFeedbackSoundPitch(DALIAddress addr, int inst, int dt)
         {
-            return daliTwiceUpdateCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_PITCH, (byte)dt);
+            return daliTwiceUpdateCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_PITCH, (byte)dt);
 
 
         }
@@ -129,59 +129,59 @@ namespace mivanor.jalrevo.dali
         {
             // Query results are either a reply byte from 0 to 255 or a negative error code from
             // daliQueryCommand.
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_CAPABILITY);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_CAPABILITY);
 
         }
         public int getFeedbackColorCapability(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_COLOR_CAPABILITY);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_COLOR_CAPABILITY);
 
         }
 
         public int getFeedbackTiming(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_TIMING);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_TIMING);
 
         }
         public int getFeedbackActiveBrightness(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_ACT_BRIGHTNESS);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_ACT_BRIGHTNESS);
 
         }
 
         public int getFeedbackActiveColor(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_ACT_COLOR);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_ACT_COLOR);
 
         }
 
         public int getFeedbackInactiveBrightness(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_INACT_BRIGHTNESS);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_INACT_BRIGHTNESS);
 
         }
         public int getFeedbackInactiveColor(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_INACT_COLOR);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_INACT_COLOR);
 
         }
 
         public int getFeedbackSoundVolume(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_VOLUME);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_VOLUME);
 
         }
 
         public int getFeedbackSoundPitch(DALIAddress addr, int inst)
         {
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_PITCH);
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_PITCH);
 
         }
 
         public bool isFeabackActivated(DALIAddress addr, int inst)
         {
 
-            int ret = daliQueryCommand(addr, (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_ACTIVE);
+            int ret = daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_QUERY_ACTIVE);
 
             // Only -1 (no reply) counts as not activated. A corrupted reply (-2) or any reply
             // byte, even 0, gives true.
@@ -199,11 +199,11 @@ namespace mivanor.jalrevo.dali
                 AccessReply reply = null;
                 if (en)
                 {
-                    reply = daliController.direct103Command((byte)(addr.toCommandShortAddress() | 1), (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE);
+                    reply = daliController.direct103Command((byte)(addr.toCommandShortAddress() | 1), (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE);
                 }
                 else
                 {
-                    reply = daliController.direct103Command((byte)(addr.toCommandShortAddress() | 1), (byte)(inst | 32), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP);
+                    reply = daliController.direct103Command((byte)(addr.toCommandShortAddress() | 1), (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP);
                 }
                 if (reply.isSuccessfullyProcessed()) return true;
                 return false;
@@ -215,7 +215,7 @@ namespace mivanor.jalrevo.dali
         {
             // The group number is ORed into the command byte, so gp has to fit in bits that are
             // clear in the base opcode, or it will change the command sent.
-            return daliQueryCommand(addr, (byte)(inst | 32), (byte)(DALIOpCodes.DALI103FEATURE_FEEDBACK_SELECT_BY_GROUP|gp));
+            return daliQueryCommand(addr, (byte)(inst | DALI103Features.DALIINST_FEATURE_TOINST), (byte)(DALIOpCodes.DALI103FEATURE_FEEDBACK_SELECT_BY_GROUP|gp));
 
         }
 

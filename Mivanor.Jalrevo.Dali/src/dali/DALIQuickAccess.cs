@@ -813,7 +813,7 @@ public class DALIQuickAccess {
     public static bool loadDALI103DeviceFeatures(DALIChannelControl chnl,
                         DALI103Inputs dev, ref bool cancel) {
         DALIAddress saddr = dev.ShortAddress;
-        if (dev.hasFeature(32)) {
+        if (dev.hasFeature(DALI103Features.FEEDBACK_TYPE)) {
             dev.Feedback.Activated
                 = chnl.CtrlFeature.isFeabackActivated(saddr, 252);
             dev.Feedback.ActiveBrightness
@@ -973,7 +973,7 @@ public class DALIQuickAccess {
     public bool loadDALI103InstanceFeatures(DALIChannelControl chnl,
                                 DALI103InputInstance inst, ref bool cancel) {
         DALIAddress saddr = inst.OwnerDevice.ShortAddress;
-        if (inst.hasFeature(32)) {
+        if (inst.hasFeature(DALI103Features.FEEDBACK_TYPE)) {
             inst.Feedback.Activated
                 = chnl.CtrlFeature.isFeabackActivated(saddr, inst.InstanceSequence);
             inst.Feedback.ActiveBrightness
@@ -1500,7 +1500,7 @@ public class DALIQuickAccess {
                 return false;
         }
         // uploadFDBK forces every feedback write regardless of feature or capability flags.
-        if (dinst.hasFeature(32) || uploadFDBK) {
+        if (dinst.hasFeature(DALI103Features.FEEDBACK_TYPE) || uploadFDBK) {
             chn.CtrlFeature.setFeabackActivateness (saddr,
                         iinst, dinst.Feedback.Activated);
             if ( cancel )

@@ -135,7 +135,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                     // Packs the device's command short address (OR 0x01) into bits 16 to 23 and
                     // the instance sequence (OR 0x20) into bits 8 to 15. The opcode fills the low
                     // byte. For example, an address of 0x0A and sequence 2 give 0x0B2200.
-                    targetAd = (inInst.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16 | (inInst.InstanceSequence | 0x20) << 8;
+                    targetAd = (inInst.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16 | (inInst.InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8;
 
                     // コントロール時に動作するバリデーションに合わせれば良い
                     if (usrCtrl.ControlCommandStateNumber.Count <= i)
@@ -166,7 +166,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                         // = 0x87 and (3 | 0xA0) = 0xA3, so the target is 0x87A300. The value is
                         // the same for every iteration.
                         targetAd = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | DALI103Features.DALIINST_FEATURE_TOINSTGROUP) << 8;
 
                         // コントロール時に動作するバリデーションに合わせれば良い
                         if (usrCtrl.ControlCommandStateNumber.Count < 2)
@@ -193,7 +193,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                         if (usrCtrl.ControlCommandStateNumber[i] == state && i < usrCtrl.Feedbacks.Count)
                     {
                         targetAd = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | DALI103Features.DALIINST_FEATURE_TOINSTGROUP) << 8;
                         // The result of putActivationCode is discarded, so this path returns true
                         // even when the feedback entry failed to parse.
                         putActivationCode(usrCtrl, targetAd, i, sbder);
@@ -204,7 +204,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                     for (int i = 0; i < usrCtrl.InputInstance.Count; i++)
                     {
                         targetAd = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | DALI103Features.DALIINST_FEATURE_TOINSTGROUP) << 8;
 
                         stopCmd = targetAd | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         sbder.AppendLine("DALI.SEND(0, 24, " + stopCmd + ")");
@@ -223,7 +223,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 {
                     // Only the first input instance is driven, so InputInstance must not be empty.
                     targetAd = (usrCtrl.InputInstance[0].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                        | (usrCtrl.InputInstance[0].InstanceSequence | 0x20) << 8;
+                        | (usrCtrl.InputInstance[0].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8;
 
                     // State 0 switches the feedback off, and any other state switches it on.
                     if( state == 0)
@@ -239,7 +239,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 }else if (usrCtrl.ControlAdditionParameters[0] == "THREE")
                 {
                     targetAd = (usrCtrl.InputInstance[0].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                        | (usrCtrl.InputInstance[0].InstanceSequence | 0x20) << 8;
+                        | (usrCtrl.InputInstance[0].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8;
 
                     if (state == 0)
                     {
@@ -272,7 +272,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             if( usrCtrl.InputInstance[instNo] == null )
                 return false;
             // An instance without feature 0x20 gets no line and still counts as success.
-            if ( !usrCtrl.InputInstance[instNo].hasFeature( 0x20 ) )
+            if ( !usrCtrl.InputInstance[instNo].hasFeature( DALI103Features.FEEDBACK_TYPE ) )
                 return true;
 
                 // Holds the full three-byte command, with the ACTIVATE opcode in the low byte.
@@ -280,7 +280,7 @@ namespace mivanor.jalrevo.dali.config.codegen
 
             // ユーザー入力制御のインスタンスからDALIアドレスとインスタンス番号を取得
             targetAd = (usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16 |
-                (usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8 | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                (usrCtrl.InputInstance[instNo].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8 | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
 
             sbder.AppendLine("DALI.SEND(0, 24, " + targetAd + ")");
             return true;
@@ -292,7 +292,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 return false;
             if( usrCtrl.InputInstance[instNo] == null)
                 return false;
-            if (!usrCtrl.InputInstance[instNo].hasFeature(0x20))
+            if (!usrCtrl.InputInstance[instNo].hasFeature(DALI103Features.FEEDBACK_TYPE))
                 return true;
 
             // Holds the full three-byte command, with the STOP opcode in the low byte.
@@ -300,7 +300,7 @@ namespace mivanor.jalrevo.dali.config.codegen
 
             // ユーザー入力制御のインスタンスからDALIアドレスとインスタンス番号を取得
             targetAd = (usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16 |
-                (usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8 | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                (usrCtrl.InputInstance[instNo].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8 | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
 
             sbder.AppendLine("DALI.SEND(0, 24, " + targetAd + ")");
             return true;

@@ -436,7 +436,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 // If no input instance has feature 32, nothing is written and the method still
                 // returns true.
                 for (int i = 0; i < usrCtrl.InputInstance.Count; i++)
-                    feat |= usrCtrl.InputInstance[i].hasFeature(32);
+                    feat |= usrCtrl.InputInstance[i].hasFeature(DALI103Features.FEEDBACK_TYPE);
                 if (feat == false)
                     return true;
                 // The command word is built byte by byte. The low byte is (group << 1) | 0x81, the
@@ -444,7 +444,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                 // the low byte is 6 | 0x81 = 0x87, the middle byte is 0xa3, and the word is 0xa387
                 // | (opcode << 16).
                 dcode = (usrCtrl.ControlRegion.DALIGroupNo << 1) | 0x81 |
-                    ((usrCtrl.ControlRegion.DALIGroupNo | 0xa0) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE << 16);
+                    ((usrCtrl.ControlRegion.DALIGroupNo | DALI103Features.DALIINST_FEATURE_TOINSTGROUP) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE << 16);
                 // For each channel 0 to 3, the first instance on that channel with feature 32
                 // sends the group command. The break stops a second copy on the same channel.
                 for (int ch = 0; ch < 4; ch++)
@@ -452,7 +452,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                     for (int inst = 0; inst < usrCtrl.InputInstance.Count; inst++)
                     {
                         if ((usrCtrl.InputInstance[inst].OwnerDevice.ChannelID == ch) &&
-                            (usrCtrl.InputInstance[inst].hasFeature(32) == true))
+                            (usrCtrl.InputInstance[inst].hasFeature(DALI103Features.FEEDBACK_TYPE) == true))
                         {
                             // The channel comes from the matching instance, which equals ch at
                             // this point. The dcode is the same group word for every channel.
@@ -468,13 +468,13 @@ namespace mivanor.jalrevo.dali.config.codegen
             {   //Each device need the specific device address to control it
                 for (int inst = 0; inst < usrCtrl.InputInstance.Count; inst++)
                 {
-                    if (usrCtrl.InputInstance[inst].hasFeature(32) == false)
+                    if (usrCtrl.InputInstance[inst].hasFeature(DALI103Features.FEEDBACK_TYPE) == false)
                         continue;
                     // The per-device word joins the device's command short address with 0x01, then
                     // (InstanceSequence | 0x20) in the second byte, then the opcode. For example,
                     // InstanceSequence 2 gives 0x22 in the second byte, which is 0x2200.
                     int dcode = usrCtrl.InputInstance[inst].OwnerDevice.ShortAddress.toCommandShortAddress() |
-                        0x01 | ((usrCtrl.InputInstance[inst].InstanceSequence | 0x20) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE << 16);
+                        0x01 | ((usrCtrl.InputInstance[inst].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE << 16);
                     sbder.AppendLine("DALI.Direct L[" + usrCtrl.InputInstance[inst].OwnerDevice.ChannelID.ToString() + "], 3, " + dcode.ToString());
                 }
                 return true;
@@ -499,20 +499,20 @@ namespace mivanor.jalrevo.dali.config.codegen
                 int dcode;
 
                 for (int i = 0; i < usrCtrl.InputInstance.Count; i++)
-                    feat |= usrCtrl.InputInstance[i].hasFeature(32);
+                    feat |= usrCtrl.InputInstance[i].hasFeature(DALI103Features.FEEDBACK_TYPE);
                 if (feat == false)
                     return true;
                 // Same layout as the activate word, with the feedback-stop opcode in bits 16 and
                 // up. For group 3, the low bytes are again 0xa387.
                 dcode = (usrCtrl.ControlRegion.DALIGroupNo << 1) | 0x81 |
-                    ((usrCtrl.ControlRegion.DALIGroupNo | 0xa0) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP << 16);
+                    ((usrCtrl.ControlRegion.DALIGroupNo | DALI103Features.DALIINST_FEATURE_TOINSTGROUP) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP << 16);
                 // One stop command per channel, from the first instance there that has feature 32.
                 for (int ch = 0; ch < 4; ch++)
                 {
                     for (int inst = 0; inst < usrCtrl.InputInstance.Count; inst++)
                     {
                         if ((usrCtrl.InputInstance[inst].OwnerDevice.ChannelID == ch) &&
-                            (usrCtrl.InputInstance[inst].hasFeature(32) == true))
+                            (usrCtrl.InputInstance[inst].hasFeature(DALI103Features.FEEDBACK_TYPE) == true))
                         {
                             sbder.AppendLine("DALI.Direct L[" + usrCtrl.InputInstance[inst].OwnerDevice.ChannelID.ToString() +
                                 "], 3, " + dcode.ToString());
@@ -526,11 +526,11 @@ namespace mivanor.jalrevo.dali.config.codegen
             {   //Each device need the specific device address to control it
                 for (int inst = 0; inst < usrCtrl.InputInstance.Count; inst++)
                 {
-                    if (usrCtrl.InputInstance[inst].hasFeature(32) == false)
+                    if (usrCtrl.InputInstance[inst].hasFeature(DALI103Features.FEEDBACK_TYPE) == false)
                         continue;
                     // Same per-device layout as activate, with the stop opcode.
                     int dcode = usrCtrl.InputInstance[inst].OwnerDevice.ShortAddress.toCommandShortAddress() |
-                        0x01 | ((usrCtrl.InputInstance[inst].InstanceSequence | 0x20) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP << 16);
+                        0x01 | ((usrCtrl.InputInstance[inst].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP << 16);
                     sbder.AppendLine("DALI.Direct L[" + usrCtrl.InputInstance[inst].OwnerDevice.ChannelID.ToString() + "], 3, " + dcode.ToString());
                 }
                 return true;
@@ -557,12 +557,12 @@ namespace mivanor.jalrevo.dali.config.codegen
             if (usrCtrl.InputInstance[instNo] == null)
                 return false;
             // An instance without feature 32 is not an error. It returns true and writes nothing.
-            if (usrCtrl.InputInstance[instNo].hasFeature(32) == false)
+            if (usrCtrl.InputInstance[instNo].hasFeature(DALI103Features.FEEDBACK_TYPE) == false)
                 return true;
             // Addressed to the single instance, with the same byte layout as the per-device words
             // in the group method.
             int dcode = usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() |
-                0x01 | ((usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE << 16);
+                0x01 | ((usrCtrl.InputInstance[instNo].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE << 16);
             sbder.AppendLine("DALI.Direct L[" + usrCtrl.InputInstance[instNo].OwnerDevice.ChannelID.ToString() + "], 3, " + dcode.ToString());
             return true;
         }
@@ -586,11 +586,11 @@ namespace mivanor.jalrevo.dali.config.codegen
                 return false;
             if (usrCtrl.InputInstance[instNo] == null)
                 return false;
-            if (usrCtrl.InputInstance[instNo].hasFeature(32) == false)
+            if (usrCtrl.InputInstance[instNo].hasFeature(DALI103Features.FEEDBACK_TYPE) == false)
                 return true;
             // The per-instance word with the feedback-stop opcode in bits 16 and up.
             int dcode = usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() |
-                0x01 | ((usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP << 16);
+                0x01 | ((usrCtrl.InputInstance[instNo].InstanceSequence | DALI103Features.DALIINST_FEATURE_TOINST) << 8) | (DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP << 16);
             sbder.AppendLine("DALI.Direct L[" + usrCtrl.InputInstance[instNo].OwnerDevice.ChannelID.ToString() + "], 3, " + dcode.ToString());
             return true;
         }

@@ -541,7 +541,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                                     gateway.Channels[i103.ChannelID].CtrlInstance.setInstanceGroup2(i103.ShortAddress, uInst, 0xFF);
                                     // Feedback settings are only sent to instances that report
                                     // feature 32.
-                                    if (i103.Instances[uInst].hasFeature(32))
+                                    if (i103.Instances[uInst].hasFeature(DALI103Features.FEEDBACK_TYPE))
                                     {
                                         gateway.Channels[i103.ChannelID].CtrlFeature.setFeabackActivateness(i103.ShortAddress, uInst, false);
                                         gateway.Channels[i103.ChannelID].CtrlFeature.setFeedbackInactiveBrightness(i103.ShortAddress, uInst, 0);

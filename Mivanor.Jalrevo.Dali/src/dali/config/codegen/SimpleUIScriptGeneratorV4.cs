@@ -440,7 +440,7 @@ namespace mivanor.jalrevo.dali.config.codegen
                                 gateway.Channels[inp.ChannelID].CtrlInstance.setInstancePrimaryGroup(inp.ShortAddress, iy, 255);
                                 gateway.Channels[inp.ChannelID].CtrlInstance.setInstanceGroup1(inp.ShortAddress, iy, 255);
                                 gateway.Channels[inp.ChannelID].CtrlInstance.setInstanceGroup2(inp.ShortAddress, iy, 255);
-                                if (inp.Instances[iy].hasFeature(32))
+                                if (inp.Instances[iy].hasFeature(DALI103Features.FEEDBACK_TYPE))
                                 {
                                     gateway.Channels[inp.ChannelID].CtrlFeature.setFeabackActivateness(inp.ShortAddress, iy, false);
                                     gateway.Channels[inp.ChannelID].CtrlFeature.setFeedbackInactiveBrightness(inp.ShortAddress, iy, 0);
