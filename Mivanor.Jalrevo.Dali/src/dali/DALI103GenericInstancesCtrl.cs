@@ -22,7 +22,7 @@ namespace mivanor.jalrevo.dali
         /// or type number can be ORed in below it.
         /// </summary>
         public readonly static int DALIINST_TO_INST = 0x00;
-        public readonly static int DALIINST_TOI_NSTGROUP = 0x80;
+        public readonly static int DALIINST_TO_INSTGROUP = 0x80;
         public readonly static int DALIINST_TO_INSTTYPE = 0xC0;
 
         /// <summary>
