@@ -231,7 +231,7 @@ namespace mivanor.jalrevo.dali
                 byte D1 = 1 >= data.Length ? (byte)0 : data[1];
                 byte D2 = 2 >= data.Length ? (byte)0 : data[2];
 
-                retCodePrev = ((IntermediaDALIControlLayer)physicalLaer).sendDALI105Command
+                retCodePrev = physicalLaer.sendDALI105Command
                     (ChannelID, 189, D0, D1, D2, 2, 0);
             for (int i = 3; i < data.Length; i += 3)
             {
@@ -242,7 +242,7 @@ namespace mivanor.jalrevo.dali
                 // retCode holds the frame sent one step earlier, and that is the one checked here.
                 // uint.MaxValue marks "nothing to check".
                 retCode = retCodePrev;
-                retCodePrev = ((IntermediaDALIControlLayer)physicalLaer).sendDALI105Command
+                retCodePrev = physicalLaer.sendDALI105Command
                     (ChannelID, 189, D0, D1, D2, 2, 0);
 
                 if (retCode != uint.MaxValue)

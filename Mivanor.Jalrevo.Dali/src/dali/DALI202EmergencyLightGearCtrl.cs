@@ -69,7 +69,7 @@ namespace mivanor.jalrevo.dali
                 // Device type 1 is selected before the opcode. No data registers are loaded
                 // because all three DTR values are -1. The reply is awaited with a wait value of
                 // 1000.
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_Rest, true, -1, -1, -1, false, false, false, 2);
                 // The result is only a processed-or-not flag; no reply data is read.
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
@@ -81,7 +81,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 // Same frame layout as reset, with only the opcode changed.
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_Inhibit, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -91,7 +91,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_Relight_ResetInhibit, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -101,7 +101,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_StartFunctionTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -113,7 +113,7 @@ namespace mivanor.jalrevo.dali
             {
                 // A duration test is started the same way as a function test; only the opcode
                 // differs.
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_StartDurationTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -123,7 +123,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_StopTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -133,7 +133,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_ResetFunctionTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -143,7 +143,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_ResetDurationTest, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -153,7 +153,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_ResetLampTime, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -165,7 +165,7 @@ namespace mivanor.jalrevo.dali
             {
                 // val is cut to its low byte before it is loaded as the first data register, so
                 // values above 255 wrap, e.g. 256 is sent as 0.
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_StoreDTRAsEmergencyLevel, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -179,7 +179,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                      (byte)DALIOpCodes.DALI202Emergency_StoreTestDelayTimeHigh, true, (byte)(val>>8), -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 // Returns early so the low byte is not stored after a failed high byte.
@@ -187,7 +187,7 @@ namespace mivanor.jalrevo.dali
                 {
                     return false;
                 }
-                req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 1),
+                req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 1),
                      (byte)DALIOpCodes.DALI202Emergency_StoreTestDelayTimeLow, true, (byte)val, -1, -1, false, false, false, 2);
                 rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -198,7 +198,7 @@ namespace mivanor.jalrevo.dali
             lock ((this.daliController))
             {
                 // Only the low byte of val is sent, so anything outside 0 to 255 wraps.
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                      (byte)DALIOpCodes.DALI202Emergency_StoreFunctionTestInterval, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -208,7 +208,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                      (byte)DALIOpCodes.DALI202Emergency_StoreDurationTestInterval, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -218,7 +218,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                      (byte)DALIOpCodes.DALI202Emergency_StoreTestExecutionTimeout, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -228,7 +228,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                      (byte)DALIOpCodes.DALI202Emergency_StoreProlongTime, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();
@@ -239,7 +239,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((this.daliController))
             {
-                UInt32 req = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
+                UInt32 req = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 1, (byte)(addr.toCommandShortAddress() | 0x01),
                       (byte)DALIOpCodes.DALI202Emergency_StartIdentification, true, -1, -1, -1, false, false, false, 2);
                 AccessReply rep = new AccessReply(daliController.checkResponse(req, 1000));
                 return rep.isSuccessfullyProcessed();

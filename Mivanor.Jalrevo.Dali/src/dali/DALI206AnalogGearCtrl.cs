@@ -71,7 +71,7 @@ namespace mivanor.jalrevo.dali
             {
                 // The three -1 values leave the DTR slots unused. checkResponse then waits on the
                 // returned message id with a 1000 timeout before the reply is judged.
-                uint msgObtained = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SetOutput1_10, true, -1, -1, -1, false, false, false, 2);
+                uint msgObtained = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SetOutput1_10, true, -1, -1, -1, false, false, false, 2);
                 AccessReply res = new AccessReply(daliController.checkResponse(msgObtained, 1000));
                 return res.isSuccessfullyProcessed();
             }
@@ -81,7 +81,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (daliController)
             {
-                uint msgObtained = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SetOutput0_10, true, -1, -1, -1, false, false, false, 2);
+                uint msgObtained = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SetOutput0_10, true, -1, -1, -1, false, false, false, 2);
                 AccessReply res = new AccessReply(daliController.checkResponse(msgObtained, 1000));
                 return res.isSuccessfullyProcessed();
             }
@@ -95,7 +95,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (daliController)
             {
-                uint msgObtained = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SelectDimmingCurve, true, (byte)curve, -1, -1, false, false, false, 2);
+                uint msgObtained = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SelectDimmingCurve, true, (byte)curve, -1, -1, false, false, false, 2);
                 AccessReply res = new AccessReply(daliController.checkResponse(msgObtained, 1000));
                 return res.isSuccessfullyProcessed();
             }
@@ -105,7 +105,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (daliController)
             {
-                uint msgObtained = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SwitchOnPullupR, true, -1, -1, -1, false, false, false, 2);
+                uint msgObtained = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SwitchOnPullupR, true, -1, -1, -1, false, false, false, 2);
                 AccessReply res = new AccessReply(daliController.checkResponse(msgObtained, 1000));
                 return res.isSuccessfullyProcessed();
             }
@@ -115,7 +115,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (daliController)
             {
-                uint msgObtained = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SwitchOffPullupR, true, -1, -1, -1, false, false, false, 2);
+                uint msgObtained = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_SwitchOffPullupR, true, -1, -1, -1, false, false, false, 2);
                 AccessReply res = new AccessReply(daliController.checkResponse(msgObtained, 1000));
                 return res.isSuccessfullyProcessed();
             }
@@ -129,7 +129,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (daliController)
             {
-                uint msgObtained = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_StoreDTRAsPhysicalMin, true, (byte)minl, -1, -1, false, false, false, 2);
+                uint msgObtained = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_StoreDTRAsPhysicalMin, true, (byte)minl, -1, -1, false, false, false, 2);
                 AccessReply res = new AccessReply(daliController.checkResponse(msgObtained, 1000));
                 return res.isSuccessfullyProcessed();
             }
@@ -139,7 +139,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (daliController)
             {
-                uint msgObtained = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_ResetConverter, true, -1, -1, -1, false, false, false, 2);
+                uint msgObtained = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, 5, (byte)(addr.toCommandShortAddress() | 0x1), (byte)DALIOpCodes.DALI205Analog_ResetConverter, true, -1, -1, -1, false, false, false, 2);
                 AccessReply res = new AccessReply(daliController.checkResponse(msgObtained, 1000));
                 return res.isSuccessfullyProcessed();
             }

@@ -45,7 +45,7 @@ namespace mivanor.jalrevo.dali
                 // OR-ing in the low bit marks the address byte as a command rather than a direct
                 // arc level under DALI framing. No DTR value is needed here, so every DTR slot is
                 // -1.
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.LED_6,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -62,7 +62,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.LED_6,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -90,7 +90,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.LED_6,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -112,7 +112,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.LED_6,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -330,7 +330,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.LED_6,
                          (byte)(addr.toCommandShortAddress() | 0x1),

@@ -82,7 +82,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.SwitchGear_7,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -105,7 +105,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.SwitchGear_7,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -125,7 +125,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.SwitchGear_7,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -145,7 +145,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.SwitchGear_7,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -166,7 +166,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.SwitchGear_7,
                          (byte)(addr.toCommandShortAddress() | 0x1),
@@ -186,7 +186,7 @@ namespace mivanor.jalrevo.dali
         {
             lock ((daliController))
             {
-                uint ret = ((IntermediaDALIControlLayer)physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(
+                uint ret = physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(
                          ChannelID,
                          (byte)mivanor.jalrevo.dali.util.DALIDeviceOpCodes.DALIValues.SwitchGear_7,
                          (byte)(addr.toCommandShortAddress() | 0x1),

@@ -545,7 +545,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_CopyReportToTemp, false, -1, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_CopyReportToTemp, false, -1, -1, -1, false, false, false, 2);
                 AccessReply r = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r.isSuccessfullyProcessed();
             }
@@ -616,11 +616,11 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempRGBWAFControl, false, vl.ToAsByte(), -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempRGBWAFControl, false, vl.ToAsByte(), -1, -1, false, false, false, 2);
                 uint tmp1 = 0;
                 if (activate)
                 {
-                    tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                    tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 }
                 AccessReply r = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 if (activate)
@@ -646,12 +646,12 @@ namespace mivanor.jalrevo.dali
                 byte vl_White = (byte)((rgbwaf >> 24) & 0xFF);
                 byte vl_Amber = (byte)((rgbwaf >> 32) & 0xFF);
                 byte vl_Free = (byte)((rgbwaf >> 40) & 0xFF);
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempRGB, false, vl_Red, vl_Green, vl_Blue, false, false, false, 2);
-                uint tmp2 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempWAF, false, vl_White, vl_Amber, vl_Free, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempRGB, false, vl_Red, vl_Green, vl_Blue, false, false, false, 2);
+                uint tmp2 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempWAF, false, vl_White, vl_Amber, vl_Free, false, false, false, 2);
                 uint tmp1 = 0;
                 if (activate)
                 {
-                    tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                    tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 }
                 // Responses are collected in send order after all frames are queued. Every handle
                 // is checked, so a timeout on any frame makes the whole call return false.
@@ -678,12 +678,12 @@ namespace mivanor.jalrevo.dali
             byte vl_Blue = (byte)((rgbwaf >> 16) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempRGB, false, vl_Red, vl_Green, vl_Blue, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempRGB, false, vl_Red, vl_Green, vl_Blue, false, false, false, 2);
                 uint tmp1 = 0;
                 
                 if (activate)
                 {
-                    tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                    tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 }
 
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
@@ -708,13 +708,13 @@ namespace mivanor.jalrevo.dali
             byte vl_MSB2 = (byte)((yCoor >> 8) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempXCoordinate, false, vl_LSB1, vl_MSB1, -1, false, false, false, 2);
-                uint tmp2 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempYCoordinate, false, vl_LSB2, vl_MSB2, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempXCoordinate, false, vl_LSB1, vl_MSB1, -1, false, false, false, 2);
+                uint tmp2 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempYCoordinate, false, vl_LSB2, vl_MSB2, -1, false, false, false, 2);
                 uint tmp1 = 0;
 
                 if (activate)
                 {
-                    tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                    tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 }
 
                 byte[] r1s = this.daliController.checkResponse(tmp, 1000);
@@ -739,11 +739,11 @@ namespace mivanor.jalrevo.dali
             byte vl_MSB = (byte)((ct >> 8) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempColorTemperature, false, vl_LSB, vl_MSB, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempColorTemperature, false, vl_LSB, vl_MSB, -1, false, false, false, 2);
                 uint tmp1 = 0;
                 if (activate)
                 {
-                    tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                    tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 }
 
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
@@ -763,12 +763,12 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_ColorTemperatureWarmer, false, -1, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_ColorTemperatureWarmer, false, -1, -1, -1, false, false, false, 2);
                 uint tmp1 = 0;
 
                 if (activate)
                 {
-                    tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                    tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 }
 
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
@@ -784,12 +784,12 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_ColorTemperatureCooler, false, -1, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_ColorTemperatureCooler, false, -1, -1, -1, false, false, false, 2);
                 uint tmp1 = 0;
 
                 if (activate)
                 {
-                    tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                    tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 }
 
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
@@ -812,7 +812,7 @@ namespace mivanor.jalrevo.dali
             byte vl_MSB = (byte)((ct >> 8) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 1, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -823,7 +823,7 @@ namespace mivanor.jalrevo.dali
             byte vl_MSB = (byte)((ct >> 8) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 0, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 0, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -834,7 +834,7 @@ namespace mivanor.jalrevo.dali
             byte vl_MSB = (byte)((ct >> 8) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 3, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 3, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -845,7 +845,7 @@ namespace mivanor.jalrevo.dali
             byte vl_MSB = (byte)((ct >> 8) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 2, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreColorTempTCLimit, true, vl_LSB, vl_MSB, 2, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -857,7 +857,7 @@ namespace mivanor.jalrevo.dali
         /// </summary>
         public bool setColorTemperatureIncrement(DALIAddress addr, int inx, bool activate = true)
         {
-            uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetColorTemperatureIncrement, true, (short)inx, -1, -1, false, false, false, 2);
+            uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetColorTemperatureIncrement, true, (short)inx, -1, -1, false, false, false, 2);
             lock (this.daliController)
             {
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
@@ -876,7 +876,7 @@ namespace mivanor.jalrevo.dali
             }
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempPrimaryN, true, (short)pNo, (short)vl, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempPrimaryN, true, (short)pNo, (short)vl, -1, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -889,7 +889,7 @@ namespace mivanor.jalrevo.dali
             }
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreTYPrimaryN, true, (short)pNo, (short)vl, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreTYPrimaryN, true, (short)pNo, (short)vl, -1, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -911,9 +911,9 @@ namespace mivanor.jalrevo.dali
             byte vl_MSB2 = (byte)((yCoor >> 8) & 0xFF);
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempXCoordinate, false, vl_LSB1, vl_MSB1, -1, false, false, false, 2);
-                uint tmp2 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempYCoordinate, false, vl_LSB2, vl_MSB2, -1, false, false, false, 2);
-                uint tmp1 = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreXYCoordinatePrimN, true, (short)pNo, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempXCoordinate, false, vl_LSB1, vl_MSB1, -1, false, false, false, 2);
+                uint tmp2 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_SetTempYCoordinate, false, vl_LSB2, vl_MSB2, -1, false, false, false, 2);
+                uint tmp1 = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreXYCoordinatePrimN, true, (short)pNo, -1, -1, false, false, false, 2);
                 byte[] r1s = this.daliController.checkResponse(tmp, 1000);
                 byte[] r2s = this.daliController.checkResponse(tmp2, 1000);
                 byte[] r3s = this.daliController.checkResponse(tmp1, 1000);
@@ -931,7 +931,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_Activate, false, -1, -1, -1, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -940,7 +940,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StartCalibration, true, -1, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StartCalibration, true, -1, -1, -1, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -969,7 +969,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreGearFeatures, true, (byte)val, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreGearFeatures, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }
@@ -978,7 +978,7 @@ namespace mivanor.jalrevo.dali
         {
             lock (this.daliController)
             {
-                uint tmp = ((IntermediaDALIControlLayer)this.physicalLaer).sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreEnabledChannels, true, (byte)val, -1, -1, false, false, false, 2);
+                uint tmp = this.physicalLaer.sendDALI102DeviceTypeCommandWithDTRs(this.ChannelID, 8, (byte)(addr.toCommandShortAddress() | 1), (byte)DALIOpCodes.DALI209Color_StoreEnabledChannels, true, (byte)val, -1, -1, false, false, false, 2);
                 AccessReply r1 = new AccessReply(this.daliController.checkResponse(tmp, 1000));
                 return r1.isSuccessfullyProcessed();
             }

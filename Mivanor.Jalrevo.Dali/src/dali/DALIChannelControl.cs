@@ -135,7 +135,7 @@ namespace mivanor.jalrevo.dali {
         // 3. if there's no response, the reply holds a NULL buffer
         public AccessReply direct102Command(byte target, byte command)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102Command(ChannelID, target, command, 2, 0);
+            uint sn = physicalLayer.sendDALI102Command(ChannelID, target, command, 2, 0);
             byte[] content = checkResponse(sn);
             AccessReply ret = new AccessReply(content);
             int times = CollisionResendTimes;
@@ -151,20 +151,20 @@ namespace mivanor.jalrevo.dali {
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait>0?CollisionResendWait:10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102Command(ChannelID, target, command, 2, 0);
+                sn = physicalLayer.sendDALI102Command(ChannelID, target, command, 2, 0);
                 content = checkResponse(sn); ret = new AccessReply(content); times--;
             }
             return ret;
         }
         public AccessReply direct102Command(byte target, byte command, byte DTR0, byte DTR1)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102CommandWithDTRs(ChannelID, target, command, false, DTR0, DTR1, -1, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI102CommandWithDTRs(ChannelID, target, command, false, DTR0, DTR1, -1, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102CommandWithDTRs(ChannelID, target, command, false, DTR0, DTR1, -1, false, false, false, 2);
+                sn = physicalLayer.sendDALI102CommandWithDTRs(ChannelID, target, command, false, DTR0, DTR1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -172,13 +172,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct102CommandTwice(byte target, byte command)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102Command(ChannelID, target, command, 2, 1);
+            uint sn = physicalLayer.sendDALI102Command(ChannelID, target, command, 2, 1);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102Command(ChannelID, target, command, 2, 1);
+                sn = physicalLayer.sendDALI102Command(ChannelID, target, command, 2, 1);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -186,13 +186,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct102CommandTwice(byte target, byte command, byte DTR0)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102CommandWithDTRs(ChannelID, target, command, true, DTR0, -1, -1, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI102CommandWithDTRs(ChannelID, target, command, true, DTR0, -1, -1, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102CommandWithDTRs(ChannelID, target, command, true, DTR0, -1, -1, false, false, false, 2);
+                sn = physicalLayer.sendDALI102CommandWithDTRs(ChannelID, target, command, true, DTR0, -1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -200,13 +200,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct102DeviceTypeCommand(byte DTNo, byte target, byte command)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, -1, -1, -1, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, -1, -1, -1, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, -1, -1, -1, false, false, false, 2);
+                sn = physicalLayer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, -1, -1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -214,13 +214,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct102DeviceTypeCommand(byte DTNo, byte target, byte command, byte DTR0)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, -1, -1, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, -1, -1, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, -1, -1, false, false, false, 2);
+                sn = physicalLayer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, -1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -231,18 +231,18 @@ namespace mivanor.jalrevo.dali {
         /// </summary>
         public AccessReply direct102DeviceTypeQueryValueCommand(byte DTNo, byte target, byte command, byte DTR0, bool qDTR0)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, -1, -1, qDTR0, false, false, 2);
+            uint sn = physicalLayer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, -1, -1, qDTR0, false, false, 2);
             return new AccessReply(checkResponse(sn));
         }
         public AccessReply direct102DeviceTypeCommand(byte DTNo, byte target, byte command, byte DTR0, byte DTR1, byte DTR2)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, DTR1, DTR2, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, DTR1, DTR2, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, DTR1, DTR2, false, false, false, 2);
+                sn = physicalLayer.sendDALI102DeviceTypeCommandWithDTRs(ChannelID, DTNo, target, command, false, DTR0, DTR1, DTR2, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -250,13 +250,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct103Command(byte target, byte opcode, byte command)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103Command(ChannelID, target,opcode, command, 2, 0);
+            uint sn = physicalLayer.sendDALI103Command(ChannelID, target,opcode, command, 2, 0);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103Command(ChannelID, target, opcode, command, 2, 0);
+                sn = physicalLayer.sendDALI103Command(ChannelID, target, opcode, command, 2, 0);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -264,7 +264,7 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct103CommandWithDTR0(byte target, byte opcode, byte command, byte DTR0)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, false, DTR0, -1, -1, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, false, DTR0, -1, -1, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
@@ -272,7 +272,7 @@ namespace mivanor.jalrevo.dali {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
                 // The retry passes false as the fourth argument, the same as the first send,
                 // so the retried packet matches the original.
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, false, DTR0, -1, -1, false, false, false, 2);
+                sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, false, DTR0, -1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -283,13 +283,13 @@ namespace mivanor.jalrevo.dali {
         /// </summary>
         public AccessReply direct103CommandTwice(byte target, byte opcode, byte command)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103Command(ChannelID, target,opcode, command, 2, 1);
+            uint sn = physicalLayer.sendDALI103Command(ChannelID, target,opcode, command, 2, 1);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103Command(ChannelID, target, opcode, command, 2, 1);
+                sn = physicalLayer.sendDALI103Command(ChannelID, target, opcode, command, 2, 1);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -298,13 +298,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct103CommandTwice(byte target, byte opcode, byte command, byte DTR0)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, -1, -1, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, -1, -1, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, -1, -1, false, false, false, 2);
+                sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, -1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -312,13 +312,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct103CommandTwice(byte target, byte opcode, byte command, byte DTR0, byte DTR1)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, -1, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, -1, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, -1, false, false, false, 2);
+                sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, -1, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -326,13 +326,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct103CommandTwiceDTR12(byte target, byte opcode, byte command, byte DTR1, byte DTR2)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true,-1, DTR1, DTR2, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true,-1, DTR1, DTR2, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, -1, DTR1, DTR2, false, false, false, 2);
+                sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, -1, DTR1, DTR2, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -340,13 +340,13 @@ namespace mivanor.jalrevo.dali {
         }
         public AccessReply direct103CommandTwice(byte target, byte opcode, byte command, byte DTR0, byte DTR1, byte DTR2)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, DTR2, false, false, false, 2);
+            uint sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, DTR2, false, false, false, 2);
             AccessReply ret = new AccessReply(checkResponse(sn));
             int times = CollisionResendTimes;
             while (ret.isSendingCollided() && times > 0)
             {
                 System.Threading.Thread.Sleep(CollisionResendWait > 0 ? CollisionResendWait : 10);
-                sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, DTR2, false, false, false, 2);
+                sn = physicalLayer.sendDALI103CommandWithDTRs(ChannelID, target, opcode, command, true, DTR0, DTR1, DTR2, false, false, false, 2);
                 ret = new AccessReply(checkResponse(sn));
                 times--;
             }
@@ -355,12 +355,12 @@ namespace mivanor.jalrevo.dali {
 
         public AccessReplyMemory sendDALI102ReadBankData(byte target, int bank, int start, int size)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102ReadBank(ChannelID, target,bank, start,size,2);
+            uint sn = physicalLayer.sendDALI102ReadBank(ChannelID, target,bank, start,size,2);
             return new AccessReplyMemory(checkResponse(sn, 30000), 8, 10, 16);
         }
         public AccessReplyMemory sendDALI102ReadWholeBank(byte target, int bank)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI102ReadWholeBank(ChannelID, target, bank, 2);
+            uint sn = physicalLayer.sendDALI102ReadWholeBank(ChannelID, target, bank, 2);
             byte[] data = checkResponse(sn, 30000);
             AccessReply reply = new AccessReply(data);
             List<byte> memoryBytes = new List<byte>();
@@ -407,12 +407,12 @@ namespace mivanor.jalrevo.dali {
 
         public AccessReplyMemory sendDALI103ReadBankData(byte target, int bank, int start, int size)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103ReadBank(ChannelID,target,bank,start,size,3);
+            uint sn = physicalLayer.sendDALI103ReadBank(ChannelID,target,bank,start,size,3);
             return new AccessReplyMemory(checkResponse(sn, 30000), 8, 10, 16);
         }
         public AccessReplyMemory sendDALI103ReadWholeBank(byte target, int bank)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI103ReadWholeBank(ChannelID, target, bank,3);
+            uint sn = physicalLayer.sendDALI103ReadWholeBank(ChannelID, target, bank,3);
             byte[] data = checkResponse(sn, 30000);
             AccessReply reply = new AccessReply(data);
             List<byte> memoryBytes = new List<byte>();
@@ -458,12 +458,12 @@ namespace mivanor.jalrevo.dali {
         /// </summary>
         public AccessReply direct105Command(byte op1, byte op2, byte op3, byte op4)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI105Command(ChannelID, op1, op2, op3, op4, 2, 0);
+            uint sn = physicalLayer.sendDALI105Command(ChannelID, op1, op2, op3, op4, 2, 0);
             return new AccessReply(checkResponse(sn));
         }
         public AccessReply direct105CommandTwice(byte op1, byte op2, byte op3, byte op4)
         {
-            uint sn = ((IntermediaDALIControlLayer)physicalLayer).sendDALI105Command(ChannelID, op1, op2, op3, op4, 2, 1);
+            uint sn = physicalLayer.sendDALI105Command(ChannelID, op1, op2, op3, op4, 2, 1);
             return new AccessReply(checkResponse(sn));
 
         }
