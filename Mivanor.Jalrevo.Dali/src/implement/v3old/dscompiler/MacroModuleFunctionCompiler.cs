@@ -26,29 +26,29 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				if (line[2].Equals(MacroCode_Syntex.TRACER_GETTRACE_DATA.Substring(MacroCode_Syntex.TRACER_MODULE.Length)))
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_TRIGGER_GET_DATA;
-					int num = 3;
+					int firstOperand = 3;
 					// Needs at least ten tokens, four operands separated by three commas. A
 					// shorter line returns false.
-					if (line.Count < num + 7 || (!line[num + 1].Equals(",")) || (!line[num + 3].Equals(",")) || (!line[num + 5].Equals(",")))
+					if (line.Count < firstOperand + 7 || (!line[firstOperand + 1].Equals(",")) || (!line[firstOperand + 3].Equals(",")) || (!line[firstOperand + 5].Equals(",")))
 					{
 						return false;
 					}
 					int scenarioID = 0;
 					// The parsed value is never used. The operand below is what gets encoded.
-					int.TryParse(line[num], out scenarioID);
-					if (!MacroCode_Syntex.parseOperandValue(line[num], microInstruction, 1u, true))
+					int.TryParse(line[firstOperand], out scenarioID);
+					if (!MacroCode_Syntex.parseOperandValue(line[firstOperand], microInstruction, 1u, true))
 					{
 						return false;
 					}
-					if (!MacroCode_Syntex.parseOperandValue(line[num + 2], microInstruction, 2u, true))
+					if (!MacroCode_Syntex.parseOperandValue(line[firstOperand + 2], microInstruction, 2u, true))
 					{
 						return false;
 					}
-					if (!MacroCode_Syntex.parseOperandValue(line[num + 4], microInstruction, 3u, true))
+					if (!MacroCode_Syntex.parseOperandValue(line[firstOperand + 4], microInstruction, 3u, true))
 					{
 						return false;
 					}
-					if (!MacroCode_Syntex.parseOperandValue(line[num + 6], microInstruction, 4u, true))
+					if (!MacroCode_Syntex.parseOperandValue(line[firstOperand + 6], microInstruction, 4u, true))
 					{
 						return false;
 					}
@@ -58,16 +58,16 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				if (line[2].Equals(MacroCode_Syntex.TRACER_GETCACHE_DATA.Substring(MacroCode_Syntex.TRACER_MODULE.Length)))
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_TRACER_GET_DTR;
-					int num2 = 3;
-					if (line.Count < num2 + 5 || (!line[num2 + 1].Equals(",")) || (!line[num2 + 3].Equals(",")))
+					int firstOperand = 3;
+					if (line.Count < firstOperand + 5 || (!line[firstOperand + 1].Equals(",")) || (!line[firstOperand + 3].Equals(",")))
 					{
 						return false;
 					}
-					if (!MacroCode_Syntex.parseOperandValue(line[num2], microInstruction, 1u, true))
+					if (!MacroCode_Syntex.parseOperandValue(line[firstOperand], microInstruction, 1u, true))
 					{
 						return false;
 					}
-					if (!MacroCode_Syntex.parseOperandValue(line[num2 + 2], microInstruction, 2u, true))
+					if (!MacroCode_Syntex.parseOperandValue(line[firstOperand + 2], microInstruction, 2u, true))
 					{
 						return false;
 					}
@@ -77,7 +77,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 					{
 						return false;
 					}
-					if (!MacroCode_Syntex.parseOperandValue(line[num2 + 4], microInstruction, 4u, true))
+					if (!MacroCode_Syntex.parseOperandValue(line[firstOperand + 4], microInstruction, 4u, true))
 					{
 						return false;
 					}
@@ -105,8 +105,8 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				if (line[2].Equals(MacroCode_Syntex.TRACER_GET_MISSCOUNT.Substring(MacroCode_Syntex.TRACER_MODULE.Length)))
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_TRIGGER_GET_MISS_COUNT;
-					int num3 = 3;
-					if (line.Count <= num3 || !MacroCode_Syntex.parseOperandValue(line[num3], microInstruction, 1u, true))
+					int firstOperand = 3;
+					if (line.Count <= firstOperand || !MacroCode_Syntex.parseOperandValue(line[firstOperand], microInstruction, 1u, true))
 					{
 						return false;
 					}
@@ -125,7 +125,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				if (line[2].Equals(MacroCode_Syntex.MACRO_STOP_MACRO_INX.Substring(MacroCode_Syntex.MACRO_MODULE.Length)))
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_STOP_MACROSAT;
-					int num4 = 3;
+					int firstOperand = 3;
 					// Stop by index puts the all-ones placeholder in slot 1 and the script operand
 					// in slot 2. Stop by ID below uses the reverse layout, so the slot position
 					// tells the two forms apart under the same subtype.
@@ -135,7 +135,7 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 					}
 					// The last flag is false for the second operand here and in the run command,
 					// unlike every other operand in this file.
-					if (line.Count <= num4 || !MacroCode_Syntex.parseOperandValue(line[num4], microInstruction, 2u, false))
+					if (line.Count <= firstOperand || !MacroCode_Syntex.parseOperandValue(line[firstOperand], microInstruction, 2u, false))
 					{
 						return false;
 					}
@@ -157,8 +157,8 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				if (line[2].Equals(MacroCode_Syntex.MACRO_STOP_MACRO_ID.Substring(MacroCode_Syntex.MACRO_MODULE.Length)))
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_STOP_MACROSAT;
-					int num5 = 3;
-					if (line.Count <= num5 || !MacroCode_Syntex.parseOperandValue(line[num5], microInstruction, 1u, true))
+					int firstOperand = 3;
+					if (line.Count <= firstOperand || !MacroCode_Syntex.parseOperandValue(line[firstOperand], microInstruction, 1u, true))
 					{
 						return false;
 					}
@@ -172,13 +172,13 @@ namespace mivanor.jalrevo.implement.v3old.dscompiler
 				if (line[2].Equals(MacroCode_Syntex.MACRO_START_MACRO.Substring(MacroCode_Syntex.MACRO_MODULE.Length)))
 				{
 					microInstruction.OpcodeSubtype = MacroCode_Definition.BMACRO_OPCODE_MODULE_RUN_MACRO;
-					int num6 = 3;
+					int firstOperand = 3;
 					// Run always encodes 1 in slot 1. The macro to run goes in slot 2.
 					if (!MacroCode_Syntex.parseOperandValue("1", microInstruction, 1u, true))
 					{
 						return false;
 					}
-					if (line.Count <= num6 || !MacroCode_Syntex.parseOperandValue(line[num6], microInstruction, 2u, false))
+					if (line.Count <= firstOperand || !MacroCode_Syntex.parseOperandValue(line[firstOperand], microInstruction, 2u, false))
 					{
 						return false;
 					}
