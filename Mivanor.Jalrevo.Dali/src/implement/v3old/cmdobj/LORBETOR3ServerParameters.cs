@@ -159,34 +159,34 @@ namespace mivanor.jalrevo.implement.v3old.cmdobj
 		/// </summary>
 		public bool setEthernetIPConfig(string cnf)
 		{
-			string text = null;
-			string text2 = null;
-			string text3 = null;
+			string localIPText = null;
+			string gatewayText = null;
+			string netmaskText = null;
 			if (cnf != null && cnf.Length >= 16)
 			{
 				EthernetUseStatic = !cnf.StartsWith("DHCP");
-				int num = cnf.IndexOf("LOCALIP=");
-				int num2 = (num >= 0) ? cnf.IndexOf("\r\n", num) : -1;
-				if (num >= 0)
+				int keyPos = cnf.IndexOf("LOCALIP=");
+				int valueEnd = (keyPos >= 0) ? cnf.IndexOf("\r\n", keyPos) : -1;
+				if (keyPos >= 0)
 				{
 					// The 8 skips the "LOCALIP=" key itself. The value runs to the next CRLF or to
 					// the end of the text.
-					text = ((num2 < 0) ? cnf.Substring(num + 8, cnf.Length - 8 - num) : cnf.Substring(num + 8, num2 - 8 - num));
+					localIPText = ((valueEnd < 0) ? cnf.Substring(keyPos + 8, cnf.Length - 8 - keyPos) : cnf.Substring(keyPos + 8, valueEnd - 8 - keyPos));
 				}
-				num = cnf.IndexOf("GATEWAY=");
-				num2 = (num >= 0) ? cnf.IndexOf("\r\n", num) : -1;
-				if (num >= 0)
+				keyPos = cnf.IndexOf("GATEWAY=");
+				valueEnd = (keyPos >= 0) ? cnf.IndexOf("\r\n", keyPos) : -1;
+				if (keyPos >= 0)
 				{
-					text2 = ((num2 < 0) ? cnf.Substring(num + 8, cnf.Length - 8 - num) : cnf.Substring(num + 8, num2 - 8 - num));
+					gatewayText = ((valueEnd < 0) ? cnf.Substring(keyPos + 8, cnf.Length - 8 - keyPos) : cnf.Substring(keyPos + 8, valueEnd - 8 - keyPos));
 				}
-				num = cnf.IndexOf("NETMASK=");
-				num2 = (num >= 0) ? cnf.IndexOf("\r\n", num) : -1;
-				if (num >= 0)
+				keyPos = cnf.IndexOf("NETMASK=");
+				valueEnd = (keyPos >= 0) ? cnf.IndexOf("\r\n", keyPos) : -1;
+				if (keyPos >= 0)
 				{
-					text3 = ((num2 < 0) ? cnf.Substring(num + 8, cnf.Length - 8 - num) : cnf.Substring(num + 8, num2 - 8 - num));
+					netmaskText = ((valueEnd < 0) ? cnf.Substring(keyPos + 8, cnf.Length - 8 - keyPos) : cnf.Substring(keyPos + 8, valueEnd - 8 - keyPos));
 				}
 			}
-			if (text == null || text2 == null || text3 == null)
+			if (localIPText == null || gatewayText == null || netmaskText == null)
 			{
 				setEthernetIPv4s(null, null, null);
 			}
@@ -194,10 +194,10 @@ namespace mivanor.jalrevo.implement.v3old.cmdobj
 			{
 				// An unparsable address comes out null, and setEthernetIPv4s turns it into
 				// 0.0.0.0.
-				IPAddress.TryParse(text, out var address);
-				IPAddress.TryParse(text2, out var address2);
-				IPAddress.TryParse(text3, out var address3);
-				setEthernetIPv4s(address, address2, address3);
+				IPAddress.TryParse(localIPText, out var ipadrs);
+				IPAddress.TryParse(gatewayText, out var gpadrs);
+				IPAddress.TryParse(netmaskText, out var mkadrs);
+				setEthernetIPv4s(ipadrs, gpadrs, mkadrs);
 			}
 			return true;
 		}
@@ -211,21 +211,21 @@ namespace mivanor.jalrevo.implement.v3old.cmdobj
 			LORBETOR3ServerUIDAndVersion uidAndVersion = lorbetor3.lorbetor3Imp.Configurator.GetUniqueIDAndVersion();
 			if (uidAndVersion != null)
 			{
-				ulong[] array = new ulong[4];
-				array[0] = uidAndVersion.UniqueID1;
-				array[1] = uidAndVersion.UniqueID3;
+				ulong[] keys = new ulong[4];
+				keys[0] = uidAndVersion.UniqueID1;
+				keys[1] = uidAndVersion.UniqueID3;
 				// Key 0 is (UniqueID1 << 32) + UniqueID2 and key 1 is (UniqueID3 << 32) +
 				// UniqueID4. IDs 1, 2, 3, 4 give key 0 = 0x0000000100000002.
-				array[0] = (array[0] << 32) + uidAndVersion.UniqueID2;
-				array[1] = (array[1] << 32) + uidAndVersion.UniqueID4;
-				array[2] = (array[0] ^ array[1]);
+				keys[0] = (keys[0] << 32) + uidAndVersion.UniqueID2;
+				keys[1] = (keys[1] << 32) + uidAndVersion.UniqueID4;
+				keys[2] = (keys[0] ^ keys[1]);
 				// Key 3 is the product of the two low halves XOR the product of the two high
 				// halves, with 64-bit wraparound.
-				array[3] = ((array[0] & 0xFFFFFFFFu) * (array[1] & 0xFFFFFFFFu)) ^ ((array[0] >> 32) * (array[1] >> 32));
-				CloudServiceKeys[0] = array[0];
-				CloudServiceKeys[1] = array[1];
-				CloudServiceKeys[2] = array[2];
-				CloudServiceKeys[3] = array[3];
+				keys[3] = ((keys[0] & 0xFFFFFFFFu) * (keys[1] & 0xFFFFFFFFu)) ^ ((keys[0] >> 32) * (keys[1] >> 32));
+				CloudServiceKeys[0] = keys[0];
+				CloudServiceKeys[1] = keys[1];
+				CloudServiceKeys[2] = keys[2];
+				CloudServiceKeys[3] = keys[3];
 			}
 		}
 
