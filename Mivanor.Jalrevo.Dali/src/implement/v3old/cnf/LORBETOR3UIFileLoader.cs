@@ -28,26 +28,26 @@ namespace mivanor.jalrevo.implement.v3old.cnf
 		/// </summary>
 		public static bool loadUIFile(MivanorConfiguration cnfFile, LORBETOR3Server server)
 		{
-			MemoryStream memoryStream = new MemoryStream();
-			if (server.FileStorage.readGenericWholeFile(0u, memoryStream, null) > 128 && cnfFile.decompressContent(memoryStream))
+			MemoryStream file0Stream = new MemoryStream();
+			if (server.FileStorage.readGenericWholeFile(0u, file0Stream, null) > 128 && cnfFile.decompressContent(file0Stream))
 			{
 				return true;
 			}
-			MemoryStream memoryStream2 = new MemoryStream();
-			if (server.FileStorage.readConfigurationWholeFile(memoryStream2, null) == 0)
+			MemoryStream configFileStream = new MemoryStream();
+			if (server.FileStorage.readConfigurationWholeFile(configFileStream, null) == 0)
 			{
 				return false;
 			}
 			try
 			{
-				ZipArchive zipArchive = new ZipArchive(memoryStream2, ZipArchiveMode.Read, leaveOpen: true);
-				ZipArchiveEntry[] array = zipArchive.Entries.ToArray();
-				for (int i = 0; i < array.Length; i++)
+				ZipArchive zipArchive = new ZipArchive(configFileStream, ZipArchiveMode.Read, leaveOpen: true);
+				ZipArchiveEntry[] entries = zipArchive.Entries.ToArray();
+				for (int i = 0; i < entries.Length; i++)
 				{
-					if (array[i].Name == "UIV1Cnf.ini")
+					if (entries[i].Name == "UIV1Cnf.ini")
 					{
 						Dictionary<string, string> attrs = new Dictionary<string, string>();
-						groupAttributes(attrs, array[i].Open());
+						groupAttributes(attrs, entries[i].Open());
 						loadUIContents(cnfFile, attrs);
 					}
 				}
@@ -69,12 +69,12 @@ namespace mivanor.jalrevo.implement.v3old.cnf
 			StreamReader streamReader = new StreamReader(stm);
 			while (!streamReader.EndOfStream)
 			{
-				string text = streamReader.ReadLine();
-				int num = text.IndexOf('=');
-				if (num > 0)
+				string line = streamReader.ReadLine();
+				int eq = line.IndexOf('=');
+				if (eq > 0)
 				{
-					string key = text.Substring(0, num).Trim();
-					string value = text.Substring(num + 1).Trim();
+					string key = line.Substring(0, eq).Trim();
+					string value = line.Substring(eq + 1).Trim();
 					attrs.Add(key, value);
 				}
 			}
@@ -138,152 +138,152 @@ namespace mivanor.jalrevo.implement.v3old.cnf
 			{
 				return;
 			}
-			int intValue = getIntValue(attrs, "Region.Size");
+			int regionCount = getIntValue(attrs, "Region.Size");
 			cnfFile.Gateways[0].UIConfig.Regions.Clear();
-			for (int i = 0; i < intValue; i++)
+			for (int i = 0; i < regionCount; i++)
 			{
-				UICnfRegion uICnfRegion = new UICnfRegion();
-				string text = "Region." + i + ".";
-				uICnfRegion.Name = getStringText(attrs, text + "Name", "Region " + i);
-				uICnfRegion.UseDALIGroup = getIntValue(attrs, text + "UseDALIGroup", 0) == 1;
-				string[] array = getStrValue(attrs, text + "DALITarget", "").Split(',');
+				UICnfRegion region = new UICnfRegion();
+				string regionPrefix = "Region." + i + ".";
+				region.Name = getStringText(attrs, regionPrefix + "Name", "Region " + i);
+				region.UseDALIGroup = getIntValue(attrs, regionPrefix + "UseDALIGroup", 0) == 1;
+				string[] array = getStrValue(attrs, regionPrefix + "DALITarget", "").Split(',');
 				// Only the first target is used, and its fourth dot-separated field is the group
 				// number. "a.b.c.5" gives DALIGroupNo 5.
 				array = array[0].Split('.');
 				if (array.Length >= 4)
 				{
-					int.TryParse(array[3], out uICnfRegion.DALIGroupNo);
+					int.TryParse(array[3], out region.DALIGroupNo);
 				}
-				int intValue2 = getIntValue(attrs, text + "Scene.Size");
-				for (int j = 0; j < intValue2; j++)
+				int sceneCount = getIntValue(attrs, regionPrefix + "Scene.Size");
+				for (int j = 0; j < sceneCount; j++)
 				{
-					string text2 = text + "Scene." + j + ".";
-					string item = getStringText(attrs, text2 + "Name", "Scene " + j);
+					string scenePrefix = regionPrefix + "Scene." + j + ".";
+					string sceneName = getStringText(attrs, scenePrefix + "Name", "Scene " + j);
 					// A scene without CommandNo falls back to its own index.
-					int item2 = getIntValue(attrs, text2 + "CommandNo", j);
-					uICnfRegion.SceneName.Add(item);
-					uICnfRegion.ScenesID.Add(item2);
+					int sceneID = getIntValue(attrs, scenePrefix + "CommandNo", j);
+					region.SceneName.Add(sceneName);
+					region.ScenesID.Add(sceneID);
 				}
-				array = getStrValue(attrs, text + "Members", "").Split(',');
+				array = getStrValue(attrs, regionPrefix + "Members", "").Split(',');
 				for (int k = 0; k < array.Length; k++)
 				{
-					string[] array2 = array[k].Split('.');
-					if (array2.Length < 4)
+					string[] memberParts = array[k].Split('.');
+					if (memberParts.Length < 4)
 					{
 						continue;
 					}
-					UICnfDeviceAccessParameter uICnfDeviceAccessParameter = new UICnfDeviceAccessParameter(uICnfRegion);
-					int result = 0;
-					int result2 = 0;
+					UICnfDeviceAccessParameter memberUI = new UICnfDeviceAccessParameter(region);
+					int channelNo = 0;
+					int gearAddr = 0;
 					// In a member "x.y.C.A", C is the channel index and A is the gear address,
 					// which must be 0..63. Members out of range are skipped silently.
-					if (int.TryParse(array2[2], out result) && int.TryParse(array2[3], out result2) && result2 < 64 && result2 >= 0 && result >= 0 && cnfFile.Gateways[0].Channels.Length > result)
+					if (int.TryParse(memberParts[2], out channelNo) && int.TryParse(memberParts[3], out gearAddr) && gearAddr < 64 && gearAddr >= 0 && channelNo >= 0 && cnfFile.Gateways[0].Channels.Length > channelNo)
 					{
-						uICnfDeviceAccessParameter.MemberGear = cnfFile.Gateways[0].Channels[result].Cache.Gears[result2];
-						string text3 = "DALIGear.0." + result + "." + result2 + ".";
-						uICnfDeviceAccessParameter.MemberGear.DisplayName = getStringText(attrs, text3 + "Name", "Luminaire " + k);
-						string strValue = getStrValue(attrs, text3 + "AType", "");
+						memberUI.MemberGear = cnfFile.Gateways[0].Channels[channelNo].Cache.Gears[gearAddr];
+						string gearPrefix = "DALIGear.0." + channelNo + "." + gearAddr + ".";
+						memberUI.MemberGear.DisplayName = getStringText(attrs, gearPrefix + "Name", "Luminaire " + k);
+						string strValue = getStrValue(attrs, gearPrefix + "AType", "");
 						if (strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_LED) || strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_LAMP))
 						{
-							uICnfDeviceAccessParameter.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DIMMER);
+							memberUI.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DIMMER);
 						}
 						if (strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_DRY_SWITCH) || strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_RELAY))
 						{
-							uICnfDeviceAccessParameter.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.ON_OFF_STOP);
+							memberUI.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.ON_OFF_STOP);
 						}
 						if (strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_DALI_DATA))
 						{
-							uICnfDeviceAccessParameter.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA);
+							memberUI.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA);
 						}
 						if (strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_COLORTEMPERATURE))
 						{
 							// If a value fails to parse, or the cooler value is not below the
 							// warmer one, both fall back to 500 and 149. The "2000,5700" default
 							// itself triggers that fallback.
-							string[] array3 = getStrValue(attrs, text3 + "CTRANGE", "2000,5700").Split(',');
-							if (array3.Length >= 2)
+							string[] ctRange = getStrValue(attrs, gearPrefix + "CTRANGE", "2000,5700").Split(',');
+							if (ctRange.Length >= 2)
 							{
-								uICnfDeviceAccessParameter.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.COLOR_TEMPERATURE);
-								array3[0] = array3[0].Trim();
-								array3[1] = array3[1].Trim();
-								if (!int.TryParse(array3[0], out uICnfDeviceAccessParameter.UICTLevelWarmerMirek))
+								memberUI.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.COLOR_TEMPERATURE);
+								ctRange[0] = ctRange[0].Trim();
+								ctRange[1] = ctRange[1].Trim();
+								if (!int.TryParse(ctRange[0], out memberUI.UICTLevelWarmerMirek))
 								{
-									uICnfDeviceAccessParameter.UICTLevelWarmerMirek = 500;
+									memberUI.UICTLevelWarmerMirek = 500;
 								}
-								if (!int.TryParse(array3[1], out uICnfDeviceAccessParameter.UICTLevelCoolerMirek))
+								if (!int.TryParse(ctRange[1], out memberUI.UICTLevelCoolerMirek))
 								{
-									uICnfDeviceAccessParameter.UICTLevelCoolerMirek = 149;
+									memberUI.UICTLevelCoolerMirek = 149;
 								}
-								if (uICnfDeviceAccessParameter.UICTLevelCoolerMirek >= uICnfDeviceAccessParameter.UICTLevelWarmerMirek)
+								if (memberUI.UICTLevelCoolerMirek >= memberUI.UICTLevelWarmerMirek)
 								{
-									uICnfDeviceAccessParameter.UICTLevelWarmerMirek = 500;
-									uICnfDeviceAccessParameter.UICTLevelCoolerMirek = 149;
+									memberUI.UICTLevelWarmerMirek = 500;
+									memberUI.UICTLevelCoolerMirek = 149;
 								}
 							}
 						}
 						if (strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_RGB))
 						{
-							uICnfDeviceAccessParameter.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.FULL_COLOR);
-							uICnfDeviceAccessParameter.UIFullColorRed = true;
-							uICnfDeviceAccessParameter.UIFullColorGreen = true;
-							uICnfDeviceAccessParameter.UIFullColorBlue = true;
-							uICnfDeviceAccessParameter.UIFullColorWhite = false;
-							uICnfDeviceAccessParameter.UIFullColorAmber = false;
-							uICnfDeviceAccessParameter.UIFullColorFree = false;
+							memberUI.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.FULL_COLOR);
+							memberUI.UIFullColorRed = true;
+							memberUI.UIFullColorGreen = true;
+							memberUI.UIFullColorBlue = true;
+							memberUI.UIFullColorWhite = false;
+							memberUI.UIFullColorAmber = false;
+							memberUI.UIFullColorFree = false;
 						}
 						if (strValue.Contains(LORBETOR3UIScriptGeneratorV3.TYPE_MULTICOLOR))
 						{
-							uICnfDeviceAccessParameter.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.FULL_COLOR);
-							string strValue2 = getStrValue(attrs, text3 + "MultiColorList", "RED, GREEN, BLUE, WHITE, AMBER, OTHER");
-							uICnfDeviceAccessParameter.UIFullColorRed = strValue2.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_RED);
-							uICnfDeviceAccessParameter.UIFullColorGreen = strValue2.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_GREEN);
-							uICnfDeviceAccessParameter.UIFullColorBlue = strValue2.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_BLUE);
-							uICnfDeviceAccessParameter.UIFullColorWhite = strValue2.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_WHITE);
-							uICnfDeviceAccessParameter.UIFullColorAmber = strValue2.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_AMBER);
-							uICnfDeviceAccessParameter.UIFullColorFree = strValue2.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_OTHER);
+							memberUI.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.FULL_COLOR);
+							string colorList = getStrValue(attrs, gearPrefix + "MultiColorList", "RED, GREEN, BLUE, WHITE, AMBER, OTHER");
+							memberUI.UIFullColorRed = colorList.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_RED);
+							memberUI.UIFullColorGreen = colorList.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_GREEN);
+							memberUI.UIFullColorBlue = colorList.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_BLUE);
+							memberUI.UIFullColorWhite = colorList.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_WHITE);
+							memberUI.UIFullColorAmber = colorList.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_AMBER);
+							memberUI.UIFullColorFree = colorList.Contains(LORBETOR3UIScriptGeneratorV3.MULTI_COLOR_OTHER);
 						}
 						// With no recognized type the member defaults to a dimmer. The 1..254 set
 						// here is then overwritten by the ArcMin and ArcMax parsing below, which
 						// uses the same defaults.
-						if (uICnfDeviceAccessParameter.UIControlOptions.Count == 0)
+						if (memberUI.UIControlOptions.Count == 0)
 						{
-							uICnfDeviceAccessParameter.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DIMMER);
-							uICnfDeviceAccessParameter.UIDimLevelMin = 1;
-							uICnfDeviceAccessParameter.UIDimLevelMax = 254;
+							memberUI.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DIMMER);
+							memberUI.UIDimLevelMin = 1;
+							memberUI.UIDimLevelMax = 254;
 						}
-						strValue = getStrValue(attrs, text3 + "ArcMin", "");
-						if (!int.TryParse(strValue, out uICnfDeviceAccessParameter.UIDimLevelMin))
+						strValue = getStrValue(attrs, gearPrefix + "ArcMin", "");
+						if (!int.TryParse(strValue, out memberUI.UIDimLevelMin))
 						{
-							uICnfDeviceAccessParameter.UIDimLevelMin = 1;
+							memberUI.UIDimLevelMin = 1;
 						}
-						strValue = getStrValue(attrs, text3 + "ArcMax", "");
-						if (!int.TryParse(strValue, out uICnfDeviceAccessParameter.UIDimLevelMax))
+						strValue = getStrValue(attrs, gearPrefix + "ArcMax", "");
+						if (!int.TryParse(strValue, out memberUI.UIDimLevelMax))
 						{
-							uICnfDeviceAccessParameter.UIDimLevelMax = 254;
+							memberUI.UIDimLevelMax = 254;
 						}
-						uICnfDeviceAccessParameter.AdditionNote = getStrValue(attrs, text3 + "ModelCode");
-						strValue = getStrValue(attrs, text3 + "DALIGroups");
-						string[] array4 = strValue.Split(',');
-						foreach (string text4 in array4)
+						memberUI.AdditionNote = getStrValue(attrs, gearPrefix + "ModelCode");
+						strValue = getStrValue(attrs, gearPrefix + "DALIGroups");
+						string[] groupList = strValue.Split(',');
+						foreach (string groupItem in groupList)
 						{
-							int result3 = 0;
-							string text5 = text4.Trim();
+							int groupNo = 0;
+							string groupText = groupItem.Trim();
 							// Only group numbers 0..15 are applied. The group flags only ever get
 							// set here, never cleared.
-							if (text5.Length > 0 && int.TryParse(text5, out result3) && result3 >= 0 && result3 < 16)
+							if (groupText.Length > 0 && int.TryParse(groupText, out groupNo) && groupNo >= 0 && groupNo < 16)
 							{
-								uICnfDeviceAccessParameter.MemberGear.Groups[result3] = true;
+								memberUI.MemberGear.Groups[groupNo] = true;
 							}
 						}
-						uICnfRegion.MemberUIs.Add(uICnfDeviceAccessParameter);
+						region.MemberUIs.Add(memberUI);
 					}
 				}
-				if (uICnfRegion.MemberUIs.Count > 0)
+				if (region.MemberUIs.Count > 0)
 				{
 					// The region's simple UI copies the options of the first member only.
-					uICnfRegion.SimpleUI.copySimpleUIOptions(uICnfRegion.MemberUIs[0]);
+					region.SimpleUI.copySimpleUIOptions(region.MemberUIs[0]);
 				}
-				cnfFile.Gateways[0].UIConfig.Regions.Add(uICnfRegion);
+				cnfFile.Gateways[0].UIConfig.Regions.Add(region);
 			}
 		}
 	}
