@@ -173,18 +173,18 @@ namespace mivanor.jalrevo.implement.smpip
             byte[] data = new byte[2];
             data[0] = 240;
             data[1] = 2;
-            uint num = this.sendCodes(0xff, data);
+            uint reqSN = this.sendCodes(0xff, data);
             DateTime now = DateTime.Now;
-            byte[] buffer2 = null;
-            if (!this.checkResponse(-1, num, out buffer2, out now, 300))
+            byte[] reply = null;
+            if (!this.checkResponse(-1, reqSN, out reply, out now, 300))
             {
                 return false;
             }
-            if ((buffer2 == null) || (buffer2.Length < 7))
+            if ((reply == null) || (reply.Length < 7))
             {
                 return false;
             }
-            return ((buffer2[6] & 2) != 0);
+            return ((reply[6] & 2) != 0);
         }
 
         public void setMivanorGateway(MivanorGateway gw)
@@ -240,18 +240,18 @@ namespace mivanor.jalrevo.implement.smpip
                     data[2 + i] = 0x20;
                 }
             }
-            uint num = this.sendCodes(0xff, data);
+            uint reqSN = this.sendCodes(0xff, data);
             DateTime now = DateTime.Now;
-            byte[] buffer3 = null;
-            if (!this.checkResponse(-1, num, out buffer3, out now, 300))
+            byte[] reply = null;
+            if (!this.checkResponse(-1, reqSN, out reply, out now, 300))
             {
                 return false;
             }
-            if ((buffer3 == null) || (buffer3.Length < 8))
+            if ((reply == null) || (reply.Length < 8))
             {
                 return false;
             }
-            this.autoSignin = (buffer3[6] == 0) && (buffer3[7] == 0);
+            this.autoSignin = (reply[6] == 0) && (reply[7] == 0);
             if (this.autoSignin)
             {
                 this.lastUserName = username;
@@ -285,18 +285,18 @@ namespace mivanor.jalrevo.implement.smpip
                     data[2 + i] = 0x20;
                 }
             }
-            uint num = this.sendCodes(0xff, data);
+            uint reqSN = this.sendCodes(0xff, data);
             DateTime now = DateTime.Now;
-            byte[] buffer3 = null;
-            if (!this.checkResponse(-1, num, out buffer3, out now, 300))
+            byte[] reply = null;
+            if (!this.checkResponse(-1, reqSN, out reply, out now, 300))
             {
                 return false;
             }
-            if ((buffer3 == null) || (buffer3.Length < 8))
+            if ((reply == null) || (reply.Length < 8))
             {
                 return false;
             }
-            return ((buffer3[6] == 0) && (buffer3[7] == 0));
+            return ((reply[6] == 0) && (reply[7] == 0));
         }
 
         /// <summary>
@@ -347,18 +347,18 @@ namespace mivanor.jalrevo.implement.smpip
             num2 = num2 ^ num3;
             num4 = num4 ^ num5;
             num3 = num4 + num5;
-            uint num7 = this.sendCodes(0, mycharys);
+            uint reqSN = this.sendCodes(0, mycharys);
             // The reply must be longer than 20 bytes so that indices 6..19 exist. The out
             // parameter reuses the mask buffer.
-            if (this.checkResponse(0, num7, out buffer, out now, 0x3e8) && (buffer.Length > 20))
+            if (this.checkResponse(0, reqSN, out buffer, out now, 0x3e8) && (buffer.Length > 20))
             {
-                bool flag = true;
-                flag &= buffer[6] == (byte)num2;
-                flag &= buffer[7] == (byte)(num2 >> 8);
-                flag &= buffer[8] == (byte)num3;
-                flag &= buffer[9] == (byte)(num3 >> 8);
-                flag &= buffer[10] == (byte)num4;
-                flag &= buffer[11] == (byte)(num4 >> 8);
+                bool pass = true;
+                pass &= buffer[6] == (byte)num2;
+                pass &= buffer[7] == (byte)(num2 >> 8);
+                pass &= buffer[8] == (byte)num3;
+                pass &= buffer[9] == (byte)(num3 >> 8);
+                pass &= buffer[10] == (byte)num4;
+                pass &= buffer[11] == (byte)(num4 >> 8);
                 num5 = num5 * num4;
                 num3 = num3 * num4;
                 // Bytes 12..19 of the reply are unmasked with the two 32-bit products, low byte
@@ -373,9 +373,9 @@ namespace mivanor.jalrevo.implement.smpip
                 buffer[0x13] = (byte)(buffer[0x13] ^ (byte)(num3 >> 24));
                 for (int m = 0; (m < expRpl.Length) && (m < 8); m++)
                 {
-                    flag &= expRpl[m] == buffer[m + 6 + 6];
+                    pass &= expRpl[m] == buffer[m + 6 + 6];
                 }
-                return flag;
+                return pass;
             }
             return false;
         }
@@ -406,8 +406,8 @@ namespace mivanor.jalrevo.implement.smpip
                 {
                     // A short frame's total size is its length byte plus 3. For example, a length
                     // byte of 0x0b gives a 14-byte frame. Totals above 240 are treated as garbage.
-                    int num = (this.receiveBuffers[2] & 0xff) + 3;
-                    if ((num < 2) || (num > 240))
+                    int totalLast = (this.receiveBuffers[2] & 0xff) + 3;
+                    if ((totalLast < 2) || (totalLast > 240))
                     {
                         Array.Copy(this.receiveBuffers, 3, this.receiveBuffers, 0, this.receivedCount - 3);
                         this.receivedCount -= 3;
@@ -420,10 +420,10 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 // A long frame's total size is the 16-bit big-endian value at 3..4 plus 3, and it
                 // is capped at 0x1068 bytes.
-                int num1 = this.receiveBuffers[3] & 0xff;
-                num1 = (num1 << 8) + (this.receiveBuffers[4] & 0xff);
-                num1 += 3;
-                if ((num1 >= 2) && (num1 <= 0x1068))
+                int total = this.receiveBuffers[3] & 0xff;
+                total = (total << 8) + (this.receiveBuffers[4] & 0xff);
+                total += 3;
+                if ((total >= 2) && (total <= 0x1068))
                 {
                     break;
                 }
@@ -440,8 +440,8 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 if ((this.receivedCount > 3) && (this.receiveBuffers[2] != 0xff))
                 {
-                    int num3 = (this.receiveBuffers[2] & 0xff) + 3;
-                    if ((num3 < 2) || (num3 > 240))
+                    int totalLast = (this.receiveBuffers[2] & 0xff) + 3;
+                    if ((totalLast < 2) || (totalLast > 240))
                     {
                         Array.Copy(this.receiveBuffers, 3, this.receiveBuffers, 0, this.receivedCount - 3);
                         this.receivedCount -= 3;
@@ -449,35 +449,35 @@ namespace mivanor.jalrevo.implement.smpip
                     }
                     // This branch is only taken once the whole frame has arrived. Otherwise the
                     // partial bytes stay in receiveBuffers for the next call.
-                    if (this.receivedCount >= num3)
+                    if (this.receivedCount >= totalLast)
                     {
-                        byte[] buffer3 = new byte[num3];
-                        Array.Copy(this.receiveBuffers, 0, buffer3, 0, num3);
-                        Array.Copy(this.receiveBuffers, num3, this.receiveBuffers, 0, this.receivedCount - num3);
-                        this.receivedCount -= num3;
-                        this.lorbetor4CRCCDecode(buffer3, true);
-                        return buffer3;
+                        byte[] frame = new byte[totalLast];
+                        Array.Copy(this.receiveBuffers, 0, frame, 0, totalLast);
+                        Array.Copy(this.receiveBuffers, totalLast, this.receiveBuffers, 0, this.receivedCount - totalLast);
+                        this.receivedCount -= totalLast;
+                        this.lorbetor4CRCCDecode(frame, true);
+                        return frame;
                     }
                 }
                 if ((this.receivedCount > 5) && (this.receiveBuffers[2] == 0xff))
                 {
-                    int num2 = this.receiveBuffers[3] & 0xff;
-                    num2 = (num2 << 8) + (this.receiveBuffers[4] & 0xff);
-                    num2 += 3;
-                    if ((num2 < 2) || (num2 > 0x1068))
+                    int total = this.receiveBuffers[3] & 0xff;
+                    total = (total << 8) + (this.receiveBuffers[4] & 0xff);
+                    total += 3;
+                    if ((total < 2) || (total > 0x1068))
                     {
                         Array.Copy(this.receiveBuffers, 5, this.receiveBuffers, 0, this.receivedCount - 5);
                         this.receivedCount -= 5;
                         return null;
                     }
-                    if (this.receivedCount >= num2)
+                    if (this.receivedCount >= total)
                     {
-                        byte[] buffer = new byte[num2];
-                        Array.Copy(this.receiveBuffers, 0, buffer, 0, num2);
-                        Array.Copy(this.receiveBuffers, num2, this.receiveBuffers, 0, this.receivedCount - num2);
-                        this.receivedCount -= num2;
-                        this.lorbetor4CRCCDecode(buffer, true);
-                        return buffer;
+                        byte[] frame = new byte[total];
+                        Array.Copy(this.receiveBuffers, 0, frame, 0, total);
+                        Array.Copy(this.receiveBuffers, total, this.receiveBuffers, 0, this.receivedCount - total);
+                        this.receivedCount -= total;
+                        this.lorbetor4CRCCDecode(frame, true);
+                        return frame;
                     }
                 }
             }
@@ -497,31 +497,31 @@ namespace mivanor.jalrevo.implement.smpip
                 try
                 {
                     IPEndPoint remoteEP = null;
-                    byte[] array = this.client.Receive(ref remoteEP);
+                    byte[] datagram = this.client.Receive(ref remoteEP);
                     // A datagram is kept only if it is longer than its 9-byte header, carries the
                     // "AR4G" magic, and has a direction byte other than 1 (the value this class
                     // writes into its own sends). Both channel-ID bytes must also differ from this
                     // side's ID, and the datagram must fit in the space left in receiveBuffers.
                     // Anything else is discarded and counted in uuid2.
-                    bool flag = (array != null) && (array.Length > 9);
-                    if (flag)
+                    bool accepted = (datagram != null) && (datagram.Length > 9);
+                    if (accepted)
                     {
-                        flag &= array[0] == 'A';
-                        flag &= array[1] == 'R';
-                        flag &= array[2] == '4';
-                        flag &= array[3] == 'G';
-                        flag &= array[4] != 1;
-                        flag &= array[5] != ((byte)(this.MyChannelID >> 8));
-                        flag &= array[6] != ((byte)this.MyChannelID);
-                        flag &= (array.Length - 9) <= (this.receiveBuffers.Length - this.receivedCount);
+                        accepted &= datagram[0] == 'A';
+                        accepted &= datagram[1] == 'R';
+                        accepted &= datagram[2] == '4';
+                        accepted &= datagram[3] == 'G';
+                        accepted &= datagram[4] != 1;
+                        accepted &= datagram[5] != ((byte)(this.MyChannelID >> 8));
+                        accepted &= datagram[6] != ((byte)this.MyChannelID);
+                        accepted &= (datagram.Length - 9) <= (this.receiveBuffers.Length - this.receivedCount);
                     }
-                    if (flag)
+                    if (accepted)
                     {
                         this.uuid1 += (ulong)1;
                         // Only the bytes after the 9-byte header are appended, so receiveBuffers
                         // holds a continuous byte stream that may span several datagrams.
-                        Array.Copy(array, 9, this.receiveBuffers, this.receivedCount, array.Length - 9);
-                        this.receivedCount += array.Length - 9;
+                        Array.Copy(datagram, 9, this.receiveBuffers, this.receivedCount, datagram.Length - 9);
+                        this.receivedCount += datagram.Length - 9;
                     }
                     else
                     {
@@ -545,8 +545,8 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 if ((this.receivedCount > 3) && (this.receiveBuffers[2] != 0xff))
                 {
-                    int num5 = (this.receiveBuffers[2] & 0xff) + 3;
-                    if ((num5 < 2) || (num5 > 240))
+                    int totalLast = (this.receiveBuffers[2] & 0xff) + 3;
+                    if ((totalLast < 2) || (totalLast > 240))
                     {
                         Array.Copy(this.receiveBuffers, 3, this.receiveBuffers, 0, this.receivedCount - 3);
                         this.receivedCount -= 3;
@@ -557,10 +557,10 @@ namespace mivanor.jalrevo.implement.smpip
                 {
                     break;
                 }
-                int num4 = this.receiveBuffers[3] & 0xff;
-                num4 = (num4 << 8) + (this.receiveBuffers[4] & 0xff);
-                num4 += 3;
-                if ((num4 >= 2) && (num4 <= 0x1068))
+                int total = this.receiveBuffers[3] & 0xff;
+                total = (total << 8) + (this.receiveBuffers[4] & 0xff);
+                total += 3;
+                if ((total >= 2) && (total <= 0x1068))
                 {
                     break;
                 }
@@ -577,42 +577,42 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 if ((this.receivedCount > 3) && (this.receiveBuffers[2] != 0xff))
                 {
-                    int num5 = (this.receiveBuffers[2] & 0xff) + 3;
-                    if ((num5 < 2) || (num5 > 240))
+                    int totalLast = (this.receiveBuffers[2] & 0xff) + 3;
+                    if ((totalLast < 2) || (totalLast > 240))
                     {
                         Array.Copy(this.receiveBuffers, 3, this.receiveBuffers, 0, this.receivedCount - 3);
                         this.receivedCount -= 3;
                         return null;
                     }
-                    if (this.receivedCount >= num5)
+                    if (this.receivedCount >= totalLast)
                     {
-                        byte[] array5 = new byte[num5];
-                        Array.Copy(this.receiveBuffers, 0, array5, 0, num5);
-                        Array.Copy(this.receiveBuffers, num5, this.receiveBuffers, 0, this.receivedCount - num5);
-                        this.receivedCount -= num5;
-                        this.lorbetor4CRCCDecode(array5, true);
-                        return array5;
+                        byte[] frame = new byte[totalLast];
+                        Array.Copy(this.receiveBuffers, 0, frame, 0, totalLast);
+                        Array.Copy(this.receiveBuffers, totalLast, this.receiveBuffers, 0, this.receivedCount - totalLast);
+                        this.receivedCount -= totalLast;
+                        this.lorbetor4CRCCDecode(frame, true);
+                        return frame;
                     }
                 }
                 if ((this.receivedCount > 5) && (this.receiveBuffers[2] == 0xff))
                 {
-                    int num6 = this.receiveBuffers[3] & 0xff;
-                    num6 = (num6 << 8) + (this.receiveBuffers[4] & 0xff);
-                    num6 += 3;
-                    if ((num6 < 2) || (num6 > 0x1068))
+                    int total = this.receiveBuffers[3] & 0xff;
+                    total = (total << 8) + (this.receiveBuffers[4] & 0xff);
+                    total += 3;
+                    if ((total < 2) || (total > 0x1068))
                     {
                         Array.Copy(this.receiveBuffers, 5, this.receiveBuffers, 0, this.receivedCount - 5);
                         this.receivedCount -= 5;
                         return null;
                     }
-                    if (this.receivedCount >= num6)
+                    if (this.receivedCount >= total)
                     {
-                        byte[] array6 = new byte[num6];
-                        Array.Copy(this.receiveBuffers, 0, array6, 0, num6);
-                        Array.Copy(this.receiveBuffers, num6, this.receiveBuffers, 0, this.receivedCount - num6);
-                        this.receivedCount -= num6;
-                        this.lorbetor4CRCCDecode(array6, true);
-                        return array6;
+                        byte[] frame = new byte[total];
+                        Array.Copy(this.receiveBuffers, 0, frame, 0, total);
+                        Array.Copy(this.receiveBuffers, total, this.receiveBuffers, 0, this.receivedCount - total);
+                        this.receivedCount -= total;
+                        this.lorbetor4CRCCDecode(frame, true);
+                        return frame;
                     }
                 }
             }
@@ -1101,11 +1101,11 @@ namespace mivanor.jalrevo.implement.smpip
         {
             byte[] freply = null;
             DateTime time = DateTime.MinValue;
-            DateTime now = DateTime.Now.AddMinutes(-30.0);
+            DateTime expireTime = DateTime.Now.AddMinutes(-30.0);
             try
             {
-                int num2 = 1;
-                num2 = this.buffedReplies.Count;
+                int maxCount = 1;
+                maxCount = this.buffedReplies.Count;
                 // The listener array is rebuilt only after a register or unregister, so delivery
                 // does not hold the eventListeners lock.
                 if (this.eventListenersRenewed || (this.listeners == null))
@@ -1134,7 +1134,7 @@ namespace mivanor.jalrevo.implement.smpip
                             this.RepliesTick.RemoveAt(index);
                             continue;
                         }
-                        if (time.CompareTo(now) < 0)
+                        if (time.CompareTo(expireTime) < 0)
                         {
                             this.buffedReplies.RemoveAt(index);
                             this.RepliesTick.RemoveAt(index);
@@ -1160,7 +1160,7 @@ namespace mivanor.jalrevo.implement.smpip
                         }
                         this.buffedReplies.RemoveAt(index);
                         this.RepliesTick.RemoveAt(index);
-                        if (--num2 > 0)
+                        if (--maxCount > 0)
                         {
                             continue;
                         }
@@ -1235,28 +1235,28 @@ namespace mivanor.jalrevo.implement.smpip
             data[8] = (byte)this.TargetChannelID;
             data[9] = 0xda;
             data[10] = 0xda;
-            int num = data[11] & 0xff;
-            if (num == 0xff)
+            int length = data[11] & 0xff;
+            if (length == 0xff)
             {
-                num = (int)(((uint)(data[12] & 0xff)) << 8);
-                num = (num + (data[13] & 0xff));
+                length = (int)(((uint)(data[12] & 0xff)) << 8);
+                length = (length + (data[13] & 0xff));
             }
             // With crctype true the trailer is the fixed byte 0xd5. Otherwise it is the XOR of the
             // bytes from index 11 onward, XORed again with their 8-bit sum.
             if (crctype)
             {
-                data[num + 11] = 0xd5;
+                data[length + 11] = 0xd5;
             }
             else
             {
-                byte num2 = 0;
-                byte num3 = 0;
-                for (int i = 0; i < num; i++)
+                byte xor = 0;
+                byte add = 0;
+                for (int i = 0; i < length; i++)
                 {
-                    num2 = (byte)(num2 ^ data[i + 11]);
-                    num3 = (byte)(num3 + data[i + 11]);
+                    xor = (byte)(xor ^ data[i + 11]);
+                    add = (byte)(add + data[i + 11]);
                 }
-                data[num + 11] = (byte)(num2 ^ num3);
+                data[length + 11] = (byte)(xor ^ add);
             }
         }
 
@@ -1267,27 +1267,27 @@ namespace mivanor.jalrevo.implement.smpip
         /// </summary>
         private void ModBUSRTU_CRC(byte[] data, ushort len)
         {
-            int num;
-            int num2;
-            ushort num3 = 0xffff;
-            for (num = 0; num < len; num++)
+            int i;
+            int j;
+            ushort crcvalue = 0xffff;
+            for (i = 0; i < len; i++)
             {
-                num3 = (ushort)(num3 ^ data[num]);
-                for (num2 = 8; num2 > 0; num2--)
+                crcvalue = (ushort)(crcvalue ^ data[i]);
+                for (j = 8; j > 0; j--)
                 {
-                    if ((num3 & 1) > 0)
+                    if ((crcvalue & 1) > 0)
                     {
-                        num3 = (ushort)(num3 >> 1);
-                        num3 = (ushort)(num3 ^ 0xa001);
+                        crcvalue = (ushort)(crcvalue >> 1);
+                        crcvalue = (ushort)(crcvalue ^ 0xa001);
                     }
                     else
                     {
-                        num3 = (ushort)(num3 >> 1);
+                        crcvalue = (ushort)(crcvalue >> 1);
                     }
                 }
             }
-            data[len] = (byte)num3;
-            data[len + 1] = (byte)(num3 >> 8);
+            data[len] = (byte)crcvalue;
+            data[len + 1] = (byte)(crcvalue >> 8);
         }
 
         /// <summary>
@@ -1301,29 +1301,29 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 return false;
             }
-            int num = data[2] & 0xff;
-            if (num == 0xff)
+            int length = data[2] & 0xff;
+            if (length == 0xff)
             {
-                num = (int)(((uint)(data[3] & 0xff)) << 8);
-                num = (num + (data[4] & 0xff));
+                length = (int)(((uint)(data[3] & 0xff)) << 8);
+                length = (length + (data[4] & 0xff));
             }
             if (crctype)
             {
-                if (data[num + 2] != 0xd5)
+                if (data[length + 2] != 0xd5)
                 {
                     return false;
                 }
             }
             else
             {
-                byte num2 = 0;
-                byte num3 = 0;
-                for (int i = 0; i < num; i++)
+                byte xor = 0;
+                byte add = 0;
+                for (int i = 0; i < length; i++)
                 {
-                    num2 = (byte)(num2 ^ data[i + 4]);
-                    num3 = (byte)(num3 + data[i + 4]);
+                    xor = (byte)(xor ^ data[i + 4]);
+                    add = (byte)(add + data[i + 4]);
                 }
-                if (data[num + 2] != ((byte)(num2 ^ num3)))
+                if (data[length + 2] != ((byte)(xor ^ add)))
                 {
                     return false;
                 }
@@ -1345,47 +1345,47 @@ namespace mivanor.jalrevo.implement.smpip
                 time = DateTime.MinValue;
                 return false;
             }
-            long num = DateTime.Now.Ticks + (10000L * timeout);
-            int num2 = 0;
-            byte[] buffer2 = null;
+            long deadline = DateTime.Now.Ticks + (10000L * timeout);
+            int startIndex = 0;
+            byte[] received = null;
             if ((this.client == null) || (serialnumber == uint.MaxValue))
             {
                 data = null;
                 time = DateTime.MinValue;
                 return false;
             }
-            for (int i = 0; (i < 5) || (DateTime.Now.Ticks < num); i++)
+            for (int i = 0; (i < 5) || (DateTime.Now.Ticks < deadline); i++)
             {
                 lock (this.buffedReplies)
                 {
-                    buffer2 = null;
+                    received = null;
                     try
                     {
-                        // num2 is where the scan starts. It is set back to 0 after each pass,
+                        // startIndex is where the scan starts. It is set back to 0 after each pass,
                         // because entries may be removed and others appended while the lock is
                         // released. It also resets to 0 when the list has shrunk below it.
-                        if (num2 >= this.buffedReplies.Count)
+                        if (startIndex >= this.buffedReplies.Count)
                         {
-                            num2 = 0;
+                            startIndex = 0;
                         }
-                        for (int j = num2; j < this.buffedReplies.Count; j++)
+                        for (int j = startIndex; j < this.buffedReplies.Count; j++)
                         {
-                            byte[] buffer3 = this.buffedReplies[j];
-                            if (this.isResponse_Event(buffer3))
+                            byte[] reply = this.buffedReplies[j];
+                            if (this.isResponse_Event(reply))
                             {
                                 continue;
                             }
-                            DateTime time2 = this.RepliesTick[j];
-                            uint num4 = 0;
+                            DateTime replyTime = this.RepliesTick[j];
+                            uint replySN = 0;
                             // Reply layouts: a short reply has its channel at [3] and the serial
                             // at [4..5], and a long reply (0xff at [2]) has them at [5] and
                             // [6..7]. The serial is low byte first in both, which matches how
                             // sendCodes writes it.
-                            if (buffer3[2] == 0xff)
+                            if (reply[2] == 0xff)
                             {
-                                num4 = (uint)((buffer3[7] & 0xff) << 8);
-                                num4 += buffer3[6];
-                                if (((channel >= 0) && (buffer3[5] != (channel | 0x80))) || (num4 != serialnumber))
+                                replySN = (uint)((reply[7] & 0xff) << 8);
+                                replySN += reply[6];
+                                if (((channel >= 0) && (reply[5] != (channel | 0x80))) || (replySN != serialnumber))
                                 {
                                     continue;
                                 }
@@ -1394,51 +1394,51 @@ namespace mivanor.jalrevo.implement.smpip
                                 // keep them parallel.
                                 this.buffedReplies.RemoveAt(j);
                                 this.RepliesTick.RemoveAt(j);
-                                data = buffer3;
-                                time = time2;
+                                data = reply;
+                                time = replyTime;
                                 return true;
                             }
-                            num4 = (uint)((buffer3[5] & 0xff) << 8);
-                            num4 += buffer3[4];
-                            if ((((channel >= 0) && (buffer3[3] != (channel | 0x80))) || (num4 != serialnumber)) || this.isResponse_Event(buffer3))
+                            replySN = (uint)((reply[5] & 0xff) << 8);
+                            replySN += reply[4];
+                            if ((((channel >= 0) && (reply[3] != (channel | 0x80))) || (replySN != serialnumber)) || this.isResponse_Event(reply))
                             {
                                 continue;
                             }
                             this.buffedReplies.RemoveAt(j);
                             this.RepliesTick.RemoveAt(j);
-                            data = buffer3;
-                            time = time2;
+                            data = reply;
+                            time = replyTime;
                             return true;
                         }
-                        num2 = 0;
-                        buffer2 = this.readDataFromPort(50);
+                        startIndex = 0;
+                        received = this.readDataFromPort(50);
                     }
                     catch (Exception)
                     {
                     }
-                    if ((buffer2 != null) && (buffer2.Length > 6))
+                    if ((received != null) && (received.Length > 6))
                     {
-                        uint num5 = 0;
-                        if (buffer2[2] == 0xff)
+                        uint receivedSN = 0;
+                        if (received[2] == 0xff)
                         {
-                            num5 = (uint)((buffer2[7] & 0xff) << 8);
-                            num5 += buffer2[6];
-                            if ((!this.isResponse_Event(buffer2) && ((channel < 0) || (buffer2[5] == (channel | 0x80)))) && (num5 == serialnumber))
+                            receivedSN = (uint)((received[7] & 0xff) << 8);
+                            receivedSN += received[6];
+                            if ((!this.isResponse_Event(received) && ((channel < 0) || (received[5] == (channel | 0x80)))) && (receivedSN == serialnumber))
                             {
-                                data = buffer2;
+                                data = received;
                                 time = DateTime.Now;
                                 return true;
                             }
                         }
                         else
                         {
-                            num5 = (uint)((buffer2[5] & 0xff) << 8);
-                            num5 += buffer2[4];
-                            if (!this.isResponse_Event(buffer2) && ((channel < 0) || (buffer2[3] == (channel | 0x80))))
+                            receivedSN = (uint)((received[5] & 0xff) << 8);
+                            receivedSN += received[4];
+                            if (!this.isResponse_Event(received) && ((channel < 0) || (received[3] == (channel | 0x80))))
                             {
-                                if (num5 == serialnumber)
+                                if (receivedSN == serialnumber)
                                 {
-                                    data = buffer2;
+                                    data = received;
                                     time = DateTime.Now;
                                     return true;
                                 }
@@ -1447,7 +1447,7 @@ namespace mivanor.jalrevo.implement.smpip
                         // Frames that do not match, and event frames, are kept for other callers
                         // and for the event notifier. The list is trimmed from the oldest end so
                         // it stays below BufferSize.
-                        this.buffedReplies.Add(buffer2);
+                        this.buffedReplies.Add(received);
                         this.RepliesTick.Add(DateTime.Now);
                         while (this.buffedReplies.Count >= this.BufferSize)
                         {
@@ -1533,15 +1533,15 @@ namespace mivanor.jalrevo.implement.smpip
                     Array.Copy(barys, 0, dst, 15, barys.Length);
                     this.lorbetor4CRCCaculate(dst, true);
                     UdpClient client2 = this.client;
-                    bool flag2 = false;
+                    bool lockTaken2 = false;
                     try
                     {
-                        Monitor.Enter(client2, ref flag2);
+                        Monitor.Enter(client2, ref lockTaken2);
                         this.client.Send(dst, dst.Length, this.broadcastEndpoint);
                     }
                     finally
                     {
-                        if (flag2)
+                        if (lockTaken2)
                         {
                             Monitor.Exit(client2);
                         }
@@ -1571,7 +1571,7 @@ namespace mivanor.jalrevo.implement.smpip
         public TestConnectionResult sendTest(int timeout = 0xbb8)
         {
             byte[] barys = new byte[6];
-            byte[] buffer2 = null;
+            byte[] reply = null;
             lock (this)
             {
                 barys[0] = 0;
@@ -1586,20 +1586,20 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 uint reqSN = this.sendCodes(0xff, barys);
                 DateTime now = DateTime.Now;
-                if (!this.checkResponse(-1, reqSN, out buffer2, out now, timeout))
+                if (!this.checkResponse(-1, reqSN, out reply, out now, timeout))
                 {
                     return TestConnectionResult.FAILED;
                 }
             }
-            if (buffer2.Length < 8)
+            if (reply.Length < 8)
             {
                 return TestConnectionResult.FAILED;
             }
-            if ((buffer2[6] & 3) == 2)
+            if ((reply[6] & 3) == 2)
             {
                 return TestConnectionResult.LOGIN_REQUIRED;
             }
-            if ((buffer2[6] & 3) == 3)
+            if ((reply[6] & 3) == 3)
             {
                 return TestConnectionResult.LOGIN_PASSED;
             }
