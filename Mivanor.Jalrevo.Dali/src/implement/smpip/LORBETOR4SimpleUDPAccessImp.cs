@@ -29,8 +29,8 @@ namespace mivanor.jalrevo.implement.smpip
         private int ReadWaitTime = 10;
         private int WriteWaitTime = 100;
         private byte[] receiveBuffers = new byte[0x2000];
-        private ulong uuid1;
-        private ulong uuid2;
+        private ulong acceptedDatagrams;
+        private ulong discardedDatagrams;
         private byte[] cloudMyKey = new byte[0x2c];
         private UdpClient client;
         private uint SerialNumberCount;
@@ -502,7 +502,7 @@ namespace mivanor.jalrevo.implement.smpip
                     // "AR4G" magic, and has a direction byte other than 1 (the value this class
                     // writes into its own sends). Both channel-ID bytes must also differ from this
                     // side's ID, and the datagram must fit in the space left in receiveBuffers.
-                    // Anything else is discarded and counted in uuid2.
+                    // Anything else is discarded and counted in discardedDatagrams.
                     bool accepted = (datagram != null) && (datagram.Length > 9);
                     if (accepted)
                     {
@@ -517,7 +517,7 @@ namespace mivanor.jalrevo.implement.smpip
                     }
                     if (accepted)
                     {
-                        this.uuid1 += (ulong)1;
+                        this.acceptedDatagrams += (ulong)1;
                         // Only the bytes after the 9-byte header are appended, so receiveBuffers
                         // holds a continuous byte stream that may span several datagrams.
                         Array.Copy(datagram, 9, this.receiveBuffers, this.receivedCount, datagram.Length - 9);
@@ -525,7 +525,7 @@ namespace mivanor.jalrevo.implement.smpip
                     }
                     else
                     {
-                        this.uuid2 += (ulong)1;
+                        this.discardedDatagrams += (ulong)1;
                     }
                 }
                 catch (Exception)
