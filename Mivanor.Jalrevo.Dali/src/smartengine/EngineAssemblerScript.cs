@@ -346,7 +346,7 @@ namespace mivanor.jalrevo.smartengine
             if (blk.FuncToken.Count < 6) return false;
 
             SerialVariables svLeft = compiler.getVariable(blk.FuncToken[1].Token);
-            SerialVariables svRitg = compiler.getVariable(blk.FuncToken[3].Token);
+            SerialVariables svRight = compiler.getVariable(blk.FuncToken[3].Token);
             string  strComp = blk.FuncToken[2].Token;
             string strLaber = blk.FuncToken[5].Token;
             // 0x0FFF0000 marks a label target that is still unresolved. Its low 16 bits are zero,
@@ -365,7 +365,7 @@ namespace mivanor.jalrevo.smartengine
                 // Only constants below 65536 fit the two-byte immediate of this form. Larger
                 // constants fall through to the general path, which loads them into a register
                 // with the 32-bit load.
-                if (svRitg.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svRitg.DefaultValue < 65536)
+                if (svRight.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svRight.DefaultValue < 65536)
                 {
                     if (strComp == "==")
                     {
@@ -383,8 +383,8 @@ namespace mivanor.jalrevo.smartengine
                         // example, ">" on local 3 gives 0x73. The constant follows as two bytes,
                         // low byte first, and then the 16-bit target, low byte first.
                         blk.Codes.Add((byte)(0x10 + svLeft.VariableAddress));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                        blk.Codes.Add((byte)(svRight.DefaultValue));
+                        blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
                         blk.Codes.Add((byte)(nCommandUID >> 8));
                         return true;
@@ -397,8 +397,8 @@ namespace mivanor.jalrevo.smartengine
                         }
                         blk.Codes.Add((byte)(0x00));
                         blk.Codes.Add((byte)(0x20 + svLeft.VariableAddress));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                        blk.Codes.Add((byte)(svRight.DefaultValue));
+                        blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
                         blk.Codes.Add((byte)(nCommandUID >> 8));
                         return true;
@@ -411,8 +411,8 @@ namespace mivanor.jalrevo.smartengine
                         }
                         blk.Codes.Add((byte)(0x00));
                         blk.Codes.Add((byte)(0x70 + svLeft.VariableAddress));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                        blk.Codes.Add((byte)(svRight.DefaultValue));
+                        blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
                         blk.Codes.Add((byte)(nCommandUID >> 8));
                         return true;
@@ -425,8 +425,8 @@ namespace mivanor.jalrevo.smartengine
                         }
                         blk.Codes.Add((byte)(0x00));
                         blk.Codes.Add((byte)(0x90 + svLeft.VariableAddress));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                        blk.Codes.Add((byte)(svRight.DefaultValue));
+                        blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
                         blk.Codes.Add((byte)(nCommandUID >> 8));
                         return true;
@@ -439,8 +439,8 @@ namespace mivanor.jalrevo.smartengine
                         }
                         blk.Codes.Add((byte)(0x00));
                         blk.Codes.Add((byte)(0x80 + svLeft.VariableAddress));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                        blk.Codes.Add((byte)(svRight.DefaultValue));
+                        blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
                         blk.Codes.Add((byte)(nCommandUID >> 8));
                         return true;
@@ -453,8 +453,8 @@ namespace mivanor.jalrevo.smartengine
                         }
                         blk.Codes.Add((byte)(0x00));
                         blk.Codes.Add((byte)(0xA0 + svLeft.VariableAddress));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue));
-                        blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                        blk.Codes.Add((byte)(svRight.DefaultValue));
+                        blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
                         blk.Codes.Add((byte)(nCommandUID >> 8));
                         return true;
@@ -465,7 +465,7 @@ namespace mivanor.jalrevo.smartengine
             // This is the mirrored case, with the constant on the left and a low local on the
             // right. The register still goes in the low nibble, so each comparison is emitted with
             // a different condition nibble than in the block above.
-            if (svRitg.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRitg.VariableAddress < 16)
+            if (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.VariableAddress < 16)
             {
                 if (svLeft.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svLeft.DefaultValue < 65536)
                 {
@@ -476,7 +476,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x10 + svRitg.VariableAddress));
+                        blk.Codes.Add((byte)(0x10 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -490,7 +490,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x20 + svRitg.VariableAddress));
+                        blk.Codes.Add((byte)(0x20 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -504,7 +504,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0xA0 + svRitg.VariableAddress));
+                        blk.Codes.Add((byte)(0xA0 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -518,7 +518,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x80 + svRitg.VariableAddress));
+                        blk.Codes.Add((byte)(0x80 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -532,7 +532,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x90 + svRitg.VariableAddress));
+                        blk.Codes.Add((byte)(0x90 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -546,7 +546,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x70 + svRitg.VariableAddress));
+                        blk.Codes.Add((byte)(0x70 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -557,7 +557,7 @@ namespace mivanor.jalrevo.smartengine
                 }
             }
             // both of them are local variables
-            if(svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 16 && svRitg.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRitg.DefaultValue<16)
+            if(svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 16 && svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.DefaultValue<16)
             {
                 if (strComp == "==")
                 {
@@ -566,7 +566,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".22JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x01));
-                    blk.Codes.Add((byte)((svLeft.VariableAddress<<4) | svRitg.VariableAddress));
+                    blk.Codes.Add((byte)((svLeft.VariableAddress<<4) | svRight.VariableAddress));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -578,7 +578,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".22JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x02));
-                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRitg.VariableAddress));
+                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRight.VariableAddress));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -590,7 +590,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".22JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x03));
-                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRitg.VariableAddress));
+                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRight.VariableAddress));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -602,7 +602,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".22JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x05));
-                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRitg.VariableAddress));
+                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRight.VariableAddress));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -614,7 +614,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".22JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x04));
-                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRitg.VariableAddress));
+                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRight.VariableAddress));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -626,14 +626,14 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".22JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x06));
-                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRitg.VariableAddress));
+                    blk.Codes.Add((byte)((svLeft.VariableAddress << 4) | svRight.VariableAddress));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
                 }
                 return false;
             }
-            else if((svLeft.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svLeft.VariableRegion == SerialVariables.DATA_REGION.NVM) && svRitg.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svRitg.DefaultValue < 65536)
+            else if((svLeft.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svLeft.VariableRegion == SerialVariables.DATA_REGION.NVM) && svRight.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svRight.DefaultValue < 65536)
             {
                 // A global or NVM operand cannot be named in the compare byte. It is first copied
                 // into local 0, which is why the condition nibble is paired with register 0 in the
@@ -647,8 +647,8 @@ namespace mivanor.jalrevo.smartengine
                     }
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x10));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -661,8 +661,8 @@ namespace mivanor.jalrevo.smartengine
                     }
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x20));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -675,8 +675,8 @@ namespace mivanor.jalrevo.smartengine
                     }
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x70));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -689,8 +689,8 @@ namespace mivanor.jalrevo.smartengine
                     }
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x90));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -703,8 +703,8 @@ namespace mivanor.jalrevo.smartengine
                     }
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x80));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
@@ -717,17 +717,17 @@ namespace mivanor.jalrevo.smartengine
                     }
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0xA0));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
                     blk.Codes.Add((byte)(nCommandUID >> 8));
                     return true;
                 }
                 return false;
             }
-            else if ((svRitg.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svRitg.VariableRegion == SerialVariables.DATA_REGION.NVM) && svLeft.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svLeft.DefaultValue < 65536)
+            else if ((svRight.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svRight.VariableRegion == SerialVariables.DATA_REGION.NVM) && svLeft.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svLeft.DefaultValue < 65536)
             {
-                if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                 if (strComp == "==")
                 {
                     if (nCommandUID == 0x0FFF0000)
@@ -814,13 +814,13 @@ namespace mivanor.jalrevo.smartengine
                 }
                 return false;
             }
-            else if ((svRitg.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svRitg.VariableRegion == SerialVariables.DATA_REGION.NVM) &&
+            else if ((svRight.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svRight.VariableRegion == SerialVariables.DATA_REGION.NVM) &&
                 (svLeft.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svLeft.VariableRegion == SerialVariables.DATA_REGION.NVM))
             {
                 // The left operand goes to local 0 and the right to local 1. The register byte
                 // 0x01 is then (0 << 4) | 1.
                 if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svLeft, 0)) return false;
-                if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 1)) return false;
+                if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 1)) return false;
                 if (strComp == "==")
                 {
                     if (nCommandUID == 0x0FFF0000)
@@ -896,46 +896,46 @@ namespace mivanor.jalrevo.smartengine
                 return false;
             }
             else if ((svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 2) ||
-                (svRitg.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRitg.DefaultValue < 2))
+                (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.DefaultValue < 2))
             {
                 return false;
             }
 
             // General path: the right operand is placed in local 1 first, then the left in local
             // 0, and then a register-to-register compare of 0 against 1 is emitted.
-            if (svRitg.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svRitg.VariableRegion == SerialVariables.DATA_REGION.NVM )
+            if (svRight.VariableRegion == SerialVariables.DATA_REGION.GLOBAL || svRight.VariableRegion == SerialVariables.DATA_REGION.NVM )
             {
                 // move it to local 1
-                if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 1)) return false;
+                if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 1)) return false;
             }
-            else if (svRitg.VariableRegion == SerialVariables.DATA_REGION.LOCAL )
+            else if (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL )
             {
                 // move it to local 1
                 blk.Codes.Add((byte)(0x11));
                 blk.Codes.Add((byte)(0x01));
-                blk.Codes.Add((byte)(svRitg.VariableAddress));
-                blk.Codes.Add((byte)(svRitg.VariableAddress >>8 ));
+                blk.Codes.Add((byte)(svRight.VariableAddress));
+                blk.Codes.Add((byte)(svRight.VariableAddress >>8 ));
             }
-            else if (svRitg.VariableRegion == SerialVariables.DATA_REGION.CONSTANT)
+            else if (svRight.VariableRegion == SerialVariables.DATA_REGION.CONSTANT)
             {
                 // move it to local 1
-                if (svRitg.DefaultValue < 65536)
+                if (svRight.DefaultValue < 65536)
                 {
                     // Constants below 65536 use the four-byte 0x1C load with a 16-bit value, low
                     // byte first. Larger ones use the six-byte 0x1D load with all 32 bits.
                     blk.Codes.Add((byte)(0x1C));
                     blk.Codes.Add((byte)(0x01));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                 }
                 else
                 {
                     blk.Codes.Add((byte)(0x1D));
                     blk.Codes.Add((byte)(0x01));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 16));
-                    blk.Codes.Add((byte)(svRitg.DefaultValue >> 24));
+                    blk.Codes.Add((byte)(svRight.DefaultValue));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 16));
+                    blk.Codes.Add((byte)(svRight.DefaultValue >> 24));
                 }
             }
             else
@@ -944,7 +944,7 @@ namespace mivanor.jalrevo.smartengine
             }
 
             if ((svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 2) ||
-               (svRitg.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRitg.DefaultValue < 2))
+               (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.DefaultValue < 2))
             {
                 return false;
             }
@@ -1077,7 +1077,7 @@ namespace mivanor.jalrevo.smartengine
 
 
             SerialVariables svLeft = null;
-            SerialVariables svRitg = null;
+            SerialVariables svRight = null;
             SerialVariables svThird = null;
             string strOper = null;
 
@@ -1125,11 +1125,11 @@ namespace mivanor.jalrevo.smartengine
             }
 
             if (blk.FuncToken.Count < 4) return false;
-            svRitg = compiler.getVariable(blk.FuncToken[3].Token);
+            svRight = compiler.getVariable(blk.FuncToken[3].Token);
             if (blk.FuncToken.Count == 4)
             {
                 int nLeftLocal = svLeft.VariableAddress;
-                int nRitguser = -1;
+                int nRightLocal = -1;
                 if (svLeft.VariableRegion != SerialVariables.DATA_REGION.LOCAL || svLeft.VariableAddress > 15)
                 {
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svLeft, 0)) return false;
@@ -1137,41 +1137,41 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "!=")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, nLeftLocal)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, nLeftLocal)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0x10 + nLeftLocal));
                 }
                 else if (strOper == "~=" || strOper == "=~")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, nLeftLocal)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, nLeftLocal)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0x00 + nLeftLocal));
                 }
                 else 
                 {
                     // A low local on the right is used as a register as it is. A constant below
-                    // 65536 stays an immediate, leaving nRitguser at -1. Anything else is loaded
+                    // 65536 stays an immediate, leaving nRightLocal at -1. Anything else is loaded
                     // into a scratch register.
-                    if (svRitg.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRitg.VariableAddress < 16)
+                    if (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.VariableAddress < 16)
                     {
-                        nRitguser = svRitg.VariableAddress;
+                        nRightLocal = svRight.VariableAddress;
                     }
-                    else if(svRitg.VariableRegion != SerialVariables.DATA_REGION.CONSTANT || svRitg.DefaultValue >= 65536  )
+                    else if(svRight.VariableRegion != SerialVariables.DATA_REGION.CONSTANT || svRight.DefaultValue >= 65536  )
                     {
                         // The scratch register must differ from the one holding the left operand,
                         // otherwise loading the right value would overwrite it.
-                        if (nLeftLocal == 1) nRitguser = 0; else nRitguser = 1;
-                        if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, nRitguser)) return false;
+                        if (nLeftLocal == 1) nRightLocal = 0; else nRightLocal = 1;
+                        if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, nRightLocal)) return false;
                     }
 
                     if (strOper == "+=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             blk.Codes.Add((byte)(0x0F));
                             blk.Codes.Add((byte)(0xC0 + nLeftLocal));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                            blk.Codes.Add((byte)(svRight.DefaultValue));
+                            blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         }
                         else
                         {
@@ -1179,111 +1179,111 @@ namespace mivanor.jalrevo.smartengine
                             // right register in the low nibble. The result goes to the left
                             // register.
                             blk.Codes.Add((byte)(0x08));
-                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                         }
                     }
                     if (strOper == "-=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             blk.Codes.Add((byte)(0x0F));
                             blk.Codes.Add((byte)(0xD0 + nLeftLocal));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                            blk.Codes.Add((byte)(svRight.DefaultValue));
+                            blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         }
                         else
                         {
                             blk.Codes.Add((byte)(0x09));
-                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                         }
                     }
                     if (strOper == "*=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             blk.Codes.Add((byte)(0x0F));
                             blk.Codes.Add((byte)(0xE0 + nLeftLocal));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                            blk.Codes.Add((byte)(svRight.DefaultValue));
+                            blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         }
                         else
                         {
                             blk.Codes.Add((byte)(0x0A));
-                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                         }
                     }
                     if (strOper == "/=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             blk.Codes.Add((byte)(0x0F));
                             blk.Codes.Add((byte)(0xF0 + nLeftLocal));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                            blk.Codes.Add((byte)(svRight.DefaultValue));
+                            blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         }
                         else
                         {
                             blk.Codes.Add((byte)(0x0B));
-                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                         }
                     }
                     if (strOper == "&=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             blk.Codes.Add((byte)(0x0F));
                             blk.Codes.Add((byte)(0x20 + nLeftLocal));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                            blk.Codes.Add((byte)(svRight.DefaultValue));
+                            blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         }
                         else
                         {
                             blk.Codes.Add((byte)(0x0C));
-                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                         }
                     }
                     if (strOper == "|=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             blk.Codes.Add((byte)(0x0F));
                             blk.Codes.Add((byte)(0x30 + nLeftLocal));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                            blk.Codes.Add((byte)(svRight.DefaultValue));
+                            blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         }
                         else
                         {
                             blk.Codes.Add((byte)(0x0D));
-                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                         }
                     }
                     if (strOper == "^=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             // XOR has no immediate form here, so even a constant operand is loaded
                             // into a scratch register first.
-                            if (nLeftLocal == 1) nRitguser = 0; else nRitguser = 1;
-                            if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, nRitguser)) return false;
+                            if (nLeftLocal == 1) nRightLocal = 0; else nRightLocal = 1;
+                            if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, nRightLocal)) return false;
                         }
                         blk.Codes.Add((byte)(0x0E));
-                        blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                        blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                     }
                     if (strOper == "%=")
                     {
-                        if (nRitguser < 0)
+                        if (nRightLocal < 0)
                         {
                             // Modulo uses its own opcodes: 0x38 takes a register and a 16-bit
                             // immediate, and 0x30 takes a register pair.
                             blk.Codes.Add((byte)(0x38));
                             blk.Codes.Add((byte)(0x00 + nLeftLocal));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue));
-                            blk.Codes.Add((byte)(svRitg.DefaultValue >> 8));
+                            blk.Codes.Add((byte)(svRight.DefaultValue));
+                            blk.Codes.Add((byte)(svRight.DefaultValue >> 8));
                         }
                         else
                         {
                             blk.Codes.Add((byte)(0x30));
-                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRitguser));
+                            blk.Codes.Add((byte)((nLeftLocal << 4) | nRightLocal));
                         }
                     }
                 }
@@ -1305,7 +1305,7 @@ namespace mivanor.jalrevo.smartengine
                 // try to find a matches
                 if (strOper == "+")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0xC0));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
@@ -1315,7 +1315,7 @@ namespace mivanor.jalrevo.smartengine
                 if (strOper == "-")
                 {
 
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0xD0));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
@@ -1324,7 +1324,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "*")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0xE0));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
@@ -1333,7 +1333,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "/")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0xF0));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
@@ -1342,7 +1342,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "&")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0x20));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
@@ -1351,7 +1351,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "|")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0x30));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
@@ -1360,7 +1360,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "^")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     // XOR still needs b in a register, so b goes to local 1 and the register pair
                     // byte is 0x01.
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
@@ -1370,7 +1370,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "%")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     blk.Codes.Add((byte)(0x38));
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
@@ -1386,7 +1386,7 @@ namespace mivanor.jalrevo.smartengine
                 {
                     // Neither operand fits an immediate, so a goes to local 0 and b to local 1,
                     // and the register-pair opcode works on 0 and 1.
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x08));
                     blk.Codes.Add((byte)(0x01));
@@ -1394,7 +1394,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "-")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x09));
                     blk.Codes.Add((byte)(0x01));
@@ -1402,7 +1402,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "*")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x0A));
                     blk.Codes.Add((byte)(0x01));
@@ -1410,7 +1410,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "/")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x0B));
                     blk.Codes.Add((byte)(0x01));
@@ -1418,7 +1418,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "&")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x0C));
                     blk.Codes.Add((byte)(0x01));
@@ -1426,7 +1426,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "|")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x0D));
                     blk.Codes.Add((byte)(0x01));
@@ -1434,7 +1434,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "^")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x0E));
                     blk.Codes.Add((byte)(0x01));
@@ -1442,7 +1442,7 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (strOper == "%")
                 {
-                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRitg, 0)) return false;
+                    if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svRight, 0)) return false;
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x30));
                     blk.Codes.Add((byte)(0x01));
