@@ -250,7 +250,7 @@ namespace mivanor.jalrevo.implement.smpip
         }
         private void lorbetor4CRCCaculate(byte[] data, bool crctype)
         {
-            int hwo = 5;
+            int cryptStart = 5;
             uint lastDat = 0;
             data[0] = 0xd5;
             data[1] = 0xd5;
@@ -259,7 +259,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 length = data[3] & 0xff;
                 length = (length << 8) + (data[4] & 0xff);
-                hwo = 7;
+                cryptStart = 7;
             }
             lastDat = (uint)length;
             if (crctype == true)
@@ -285,7 +285,7 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 if (k == 0)
                 {
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         byte s = data[h];
                         data[h] = (byte)((data[h] + lastDat) ^ cloudMyKey[12 + (h % 8)]);
@@ -303,7 +303,7 @@ namespace mivanor.jalrevo.implement.smpip
                     {
                         otherKey += cloudMyKey[12 + h];
                     }
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         byte s = data[h];
                         data[h] = (byte)((data[h] + lastDat) ^ cloudMyKey[12 + ((h+4) % 8)] ^ otherKey);
@@ -316,7 +316,7 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 else if (k == 2)
                 {
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         byte s = data[h];
                         data[h] = (byte)((data[h] + lastDat) ^ cloudMyKey[12 + (7 - (h % 8))]);
@@ -334,7 +334,7 @@ namespace mivanor.jalrevo.implement.smpip
                     {
                         otherKey ^= cloudMyKey[12 + h];
                     }
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         byte s = data[h];
                         data[h] = (byte)((data[h] + lastDat) ^ cloudMyKey[12 + (h % 8)] + otherKey);
@@ -350,7 +350,7 @@ namespace mivanor.jalrevo.implement.smpip
 
         private bool lorbetor4CRCCDecode(byte[] data, bool crctype)
         {
-            int hwo = 3;
+            int cryptStart = 3;
             uint lastDat =0;
             int length = 0;
             int key = 0;
@@ -364,7 +364,7 @@ namespace mivanor.jalrevo.implement.smpip
             {
                 length = data[3] & 0xff;
                 length = (length << 8) + (data[4] & 0xff);
-                hwo = 5;
+                cryptStart = 5;
             }
             lastDat = (uint)(length + 3);
 
@@ -373,7 +373,7 @@ namespace mivanor.jalrevo.implement.smpip
                 key = (cloudMyKey[20] & 0x03);
                 if (key == 0)
                 {
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         data[h] = (byte)((data[h] ^ cloudMyKey[20 + (h % 8)]) - lastDat);
                         lastDat = data[h];
@@ -395,7 +395,7 @@ namespace mivanor.jalrevo.implement.smpip
                     {
                         otherKey += cloudMyKey[20 + h];
                     }
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         data[h] = (byte)((data[h] ^ cloudMyKey[20 + ((h+4) % 8)]^otherKey) - lastDat);
                         lastDat = data[h];
@@ -412,7 +412,7 @@ namespace mivanor.jalrevo.implement.smpip
                 }
                 else if (key == 2)
                 {
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         data[h] = (byte)((data[h] ^ cloudMyKey[20 + ((7 - (h % 8))) ]) - lastDat);
                         lastDat = data[h];
@@ -434,7 +434,7 @@ namespace mivanor.jalrevo.implement.smpip
                     {
                         otherKey += cloudMyKey[20 + h];
                     }
-                    for (int h = hwo; h < data.Length; ++h)
+                    for (int h = cryptStart; h < data.Length; ++h)
                     {
                         data[h] = (byte)((data[h] ^ cloudMyKey[20 + (h % 8)]+otherKey) - lastDat);
                         lastDat = data[h];
