@@ -523,8 +523,8 @@ namespace mivanor.jalrevo.implement.ble
             }
             // One tick is 100 ns, so 10000 ticks per millisecond; a timeout of 300 gives a
             // deadline 3,000,000 ticks ahead.
-            long czt = DateTime.Now.Ticks + 10000 * timeout;
-            int czi = 0;
+            long deadline = DateTime.Now.Ticks + 10000 * timeout;
+            int startIndex = 0;
             byte[] ret = null;
             // uint.MaxValue is what sendCodes returns on failure, so there is no reply to wait
             // for.
@@ -537,7 +537,7 @@ namespace mivanor.jalrevo.implement.ble
             int retryCount = 0;
             // At least 20 passes run even after the deadline, so a zero or tiny timeout still
             // polls for a while.
-            while (retryCount < 20 || DateTime.Now.Ticks < czt)
+            while (retryCount < 20 || DateTime.Now.Ticks < deadline)
             {
                 lock (this.buffedReplies)
                 {
@@ -546,8 +546,8 @@ namespace mivanor.jalrevo.implement.ble
                     {
                         // Each pass scans from the start, because other threads may remove
                         // entries while the lock is released and shift the indices.
-                        czi = 0;
-                        for (int k = czi; k < this.buffedReplies.Count; k++)
+                        startIndex = 0;
+                        for (int k = startIndex; k < this.buffedReplies.Count; k++)
                         {
                             byte[] bs = this.buffedReplies[k];
                             // Event frames are skipped so a waiter never takes a message meant for
@@ -575,7 +575,7 @@ namespace mivanor.jalrevo.implement.ble
                             }
                             
                         }
-                        czi = this.buffedReplies.Count;
+                        startIndex = this.buffedReplies.Count;
                     }
                     catch (Exception )
                     {
@@ -670,13 +670,13 @@ namespace mivanor.jalrevo.implement.ble
         {
             byte[] reply = null;
             DateTime repltick = DateTime.MinValue;
-            DateTime now = DateTime.Now.AddMinutes(-30);
+            DateTime expireTime = DateTime.Now.AddMinutes(-30);
             try
             {
-                int cct = 1;
-                // cct caps the number of events delivered in one call at the list size taken when
-                // the call began.
-                cct = buffedReplies.Count;
+                int maxCount = 1;
+                // maxCount caps the number of events delivered in one call at the list size taken
+                // when the call began.
+                maxCount = buffedReplies.Count;
 
                 // The listener array is rebuilt only after a register or unregister, so delivery
                 // needs no lock on eventListeners.
@@ -706,7 +706,7 @@ namespace mivanor.jalrevo.implement.ble
                             RepliesTick.RemoveAt(i);
                             continue;
                         }
-                        if (repltick.CompareTo(now) < 0)
+                        if (repltick.CompareTo(expireTime) < 0)
                         {
                             buffedReplies.RemoveAt(i);
                             RepliesTick.RemoveAt(i);
@@ -717,24 +717,24 @@ namespace mivanor.jalrevo.implement.ble
                             // Iterates over the snapshot array, so removing a listener that threw
                             // does not disturb this loop; the next snapshot is still built from
                             // eventListeners.
-                            foreach (APIMivanorGateway.DALIEventListener enp in listeners)
+                            foreach (APIMivanorGateway.DALIEventListener listener in listeners)
                             {
                                 try
                                 {
-                                    enp(ownerGateway, reply, repltick);
+                                    listener(ownerGateway, reply, repltick);
                                 }
                                 catch (Exception eq)
                                 {
                                     (eq + "").ToString();
-                                    eventListeners.Remove(enp);
+                                    eventListeners.Remove(listener);
                                 }
 
                             }
                         }
                         buffedReplies.RemoveAt(i);
                         RepliesTick.RemoveAt(i);
-                        cct--;
-                        if (cct <= 0)
+                        maxCount--;
+                        if (maxCount <= 0)
                             break;
                     }
 
@@ -1304,9 +1304,9 @@ namespace mivanor.jalrevo.implement.ble
         /// </summary>
         public bool checkHandshaking(byte[] key1, byte[] expRpl)
         {
-            var row = RandomNumberGenerator.Create();
+            var rng = RandomNumberGenerator.Create();
             byte[] rnds = new byte[16];
-            row.GetBytes(rnds);
+            rng.GetBytes(rnds);
 
             DateTime d = DateTime.Now;
             List<byte> bss = new List<byte>();
