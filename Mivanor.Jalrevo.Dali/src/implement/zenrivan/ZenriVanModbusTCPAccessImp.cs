@@ -302,8 +302,8 @@ namespace mivanor.jalrevo.implement.zenrivan
                     // A reply of exactly 17 bytes is the only shape accepted; byte 12 being zero
                     // means the bus gave no answer, otherwise byte 16 carries the single answer
                     // byte.
-                    int exx = ntstm.Read(sendup, 0, sendup.Length);
-                    if (exx == 17)
+                    int readCount = ntstm.Read(sendup, 0, sendup.Length);
+                    if (readCount == 17)
                     {
                         // The channel is recovered from the DALI payload, where byte 2 holds
                         // channel + 1, so subtracting one gives the zero-based line the caller
@@ -436,8 +436,8 @@ namespace mivanor.jalrevo.implement.zenrivan
                     LastWriteTime = System.DateTime.Now;
 
                     // Having read registers
-                    int exx = ntstm.Read(sendup, 0, sendup.Length);
-                    if (exx == 17)
+                    int readCount = ntstm.Read(sendup, 0, sendup.Length);
+                    if (readCount == 17)
                     {
                         if(sendup[12] == 0)
                         {
@@ -478,7 +478,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                     return null;
                 }
 
-                int exx = 0;
+                int readCount = 0;
                 // send data
                 byte[] sendup = new byte[4 * 16];
                 sendup[0] = 0;              //        Transaction ID       ( 2 bytes )
@@ -505,10 +505,10 @@ namespace mivanor.jalrevo.implement.zenrivan
                 LastWriteTime = System.DateTime.Now;
 
                 // Having read registers
-                exx = ntstm.Read(sendup, 0, sendup.Length);
+                readCount = ntstm.Read(sendup, 0, sendup.Length);
                 // A reply of 10 bytes or fewer cannot hold even one register after the 9-byte
                 // header, so it is treated as no data.
-                if (exx <= 10)
+                if (readCount <= 10)
                 {
                     return new byte[0];
                 }
@@ -516,7 +516,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                 // Copy starts at byte 9, after the 7-byte MBAP header, function code and byte
                 // count; with a 13-byte reply for two registers this copies 5 bytes, one past the
                 // 4 data bytes.
-                int bcnt = (exx - 8);
+                int bcnt = (readCount - 8);
                 byte[] rtn = new byte[bcnt];
                 for (int i = 0; i < bcnt; i++)
                 {
@@ -567,8 +567,8 @@ namespace mivanor.jalrevo.implement.zenrivan
                     LastWriteTime = System.DateTime.Now;
 
                     // Having read registers
-                    int exx = ntstm.Read(sendup, 0, sendup.Length);
-                    if (exx == 17)
+                    int readCount = ntstm.Read(sendup, 0, sendup.Length);
+                    if (readCount == 17)
                     {
                         byte rtn = sendup[8];
                         return TestConnectionResult.PASSED;
@@ -664,7 +664,7 @@ namespace mivanor.jalrevo.implement.zenrivan
         /// </summary>
         public void eventNotifier_NotifyListeners()
         {
-            byte[] rolist = null;
+            byte[] reply = null;
             DateTime time = DateTime.MinValue;
             DateTime limitwait = DateTime.Now.AddMinutes(-30);
             try
@@ -685,9 +685,9 @@ namespace mivanor.jalrevo.implement.zenrivan
                 {
                     for (int i = 0; i < buffedReplies.Count; )
                     {
-                        rolist = buffedReplies[i];
+                        reply = buffedReplies[i];
 
-                        if (!isResponse_Event(rolist))
+                        if (!isResponse_Event(reply))
                         {
                             i++;
                             continue;
@@ -695,7 +695,7 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                         time = RepliesTick[i];
 
-                        if (rolist == null)
+                        if (reply == null)
                         {
                             buffedReplies.RemoveAt(i);
                             RepliesTick.RemoveAt(i);
@@ -709,20 +709,20 @@ namespace mivanor.jalrevo.implement.zenrivan
                             continue;
                         }
 
-                        if (rolist != null)
+                        if (reply != null)
                         {
-                            foreach (var roe in remlist)
+                            foreach (var listener in remlist)
                             {
                                 try
                                 {
-                                    roe(ownerGateway, rolist, time);
+                                    listener(ownerGateway, reply, time);
                                 }
                                 catch (Exception ee)
                                 {
                                     ee.ToString();
                                     // A listener that throws is removed from future notifications;
                                     // the current pass still uses the copied array.
-                                    eventListeners.Remove(roe);
+                                    eventListeners.Remove(listener);
                                 }
                             }
                         }
@@ -1179,7 +1179,7 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                 uint serialnumber = getSerialNumber();
 
-                int nap = 0;
+                int recordStart = 0;
                 // Runs at most once: when even location 0 gave no answer, a single record with no
                 // data is queued so the caller still finds its serial number.
                 while (buffax.Count == 0)
@@ -1210,7 +1210,7 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                 // Large banks are split into records of 64 bytes each, all under the same serial
                 // number; each carries 8 mask bytes for its 64 locations.
-                while (nap < buffax.Count)
+                while (recordStart < buffax.Count)
                 {
                     byte[] midval = new byte[104];
                     midval[2] = (byte)(15);                 // length
@@ -1221,16 +1221,16 @@ namespace mivanor.jalrevo.implement.zenrivan
                     midval[7] = 0;
                     for(int i=0; i<8; i++)
                     {
-                        // nap is a multiple of 64, so nap / 8 is the first mask byte for this
-                        // block.
-                        midval[8 + i] = repmask[i + nap / 8];
+                        // recordStart is a multiple of 64, so recordStart / 8 is the first mask byte
+                        // for this block.
+                        midval[8 + i] = repmask[i + recordStart / 8];
                     }
-                    for (int i = 0; i + nap < buffax.Count && i < 64; i++)
+                    for (int i = 0; i + recordStart < buffax.Count && i < 64; i++)
                     {
-                        midval[16 + i] = buffax[i + nap];
+                        midval[16 + i] = buffax[i + recordStart];
                     }
-                    nap += 64;
-                    if(nap < buffax.Count)
+                    recordStart += 64;
+                    if(recordStart < buffax.Count)
                     {
                         // 0x08 in the status byte marks that more records follow for this serial
                         // number; the last record leaves it zero.
@@ -1352,7 +1352,7 @@ namespace mivanor.jalrevo.implement.zenrivan
 
                 uint serialnumber = getSerialNumber();
 
-                int nap = 0;
+                int recordStart = 0;
                 while (buffax.Count == 0)
                 {
                     byte[] midval = new byte[104];
@@ -1379,7 +1379,7 @@ namespace mivanor.jalrevo.implement.zenrivan
                     break;
                 }
 
-                while (nap < buffax.Count)
+                while (recordStart < buffax.Count)
                 {
                     byte[] midval = new byte[104];
                     midval[2] = (byte)(15);                 // length
@@ -1390,15 +1390,15 @@ namespace mivanor.jalrevo.implement.zenrivan
                     midval[7] = 0;
                     for (int i = 0; i < 8; i++)
                     {
-                        midval[8 + i] = repmask[i + nap / 8];
+                        midval[8 + i] = repmask[i + recordStart / 8];
                     }
-                    for (int i = 0; i + nap < buffax.Count && i < 64; i++)
+                    for (int i = 0; i + recordStart < buffax.Count && i < 64; i++)
                     {
-                        midval[16 + i] = buffax[i + nap];
+                        midval[16 + i] = buffax[i + recordStart];
                     }
-                    nap += 64;
+                    recordStart += 64;
 
-                    if (nap < buffax.Count)
+                    if (recordStart < buffax.Count)
                     {
                         midval[6] = 0x08;
                     }
