@@ -83,10 +83,10 @@ namespace mivanor.jalrevo.smartengine.cloud
             while (true)
             {
                 if (n < 0 || n >= ClientsV3.Count) break;
-                CloudBridgeDeviceInstance inste = ClientsV3[n];
-                if (inste.ID1 == id1 && inste.ID2 == id2)
+                CloudBridgeDeviceInstance probe = ClientsV3[n];
+                if (probe.ID1 == id1 && probe.ID2 == id2)
                     return n;        // the client already exist  insert fail
-                else if (inste.ID1 > id1 || (inste.ID1 == id1 && inste.ID2 > id2))
+                else if (probe.ID1 > id1 || (probe.ID1 == id1 && probe.ID2 > id2))
                 {
                     // left side
                     if (n == p){
@@ -98,7 +98,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                     n = p + (l - p) / 2;
                     continue;
                 }
-                else if (inste.ID1 < id1 || (inste.ID1 == id1 && inste.ID2 < id2))
+                else if (probe.ID1 < id1 || (probe.ID1 == id1 && probe.ID2 < id2))
                 {
                     // right side
                     if ((n + 1) >= l)
@@ -130,15 +130,15 @@ namespace mivanor.jalrevo.smartengine.cloud
             while (true)
             {
                 if (n < 0 || n >= ClientsV3.Count) break;
-                CloudBridgeDeviceInstance inste = ClientsV3[n];
-                if ( inste.ID1 == id1 && inste.ID2 == id2)    // the client already exist  remove now
+                CloudBridgeDeviceInstance probe = ClientsV3[n];
+                if ( probe.ID1 == id1 && probe.ID2 == id2)    // the client already exist  remove now
                 {
                     // Removing shifts every later entry down by one, which changes any index the
                     // caller holds.
                     ClientsV3.RemoveAt(n);
                     return n;
                 }
-                else if (inste.ID1 > id1 || (inste.ID1 == id1 && inste.ID2 > id2))
+                else if (probe.ID1 > id1 || (probe.ID1 == id1 && probe.ID2 > id2))
                 {
                     // left side
                     if (n == p) return n;
@@ -146,7 +146,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                     n = p + (l - p) / 2;
                     continue;
                 }
-                else if (inste.ID1 < id1 || (inste.ID1 == id1 && inste.ID2 < id2))
+                else if (probe.ID1 < id1 || (probe.ID1 == id1 && probe.ID2 < id2))
                 {
                     // right side
                     if ((n + 1) >= l) return n + 1; 
@@ -200,10 +200,10 @@ namespace mivanor.jalrevo.smartengine.cloud
             while (true)
             {
                 if (n < 0 || n >= ClientsV4.Count) break;
-                CloudBridgeDeviceInstance inste = ClientsV4[n];
-                if (inste.ID1 == id1 && inste.ID2 == id2)
+                CloudBridgeDeviceInstance probe = ClientsV4[n];
+                if (probe.ID1 == id1 && probe.ID2 == id2)
                     return n;        // the client already exist  insert fail
-                else if (inste.ID1 > id1 || (inste.ID1 == id1 && inste.ID2 > id2))
+                else if (probe.ID1 > id1 || (probe.ID1 == id1 && probe.ID2 > id2))
                 {
                     // left side
                     if (n == p)
@@ -214,7 +214,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                     n = p + (l - p) / 2;
                     continue;
                 }
-                else if (inste.ID1 < id1 || (inste.ID1 == id1 && inste.ID2 < id2))
+                else if (probe.ID1 < id1 || (probe.ID1 == id1 && probe.ID2 < id2))
                 {
                     // right side
                     if ((n + 1) >= l)
@@ -243,13 +243,13 @@ namespace mivanor.jalrevo.smartengine.cloud
             while (true)
             {
                 if (n < 0 || n >= ClientsV4.Count) break;
-                CloudBridgeDeviceInstance inste = ClientsV4[n];
-                if (inste.ID1 == id1 && inste.ID2 == id2)    // the client already exist  remove now
+                CloudBridgeDeviceInstance probe = ClientsV4[n];
+                if (probe.ID1 == id1 && probe.ID2 == id2)    // the client already exist  remove now
                 {
                     ClientsV4.RemoveAt(n);
                     return n;
                 }
-                else if (inste.ID1 > id1 || (inste.ID1 == id1 && inste.ID2 > id2))
+                else if (probe.ID1 > id1 || (probe.ID1 == id1 && probe.ID2 > id2))
                 {
                     // left side
                     if (n == p) return n;
@@ -257,7 +257,7 @@ namespace mivanor.jalrevo.smartengine.cloud
                     n = p + (l - p) / 2;
                     continue;
                 }
-                else if (inste.ID1 < id1 || (inste.ID1 == id1 && inste.ID2 < id2))
+                else if (probe.ID1 < id1 || (probe.ID1 == id1 && probe.ID2 < id2))
                 {
                     // right side
                     if ((n + 1) >= l) return n + 1;
