@@ -1051,9 +1051,9 @@ namespace mivanor.jalrevo.implement.v3old
             if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY
                 && result.Content.Length >= 32)
             {
-                LORBETOR3ServerUIDAndVersion luv = new LORBETOR3ServerUIDAndVersion();
-                luv.loadFromResult(result);
-                return luv;
+                LORBETOR3ServerUIDAndVersion uidAndVersion = new LORBETOR3ServerUIDAndVersion();
+                uidAndVersion.loadFromResult(result);
+                return uidAndVersion;
             }
             return null;
         }
@@ -1457,9 +1457,9 @@ namespace mivanor.jalrevo.implement.v3old
             if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY
                 && result.Content.Length >= 16)
             {
-                LORBETOR3DALIChannelThermalBoundary bny = new LORBETOR3DALIChannelThermalBoundary();
-                bny.copyFromReply(result);
-                return bny;
+                LORBETOR3DALIChannelThermalBoundary boundary = new LORBETOR3DALIChannelThermalBoundary();
+                boundary.copyFromReply(result);
+                return boundary;
             }
             return new LORBETOR3DALIChannelThermalBoundary();
         }
@@ -1469,7 +1469,7 @@ namespace mivanor.jalrevo.implement.v3old
         @return />Whether the call succeeded
         工作模式：命令
         */
-        public bool setChannleThermalBoundary(LORBETOR3DALIChannelThermalBoundary bny)
+        public bool setChannleThermalBoundary(LORBETOR3DALIChannelThermalBoundary boundary)
         {
             /// Sending Command
             LORBETOR3CMD cmd = new LORBETOR3CMD();
@@ -1482,10 +1482,10 @@ namespace mivanor.jalrevo.implement.v3old
             // The target here is 2 (thermal boundary), with the SET_MODULE_PARAMETERS opcode.
             // The value at offset 20 and the bytes from 28 to 39 are left zero.
             cmd.setUINTContent(4, 2);/// Send 2 to target
-            cmd.setUINTContent(8, bny.RecoverPoint);
-            cmd.setUINTContent(12, bny.OverheatPoint);
-            cmd.setUINTContent(16, bny.FanTurnOffPoint);
-            cmd.setUINTContent(24, bny.FanTurnOnPoint);
+            cmd.setUINTContent(8, boundary.RecoverPoint);
+            cmd.setUINTContent(12, boundary.OverheatPoint);
+            cmd.setUINTContent(16, boundary.FanTurnOffPoint);
+            cmd.setUINTContent(24, boundary.FanTurnOnPoint);
             /// Receiving Result
             LORBETOR3ReplyData result = server.sendCMDAndWaitReply(cmd);
             if (result != null && result.ResponseStatus == LORBETOR3ReplyData.FUNC_STATE_OK_WITH_REPLY)
