@@ -66,8 +66,8 @@ namespace mivanor.jalrevo.smartengine
                 if (blk.FuncToken[msi_s + 3].Token == "0")
                 {
                     // A name that getVariable cannot resolve yields null here.
-                    SerialVariables vr_e_ = compiler.getVariable(vearname);
-                    if (vr_e_ == null)
+                    SerialVariables variable = compiler.getVariable(vearname);
+                    if (variable == null)
                     {
                         return false;
                     }
@@ -75,9 +75,9 @@ namespace mivanor.jalrevo.smartengine
                     {
                         // The compare opcodes work on local slot 0, so the variable is copied
                         // there unless it already lives at local address 0.
-                        if ((vr_e_.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (vr_e_.VariableAddress != 0))
+                        if ((variable.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (variable.VariableAddress != 0))
                         {
-                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, vr_e_, 0);
+                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, variable, 0);
                         }
                         blk.Codes.Add(0x00);
                         blk.Codes.Add(0x08);
@@ -88,9 +88,9 @@ namespace mivanor.jalrevo.smartengine
                     }
                     if (simbolname == ">=")
                     {
-                        if ((vr_e_.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (vr_e_.VariableAddress != 0))
+                        if ((variable.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (variable.VariableAddress != 0))
                         {
-                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, vr_e_, 0);
+                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, variable, 0);
                         }
                         blk.Codes.Add(0x00);
                         blk.Codes.Add(0x0A);
@@ -101,9 +101,9 @@ namespace mivanor.jalrevo.smartengine
                     }
                     if (simbolname == "<")
                     {
-                        if ((vr_e_.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (vr_e_.VariableAddress != 0))
+                        if ((variable.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (variable.VariableAddress != 0))
                         {
-                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, vr_e_, 0);
+                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, variable, 0);
                         }
                         blk.Codes.Add(0x00);
                         blk.Codes.Add(0x09);
@@ -114,9 +114,9 @@ namespace mivanor.jalrevo.smartengine
                     }
                     if (simbolname == "<=")
                     {
-                        if ((vr_e_.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (vr_e_.VariableAddress != 0))
+                        if ((variable.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (variable.VariableAddress != 0))
                         {
-                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, vr_e_, 0);
+                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, variable, 0);
                         }
                         blk.Codes.Add(0x00);
                         blk.Codes.Add(0x0B);
@@ -127,9 +127,9 @@ namespace mivanor.jalrevo.smartengine
                     }
                     if (simbolname == "!=")
                     {
-                        if ((vr_e_.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (vr_e_.VariableAddress != 0))
+                        if ((variable.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (variable.VariableAddress != 0))
                         {
-                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, vr_e_, 0);
+                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, variable, 0);
                         }
                         blk.Codes.Add(0x00);
                         blk.Codes.Add(0x07);
@@ -139,9 +139,9 @@ namespace mivanor.jalrevo.smartengine
                     }
                     if (simbolname == "==")
                     {
-                        if ((vr_e_.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (vr_e_.VariableAddress != 0))
+                        if ((variable.VariableRegion != SerialVariables.DATA_REGION.LOCAL) || (variable.VariableAddress != 0))
                         {
-                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, vr_e_, 0);
+                            EngineArithmatic.moveVariablesToLocalX(blk.Codes, variable, 0);
                         }
                         blk.Codes.Add(0x00);
                         blk.Codes.Add(0x06);
