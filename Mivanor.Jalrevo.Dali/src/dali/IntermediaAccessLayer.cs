@@ -269,8 +269,8 @@ public interface IntermediaAccessLayer : IntermediaDALIControlLayer
 	/// <summary>
 	/// Listeners registered here are the ones called by eventNotifier_NotifyListeners.
 	/// </summary>
-	void registerNotifyListeners(DALIEventListener enot);
-	void unregisterNotifyListeners(DALIEventListener enot);
+	void registerNotifyListeners(DALIEventListener listener);
+	void unregisterNotifyListeners(DALIEventListener listener);
 	/// <summary>
 	/// Two separate steps: checkEvents polls for pending gateway events, NotifyListeners passes
 	/// them on to the listeners.

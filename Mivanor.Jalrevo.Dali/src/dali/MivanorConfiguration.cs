@@ -42,19 +42,19 @@ namespace mivanor.jalrevo.dali
             Gateways.Add(gw);
         }
 
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             for (int i = 0; i < Gateways.Count; i++)
             {
-                Gateways[i].registerNotifyListeners(enot);
+                Gateways[i].registerNotifyListeners(listener);
             }
         }
 
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             for (int i = 0; i < Gateways.Count; i++)
             {
-                Gateways[i].unregisterNotifyListeners(enot);
+                Gateways[i].unregisterNotifyListeners(listener);
             }
         }
         public void saveToStream(StreamWriter writer)

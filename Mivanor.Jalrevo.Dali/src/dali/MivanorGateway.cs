@@ -245,14 +245,14 @@ namespace mivanor.jalrevo.dali
         }
 
 
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
-            AccessLayer.registerNotifyListeners(enot);
+            AccessLayer.registerNotifyListeners(listener);
         }
 
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
-            AccessLayer.unregisterNotifyListeners(enot);
+            AccessLayer.unregisterNotifyListeners(listener);
         }
 
         public void saveToStream(System.IO.StreamWriter otBuf)

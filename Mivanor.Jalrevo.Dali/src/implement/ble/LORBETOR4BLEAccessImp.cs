@@ -640,22 +640,22 @@ namespace mivanor.jalrevo.implement.ble
         private bool eventListenersRenewed = false;
         private APIMivanorGateway.DALIEventListener[] listeners = null;
 
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (this.eventListeners)
             {
-                if (eventListeners.Contains(enot))
+                if (eventListeners.Contains(listener))
                     return;
-                this.eventListeners.Add(enot);
+                this.eventListeners.Add(listener);
                 eventListenersRenewed = true;
             }
         }
 
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (eventListeners)
             {
-                if (this.eventListeners.Remove(enot))
+                if (this.eventListeners.Remove(listener))
                 {
                     eventListenersRenewed = true;
                 }

@@ -146,21 +146,21 @@ namespace mivanor.jalrevo.implement.demo
         /// Duplicates are ignored, so a listener is notified at most once per event; the list
         /// itself is the lock object.
         /// </summary>
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (eventListeners)
             {
-                if (eventListeners.Contains(enot))
+                if (eventListeners.Contains(listener))
                     return;
-                eventListeners.Add(enot);
+                eventListeners.Add(listener);
             }
         }
 
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (eventListeners)
             {
-                eventListeners.Remove(enot);
+                eventListeners.Remove(listener);
             }
         }
 

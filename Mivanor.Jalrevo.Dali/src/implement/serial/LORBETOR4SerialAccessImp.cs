@@ -589,20 +589,20 @@ namespace mivanor.jalrevo.implement.serial
         /// Adding the same listener twice is ignored. The renewed flag tells the dispatcher to take
         /// a fresh snapshot.
         /// </summary>
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (this.eventListeners)
             {
-                if (this.eventListeners.Contains(enot)) return;
-                this.eventListeners.Add(enot);
+                if (this.eventListeners.Contains(listener)) return;
+                this.eventListeners.Add(listener);
                 this.eventListenersRenewed = true;
             }
         }
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (this.eventListeners)
             {
-                if (this.eventListeners.Remove(enot)) this.eventListenersRenewed = true;
+                if (this.eventListeners.Remove(listener)) this.eventListenersRenewed = true;
             }
         }
 

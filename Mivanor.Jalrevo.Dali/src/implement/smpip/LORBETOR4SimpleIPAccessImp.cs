@@ -1163,24 +1163,24 @@ namespace mivanor.jalrevo.implement.smpip
         }
 
         private List<DALIEventListener> eventListeners = new List<DALIEventListener>();
-        public void registerNotifyListeners(DALIEventListener enot)
+        public void registerNotifyListeners(DALIEventListener listener)
         {
             lock (eventListeners)
             {
-                if (eventListeners.Contains(enot))
+                if (eventListeners.Contains(listener))
                 {
                     return;
                 }
-                eventListeners.Add(enot);
+                eventListeners.Add(listener);
                 eventListenersRenewed = true;
             }
         }
 
-        public void unregisterNotifyListeners(DALIEventListener enot)
+        public void unregisterNotifyListeners(DALIEventListener listener)
         {
             lock (eventListeners)
             {
-                if (eventListeners.Remove(enot))
+                if (eventListeners.Remove(listener))
                 {
                     eventListenersRenewed = true;
                 }

@@ -1204,13 +1204,13 @@ namespace mivanor.jalrevo.implement.smpip
             return (((msg[2] == 0x0b) && (msg[6] == 255)) && ((msg[3] & 0xe0) == 0xc0));
         }
 
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (this.eventListeners)
             {
-                if (!this.eventListeners.Contains(enot))
+                if (!this.eventListeners.Contains(listener))
                 {
-                    this.eventListeners.Add(enot);
+                    this.eventListeners.Add(listener);
                     this.eventListenersRenewed = true;
                 }
             }
@@ -1650,11 +1650,11 @@ namespace mivanor.jalrevo.implement.smpip
             return true;
         }
 
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (this.eventListeners)
             {
-                if (this.eventListeners.Remove(enot))
+                if (this.eventListeners.Remove(listener))
                 {
                     this.eventListenersRenewed = true;
                 }

@@ -417,23 +417,23 @@ namespace mivanor.jalrevo.implement.v3old
             return (msg[2] == 0xB && msg[6] == 0xff && (msg[3] & 0b1100_0000) == 0b1100_0000);
         }
 
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (this.eventListeners)
             {
-                if (eventListeners.Contains(enot) == true)
+                if (eventListeners.Contains(listener) == true)
                 {
                     return;
                 }
-                this.eventListeners.Add(enot);
+                this.eventListeners.Add(listener);
             }
         }
 
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (this.eventListeners)
             {
-                this.eventListeners.Remove(enot);
+                this.eventListeners.Remove(listener);
             }
         }
 

@@ -638,22 +638,22 @@ namespace mivanor.jalrevo.implement.zenrivan
             return msg[6] == 0xff && (msg[3] & 0xe0) == 0xc0;
         }
 
-        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void registerNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (eventListeners)
             {
-                if(eventListeners.Contains(enot))
+                if(eventListeners.Contains(listener))
                 {
                     return;
                 }
-                eventListeners.Add(enot);
+                eventListeners.Add(listener);
             }
         }
-        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener enot)
+        public void unregisterNotifyListeners(APIMivanorGateway.DALIEventListener listener)
         {
             lock (eventListeners)
             {
-                eventListeners.Remove(enot);
+                eventListeners.Remove(listener);
             }
         }
 
