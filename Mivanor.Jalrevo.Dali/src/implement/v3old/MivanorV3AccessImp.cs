@@ -539,9 +539,9 @@ namespace mivanor.jalrevo.implement.v3old
 
                 }
             }
-            catch (Exception liej)
+            catch (Exception err)
             {
-                liej.ToString();
+                err.ToString();
             }
         }
 
