@@ -357,10 +357,10 @@ public class DALI209Color
 	/// </summary>
 	public double getDeratingFactor()
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		int[] array = new int[6]
+		int maxLevel = 0;
+		int levelSum = 0;
+		int enabledCount = 0;
+		int[] levels = new int[6]
 		{
 			getCurrentRGBWAF(0),
 			getCurrentRGBWAF(1),
@@ -369,40 +369,40 @@ public class DALI209Color
 			getCurrentRGBWAF(4),
 			getCurrentRGBWAF(5)
 		};
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < levels.Length; i++)
 		{
 			if (isChannelEnabled(i))
 			{
-				num3++;
-				if (array[i] > 254)
+				enabledCount++;
+				if (levels[i] > 254)
 				{
-					array[i] = 254;
+					levels[i] = 254;
 				}
-				if (num < array[i])
+				if (maxLevel < levels[i])
 				{
-					num = array[i];
+					maxLevel = levels[i];
 				}
-				num2 += array[i];
+				levelSum += levels[i];
 			}
 		}
 		// Example: levels 254 and 127 with PowerRatio 48 give 254 * 1.5 / 381 = 1.0.
-		double num4 = (double)PowerRatio / 32.0;
-		if (num2 == 0)
+		double factor = (double)PowerRatio / 32.0;
+		if (levelSum == 0)
 		{
 			// With all enabled levels at zero the channel count is used as the divisor, and 1 when
 			// none are enabled, to avoid dividing by zero.
-			num2 = num3;
+			levelSum = enabledCount;
 		}
-		if (num2 == 0)
+		if (levelSum == 0)
 		{
-			num2 = 1;
+			levelSum = 1;
 		}
-		num4 = (double)num * num4 / (double)num2;
-		if (num4 > 1.0)
+		factor = (double)maxLevel * factor / (double)levelSum;
+		if (factor > 1.0)
 		{
 			return 1.0;
 		}
-		return num4;
+		return factor;
 	}
 
 	/// <summary>
@@ -412,11 +412,11 @@ public class DALI209Color
 	public double[] getColorLightOutputPercentage(int arclv)
 	{
 		double dimmingPercentage = DALI102Gear.getDimmingPercentage(arclv);
-		double[] array = new double[6];
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		int[] array2 = new int[6]
+		double[] percentages = new double[6];
+		int maxLevel = 0;
+		int levelSum = 0;
+		int enabledCount = 0;
+		int[] levels = new int[6]
 		{
 			getCurrentRGBWAF(5),
 			getCurrentRGBWAF(4),
@@ -425,83 +425,83 @@ public class DALI209Color
 			getCurrentRGBWAF(1),
 			getCurrentRGBWAF(0)
 		};
-		for (int i = 0; i < array2.Length; i++)
+		for (int i = 0; i < levels.Length; i++)
 		{
 			if (isChannelEnabled(i))
 			{
-				num3++;
-				if (array2[i] > 254)
+				enabledCount++;
+				if (levels[i] > 254)
 				{
-					array2[i] = 254;
+					levels[i] = 254;
 				}
-				if (num < array2[i])
+				if (maxLevel < levels[i])
 				{
-					num = array2[i];
+					maxLevel = levels[i];
 				}
-				num2 += array2[i];
+				levelSum += levels[i];
 			}
 		}
-		double num4 = (double)PowerRatio / 32.0;
+		double factor = (double)PowerRatio / 32.0;
 		// When all enabled levels are zero each enabled channel is treated as level 1, so the
 		// light is split equally instead of going dark.
-		if (num2 == 0)
+		if (levelSum == 0)
 		{
-			num2 = num3;
-			if (num2 == 0)
+			levelSum = enabledCount;
+			if (levelSum == 0)
 			{
-				num2 = 1;
+				levelSum = 1;
 			}
-			num = 1;
-			for (int j = 0; j < array2.Length; j++)
+			maxLevel = 1;
+			for (int j = 0; j < levels.Length; j++)
 			{
 				if (isChannelEnabled(j))
 				{
-					array2[j] = 1;
+					levels[j] = 1;
 				}
 			}
 		}
-		if (num == 0)
+		if (maxLevel == 0)
 		{
-			num = 1;
+			maxLevel = 1;
 		}
-		num4 = (double)num * num4 / (double)num2;
-		if (num4 > 1.0)
+		factor = (double)maxLevel * factor / (double)levelSum;
+		if (factor > 1.0)
 		{
-			num4 = 1.0;
+			factor = 1.0;
 		}
 		if (RGBWAFControl.ControlType == DALI209ColorRGBWAFControl.CONTROL_TYPE_NORMALISED_COLOR_CONTROL)
 		{
-			for (int k = 0; k < array.Length; k++)
+			for (int k = 0; k < percentages.Length; k++)
 			{
 				if (isChannelEnabled(k))
 				{
 					// Normalised control splits the dimming level by each channel's share of the
 					// total, e.g. 100, 50 and 50 at 80% give 40%, 20% and 20%.
-					array[k] = (double)array2[k] * dimmingPercentage / (double)num2;
+					percentages[k] = (double)levels[k] * dimmingPercentage / (double)levelSum;
 				}
 				else
 				{
-					array[k] = 0.0;
+					percentages[k] = 0.0;
 				}
 			}
 		}
 		else
 		{
-			for (int k = 0; k < array.Length; k++)
+			for (int k = 0; k < percentages.Length; k++)
 			{
 				if (isChannelEnabled(k))
 				{
 					// Otherwise channels are scaled against the brightest channel, multiplied by
 					// the capped power ratio.
-					array[k] = (double)array2[k] * dimmingPercentage * num4 / (double)num;
+					percentages[k] = (double)levels[k] * dimmingPercentage * factor / (double)maxLevel;
 				}
 				else
 				{
-					array[k] = 0.0;
+					percentages[k] = 0.0;
 				}
 			}
 		}
-		return array;
+		return percentages;
 	}
 
 	/// <summary>
@@ -552,21 +552,21 @@ public class DALI209Color
 	{
 		for (int i = 0; i < Scenes.Length; i++)
 		{
-			SerialTokens serialTokens = tks.findSubTokenByName("Scenes_" + $"{i}");
-			if (serialTokens != null)
+			SerialTokens sceneToken = tks.findSubTokenByName("Scenes_" + $"{i}");
+			if (sceneToken != null)
 			{
-				Scenes[i].deserializeSave(serialTokens.value);
+				Scenes[i].deserializeSave(sceneToken.value);
 			}
 		}
-		SerialTokens serialTokens2 = tks.findSubTokenByName("PowerOnLevel");
-		if (serialTokens2 != null)
+		SerialTokens subToken = tks.findSubTokenByName("PowerOnLevel");
+		if (subToken != null)
 		{
-			PowerOnLevel.deserializeSave(serialTokens2.value);
+			PowerOnLevel.deserializeSave(subToken.value);
 		}
-		serialTokens2 = tks.findSubTokenByName("SystemFailureLevel");
-		if (serialTokens2 != null)
+		subToken = tks.findSubTokenByName("SystemFailureLevel");
+		if (subToken != null)
 		{
-			SystemFailureLevel.deserializeSave(serialTokens2.value);
+			SystemFailureLevel.deserializeSave(subToken.value);
 		}
 		// Any of these tokens that is missing loads as 0.
 		FeatureStatus.CopyFromByte((byte)tks.getSubTokenIntByName("FeatureStatus", 0));
@@ -575,29 +575,29 @@ public class DALI209Color
 		TypeFeatures.CopyFromByte((byte)tks.getSubTokenIntByName("TypeFeatures", 0));
 		EnabledChannels = tks.getSubTokenIntByName("EnabledChannels", 0);
 		PowerRatio = tks.getSubTokenIntByName("PowerRatio", 0);
-		serialTokens2 = tks.findSubTokenByName("CurrentValues");
+		subToken = tks.findSubTokenByName("CurrentValues");
 		// The array needs all 35 entries saveToStream writes, or all current values are left
 		// unchanged.
-		if (serialTokens2 != null && serialTokens2.isArray && serialTokens2.values.Count >= 35)
+		if (subToken != null && subToken.isArray && subToken.values.Count >= 35)
 		{
 			// A failed TryParse writes 0 into the target field, so it does not keep its earlier
 			// value.
-			short.TryParse(serialTokens2.values[0], out CurrentColorType);
-			long.TryParse(serialTokens2.values[2], out CurrentColorRGBWAF);
-			int.TryParse(serialTokens2.values[3], out CurrentColorTemperature);
-			int.TryParse(serialTokens2.values[4], out CurrentWarmestColorTemperature);
-			int.TryParse(serialTokens2.values[5], out CurrentCoolestTemperature);
-			int.TryParse(serialTokens2.values[6], out CurrentPhysicalWarmestTemperature);
-			int.TryParse(serialTokens2.values[7], out CurrentPhysicalCoolestTemperature);
-			int.TryParse(serialTokens2.values[8], out ColorTemperatureIncrement);
-			int.TryParse(serialTokens2.values[9], out CurrentColorX);
-			int.TryParse(serialTokens2.values[10], out CurrentColorY);
+			short.TryParse(subToken.values[0], out CurrentColorType);
+			long.TryParse(subToken.values[2], out CurrentColorRGBWAF);
+			int.TryParse(subToken.values[3], out CurrentColorTemperature);
+			int.TryParse(subToken.values[4], out CurrentWarmestColorTemperature);
+			int.TryParse(subToken.values[5], out CurrentCoolestTemperature);
+			int.TryParse(subToken.values[6], out CurrentPhysicalWarmestTemperature);
+			int.TryParse(subToken.values[7], out CurrentPhysicalCoolestTemperature);
+			int.TryParse(subToken.values[8], out ColorTemperatureIncrement);
+			int.TryParse(subToken.values[9], out CurrentColorX);
+			int.TryParse(subToken.values[10], out CurrentColorY);
 			for (int i = 0; i < 6; i++)
 			{
-				int.TryParse(serialTokens2.values[11 + i * 4], out CurrentPrimValue[i]);
-				int.TryParse(serialTokens2.values[12 + i * 4], out CurrentPrimTY[i]);
-				int.TryParse(serialTokens2.values[13 + i * 4], out CurrentPrimX[i]);
-				int.TryParse(serialTokens2.values[14 + i * 4], out CurrentPrimY[i]);
+				int.TryParse(subToken.values[11 + i * 4], out CurrentPrimValue[i]);
+				int.TryParse(subToken.values[12 + i * 4], out CurrentPrimTY[i]);
+				int.TryParse(subToken.values[13 + i * 4], out CurrentPrimX[i]);
+				int.TryParse(subToken.values[14 + i * 4], out CurrentPrimY[i]);
 			}
 		}
 	}
