@@ -384,27 +384,27 @@ namespace mivanor.jalrevo.dali.config
                 this.FloorLocationY = b;
             }
 
-            SerialTokens stzz = tks.findSubTokenByName("Levels");
-            if (stzz != null && stzz.isArray)
+            SerialTokens subToken = tks.findSubTokenByName("Levels");
+            if (subToken != null && subToken.isArray)
             {
-                if (stzz.values.Count >= 4)
+                if (subToken.values.Count >= 4)
                 {
-                    int.TryParse(stzz.values[0], out this.UIDimLevelMax );
-                    int.TryParse(stzz.values[1], out this.UIDimLevelMin );
-                    int.TryParse(stzz.values[2], out this.UICTLevelWarmerMirek );
-                    int.TryParse(stzz.values[3], out this.UICTLevelCoolerMirek );
+                    int.TryParse(subToken.values[0], out this.UIDimLevelMax );
+                    int.TryParse(subToken.values[1], out this.UIDimLevelMin );
+                    int.TryParse(subToken.values[2], out this.UICTLevelWarmerMirek );
+                    int.TryParse(subToken.values[3], out this.UICTLevelCoolerMirek );
                 }
             }
 
-            stzz = tks.findSubTokenByName("EMSPower");
-            if (stzz != null && stzz.isArray)
+            subToken = tks.findSubTokenByName("EMSPower");
+            if (subToken != null && subToken.isArray)
             {
-                if (stzz.values.Count >= 4 )
+                if (subToken.values.Count >= 4 )
                 {
-                    double.TryParse(stzz.values[0], out this.UIDriverMaxInputPower);
-                    double.TryParse(stzz.values[1], out this.UIInputPowerAtMax );
-                    double.TryParse(stzz.values[2], out this.UIOutputPowerAtMax);
-                    double.TryParse(stzz.values[3], out this.UIOutputLumenAtMax );
+                    double.TryParse(subToken.values[0], out this.UIDriverMaxInputPower);
+                    double.TryParse(subToken.values[1], out this.UIInputPowerAtMax );
+                    double.TryParse(subToken.values[2], out this.UIOutputPowerAtMax);
+                    double.TryParse(subToken.values[3], out this.UIOutputLumenAtMax );
                 }
             }
 
@@ -425,27 +425,27 @@ namespace mivanor.jalrevo.dali.config
                 UICTLevelWarmerMirek = UICTLevelCoolerMirek;
             }
 
-            stzz = tks.findSubTokenByName("RGBList");
-            if (stzz != null && stzz.isArray)
+            subToken = tks.findSubTokenByName("RGBList");
+            if (subToken != null && subToken.isArray)
             {
-                if (stzz.values.Count >= 6)
+                if (subToken.values.Count >= 6)
                 {
-                    UIFullColorRed = stzz.values[0] != "0";
-                    UIFullColorGreen = stzz.values[1] != "0";
-                    UIFullColorBlue = stzz.values[2] != "0"; 
-                    UIFullColorWhite = stzz.values[3] != "0";
-                    UIFullColorAmber = stzz.values[4] != "0";
-                    UIFullColorFree = stzz.values[5] != "0";
+                    UIFullColorRed = subToken.values[0] != "0";
+                    UIFullColorGreen = subToken.values[1] != "0";
+                    UIFullColorBlue = subToken.values[2] != "0"; 
+                    UIFullColorWhite = subToken.values[3] != "0";
+                    UIFullColorAmber = subToken.values[4] != "0";
+                    UIFullColorFree = subToken.values[5] != "0";
                 }
             }
 
-            stzz = tks.findSubTokenByName("UIControlOptions");
-            if (stzz != null && stzz.isArray)
+            subToken = tks.findSubTokenByName("UIControlOptions");
+            if (subToken != null && subToken.isArray)
             {
                 UIControlOptions.Clear();
                 // Unparsable entries are dropped. An empty result falls back to DIMMER, but a
                 // missing token leaves the old list.
-                foreach (var v in stzz.values)
+                foreach (var v in subToken.values)
                 {
                     UIControlOption op = parseControlMethod(v);
                     if (op != UIControlOption.Error)
