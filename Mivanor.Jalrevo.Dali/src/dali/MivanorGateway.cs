@@ -145,11 +145,11 @@ namespace mivanor.jalrevo.dali
         }
         public bool stopAllRunningCommands()
         {
-            uint ttt = AccessLayer.stopAllRunningCommands(255); //Big to everybody
+            uint serialNumber = AccessLayer.stopAllRunningCommands(255); //Big to everybody
             byte[] response = null;
             DateTime tdt;
             return AccessLayer.checkResponse(255,
-                ttt,
+                serialNumber,
                 out response,
                 out tdt, 1000);
         }
