@@ -713,15 +713,15 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
                             string[] sources2 = sources.Split(new char[] { ',' });
                             foreach (string ss in sources2)
                             {
-                                string[] mmm = ss.Split(new char[] { '.' });
-                                string nm = mmm[0] + "." + mmm[1];
+                                string[] sourceParts = ss.Split(new char[] { '.' });
+                                string nm = sourceParts[0] + "." + sourceParts[1];
                                 if (!tt.Contains(nm))
                                 {
                                     tt.Add(nm);
-                                    if (mmm[1] != ("" + ((char)(((int)'A') + i))))
+                                    if (sourceParts[1] != ("" + ((char)(((int)'A') + i))))
                                     {
-                                        int pp = (int)mmm[1][0] - 65;
-                                        if (mmm[0] == address)
+                                        int pp = (int)sourceParts[1][0] - 65;
+                                        if (sourceParts[0] == address)
                                         {
                                             // The raw frame is sent unchanged to every other local
                                             // bus.
