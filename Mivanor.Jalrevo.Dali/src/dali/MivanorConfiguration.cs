@@ -127,10 +127,10 @@ namespace mivanor.jalrevo.dali
             SerialTokens tks = SerializeDecoder.parseStreamFile(inRd);
             for (int i = 0; i < 100; i++)
             {
-                SerialTokens goten = tks.findSubTokenByName("Gateway_" + i);
-                if (goten == null)
+                SerialTokens gatewayToken = tks.findSubTokenByName("Gateway_" + i);
+                if (gatewayToken == null)
                     break;
-                SerialTokens connectTypeToken = goten.findSubTokenByName("Properties");
+                SerialTokens connectTypeToken = gatewayToken.findSubTokenByName("Properties");
                 if (connectTypeToken != null)
                 {
                     SerialTokens connectType = connectTypeToken.findSubTokenByName(APIMivanorGateway.CONFIGURATOR_CONNECTTYPE);
@@ -188,7 +188,7 @@ namespace mivanor.jalrevo.dali
                     }
                 }
                 if (loadGateways.Count > loadTokens.Count)
-                    loadTokens.Add(goten);
+                    loadTokens.Add(gatewayToken);
             }
             if (Gateways.Count == 1 && loadGateways.Count == 1)
                 loadGateways.Clear();
@@ -199,10 +199,10 @@ namespace mivanor.jalrevo.dali
             }
             for (int i = 0; i < loadTokens.Count; i++)
             {
-                SerialTokens goten = loadTokens[i];
-                if (goten != null)
+                SerialTokens gatewayToken = loadTokens[i];
+                if (gatewayToken != null)
                 {
-                    Gateways[i].loadFromTokenStream(this, goten);
+                    Gateways[i].loadFromTokenStream(this, gatewayToken);
                 }
             }
         }
