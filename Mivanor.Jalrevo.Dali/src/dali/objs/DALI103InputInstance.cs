@@ -537,14 +537,14 @@ namespace mivanor.jalrevo.dali.objs
                 // factor of 10^-2, and a raw 1234 reads as 12.34. In this branch the uint
                 // subtraction wraps when GeneralMagnitude is below 127, and the cast to int brings
                 // the negative exponent back.
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return getInputValue() * bass;
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                return getInputValue() * scale;
             } else {
                 // Signed readings are offset binary around 2^(Resolution-1)-1. With Resolution 8
                 // the offset is 127, so a raw 100 at magnitude 127 gives -27.
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return (getInputValue() - factor) * bass;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                return (getInputValue() - factor) * scale;
             }
         }
         /// <summary>
@@ -580,13 +580,13 @@ namespace mivanor.jalrevo.dali.objs
             long tflag = (long)Math.Pow(2, Resolution) - 1;
             // Limits are stored left-aligned in 32 bits, so they are shifted down by 32 minus
             // Resolution. Alarms and hysteresis, by contrast, are aligned to 24 bits.
-            long getmmv = (long)(GeneralMaxMeasuredValue >> (32 - Resolution));
-            return tflag != getmmv;
+            long maxMeasured = (long)(GeneralMaxMeasuredValue >> (32 - Resolution));
+            return tflag != maxMeasured;
         }
         public bool isGeneralMinMeasuredValueValid() {
             long tflag = (long)Math.Pow(2, Resolution) - 1;
-            long getmmv = (long)(GeneralMinMeasuredValue >> (32 - Resolution));
-            return tflag != getmmv;
+            long minMeasured = (long)(GeneralMinMeasuredValue >> (32 - Resolution));
+            return tflag != minMeasured;
         }
         /// <summary>
         /// 5型通用输入源信息，获取最大支持的量度值
@@ -596,67 +596,67 @@ namespace mivanor.jalrevo.dali.objs
         /// <returns></returns>
         public double getGeneralMaxMeasuredValue() {
             if (!GeneralMeasureValueSigned) {
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return (long)(GeneralMaxMeasuredValue >> (32 - Resolution)) * bass;
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                return (long)(GeneralMaxMeasuredValue >> (32 - Resolution)) * scale;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((long)(GeneralMaxMeasuredValue >> (32 - Resolution)) - factor) * bass;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                return ((long)(GeneralMaxMeasuredValue >> (32 - Resolution)) - factor) * scale;
             }
         }
         public double getGeneralMinMeasuredValue() {
             if (!GeneralMeasureValueSigned) {
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return (long)(GeneralMinMeasuredValue >> (32 - Resolution)) * bass;
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                return (long)(GeneralMinMeasuredValue >> (32 - Resolution)) * scale;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((long)(GeneralMinMeasuredValue >> (32 - Resolution)) - factor) * bass;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                return ((long)(GeneralMinMeasuredValue >> (32 - Resolution)) - factor) * scale;
             }
         }
         public double getGeneralAlarm0Value() {
             if (!GeneralMeasureValueSigned) {
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
                 // Alarm thresholds are left-aligned to 24 bits. With Resolution 10, the raw value
                 // is shifted right by 14.
-                return (GeneralAlarm0 >> (24 - Resolution)) * bass;
+                return (GeneralAlarm0 >> (24 - Resolution)) * scale;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((GeneralAlarm0 >> (24 - Resolution)) - factor) * bass;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                return ((GeneralAlarm0 >> (24 - Resolution)) - factor) * scale;
             }
         }
 
         public double getGeneralAlarm1Value() {
             if (!GeneralMeasureValueSigned) {
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return (GeneralAlarm1 >> (24 - Resolution)) * bass;
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                return (GeneralAlarm1 >> (24 - Resolution)) * scale;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((GeneralAlarm1 >> (24 - Resolution)) - factor) * bass;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                return ((GeneralAlarm1 >> (24 - Resolution)) - factor) * scale;
             }
         }
 
         public double getGeneralAlarm2Value() {
             if (!GeneralMeasureValueSigned) {
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return (GeneralAlarm2 >> (24 - Resolution)) * bass;
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                return (GeneralAlarm2 >> (24 - Resolution)) * scale;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((GeneralAlarm2 >> (24 - Resolution)) - factor) * bass;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                return ((GeneralAlarm2 >> (24 - Resolution)) - factor) * scale;
             }
         }
 
         public double getGeneralAlarm3Value() {
             if (!GeneralMeasureValueSigned) {
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return (GeneralAlarm3 >> (24 - Resolution)) * bass;
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                return (GeneralAlarm3 >> (24 - Resolution)) * scale;
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                return ((GeneralAlarm3 >> (24 - Resolution)) - factor) * bass;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                return ((GeneralAlarm3 >> (24 - Resolution)) - factor) * scale;
             }
         }
 
@@ -669,25 +669,25 @@ namespace mivanor.jalrevo.dali.objs
         /// </summary>
         /// <returns></returns>
         public double getGeneralAlarm0HysteresisValue() {
-            double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
+            double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
             // Hysteresis is a difference between readings, so it is never offset for signed
             // values.
-            return (GeneralAlarmHysteresis0 >> (24 - Resolution)) * bass;
+            return (GeneralAlarmHysteresis0 >> (24 - Resolution)) * scale;
         }
 
         public double getGeneralAlarm1HysteresisValue() {
-            double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-            return (GeneralAlarmHysteresis1 >> (24 - Resolution)) * bass;
+            double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+            return (GeneralAlarmHysteresis1 >> (24 - Resolution)) * scale;
         }
 
         public double getGeneralAlarm2HysteresisValue() {
-            double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-            return (GeneralAlarmHysteresis2 >> (24 - Resolution)) * bass;
+            double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+            return (GeneralAlarmHysteresis2 >> (24 - Resolution)) * scale;
         }
 
         public double getGeneralAlarm3HysteresisValue() {
-            double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-            return (GeneralAlarmHysteresis3 >> (24 - Resolution)) * bass;
+            double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+            return (GeneralAlarmHysteresis3 >> (24 - Resolution)) * scale;
         }
 
         /// <summary>
@@ -699,19 +699,19 @@ namespace mivanor.jalrevo.dali.objs
             // This is the inverse of getGeneralAlarmXValue. The value is scaled, offset if signed,
             // truncated toward zero, then left-aligned back into 24 bits.
             if (!GeneralMeasureValueSigned) {
-                double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-                return (long)(vl / bass) << (24 - Resolution);
+                double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+                return (long)(vl / scale) << (24 - Resolution);
             } else {
                 double factor = Math.Pow(2, Resolution - 1) - 1;
-                double bass = Math.Pow(10, (int)GeneralMagnitude - 127);
-                vl = vl / bass + factor;
+                double scale = Math.Pow(10, (int)GeneralMagnitude - 127);
+                vl = vl / scale + factor;
                 return (long)vl << (24 - Resolution);
             }
         }
 
         public long parseGeneralAlarmXHysteresisValue(double vl) {
-            double bass = Math.Pow(10, (int)(GeneralMagnitude - 127));
-            return ((long)(vl / bass)) << (24 - Resolution);
+            double scale = Math.Pow(10, (int)(GeneralMagnitude - 127));
+            return ((long)(vl / scale)) << (24 - Resolution);
         }
         #endregion
         /// <summary>
