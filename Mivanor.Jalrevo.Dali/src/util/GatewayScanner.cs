@@ -14,13 +14,13 @@ namespace mivanor.jalrevo.util
         {
             implement.serial.LORBETOR4SerialAccessImp access = new implement.serial.LORBETOR4SerialAccessImp(portName);
             byte[] uu = new byte[2] { 0xf0, 0 };
-            DateTime uyd;
-            uint nounc = access.sendCodes(0, uu);
-            bool aa2 = access.checkResponse(0, nounc, out uu, out uyd, 1000);
+            DateTime replyTime;
+            uint serialNumber = access.sendCodes(0, uu);
+            bool replied = access.checkResponse(0, serialNumber, out uu, out replyTime, 1000);
             // The connection is closed before the result is checked, so the port is released
             // whether or not a gateway answered.
             access.closeConnection();
-            if (aa2)
+            if (replied)
             {
                 return GATEWAY_PORT_TYPE.USB_SERIAL_PORT;
             }
