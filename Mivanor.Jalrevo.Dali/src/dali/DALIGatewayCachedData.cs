@@ -124,10 +124,10 @@ namespace mivanor.jalrevo.dali
                 if (ttk.values != null)
                     foreach (var s in ttk.values)
                     {
-                        var ljj = uint.TryParse(s, out var jj);
+                        var parsed = uint.TryParse(s, out var jj);
                         // Parsing stops at the first entry that is not a uint. Values read before
                         // it are kept and the rest are dropped.
-                        if (!ljj) break;
+                        if (!parsed) break;
                         RAMVariables.Add(jj);
                     }
             }
@@ -139,8 +139,8 @@ namespace mivanor.jalrevo.dali
                 if (ttk.values != null)
                     foreach (var s in ttk.values)
                     {
-                        var ljj = uint.TryParse(s, out var jj);
-                        if (!ljj) break;
+                        var parsed = uint.TryParse(s, out var jj);
+                        if (!parsed) break;
                         NVMVariables.Add(jj);
                     }
             }
@@ -159,8 +159,8 @@ namespace mivanor.jalrevo.dali
                         bLen *= 2;
                         for (var i = 0; i < bLen; i += 2)
                         {
-                            var stz = ttk.value.Substring(i, 2);
-                            var bte = int.Parse(stz, NumberStyles.HexNumber);
+                            var hexPair = ttk.value.Substring(i, 2);
+                            var bte = int.Parse(hexPair, NumberStyles.HexNumber);
                             Flash.Add((byte)bte);
                         }
                     }
