@@ -41,12 +41,12 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
             // then added in bits 16 to 23.
             repcnd |= ((ll << 10) & 0x7C00) | 0x8000;
 
-            string kkc = values[0].Substring(1);
+            string varNoText = values[0].Substring(1);
             int reg;
             int regp2 = 0;
 
             //find target
-            int.TryParse(kkc, out reg);
+            int.TryParse(varNoText, out reg);
             // The variable number is split into a register and a byte. For example V9 gives LV14,
             // byte 1, because of the base of 12.
             regp2 = reg % 4;
@@ -92,7 +92,7 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
                 if (any)
                 {
                     //match
-                    int c171 = repcnd | ((i << 16) & 0xFF0000);
+                    int statusFrame = repcnd | ((i << 16) & 0xFF0000);
 
                     str.Add("LV0 = GetByte(LV" + (12 + reg) + ", " + regp2 + ")");
                     // The status is sent only when the stored byte changes, which keeps the bus
@@ -100,7 +100,7 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
                     str.Add("IF (LV0 == " + i + ") Jump #INT_CACHELOOP_END_" + cx);
                     str.Add("LV0 = " + i);
                     str.Add("LV" + (12 + reg) + " = SetByte(LV0, " + regp2 + ")");
-                    str.Add("LV0 = " + c171);
+                    str.Add("LV0 = " + statusFrame);
                     str.Add("DALI.Direct L[" + sourceconds[1] + "], 3, LV0");
                     str.Add("Jump #INT_CACHELOOP_END_" + cx);
                 }
@@ -110,12 +110,12 @@ namespace elrenex.jalrevo.dali.config.codegen.inter
             str.Add("#INT_CACHELOOP_" + cx + "_" + maxlen + "_S");
             // When no state matches, the result is 7, used as the unknown value. maxlen should
             // stay below 7 or a real state could share it.
-            int c172 = repcnd | 0x070000;
+            int unknownStatusFrame = repcnd | 0x070000;
             str.Add("LV0 = GetByte(LV" + (12 + reg) + ", " + regp2 + ")");
             str.Add("IF (LV0 == " + 7 + ") Jump #INT_CACHELOOP_END_" + cx);
             str.Add("LV0 = " + 7);
             str.Add("LV" + (12 + reg) + " = SetByte(LV0, " + regp2 + ")");
-            str.Add("LV0 = " + c172);
+            str.Add("LV0 = " + unknownStatusFrame);
             str.Add("DALI.Direct L[" + sourceconds[1] + "], 3, LV0");
             str.Add("Jump #INT_CACHELOOP_END_" + cx);
 
