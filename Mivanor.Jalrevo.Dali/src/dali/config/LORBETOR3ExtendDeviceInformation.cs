@@ -174,7 +174,7 @@ namespace mivanor.jalrevo.dali.config
             SmartGrid.GRIDMulticastIP = (tks.getSubTokenStringByName ("LORBETOR3_37", ""));
             SmartGrid.myGRIDIndex = (uint)(tks.getSubTokenULongByName ("LORBETOR3_38",0));
             SmartGrid.myGRIDID = (uint)(tks.getSubTokenULongByName ("LORBETOR3_39",0));
-            List<LORBETOR3SmartGridServerConfig> alv3 = new List<LORBETOR3SmartGridServerConfig>();
+            List<LORBETOR3SmartGridServerConfig> gridServers = new List<LORBETOR3SmartGridServerConfig>();
             // Grid servers are read in index order, at most 256, and the first missing or empty
             // entry ends the list. With LORBETOR3_40_0 and LORBETOR3_40_1 present and LORBETOR3_40_2 empty, two
             // servers load and any later index is ignored.
@@ -182,12 +182,12 @@ namespace mivanor.jalrevo.dali.config
             {
                 String ng = tks.getSubTokenStringByName("LORBETOR3_40_" + (i.ToString()), "");
                 if (ng == null || ng.Length == 0) break;
-                LORBETOR3SmartGridServerConfig acsf = new LORBETOR3SmartGridServerConfig();
-                acsf.deserializeData(ng);
-                alv3.Add(acsf);
+                LORBETOR3SmartGridServerConfig serverCfg = new LORBETOR3SmartGridServerConfig();
+                serverCfg.deserializeData(ng);
+                gridServers.Add(serverCfg);
             }
             // The array is always replaced, so a file without grid entries leaves no servers.
-            SmartGrid.GRIDServers = alv3.ToArray();
+            SmartGrid.GRIDServers = gridServers.ToArray();
             DiskSpace = (tks.getSubTokenULongByName ("LORBETOR3_41", 0));
             DiskFreeSpace = (tks.getSubTokenULongByName ("LORBETOR3_42", 0));
             MaxFile = (uint)(tks.getSubTokenULongByName ("LORBETOR3_43", 0));
