@@ -519,30 +519,30 @@ public class DALI209Color
 		SerializeSaver.saveToStream(otBuf, "RGBWAFControl", $"{RGBWAFControl.ToAsByte()}", addCommon: true);
 		SerializeSaver.saveToStream(otBuf, "ColorStatus", $"{ColorStatus.ToAsByte()}", addCommon: true);
 		SerializeSaver.saveToStream(otBuf, "TypeFeatures", $"{TypeFeatures.ToAsByte()}", addCommon: true);
-		List<string> list = new List<string>();
-		list.Add(CurrentColorType.ToString());
+		List<string> currentValues = new List<string>();
+		currentValues.Add(CurrentColorType.ToString());
 		// Unused placeholder kept so the CurrentValues array positions match what the loader
 		// expects; the loader skips index 1.
-		list.Add("0");
-		list.Add(CurrentColorRGBWAF.ToString());
-		list.Add(CurrentColorTemperature.ToString());
-		list.Add(CurrentWarmestColorTemperature.ToString());
-		list.Add(CurrentCoolestTemperature.ToString());
-		list.Add(CurrentPhysicalWarmestTemperature.ToString());
-		list.Add(CurrentPhysicalCoolestTemperature.ToString());
-		list.Add(ColorTemperatureIncrement.ToString());
-		list.Add(CurrentColorX.ToString());
-		list.Add(CurrentColorY.ToString());
+		currentValues.Add("0");
+		currentValues.Add(CurrentColorRGBWAF.ToString());
+		currentValues.Add(CurrentColorTemperature.ToString());
+		currentValues.Add(CurrentWarmestColorTemperature.ToString());
+		currentValues.Add(CurrentCoolestTemperature.ToString());
+		currentValues.Add(CurrentPhysicalWarmestTemperature.ToString());
+		currentValues.Add(CurrentPhysicalCoolestTemperature.ToString());
+		currentValues.Add(ColorTemperatureIncrement.ToString());
+		currentValues.Add(CurrentColorX.ToString());
+		currentValues.Add(CurrentColorY.ToString());
 		for (int i = 0; i < 6; i++)
 		{
-			list.Add(CurrentPrimValue[i].ToString());
-			list.Add(CurrentPrimTY[i].ToString());
-			list.Add(CurrentPrimX[i].ToString());
-			list.Add(CurrentPrimY[i].ToString());
+			currentValues.Add(CurrentPrimValue[i].ToString());
+			currentValues.Add(CurrentPrimTY[i].ToString());
+			currentValues.Add(CurrentPrimX[i].ToString());
+			currentValues.Add(CurrentPrimY[i].ToString());
 		}
 		// CurrentValues holds 11 scalar values plus 6 groups of 4 primary values, 35 tokens in
 		// total.
-		SerializeSaver.saveToStream(otBuf, "CurrentValues", list.ToArray(), addCommon: true);
+		SerializeSaver.saveToStream(otBuf, "CurrentValues", currentValues.ToArray(), addCommon: true);
 		SerializeSaver.saveToStream(otBuf, "EnabledChannels", $"{EnabledChannels}", addCommon: true);
 		SerializeSaver.saveToStream(otBuf, "PowerRatio", $"{PowerRatio}", addCommon: true);
 		otBuf.WriteLine("\"End\":\"End\"");
