@@ -79,24 +79,24 @@ namespace mivanor.jalrevo.dali.objs
         {
             if ((buffer[6] & 255) == 255 && ((buffer[3] & 255) & 224) == 192)
             {
-                int num = buffer[7] & 127;
-                if (num < 4)
+                int length = buffer[7] & 127;
+                if (length < 4)
                 {
-                    num = 4;
+                    length = 4;
                 }
-                byte[] array = new byte[num];
-                for (int i = 0; i < num; i++)
+                byte[] data = new byte[length];
+                for (int i = 0; i < length; i++)
                 {
                     if (9 + i >= buffer.Length)
                     {
-                        array[i] = 0;
+                        data[i] = 0;
                     }
                     else
                     {
-                        array[i] = buffer[9 + i];
+                        data[i] = buffer[9 + i];
                     }
                 }
-                return array;
+                return data;
             }
             return new byte[4];
         }

@@ -106,14 +106,14 @@ namespace mivanor.jalrevo.dali.objs
         /// </summary>
         public int getMemoryReadCount()
         {
-            int num = 0;
+            int count = 0;
             if (buffer[2] == 255)
             {
                 for (int i = 0; i < 16; i++)
                 {
                     if ((buffer[10 + (i / 8)] & 255 & (1 << (i % 8))) != 0)
                     {
-                        num++;
+                        count++;
                     }
                 }
 
@@ -124,16 +124,16 @@ namespace mivanor.jalrevo.dali.objs
                 {
                     if ((buffer[8 + (j / 8)] & 255 & (1 << (j % 8))) != 0)
                     {
-                        num++;
+                        count++;
                     }
                 }
             }
-            return num;
+            return count;
         }
 
         public int getMemoryContinousReadCount()
         {
-            int num = 0;
+            int count = 0;
             if (buffer[2] == 255)
             {
                 for (int i = 0; i < 16; i++)
@@ -142,7 +142,7 @@ namespace mivanor.jalrevo.dali.objs
                     {
                         break;
                     }
-                    num++;
+                    count++;
                 }
 
             }
@@ -154,10 +154,10 @@ namespace mivanor.jalrevo.dali.objs
                     {
                         break;
                     }
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
 
         /// <summary>

@@ -39,14 +39,14 @@ namespace mivanor.jalrevo.dali.objs
             }
             // Clamped to the range 0 to maxlen, so a dataOffset past the end gives an empty data
             // array.
-            int num = b.Length - dataOffset;
-            if (num > maxlen)
+            int dataLength = b.Length - dataOffset;
+            if (dataLength > maxlen)
             {
-                num = maxlen;
+                dataLength = maxlen;
             }
-            if (num < 0)
+            if (dataLength < 0)
             {
-                num = 0;
+                dataLength = 0;
             }
             MemoryMask = new byte[dataOffset - maskOffset];
             for (int i = 0; i < MemoryMask.Length; i++)
@@ -57,7 +57,7 @@ namespace mivanor.jalrevo.dali.objs
                 }
                 MemoryMask[i] = b[maskOffset + i];
             }
-            MemoryData = new byte[num];
+            MemoryData = new byte[dataLength];
             for (int j = 0; j < MemoryData.Length; j++)
             {
                 if (maskOffset + j >= b.Length)
@@ -134,15 +134,15 @@ namespace mivanor.jalrevo.dali.objs
         /// </summary>
         public int getMemoryReadCount()
         {
-            int num = 0;
+            int count = 0;
             for (int i = 0; i < MemoryMask.Length * 8; i++)
             {
                 if ((MemoryMask[i / 8] & (1 << (i % 8))) != 0)
                 {
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
 
         /// <summary>
@@ -151,16 +151,16 @@ namespace mivanor.jalrevo.dali.objs
         /// </summary>
         public int getMemoryContinousReadCount()
         {
-            int num = 0;
+            int count = 0;
             for (int i = 0; i < MemoryMask.Length * 8; i++)
             {
                 if ((MemoryMask[i / 8] & (1 << (i % 8))) == 0)
                 {
                     break;
                 }
-                num++;
+                count++;
             }
-            return num;
+            return count;
         }
 
         /// <summary>
