@@ -211,12 +211,12 @@ namespace mivanor.jalrevo.dali.ems
                 // The walk then jumps to the current oldest section.
                 if (newIndex != this.wasRecordIndex)
                 {
-                    EMSRecord quest = new EMSRecord();
-                    if (!source.readRecord(myRecordIndex, 0, quest))
+                    EMSRecord firstRecord = new EMSRecord();
+                    if (!source.readRecord(myRecordIndex, 0, firstRecord))
                     {
                         return false;
                     }
-                    if (records.Count == 0 || quest.getRecordTime() != records[0].getRecordTime())
+                    if (records.Count == 0 || firstRecord.getRecordTime() != records[0].getRecordTime())
                     {
                         // newIndex counts records, so it is divided by sectorSize to get a
                         // section. For example, newIndex 640 with sectorSize 64 gives section 10.
@@ -321,12 +321,12 @@ namespace mivanor.jalrevo.dali.ems
                 long newIndex = source.RecordStartIndex;
                 if (newIndex != this.wasRecordIndex)
                 {
-                    EMSRecord quest = new EMSRecord();
-                    if (!source.readRecord(myRecordIndex, 0, quest))
+                    EMSRecord firstRecord = new EMSRecord();
+                    if (!source.readRecord(myRecordIndex, 0, firstRecord))
                     {
                         return false;
                     }
-                    if (records.Count == 0 || quest.getRecordTime() != records[0].getRecordTime())
+                    if (records.Count == 0 || firstRecord.getRecordTime() != records[0].getRecordTime())
                     {
                         inx = newIndex / source.sectorSize;
                     }
