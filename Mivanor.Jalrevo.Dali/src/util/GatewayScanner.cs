@@ -99,7 +99,7 @@ namespace mivanor.jalrevo.util
         /// </summary>
         static SerialPort setupPortConnection(string portName)
         {
-            SerialPort tup = new SerialPort
+            SerialPort port = new SerialPort
             {
                 PortName = portName,
                 BaudRate = 115200,
@@ -112,8 +112,8 @@ namespace mivanor.jalrevo.util
                 WriteTimeout = 1000,
                 ReadBufferSize = 1024 * 100
             };
-            tup.Open();
-            return tup;
+            port.Open();
+            return port;
         }
     }
 }
