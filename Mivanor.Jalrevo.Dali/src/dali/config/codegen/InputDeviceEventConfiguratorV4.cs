@@ -618,8 +618,8 @@ namespace mivanor.jalrevo.dali.config.codegen
                     int dimbu = 254;
                     int dimbd = 254;
 
-                    int ccm = 200;
-                    int ccc = 400;
+                    int cctLow = 200;
+                    int cctHigh = 400;
 
                     int inpds = 10;
                     bool useCCT = uctl.ControlAdditionParameters[1] == "USECCT";
@@ -630,8 +630,8 @@ namespace mivanor.jalrevo.dali.config.codegen
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[3], out dimds)) return false;
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[4], out dimbu)) return false;
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[5], out dimbd)) return false;
-                    if (!parseCCTLv(uctl.ControlAdditionParameters[6], out ccm)) return false;
-                    if (!parseCCTLv(uctl.ControlAdditionParameters[7], out ccc)) return false;
+                    if (!parseCCTLv(uctl.ControlAdditionParameters[6], out cctLow)) return false;
+                    if (!parseCCTLv(uctl.ControlAdditionParameters[7], out cctHigh)) return false;
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[8], out inpds)) return false;
 
                     // Three feedback strings are required here, although only the first two are
@@ -703,10 +703,10 @@ namespace mivanor.jalrevo.dali.config.codegen
                         bnk.Memory[36] = (byte)dimds;
                         // Bytes 37 and 38 hold the colour temperature limit, low byte first. For
                         // example, 400 mired is stored as 0x90, 0x01.
-                        bnk.Memory[37] = (byte)ccc;
-                        bnk.Memory[38] = (byte)(ccc >> 8);
-                        bnk.Memory[39] = (byte)ccm;
-                        bnk.Memory[40] = (byte)(ccm >> 8);
+                        bnk.Memory[37] = (byte)cctHigh;
+                        bnk.Memory[38] = (byte)(cctHigh >> 8);
+                        bnk.Memory[39] = (byte)cctLow;
+                        bnk.Memory[40] = (byte)(cctLow >> 8);
                         bnk.Memory[44] = (byte)0x30;
                         bnk.Memory[45] = (byte)0x01;
                         // Bytes 48 to 58 are zeroed before byte 50 is set, so byte 50 must stay
@@ -760,8 +760,8 @@ namespace mivanor.jalrevo.dali.config.codegen
                     int dimbu = 254;
                     int dimbd = 254;
 
-                    int ccm = 200;
-                    int ccc = 400;
+                    int cctLow = 200;
+                    int cctHigh = 400;
 
                     int inpds = 10;
                     bool useCCT = uctl.ControlAdditionParameters[1] == "USECCT";
@@ -769,8 +769,8 @@ namespace mivanor.jalrevo.dali.config.codegen
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[3], out dimds)) return false;
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[4], out dimbu)) return false;
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[5], out dimbd)) return false;
-                    if (!parseCCTLv(uctl.ControlAdditionParameters[6], out ccm)) return false;
-                    if (!parseCCTLv(uctl.ControlAdditionParameters[7], out ccc)) return false;
+                    if (!parseCCTLv(uctl.ControlAdditionParameters[6], out cctLow)) return false;
+                    if (!parseCCTLv(uctl.ControlAdditionParameters[7], out cctHigh)) return false;
                     if (!Int32.TryParse(uctl.ControlAdditionParameters[8], out inpds)) return false;
 
                     if (uctl.Feedbacks.Count < 3) return false;
@@ -836,10 +836,10 @@ namespace mivanor.jalrevo.dali.config.codegen
                             bnk.Memory[34] = (byte)dimus;
                             bnk.Memory[35] = (byte)dimbu;
                             bnk.Memory[36] = (byte)dimds;
-                            bnk.Memory[37] = (byte)ccc;
-                            bnk.Memory[38] = (byte)(ccc >> 8);
-                            bnk.Memory[39] = (byte)ccm;
-                            bnk.Memory[40] = (byte)(ccm >> 8);
+                            bnk.Memory[37] = (byte)cctHigh;
+                            bnk.Memory[38] = (byte)(cctHigh >> 8);
+                            bnk.Memory[39] = (byte)cctLow;
+                            bnk.Memory[40] = (byte)(cctLow >> 8);
                             bnk.Memory[44] = (byte)0x30;
                             bnk.Memory[45] = (byte)0x01;
                             for (int i1 = 48; i1 < 59; i1++)
