@@ -253,8 +253,8 @@ namespace mivanor.jalrevo.dali.config.codegen
                             int mind2 = 94;
                             int maxd = 254;
                             int step = 10;
-                            int coolm = 2700;
-                            int warmm = 5700;
+                            int cctLow = 2700;
+                            int cctHigh = 5700;
                             int maxp = 94;
                             bool useCCT = usrCtrl.ControlAdditionParameters[1] == "USECCT";
                             if (int.TryParse(usrCtrl.ControlAdditionParameters[2], out mind))
@@ -265,8 +265,8 @@ namespace mivanor.jalrevo.dali.config.codegen
                                         (!int.TryParse(usrCtrl.ControlAdditionParameters[4], out maxp)))
                                         continue;
 
-                                    coolm = getCCTinM(usrCtrl.ControlAdditionParameters[6]);
-                                    warmm = getCCTinM(usrCtrl.ControlAdditionParameters[7]);
+                                    cctLow = getCCTinM(usrCtrl.ControlAdditionParameters[6]);
+                                    cctHigh = getCCTinM(usrCtrl.ControlAdditionParameters[7]);
                                 }
                                 if (int.TryParse(usrCtrl.ControlAdditionParameters[5], out maxd) && int.TryParse(usrCtrl.ControlAdditionParameters[8], out step))
                                 {
@@ -304,17 +304,17 @@ namespace mivanor.jalrevo.dali.config.codegen
                                                 DALI209ColorOutputState clp = new DALI209ColorOutputState();
                                                 clp.OutputColorType = (short)DALI209Color.COLOR_TYPE_COLOR_TEMPERATURE;
                                                 // At or below the CCT start level the light is
-                                                // coolm, at or above the end level it is warmm, and
+                                                // cctLow, at or above the end level it is cctHigh, and
                                                 // between the two it is linear. For example, with
                                                 // start 94, end 254, 2700 and 5700, level 174 gives
                                                 // 4200. The middle branch is only reached when start
                                                 // < end, so its divisor is never zero.
-                                                if (bri <= mind2) clp.ColorTemperature = coolm;
-                                                else if (bri >= maxp) clp.ColorTemperature = warmm;
+                                                if (bri <= mind2) clp.ColorTemperature = cctLow;
+                                                else if (bri >= maxp) clp.ColorTemperature = cctHigh;
                                                 else
                                                 {
-                                                    if (warmm > coolm) clp.ColorTemperature = ((warmm - coolm) * (bri - mind2) / (maxp - mind2))+coolm;
-                                                    else clp.ColorTemperature = ((coolm - warmm) * (maxp - bri) / (maxp - mind2)) + warmm;
+                                                    if (cctHigh > cctLow) clp.ColorTemperature = ((cctHigh - cctLow) * (bri - mind2) / (maxp - mind2))+cctLow;
+                                                    else clp.ColorTemperature = ((cctLow - cctHigh) * (maxp - bri) / (maxp - mind2)) + cctHigh;
                                                 }
                                                 usrCtrl.OutputColor.Add(clp);
                                             }
@@ -546,24 +546,24 @@ namespace mivanor.jalrevo.dali.config.codegen
                     {
                         DALI103InputInstance inp = usrCtrl.InputInstance[j];
                         if (inp == null) continue;
-                        DALI103Inputs ladr = inp.OwnerDevice;
+                        DALI103Inputs inpDev = inp.OwnerDevice;
                         if (usrCtrl.UseApplicationController)
                         {
                             if (!appInstances.Contains(inp)) appInstances.Add(inp);
-                            if (!appListeners.Contains(ladr))
+                            if (!appListeners.Contains(inpDev))
                             {
-                                appListeners.Add(ladr);
-                                ladr.OwnerChannel.CtrlInput.enableAppController(ladr.ShortAddress);
+                                appListeners.Add(inpDev);
+                                inpDev.OwnerChannel.CtrlInput.enableAppController(inpDev.ShortAddress);
                             }
                         }
                         else
                         {
                             if (!disabledInstances.Contains(inp))
                                 disabledInstances.Add(inp);
-                            if (!disabledListeners.Contains(ladr))
+                            if (!disabledListeners.Contains(inpDev))
                             {
-                                disabledListeners.Add(ladr);
-                                ladr.OwnerChannel.CtrlInput.disableAppController(ladr.ShortAddress);
+                                disabledListeners.Add(inpDev);
+                                inpDev.OwnerChannel.CtrlInput.disableAppController(inpDev.ShortAddress);
                             }
                         }
                     }
