@@ -138,11 +138,11 @@ namespace mivanor.jalrevo.dali.config.codegen
             if (!found)
                 return null;
 
-            string iio = "";
+            string scriptText = "";
             foreach (string sb in strs)
             {
-                iio += sb;
-                iio += "\r\n";
+                scriptText += sb;
+                scriptText += "\r\n";
             }
           
             return new List<List<string>>();
