@@ -99,18 +99,18 @@ namespace mivanor.jalrevo.dali
                 if (ent == null)
                     return false;
                 Stream readmem = ent.Open();
-                byte[] ggt = new byte[ent.Length];
+                byte[] entryBytes = new byte[ent.Length];
                 int rdoff = 0;
-                while (rdoff < ggt.Length)
+                while (rdoff < entryBytes.Length)
                 {
-                    int rn = readmem.Read(ggt, rdoff, ggt.Length - rdoff);
+                    int rn = readmem.Read(entryBytes, rdoff, entryBytes.Length - rdoff);
                     if (rn <= 0)
                         break;
                     rdoff += rn;
                 }
                 readmem.Close();
                 StreamReader read = null;
-                read = new StreamReader(new MemoryStream(ggt));
+                read = new StreamReader(new MemoryStream(entryBytes));
                     loadFromStream(read);
             }
             catch (Exception)
