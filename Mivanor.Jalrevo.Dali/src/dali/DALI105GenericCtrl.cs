@@ -281,7 +281,7 @@ namespace mivanor.jalrevo.dali
             if (physicalLaer is mivanor.jalrevo.implement.v3old.MivanorV3AccessImp) return TransferBlocks2(blkdata);
 
             byte[] ret;
-            DateTime eattime;
+            DateTime replyTime;
             List<byte> data = new List<byte>();
             uint last_dali_command,current;
             int lgth = blkdata.Length;
@@ -317,7 +317,7 @@ namespace mivanor.jalrevo.dali
 
                 // On a failed check last_dali_command is not moved forward, so the next pass
                 // checks the same older frame again.
-                if ( physicalLaer.checkResponse(ChannelID,last_dali_command, out ret, out eattime, 1000))
+                if ( physicalLaer.checkResponse(ChannelID,last_dali_command, out ret, out replyTime, 1000))
                 {
 
                     last_dali_command = current;
@@ -332,7 +332,7 @@ namespace mivanor.jalrevo.dali
 
              // The result of the final check is discarded, and this method returns true in every
              // case.
-             physicalLaer.checkResponse(ChannelID,last_dali_command, out ret, out eattime, 1000);
+             physicalLaer.checkResponse(ChannelID,last_dali_command, out ret, out replyTime, 1000);
             return true;
         }
     }
