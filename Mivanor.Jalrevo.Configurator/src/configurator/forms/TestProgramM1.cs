@@ -28,29 +28,29 @@ namespace mivanor.jalrevo.configurator.forms
             // Modbus TCP read-holding-registers (function 3) request for one register. Bytes 0-1
             // are the transaction id (always 1), 2-3 the protocol id 0, and 4-5 the length 6,
             // which counts the unit id, function, address and count.
-            byte[] array = new byte[64];
-            array[0] = 0;
-            array[1] = 1;
-            array[2] = 0;
-            array[3] = 0;
-            array[4] = 0;
-            array[5] = 6;
-            array[6] = (byte)unid;
-            array[7] = 3;
+            byte[] frame = new byte[64];
+            frame[0] = 0;
+            frame[1] = 1;
+            frame[2] = 0;
+            frame[3] = 0;
+            frame[4] = 0;
+            frame[5] = 6;
+            frame[6] = (byte)unid;
+            frame[7] = 3;
             // The register address goes high byte first, so reg 2099 (0x0833) becomes bytes 0x08,
             // 0x33.
-            array[8] = (byte)(reg >> 8);
-            array[9] = (byte)reg;
-            array[10] = 0;
-            array[11] = 1;
+            frame[8] = (byte)(reg >> 8);
+            frame[9] = (byte)reg;
+            frame[10] = 0;
+            frame[11] = 1;
             tcp.SendTimeout = 2000;
             tcp.ReceiveTimeout = 5000;
             NetworkStream stream = tcp.GetStream();
-            stream.Write(array, 0, 12);
-            int num;
+            stream.Write(frame, 0, 12);
+            int received;
             // A single Read may return fewer bytes than the peer sent; anything under 10 bytes is
             // treated as no answer.
-            if ((num = stream.Read(array, 0, array.Length)) < 10)
+            if ((received = stream.Read(frame, 0, frame.Length)) < 10)
             {
                 // uint.MaxValue marks a reply shorter than 10 bytes, which is too short to hold
                 // one register.
@@ -58,50 +58,50 @@ namespace mivanor.jalrevo.configurator.forms
             }
             // Register value is taken big-endian from bytes 9-10, after the MBAP header, function
             // code and byte count; only the first register of the reply is used.
-            return (uint)((uint)array[9] << 8 | (uint)array[10]);
+            return (uint)((uint)frame[9] << 8 | (uint)frame[10]);
         }
 
         private static bool sendModbusTCPWriteMultiple(TcpClient tcp, int unid, int reg, int[] data)
         {
-            bool flag = false;
+            bool ok = false;
             try
             {
-                int num = 0;
+                int received = 0;
                 // 600 bytes cover the 13-byte header plus up to 293 registers of data.
-                byte[] array = new byte[600];
+                byte[] frame = new byte[600];
 
-                array[0] = 0;
-                array[1] = 1;
-                array[2] = 0;
-                array[3] = 0;
-                array[4] = 0;
+                frame[0] = 0;
+                frame[1] = 1;
+                frame[2] = 0;
+                frame[3] = 0;
+                frame[4] = 0;
                 // The MBAP length counts unit id, function, address (2), count (2), byte count (1)
                 // and the data, so 7 + 2 per register. Two registers give 11. It is one byte, so
                 // more than 124 registers would wrap.
-                array[5] = (byte)(7 + data.Length * 2);
-                array[6] = (byte)unid;
-                array[7] = 16;
-                array[8] = (byte)(reg >> 8);
-                array[9] = (byte)reg;
-                array[10] = (byte)(data.Length >> 8);
-                array[11] = (byte)data.Length;
+                frame[5] = (byte)(7 + data.Length * 2);
+                frame[6] = (byte)unid;
+                frame[7] = 16;
+                frame[8] = (byte)(reg >> 8);
+                frame[9] = (byte)reg;
+                frame[10] = (byte)(data.Length >> 8);
+                frame[11] = (byte)data.Length;
                 // The byte count is cast to byte before doubling and then truncated again. This
                 // only holds for up to 127 registers.
-                array[12] = (byte)((byte)data.Length * 2);
+                frame[12] = (byte)((byte)data.Length * 2);
                 for (int k = 0; k < data.Length; k++)
                 {
-                    array[13 + k * 2] = (byte)(data[k] >> 8);
-                    array[13 + k * 2 + 1] = (byte)data[k];
+                    frame[13 + k * 2] = (byte)(data[k] >> 8);
+                    frame[13 + k * 2 + 1] = (byte)data[k];
                 }
                 try
                 {
                     tcp.SendTimeout = 1000;
                     tcp.ReceiveTimeout = 3000;
                     NetworkStream stream = tcp.GetStream();
-                    stream.Write(array, 0, 13 + data.Length * 2);
+                    stream.Write(frame, 0, 13 + data.Length * 2);
                     // The reply is read but not parsed. Any non-zero length counts as success,
                     // including a Modbus exception response.
-                    num = stream.Read(array, 0, array.Length);
+                    received = stream.Read(frame, 0, frame.Length);
                 }
                 catch (Exception)
                 {
@@ -109,8 +109,8 @@ namespace mivanor.jalrevo.configurator.forms
                 // The write closes the caller's client itself, so the caller's later Close runs on
                 // an already closed client.
                 tcp.Close();
-                flag = (num > 0);
-                if (!flag)
+                ok = (received > 0);
+                if (!ok)
                 {
                     tcp = null;
                 }
@@ -118,7 +118,7 @@ namespace mivanor.jalrevo.configurator.forms
             catch (Exception)
             {
             }
-            return flag;
+            return ok;
         }
 
         private static uint sendXModbusTCPReadDWORD(string ip, int unid, int reg)
@@ -128,19 +128,19 @@ namespace mivanor.jalrevo.configurator.forms
             {
                 // 32767 is returned when connecting or reading throws, while uint.MaxValue means a
                 // short reply. Callers can tell the two failures apart.
-                uint num = 32767u;
+                uint value = 32767u;
                 // Each call opens its own TCP connection to port 8011 and closes it afterwards. No
                 // connection is reused between registers.
                 TcpClient tcpClient = new TcpClient(ip, 8011);
                 try
                 {
-                    num = sendModbusTCPRead(tcpClient, unid, reg);
+                    value = sendModbusTCPRead(tcpClient, unid, reg);
                 }
                 catch (Exception)
                 {
                 }
                 tcpClient.Close();
-                result = num;
+                result = value;
             }
             catch (Exception)
             {
@@ -159,10 +159,10 @@ namespace mivanor.jalrevo.configurator.forms
             try
             {
                 TcpClient tcpClient = new TcpClient(ip, 8011);
-                bool flag = false;
+                bool ok = false;
                 try
                 {
-                    flag = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
+                    ok = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
                     {
                         data
                     });
@@ -171,7 +171,7 @@ namespace mivanor.jalrevo.configurator.forms
                 {
                 }
                 tcpClient.Close();
-                result = flag;
+                result = ok;
             }
             catch (Exception)
             {
@@ -189,10 +189,10 @@ namespace mivanor.jalrevo.configurator.forms
             try
             {
                 TcpClient tcpClient = new TcpClient(ip, 8011);
-                bool flag = false;
+                bool ok = false;
                 try
                 {
-                    flag = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
+                    ok = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
                     {
                         data,
                         data2
@@ -202,7 +202,7 @@ namespace mivanor.jalrevo.configurator.forms
                 {
                 }
                 tcpClient.Close();
-                result = flag;
+                result = ok;
             }
             catch (Exception)
             {
@@ -220,10 +220,10 @@ namespace mivanor.jalrevo.configurator.forms
             try
             {
                 TcpClient tcpClient = new TcpClient(ip, 8011);
-                bool flag = false;
+                bool ok = false;
                 try
                 {
-                    flag = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
+                    ok = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
                     {
                         data,
                         data2,
@@ -234,7 +234,7 @@ namespace mivanor.jalrevo.configurator.forms
                 {
                 }
                 tcpClient.Close();
-                result = flag;
+                result = ok;
             }
             catch (Exception)
             {
@@ -252,10 +252,10 @@ namespace mivanor.jalrevo.configurator.forms
             try
             {
                 TcpClient tcpClient = new TcpClient(ip, 8011);
-                bool flag = false;
+                bool ok = false;
                 try
                 {
-                    flag = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
+                    ok = sendModbusTCPWriteMultiple(tcpClient, unid, reg, new int[]
                     {
                         data,
                         data2,
@@ -267,7 +267,7 @@ namespace mivanor.jalrevo.configurator.forms
                 {
                 }
                 tcpClient.Close();
-                result = flag;
+                result = ok;
             }
             catch (Exception)
             {
@@ -303,7 +303,7 @@ namespace mivanor.jalrevo.configurator.forms
         /// </summary>
         public static void testClickM2()
         {
-            int num = 8010;
+            int port = 8010;
             // The socket is created once and reused by later clicks. Binding a second time to the
             // port would fail.
             if (TestProgramM1.udp == null)
@@ -311,13 +311,13 @@ namespace mivanor.jalrevo.configurator.forms
                 TestProgramM1.udp = new UdpClient();
                 TestProgramM1.udp.EnableBroadcast = true;
                 TestProgramM1.udp.Client.EnableBroadcast = true;
-                TestProgramM1.udp.Client.Bind(new IPEndPoint(IPAddress.Any, num));
+                TestProgramM1.udp.Client.Bind(new IPEndPoint(IPAddress.Any, port));
             }
             byte[] dgram = new byte[]
             {
                 65, 82, 52, 71, 1,0, 0, byte.MaxValue, byte.MaxValue, 11, 0, 1, 2,1,16, 2, 0, 0, 254, 0
             };
-            IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse("255.255.255.255"), num);
+            IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse("255.255.255.255"), port);
             int send = TestProgramM1.udp.Send(dgram, dgram.Length, endPoint);
         }
 
@@ -327,14 +327,14 @@ namespace mivanor.jalrevo.configurator.forms
         /// </summary>
         public static void testClickM3(GatewayLister ignoreGatewayList)
         {
-            string text = ignoreGatewayList.Configs.Gateways[0].Configurations[APIMivanorGateway.CONFIGURATOR_CONNECTION];
-            TestProgramM1.sendXModbusTCPReadDWORD(text, 1, 2099);
-            TestProgramM1.sendXModbusTCPReadDWORD(text, 1, 2116);
-            TestProgramM1.sendXModbusTCPReadDWORD(text, 1, 2133);
-            TestProgramM1.sendXModbusTCPReadDWORD(text, 1, 2150);
-            TestProgramM1.sendXModbusTCPReadDWORD(text, 1, 2082);
-            TestProgramM1.sendXModbusTCPReadDWORD(text, 1, 2083);
-            TestProgramM1.sendXModbusTCPReadDWORD(text, 1, 2098);
+            string ip = ignoreGatewayList.Configs.Gateways[0].Configurations[APIMivanorGateway.CONFIGURATOR_CONNECTION];
+            TestProgramM1.sendXModbusTCPReadDWORD(ip, 1, 2099);
+            TestProgramM1.sendXModbusTCPReadDWORD(ip, 1, 2116);
+            TestProgramM1.sendXModbusTCPReadDWORD(ip, 1, 2133);
+            TestProgramM1.sendXModbusTCPReadDWORD(ip, 1, 2150);
+            TestProgramM1.sendXModbusTCPReadDWORD(ip, 1, 2082);
+            TestProgramM1.sendXModbusTCPReadDWORD(ip, 1, 2083);
+            TestProgramM1.sendXModbusTCPReadDWORD(ip, 1, 2098);
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace mivanor.jalrevo.configurator.forms
             MivanorExternalFlash flash = ((GatewayLister)pm.Parameter1).Configs.Gateways[0].SmartEngineV4.Flash;
             MemoryStream memoryStream = new MemoryStream();
             int i = 0;
-            int num = 1434980642;
+            int counter = 1434980642;
             DateTime now = DateTime.Now;
             flash.readFlashByPageID(0, readTotalSize, memoryStream, (ProcessStatusControl)pm);
             TimeSpan timeSpan = DateTime.Now - now;
@@ -363,21 +363,21 @@ namespace mivanor.jalrevo.configurator.forms
             // earlier.
             i += (int)checked((long)unchecked(memoryStream.Length / 2048L / 64L));
             byte[] buffer = memoryStream.GetBuffer();
-            int num2 = 0;
+            int errors = 0;
             // The loop assumes the stream length is a multiple of 4; GetBuffer may be longer than
             // Length but only Length bytes are checked.
             for (int j = 0; j < memoryStream.Length; j = checked(j + 4))
             {
                 // Each 32-bit little-endian word must equal the running counter that the write
-                // test stored. num carries across passes, so a skipped or short read shows up as
+                // test stored. counter carries across passes, so a skipped or short read shows up as
                 // errors from that point on.
-                if (((((buffer[j + 3] & byte.MaxValue) << 8) + (buffer[j + 2] & byte.MaxValue) << 8) + (buffer[j + 1] & byte.MaxValue) << 8) + (buffer[j] & byte.MaxValue) != num)
+                if (((((buffer[j + 3] & byte.MaxValue) << 8) + (buffer[j + 2] & byte.MaxValue) << 8) + (buffer[j + 1] & byte.MaxValue) << 8) + (buffer[j] & byte.MaxValue) != counter)
                 {
-                    checked { num2++; }
+                    checked { errors++; }
                 }
-                checked { num++; }
+                checked { counter++; }
             }
-            pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (memoryStream.Length / 1024L).ToString() + " KB) - Errors: " + num2.ToString()));
+            pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (memoryStream.Length / 1024L).ToString() + " KB) - Errors: " + errors.ToString()));
             while (i < 2048)
             {
                 if (pm.isCancel())
@@ -394,13 +394,13 @@ namespace mivanor.jalrevo.configurator.forms
                 buffer = memoryStream.GetBuffer();
                 for (int j = 0; j < memoryStream.Length; j = checked(j + 4))
                 {
-                    if (((((buffer[j + 3] & byte.MaxValue) << 8) + (buffer[j + 2] & byte.MaxValue) << 8) + (buffer[j + 1] & byte.MaxValue) << 8) + (buffer[j] & byte.MaxValue) != num)
+                    if (((((buffer[j + 3] & byte.MaxValue) << 8) + (buffer[j + 2] & byte.MaxValue) << 8) + (buffer[j + 1] & byte.MaxValue) << 8) + (buffer[j] & byte.MaxValue) != counter)
                     {
-                        checked { num2++; }
+                        checked { errors++; }
                     }
-                    checked { num++; }
+                    checked { counter++; }
                 }
-                pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (memoryStream.Length / 1024L).ToString() + " KB) - Errors: " + num2.ToString()));
+                pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (memoryStream.Length / 1024L).ToString() + " KB) - Errors: " + errors.ToString()));
             }
             timeSpan = DateTime.Now - now;
         }
@@ -413,46 +413,46 @@ namespace mivanor.jalrevo.configurator.forms
         private static void testClickM5_WRITE(ProcessingMessage pm)
         {
             MivanorExternalFlash flash = ((GatewayLister)pm.Parameter1).Configs.Gateways[0].SmartEngineV4.Flash;
-            int num = 1434980642;
+            int counter = 1434980642;
             // The pattern is an incrementing 32-bit counter stored little-endian. The read test
             // expects the same seed and order, so both must start from the same value.
-            byte[] array = new byte[readTotalSize];
+            byte[] data = new byte[readTotalSize];
             int i = 0;
-            for (int j = 0; j < array.Length; j = checked(j + 4))
+            for (int j = 0; j < data.Length; j = checked(j + 4))
             {
-                array[j] = (byte)num;
-                array[checked(j + 1)] = (byte)(num >> 8);
-                array[checked(j + 2)] = (byte)(num >> 16);
-                array[checked(j + 3)] = (byte)(num >> 24);
-                checked { num++; }
+                data[j] = (byte)counter;
+                data[checked(j + 1)] = (byte)(counter >> 8);
+                data[checked(j + 2)] = (byte)(counter >> 16);
+                data[checked(j + 3)] = (byte)(counter >> 24);
+                checked { counter++; }
             }
             pm.setMessage(checked(i.ToString() + " / 2048"));
             DateTime now = DateTime.Now;
-            flash.writeFlashByPageID(0, array.Length, array, (ProcessStatusControl)pm);
+            flash.writeFlashByPageID(0, data.Length, data, (ProcessStatusControl)pm);
             TimeSpan timeSpan = DateTime.Now - now;
             // Each 512 KB write advances the page id by 4 units of 64 pages. The next block is
             // written at i * 64.
-            i += checked(array.Length / 2048 / 64);
-            pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (array.Length / 1024).ToString() + " KB)"));
+            i += checked(data.Length / 2048 / 64);
+            pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (data.Length / 1024).ToString() + " KB)"));
             while (i < 2048)
             {
                 // The buffer is refilled before each block so that the counter keeps running
                 // across the whole flash, matching the read check.
-                for (int j = 0; j < array.Length; j = checked(j + 4))
+                for (int j = 0; j < data.Length; j = checked(j + 4))
                 {
-                    array[j] = (byte)num;
-                    array[checked(j + 1)] = (byte)(num >> 8);
-                    array[checked(j + 2)] = (byte)(num >> 16);
-                    array[checked(j + 3)] = (byte)(num >> 24);
-                    checked { num++; }
+                    data[j] = (byte)counter;
+                    data[checked(j + 1)] = (byte)(counter >> 8);
+                    data[checked(j + 2)] = (byte)(counter >> 16);
+                    data[checked(j + 3)] = (byte)(counter >> 24);
+                    checked { counter++; }
                 }
                 now = DateTime.Now;
-                flash.writeFlashByPageID(checked(i * 64), array.Length, array, (ProcessStatusControl)pm);
+                flash.writeFlashByPageID(checked(i * 64), data.Length, data, (ProcessStatusControl)pm);
                 timeSpan = DateTime.Now - now;
-                pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (array.Length / 1024).ToString() + " KB)"));
+                pm.setMessage(checked(i.ToString() + " / 2048 - (" + ((int)timeSpan.TotalSeconds).ToString() + " seconds per " + (data.Length / 1024).ToString() + " KB)"));
                 // Unlike the read test, this loop does not check for cancel; it always runs until
                 // all 2048 units are written.
-                i += checked(array.Length / 2048 / 64);
+                i += checked(data.Length / 2048 / 64);
             }
         }
 
@@ -472,21 +472,21 @@ namespace mivanor.jalrevo.configurator.forms
         {
             // Relay test: port 546 is the DHCPv6 client port and 547 the server/relay port.
             // ff02::1:2 is the all-relay-agents-and-servers multicast group.
-            UdpClient udpClient = new UdpClient(546, AddressFamily.InterNetworkV6);
-            UdpClient udpClient2 = new UdpClient(547, AddressFamily.InterNetworkV6);
-            IPAddress iPAddress = IPAddress.Parse("ff02::0001:0002");
-            udpClient2.JoinMulticastGroup(iPAddress);
+            UdpClient forwarder = new UdpClient(546, AddressFamily.InterNetworkV6);
+            UdpClient listener = new UdpClient(547, AddressFamily.InterNetworkV6);
+            IPAddress relayGroup = IPAddress.Parse("ff02::0001:0002");
+            listener.JoinMulticastGroup(relayGroup);
             // A TTL of 1 keeps the forwarded packets on the local link.
-            udpClient.Client.Ttl = 1;
-            IPEndPoint iPEndPoint = new IPEndPoint(IPAddress.IPv6Any, 0);
-            IPEndPoint remoteEP = new IPEndPoint(iPAddress, 547);
+            forwarder.Client.Ttl = 1;
+            IPEndPoint sender = new IPEndPoint(IPAddress.IPv6Any, 0);
+            IPEndPoint remoteEP = new IPEndPoint(relayGroup, 547);
             // This loop never ends and blocks the calling thread. Each client packet is forwarded,
             // and then it waits for exactly one answer, which is not sent back.
             for (; ; )
             {
-                byte[] dgram = udpClient2.Receive(ref iPEndPoint);
-                udpClient.Send(dgram, dgram.Length, remoteEP);
-                udpClient.Receive(ref iPEndPoint);
+                byte[] dgram = listener.Receive(ref sender);
+                forwarder.Send(dgram, dgram.Length, remoteEP);
+                forwarder.Receive(ref sender);
             }
         }
 
@@ -494,31 +494,31 @@ namespace mivanor.jalrevo.configurator.forms
         {
             // Port 68 is the DHCP client port. The shared udp socket binds here only if it does
             // not exist yet, so after testClickM2 it stays on 8010 instead.
-            int num = 68;
+            int port = 68;
             if (TestProgramM1.udp == null)
             {
                 TestProgramM1.udp = new UdpClient();
                 TestProgramM1.udp.EnableBroadcast = true;
                 TestProgramM1.udp.Client.EnableBroadcast = true;
-                TestProgramM1.udp.Client.Bind(new IPEndPoint(IPAddress.Any, num));
+                TestProgramM1.udp.Client.Bind(new IPEndPoint(IPAddress.Any, port));
             }
             // Logs the sender and size of 100 datagrams. Receive blocks until each one arrives.
             for (int i = 0; i < 100; i = checked(i + 1))
             {
-                IPEndPoint iPEndPoint = null;
-                byte[] array = TestProgramM1.udp.Receive(ref iPEndPoint);
-                Console.WriteLine(iPEndPoint.Address.ToString() + " : " + array.Length.ToString());
+                IPEndPoint sender = null;
+                byte[] dgram = TestProgramM1.udp.Receive(ref sender);
+                Console.WriteLine(sender.Address.ToString() + " : " + dgram.Length.ToString());
             }
         }
 
         public static void testClickM6(GatewayLister ignoreGatewayList)
         {
             LORBETOR4SimpleIPAccessImp lorbetor4SimpleIPAccessImp = (LORBETOR4SimpleIPAccessImp)ignoreGatewayList.Configs.Gateways[0].AccessLayer;
-            ulong deviceUUID = ignoreGatewayList.Configs.Gateways[0].Cache.DeviceInformation.DeviceUUID1;
+            ulong deviceUUID1 = ignoreGatewayList.Configs.Gateways[0].Cache.DeviceInformation.DeviceUUID1;
             ulong deviceUUID2 = ignoreGatewayList.Configs.Gateways[0].Cache.DeviceInformation.DeviceUUID2;
             // Points the first gateway at another cloud server. Its two UUID halves come from
             // cached device information, so that cache must be filled first.
-            lorbetor4SimpleIPAccessImp.changeCloudIPandPort("192.168.1.192", 8018, deviceUUID, deviceUUID2);
+            lorbetor4SimpleIPAccessImp.changeCloudIPandPort("192.168.1.192", 8018, deviceUUID1, deviceUUID2);
             // The connection is reopened after the change, and a test is then sent to check that
             // the gateway still answers.
             lorbetor4SimpleIPAccessImp.closeConnection();
