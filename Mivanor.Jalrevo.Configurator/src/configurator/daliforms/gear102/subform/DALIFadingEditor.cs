@@ -58,17 +58,17 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                     // Parsing uses the current culture. A string that fails to parse counts as 0,
                     // so it both matches 0 and sorts to the front.
                     double.TryParse(FadingTimeCalculator.FastFadeTimeLv[i], out a);
-                    bool flag = false;
+                    bool found = false;
                     for (int j = 0; j < list.Count; j++)
                     {
                         double.TryParse(list[j], out b);
                         if (a == b)
                         {
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (!flag)
+                    if (!found)
                     {
                         list.Add(FadingTimeCalculator.FastFadeTimeLv[i]);
                     }
@@ -81,49 +81,49 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                 // four extended multipliers. For example, k = 3 gives 0.3, 3, 30 and 180.
                 for (int k = 1; k < 17; k++)
                 {
-                    double num = 0.1 * (double)k;
-                    double num2 = (double)k;
-                    double num3 = (double)(10 * k);
-                    double num4 = (double)(60 * k);
-                    bool flag2 = false;
-                    bool flag3 = false;
-                    bool flag4 = false;
-                    bool flag5 = false;
+                    double tenthSteps = 0.1 * (double)k;
+                    double secondSteps = (double)k;
+                    double tenSecondSteps = (double)(10 * k);
+                    double minuteSteps = (double)(60 * k);
+                    bool hasTenthSteps = false;
+                    bool hasSecondSteps = false;
+                    bool hasTenSecondSteps = false;
+                    bool hasMinuteSteps = false;
                     for (int l = 0; l < list.Count; l++)
                     {
                         double.TryParse(list[l], out c);
-                        if (num == c)
+                        if (tenthSteps == c)
                         {
-                            flag2 = true;
+                            hasTenthSteps = true;
                         }
-                        if (num2 == c)
+                        if (secondSteps == c)
                         {
-                            flag3 = true;
+                            hasSecondSteps = true;
                         }
-                        if (num3 == c)
+                        if (tenSecondSteps == c)
                         {
-                            flag4 = true;
+                            hasTenSecondSteps = true;
                         }
-                        if (num4 == c)
+                        if (minuteSteps == c)
                         {
-                            flag5 = true;
+                            hasMinuteSteps = true;
                         }
                     }
-                    if (!flag2)
+                    if (!hasTenthSteps)
                     {
-                        list.Add(num.ToString());
+                        list.Add(tenthSteps.ToString());
                     }
-                    if (!flag3)
+                    if (!hasSecondSteps)
                     {
-                        list.Add(num2.ToString());
+                        list.Add(secondSteps.ToString());
                     }
-                    if (!flag4)
+                    if (!hasTenSecondSteps)
                     {
-                        list.Add(num3.ToString());
+                        list.Add(tenSecondSteps.ToString());
                     }
-                    if (!flag5)
+                    if (!hasMinuteSteps)
                     {
-                        list.Add(num4.ToString());
+                        list.Add(minuteSteps.ToString());
                     }
                 }
             }
@@ -132,11 +132,11 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
             {
                 for (int n = m + 1; n < list.Count; n++)
                 {
-                    double num5;
-                    double.TryParse(list[m], out num5);
-                    double num6;
-                    double.TryParse(list[n], out num6);
-                    if (num5 > num6)
+                    double valueM;
+                    double.TryParse(list[m], out valueM);
+                    double valueN;
+                    double.TryParse(list[n], out valueN);
+                    if (valueM > valueN)
                     {
                         string value = list[m];
                         list[m] = list[n];
