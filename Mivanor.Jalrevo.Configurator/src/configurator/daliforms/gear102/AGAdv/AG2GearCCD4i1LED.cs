@@ -726,13 +726,13 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 					// Inverse of ledAnaMap_SelectedIndexChanged: 8000 shows as 2000.
 					ledAnaMap.Text = (16000000 / num2).ToString();
 				}
-				int num3 = actDevice.Banks[3].Memory[21];
-				num3 = (num3 << 8) + actDevice.Banks[3].Memory[20];
+				int currentWord = actDevice.Banks[3].Memory[21];
+				currentWord = (currentWord << 8) + actDevice.Banks[3].Memory[20];
 				// Displayed output current = max current × word(20,21) / word(18,19). For example,
 				// 700 × 4000 / 8000 = 350.00.
-				float num4 = (float)num * (float)num3;
-				num4 /= (float)num2;
-				textBox1.Text = num4.ToString("F2");
+				float outputCurrent = (float)num * (float)currentWord;
+				outputCurrent /= (float)num2;
+				textBox1.Text = outputCurrent.ToString("F2");
 				num2 = actDevice.Banks[3].Memory[23];
 				num2 = (num2 << 8) + actDevice.Banks[3].Memory[22];
 				if (num2 == 0)
@@ -792,18 +792,18 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		{
 			return;
 		}
-		byte[] array = gateway.Channels[(int)selChannel].CtrlGear.readWholeBank(actDevice.ShortAddress, 3, 255);
-		if (array != null && array.Length != 0)
+		byte[] bankData = gateway.Channels[(int)selChannel].CtrlGear.readWholeBank(actDevice.ShortAddress, 3, 255);
+		if (bankData != null && bankData.Length != 0)
 		{
 			actDevice.Banks[3].Memory.Clear();
-			actDevice.Banks[3].Memory.AddRange(array);
+			actDevice.Banks[3].Memory.AddRange(bankData);
 			actDevice.Banks[3].DataIsValid = true;
 		}
-		array = gateway.Channels[(int)selChannel].CtrlGear.readWholeBank(actDevice.ShortAddress, 4, 255);
-		if (array != null && array.Length != 0)
+		bankData = gateway.Channels[(int)selChannel].CtrlGear.readWholeBank(actDevice.ShortAddress, 4, 255);
+		if (bankData != null && bankData.Length != 0)
 		{
 			actDevice.Banks[4].Memory.Clear();
-			actDevice.Banks[4].Memory.AddRange(array);
+			actDevice.Banks[4].Memory.AddRange(bankData);
 			actDevice.Banks[4].DataIsValid = true;
 		}
 	}
@@ -817,11 +817,11 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		{
 			return;
 		}
-		byte[] array = gateway.Channels[(int)selChannel].CtrlGear.readWholeBank(actDevice.ShortAddress, 4, 255);
-		if (array != null && array.Length != 0)
+		byte[] bankData = gateway.Channels[(int)selChannel].CtrlGear.readWholeBank(actDevice.ShortAddress, 4, 255);
+		if (bankData != null && bankData.Length != 0)
 		{
 			actDevice.Banks[4].Memory.Clear();
-			actDevice.Banks[4].Memory.AddRange(array);
+			actDevice.Banks[4].Memory.AddRange(bankData);
 			actDevice.Banks[4].DataIsValid = true;
 		}
 	}
@@ -882,42 +882,42 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		{
 			return;
 		}
-		byte[] array = new byte[2];
-		Array.Copy(Data, 4, array, 0, array.Length);
+		byte[] block = new byte[2];
+		Array.Copy(Data, 4, block, 0, block.Length);
 		if (pm.Cancel.Value)
 		{
 			return;
 		}
-		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 4, array);
+		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 4, block);
 		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 15, Data[15]);
-		array = new byte[8];
-		Array.Copy(Data, 17, array, 0, array.Length);
+		block = new byte[8];
+		Array.Copy(Data, 17, block, 0, block.Length);
 		if (pm.Cancel.Value)
 		{
 			return;
 		}
-		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 17, array);
-		array = new byte[3];
-		Array.Copy(Data, 8, array, 0, array.Length);
+		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 17, block);
+		block = new byte[3];
+		Array.Copy(Data, 8, block, 0, block.Length);
 		if (pm.Cancel.Value)
 		{
 			return;
 		}
-		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 8, array);
-		array = new byte[4];
-		Array.Copy(Data, 64, array, 0, array.Length);
+		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 8, block);
+		block = new byte[4];
+		Array.Copy(Data, 64, block, 0, block.Length);
 		if (pm.Cancel.Value)
 		{
 			return;
 		}
-		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 64, array);
-		array = new byte[11];
-		Array.Copy(Data, 48, array, 0, array.Length);
+		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 64, block);
+		block = new byte[11];
+		Array.Copy(Data, 48, block, 0, block.Length);
 		if (pm.Cancel.Value)
 		{
 			return;
 		}
-		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 48, array);
+		tpChnl.CtrlGear.writeBankMemory(ADDR, 3, 48, block);
 	}
 
 	/// <summary>
@@ -1140,46 +1140,46 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 	/// </summary>
 	private string calculateOutputCurrent(string targetI)
 	{
-		int num = actDevice.Banks[3].Memory[16];
-		num *= 10;
-		int num2 = actDevice.Banks[3].Memory[19];
-		num2 = (num2 << 8) + actDevice.Banks[3].Memory[18];
-		if (!double.TryParse(targetI, out var result))
+		int maxCurrent = actDevice.Banks[3].Memory[16];
+		maxCurrent *= 10;
+		int anaPeriod = actDevice.Banks[3].Memory[19];
+		anaPeriod = (anaPeriod << 8) + actDevice.Banks[3].Memory[18];
+		if (!double.TryParse(targetI, out var target))
 		{
 			return ":";
 		}
-		int num3 = (int)(result * (double)num2 / (double)num);
+		int currentWord = (int)(target * (double)anaPeriod / (double)maxCurrent);
 		// Default threshold when bank 4 is short or the computed divisor is not positive.
-		double num4 = 80.0;
+		double threshold = 80.0;
 		if (actDevice.Banks.Count >= 5 && actDevice.Banks[4].Memory.Count >= 40)
 		{
 			AGMonitorDataCalculator_CC2x monitor = new AGMonitorDataCalculator_CC2x();
 			monitor.parseBank(actDevice.Banks[4].Memory);
 			// Threshold = (V2 − Vout) × Vout / (600 × V2 × 200) × 1000000. For example, V2 = 48
 			// and Vout = 36 give 432 / 5760000 × 1000000 = 75.
-			double num5 = (monitor.SecondStageVoltage - monitor.OutputVoltage) * monitor.OutputVoltage;
-			double num6 = 600.0 * monitor.SecondStageVoltage * 200.0;
-			if (num6 > 0.0)
+			double dividend = (monitor.SecondStageVoltage - monitor.OutputVoltage) * monitor.OutputVoltage;
+			double divisor = 600.0 * monitor.SecondStageVoltage * 200.0;
+			if (divisor > 0.0)
 			{
-				num5 = num5 / num6 * 1000000.0;
-				num4 = num5;
+				dividend = dividend / divisor * 1000000.0;
+				threshold = dividend;
 			}
 		}
-		actDevice.Banks[3].Memory[21] = (byte)(num3 >> 8);
-		actDevice.Banks[3].Memory[20] = (byte)num3;
+		actDevice.Banks[3].Memory[21] = (byte)(currentWord >> 8);
+		actDevice.Banks[3].Memory[20] = (byte)currentWord;
 		// The threshold is capped at the target. If it equals the target, no level in the loop
 		// exceeds it, and ":" is returned.
-		if (num4 > result)
+		if (threshold > target)
 		{
-			num4 = result;
+			threshold = target;
 		}
 		for (int i = 0; i < 254; i++)
 		{
 			// Level i gives 10^((i − 1) / 84.33 − 1) percent of the target. That is 0.1 % at i =
 			// 1, and 97.3 % at i = 253, the last level tried. With target 350 and threshold 80,
 			// the result is ": 200" (80.1 against 77.9 at 199).
-			double num7 = (double)(i - 1) / 84.33333333333333 - 1.0;
-			if (Math.Pow(10.0, num7) * result / 100.0 > num4)
+			double exponent = (double)(i - 1) / 84.33333333333333 - 1.0;
+			if (Math.Pow(10.0, exponent) * target / 100.0 > threshold)
 			{
 				return ": " + i;
 			}
@@ -1193,17 +1193,17 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 	/// </summary>
 	private string calculateHybridCurrent(string targetI)
 	{
-		int num = actDevice.Banks[3].Memory[16];
-		num *= 10;
-		int num2 = actDevice.Banks[3].Memory[19];
-		num2 = (num2 << 8) + actDevice.Banks[3].Memory[18];
+		int maxCurrent = actDevice.Banks[3].Memory[16];
+		maxCurrent *= 10;
+		int anaPeriod = actDevice.Banks[3].Memory[19];
+		anaPeriod = (anaPeriod << 8) + actDevice.Banks[3].Memory[18];
 		if (!double.TryParse(targetI, out var result))
 		{
 			return ":";
 		}
-		double num3 = result * (double)num2 / 512.0;
-		int num4 = (int)((double)num * num3 / (double)num2);
-		return num4.ToString();
+		double scaled = result * (double)anaPeriod / 512.0;
+		int hybridCurrent = (int)((double)maxCurrent * scaled / (double)anaPeriod);
+		return hybridCurrent.ToString();
 	}
 
 	private void agCCThmlPro_CheckedChanged(object sender, EventArgs e)
@@ -1550,13 +1550,13 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		{
 			return;
 		}
-		double result = 0.0;
-		if (!double.TryParse(textBox2.Text, out result))
+		double wantedCurrent = 0.0;
+		if (!double.TryParse(textBox2.Text, out wantedCurrent))
 		{
 			return;
 		}
 		// Same scaling as textBox2_TextChanged: 1000 becomes byte 100.
-		actDevice.Banks[3].Memory[16] = (byte)(result / 10.0);
+		actDevice.Banks[3].Memory[16] = (byte)(wantedCurrent / 10.0);
 		gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 2, 85);
 		gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 16, actDevice.Banks[3].Memory[16]);
 		for (int i = 0; i < 10; i++)
@@ -1586,29 +1586,29 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 			AGMonitorDataCalculator_CC2x monitor = new AGMonitorDataCalculator_CC2x();
 			monitor.parseBank(actDevice.Banks[4].Memory);
 			double outputCurrent = monitor.OutputCurrent;
-			if (outputCurrent > result * 1.005)
+			if (outputCurrent > wantedCurrent * 1.005)
 			{
 				// Scales byte 37 by the ratio of wanted to measured current. For example, with
 				// 200, measured 1050 and wanted 1000, the new byte is 190.
-				byte b = (byte)((double)(int)actDevice.Banks[3].Memory[37] * result / outputCurrent);
+				byte corrected = (byte)((double)(int)actDevice.Banks[3].Memory[37] * wantedCurrent / outputCurrent);
 				// No change is possible at byte resolution, so the loop ends rather than repeating
 				// the same write.
-				if (actDevice.Banks[3].Memory[37] == b)
+				if (actDevice.Banks[3].Memory[37] == corrected)
 				{
 					break;
 				}
-				actDevice.Banks[3].Memory[37] = b;
+				actDevice.Banks[3].Memory[37] = corrected;
 			}
-			else if (outputCurrent < result * 0.995)
+			else if (outputCurrent < wantedCurrent * 0.995)
 			{
 				// With 200, wanted 1000 and measured 980, the new byte is 204.08, truncated to
 				// 204.
-				byte b2 = (byte)((double)(int)actDevice.Banks[3].Memory[37] * result / outputCurrent);
-				if (actDevice.Banks[3].Memory[37] == b2)
+				byte corrected = (byte)((double)(int)actDevice.Banks[3].Memory[37] * wantedCurrent / outputCurrent);
+				if (actDevice.Banks[3].Memory[37] == corrected)
 				{
 					break;
 				}
-				actDevice.Banks[3].Memory[37] = b2;
+				actDevice.Banks[3].Memory[37] = corrected;
 			}
 			else
 			{
@@ -1674,16 +1674,16 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		// The byte-2 write comes first, as in every write sequence in this panel.
 		gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 2, 85);
 		gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 17, actDevice.Banks[3].Memory[17]);
-		byte b = actDevice.Banks[3].Memory[20];
-		byte b2 = actDevice.Banks[3].Memory[21];
+		byte currentLow = actDevice.Banks[3].Memory[20];
+		byte currentHigh = actDevice.Banks[3].Memory[21];
 		for (int i = 0; i < 2; i++)
 		{
 			if (pm.Cancel.Value)
 			{
 				return;
 			}
-			gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 20, b);
-			gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 21, b2);
+			gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 20, currentLow);
+			gateway.Channels[(int)selChannel].CtrlGear.writeBankMemory(actDevice.ShortAddress, 3, 21, currentHigh);
 			gateway.Channels[(int)selChannel].CtrlGear.dimDirectly(actDevice.ShortAddress, 254);
 			for (int j = 0; j < 50; j++)
 			{
@@ -1699,44 +1699,44 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 			AGMonitorDataCalculator_CC2x monitor = new AGMonitorDataCalculator_CC2x();
 			monitor.parseBank(actDevice.Banks[4].Memory);
 			double outputCurrent = monitor.OutputCurrent;
-			double num = actDevice.Banks[3].Memory[16];
-			num *= 10.0;
-			int num2 = actDevice.Banks[3].Memory[19];
-			num2 = (num2 << 8) + actDevice.Banks[3].Memory[18];
-			int num3 = b2;
-			num3 = (num3 << 8) + b;
+			double maxCurrent = actDevice.Banks[3].Memory[16];
+			maxCurrent *= 10.0;
+			int anaPeriod = actDevice.Banks[3].Memory[19];
+			anaPeriod = (anaPeriod << 8) + actDevice.Banks[3].Memory[18];
+			int currentWord = currentHigh;
+			currentWord = (currentWord << 8) + currentLow;
 			// Expected current = max × (word18 − word20) / word18. For example, 700 × (8000 −
 			// 4000) / 8000 = 350.
-			float num4 = (float)num * (float)(num2 - num3);
-			num4 /= (float)num2;
-			double num5 = (double)num4 * 1.01;
-			double num6 = (double)num4 * 0.99;
-			double num7 = 0.0;
+			float expected = (float)maxCurrent * (float)(anaPeriod - currentWord);
+			expected /= (float)anaPeriod;
+			double upperLimit = (double)expected * 1.01;
+			double lowerLimit = (double)expected * 0.99;
+			double aim = 0.0;
 			// Below 10, the measurement is treated as no output, and no correction is made.
 			if (outputCurrent < 10.0)
 			{
 				break;
 			}
-			if (outputCurrent > num5)
+			if (outputCurrent > upperLimit)
 			{
 				// Mirrors the error around the expected value. For example, expected 350 and
 				// measured 360 give a new aim of 340.
-				num7 = (double)num4 - (outputCurrent - (double)num4);
+				aim = (double)expected - (outputCurrent - (double)expected);
 			}
 			else
 			{
-				if (!(outputCurrent < num6))
+				if (!(outputCurrent < lowerLimit))
 				{
 					break;
 				}
-				num7 = (double)num4 + ((double)num4 - outputCurrent);
+				aim = (double)expected + ((double)expected - outputCurrent);
 			}
 			// Converts the aim back to the stored form: 340 × 8000 / 700 = 3885, and 8000 − 3885 =
 			// 4115.
-			int num8 = (int)(num7 * (double)num2 / num);
-			num8 = num2 - num8;
-			b = (byte)num8;
-			b2 = (byte)(num8 >> 8);
+			int aimWord = (int)(aim * (double)anaPeriod / maxCurrent);
+			aimWord = anaPeriod - aimWord;
+			currentLow = (byte)aimWord;
+			currentHigh = (byte)(aimWord >> 8);
 		}
 	}
 
@@ -1974,18 +1974,18 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 			return;
 		}
 		DALIAddress shortAddress = gear.ShortAddress;
-		bool flag = p3 > 0;
+		bool alreadyUnlocked = p3 > 0;
 		// Any other high byte is ignored, so a stray code writes nothing.
 		if ((p2 & 0xFF00) != 12288)
 		{
 			return;
 		}
-		int num = p2 & 0xFF;
-		if (!flag)
+		int offset = p2 & 0xFF;
+		if (!alreadyUnlocked)
 		{
 			ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
 		}
-		ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, num, gear.Banks[3].Memory[num]);
+		ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, offset, gear.Banks[3].Memory[offset]);
 	}
 
 	private void textBox1_KeyDown(object sender, KeyEventArgs e)
@@ -2174,8 +2174,8 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 		{
 			if (sender == agCCLoadVf)
 			{
-				double num = actDevice.Banks[3].Memory[25];
-				agCCLoadVf.Text = num.ToString("F0");
+				double loadVf = actDevice.Banks[3].Memory[25];
+				agCCLoadVf.Text = loadVf.ToString("F0");
 			}
 			if (sender == textBox3)
 			{
@@ -2283,14 +2283,14 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 			}
 			if (sender == agCCOpenVf)
 			{
-				double num = actDevice.Banks[3].Memory[8];
-				agCCOpenVf.Text = num.ToString("F0");
+				double openVf = actDevice.Banks[3].Memory[8];
+				agCCOpenVf.Text = openVf.ToString("F0");
 			}
 			if (sender == agCCShortVf)
 			{
-				double num = actDevice.Banks[3].Memory[9];
-				num *= 0.25;
-				agCCShortVf.Text = num.ToString("F2");
+				double shortVf = actDevice.Banks[3].Memory[9];
+				shortVf *= 0.25;
+				agCCShortVf.Text = shortVf.ToString("F2");
 			}
 			if (sender == srtMinLv)
 			{
@@ -2314,9 +2314,9 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 			}
 			if (sender == textBox2)
 			{
-				double num = actDevice.Banks[3].Memory[16];
-				num *= 10.0;
-				textBox2.Text = num.ToString("F1");
+				double maxCurrent = actDevice.Banks[3].Memory[16];
+				maxCurrent *= 10.0;
+				textBox2.Text = maxCurrent.ToString("F1");
 			}
 			if (sender == anaMin)
 			{
@@ -2328,28 +2328,28 @@ public class AG2GearCCD4i1LED : UserControl, DALIUnitUploader
 			}
 			if (sender == ledAnaMap)
 			{
-				int num2 = actDevice.Banks[3].Memory[19];
-				num2 = (num2 << 8) + actDevice.Banks[3].Memory[18];
-				if (num2 == 0)
+				int anaPeriod = actDevice.Banks[3].Memory[19];
+				anaPeriod = (anaPeriod << 8) + actDevice.Banks[3].Memory[18];
+				if (anaPeriod == 0)
 				{
 					ledAnaMap.Text = "";
 				}
 				else
 				{
-					ledAnaMap.Text = (16000000 / num2).ToString();
+					ledAnaMap.Text = (16000000 / anaPeriod).ToString();
 				}
 			}
 			if (sender == textBox1)
 			{
-				double num = actDevice.Banks[3].Memory[16];
-				num *= 10.0;
-				int num2 = actDevice.Banks[3].Memory[19];
-				num2 = (num2 << 8) + actDevice.Banks[3].Memory[18];
-				int num3 = actDevice.Banks[3].Memory[21];
-				num3 = (num3 << 8) + actDevice.Banks[3].Memory[20];
-				float num4 = (float)num * (float)num3;
-				num4 /= (float)num2;
-				textBox1.Text = num4.ToString("F2");
+				double maxCurrent = actDevice.Banks[3].Memory[16];
+				maxCurrent *= 10.0;
+				int anaPeriod = actDevice.Banks[3].Memory[19];
+				anaPeriod = (anaPeriod << 8) + actDevice.Banks[3].Memory[18];
+				int currentWord = actDevice.Banks[3].Memory[21];
+				currentWord = (currentWord << 8) + actDevice.Banks[3].Memory[20];
+				float outputCurrent = (float)maxCurrent * (float)currentWord;
+				outputCurrent /= (float)anaPeriod;
+				textBox1.Text = outputCurrent.ToString("F2");
 			}
 			if (sender == ledPWMMap)
 			{
