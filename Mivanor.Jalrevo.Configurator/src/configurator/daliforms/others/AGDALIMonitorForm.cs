@@ -152,22 +152,22 @@ namespace mivanor.jalrevo.configurator.daliforms.others
         {
             if (e.Button != MouseButtons.Left) { return; }
 
-            GroupBox thisGuy = (GroupBox)sender;
-            if (ctrlHeights.ContainsKey(thisGuy))
+            GroupBox groupBox = (GroupBox)sender;
+            if (ctrlHeights.ContainsKey(groupBox))
             {
-                if(thisGuy.Height == ctrlHeights[thisGuy])
+                if(groupBox.Height == ctrlHeights[groupBox])
                 {
-                    thisGuy.Height = this.logFile.Top;
+                    groupBox.Height = this.logFile.Top;
                 }
                 else
                 {
-                    thisGuy.Height = ctrlHeights[thisGuy];
+                    groupBox.Height = ctrlHeights[groupBox];
                 }
             }
             else
             {
-                ctrlHeights.Add(thisGuy, thisGuy.Height);
-                thisGuy.Height = this.logFile.Top;
+                ctrlHeights.Add(groupBox, groupBox.Height);
+                groupBox.Height = this.logFile.Top;
             }
         }
 
