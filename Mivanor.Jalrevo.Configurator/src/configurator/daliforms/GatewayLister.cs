@@ -292,16 +292,16 @@ namespace mivanor.jalrevo.configurator.daliforms
                         {
                             TreeNode tn = agn.Nodes[dvs];
 
-                            DALIGatewayOptionLister gaw = (DALIGatewayOptionLister)tn.Tag;
-                            if (gaw.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_LIST)
+                            DALIGatewayOptionLister dgn = (DALIGatewayOptionLister)tn.Tag;
+                            if (dgn.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_LIST)
                             {
                                 for (int ii = 0; ii < tn.Nodes.Count; ii++)
                                 {
                                     TreeNode ctn = tn.Nodes[ii];
-                                    DALIGatewayOptionLister cgaw = (DALIGatewayOptionLister)ctn.Tag;
-                                    if (cgaw.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_IND)
+                                    DALIGatewayOptionLister cdgn = (DALIGatewayOptionLister)ctn.Tag;
+                                    if (cdgn.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_IND)
                                     {
-                                        if (cgaw.daliObject == diput)
+                                        if (cdgn.daliObject == diput)
                                         {
                                             DALIGatewayOptionLister.updateIntanceNodes(Configs.Gateways[kk],
                                                 mainContainer.Panel2, ctn, diput);
@@ -313,9 +313,9 @@ namespace mivanor.jalrevo.configurator.daliforms
                                     }
                                 }
                             }
-                            else if (gaw.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_IND)
+                            else if (dgn.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_IND)
                             {
-                                if (gaw.daliObject == diput)
+                                if (dgn.daliObject == diput)
                                 {
                                     DALIGatewayOptionLister.updateIntanceNodes(Configs.Gateways[kk],
                                         mainContainer.Panel2, tn, diput);
@@ -332,7 +332,7 @@ namespace mivanor.jalrevo.configurator.daliforms
         }
 
         //-------------------- Routine ------------------
-        public void addGateway(MivanorGateway[] ngaway)
+        public void addGateway(MivanorGateway[] newGateways)
         {
             // Old connections are closed and replaced while Configs is locked. A close that throws
             // is ignored, so the remaining gateways are still closed and the list is still
@@ -348,7 +348,7 @@ namespace mivanor.jalrevo.configurator.daliforms
                     catch (Exception) { }
                 }
                 Configs.Gateways.Clear();
-                foreach (MivanorGateway ag in ngaway)
+                foreach (MivanorGateway ag in newGateways)
                 {
                     Configs.addOneGateway(ag);
                 }
@@ -356,7 +356,7 @@ namespace mivanor.jalrevo.configurator.daliforms
             // The tree is rebuilt before any daemon notifier starts. A notification from a new
             // gateway can then find a root node at the same index.
             ListGatewayOptions();
-            foreach (MivanorGateway ag in ngaway)
+            foreach (MivanorGateway ag in newGateways)
             {
                 ag.startDaemonNotifier();
             }
