@@ -297,10 +297,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             FBCmps.AddRange(IndicatorColors);
 
             //Groups
-            int NCINGM = 8;
+            int perRow = 8;
             // Checkboxes are laid out eight per row. Each row drops by 1.5 times the checkbox
             // height, so group 9 lands in row 1, column 1.
-            int width = (gbp2_8c.Width - 32) / NCINGM;
+            int width = (gbp2_8c.Width - 32) / perRow;
             for (int i = 0; i < GPCBox.Length; i++)
             {
                 AGCheckBox ndbt = new AGCheckBox();
@@ -308,10 +308,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 ndbt.BackColor = this.BackColor;
                 ndbt.Height = this.track2BDim.Height;
                 ndbt.Width = width;
-                ndbt.Left = this.track2BDim.Left + i % NCINGM * width;
+                ndbt.Left = this.track2BDim.Left + i % perRow * width;
                 // The Tag holds the group or device number, and the checked handlers read that
                 // number back to find the bit.
-                ndbt.Top = this.track2BDim.Top + (i / NCINGM) * (ndbt.Height * 3 / 2);
+                ndbt.Top = this.track2BDim.Top + (i / perRow) * (ndbt.Height * 3 / 2);
                 ndbt.Tag = i;
                 ndbt.EditableColor = System.Drawing.Color.LightCyan;
                 ndbt.CheckedChanged += new System.EventHandler(InstAGEffGPs_ItemChecked);
@@ -321,7 +321,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             }
 
             // Units
-            width = (gbp2_8d.Width - 35) / NCINGM;
+            width = (gbp2_8d.Width - 35) / perRow;
             for (int i = 0; i < MMBsCBox.Length; i++)
             {
                 AGCheckBox ndbt = new AGCheckBox();
@@ -329,8 +329,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                 ndbt.BackColor = this.BackColor;
                 ndbt.Height = this.track2BDim.Height;
                 ndbt.Width = width;
-                ndbt.Left = this.track2BDim.Left + i % NCINGM * width;
-                ndbt.Top = this.track2BDim.Top + (i / NCINGM) * (ndbt.Height * 3 / 2);
+                ndbt.Left = this.track2BDim.Left + i % perRow * width;
+                ndbt.Top = this.track2BDim.Top + (i / perRow) * (ndbt.Height * 3 / 2);
                 ndbt.Tag = i;
                 ndbt.EditableColor = System.Drawing.Color.LightCyan;
                 ndbt.CheckedChanged += new System.EventHandler(InstAGEffUnits_ItemChecked);
@@ -446,16 +446,16 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             AGCheckBox ucCk = (AGCheckBox)sender;
             bool check = ucCk.Checked;
             Object tagobj = ucCk.Tag;
-            int LEDD = 0;
+            int deviceNo = 0;
             if (tagobj != null)
             {
-                int.TryParse(tagobj.ToString(), out LEDD);
+                int.TryParse(tagobj.ToString(), out deviceNo);
             }
             // Each device checkbox owns one bit of bank bytes 51 to 58: device N sets bit N % 8 of
             // byte 51 + N / 8, so device 13 is bit 5 of byte 52. A missing or unparsable tag falls
             // back to device 0.
-            int bkadr = 51 + LEDD / 8;
-            int bkbt = LEDD % 8;
+            int bkadr = 51 + deviceNo / 8;
+            int bkbt = deviceNo % 8;
             //write bit of zone addresss
             if (check)
                 actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[bkadr] |= (byte)(255 & (1 << bkbt));
