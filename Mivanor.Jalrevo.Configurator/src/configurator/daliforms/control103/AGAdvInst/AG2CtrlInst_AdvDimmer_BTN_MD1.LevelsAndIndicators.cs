@@ -41,10 +41,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             return;
          }
 
-         // TAKE is the live bank list of this instance and is only read from; each target's bank
+         // memOrig is the live bank list of this instance and is only read from; each target's bank
          // is written in place.
          DALI103InputInstance actIst = actDevice.Instances[InstNo];
-         List<Byte> TAKE = actDevice.Banks[bankid].Memory;
+         List<Byte> memOrig = actDevice.Banks[bankid].Memory;
 
          foreach (DALI103InputInstance ix in sns)
          {
@@ -59,7 +59,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                return;
             }
 
-            List<Byte> MADE = actDevice.Banks[bankid].Memory;
+            List<Byte> memInst = actDevice.Banks[bankid].Memory;
 
             // The button timers are copied only to the instance objects here; they are not queued
             // as device writes.
@@ -68,8 +68,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             ix.PushButtonShortTimer = actIst.PushButtonShortTimer;
             ix.PushButtonStuckTimer = actIst.PushButtonStuckTimer;
 
-            MADE[0x03] = TAKE[0x03];     // Special_Mode
-            MADE[0x05] = TAKE[0x05];   // Dimming_CurvPM
+            memInst[0x03] = memOrig[0x03];     // Special_Mode
+            memInst[0x05] = memOrig[0x05];   // Dimming_CurvPM
 
             // Only when this panel's feedback type drives an indicator is the indicator colour
             // block 0x15 to 0x1A copied along with the rest of 0x12 to 0x3F.
@@ -80,7 +80,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             {
                for (int ax = 0x12; ax < 0x40; ax++)
                {
-                  MADE[ax] = TAKE[ax];
+                  memInst[ax] = memOrig[ax];
                }
             }
             else
@@ -89,12 +89,12 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
                // target, and only 0x12 to 0x14 and 0x1B to 0x3F are copied.
                for (int ax = 0x12; ax < 0x15; ax++)
                {
-                  MADE[ax] = TAKE[ax];
+                  memInst[ax] = memOrig[ax];
                }
 
                for (int ax = 0x1B; ax < 0x40; ax++)
                {
-                  MADE[ax] = TAKE[ax];
+                  memInst[ax] = memOrig[ax];
                }
             }
 
