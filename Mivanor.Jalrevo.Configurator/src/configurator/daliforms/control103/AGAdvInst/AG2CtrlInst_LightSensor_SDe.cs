@@ -130,19 +130,19 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
 			// Sensitivity is bits 2..4 of byte 23, giving combo index 0..7. For example, byte 0x0C
 			// gives index 3.
-			ulong lldd = (ulong)(actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[23] >> 2) & 7;
-			litSenSv.SelectedIndex = (int)lldd;
+			ulong value = (ulong)(actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[23] >> 2) & 7;
+			litSenSv.SelectedIndex = (int)value;
 
 			if (displayType == 1)
 			{
 				// The lower bound is stored big-endian in bytes 62..63 and the upper bound in
 				// bytes 60..61. For example, bytes 0x01, 0x2C give 300.
-				lldd = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[62];
-				lldd = (lldd << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[63];
-				textBox10.Text = "" + lldd;
-				lldd = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[60];
-				lldd = (lldd << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[61];
-				textBox11.Text = "" + lldd;
+				value = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[62];
+				value = (value << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[63];
+				textBox10.Text = "" + value;
+				value = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[60];
+				value = (value << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[61];
+				textBox11.Text = "" + value;
 			}
 			else
 			{
@@ -310,15 +310,15 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
 			long vMin = 1, vMax = 1;
 
-			bool okks = true;
+			bool ok = true;
 			// ok => show max Lux and tip message.
 			if (displayType == 0)
 			{
 				int vDrt = 1;
-				okks &= int.TryParse(textBox3.Text, out vDrt);
+				ok &= int.TryParse(textBox3.Text, out vDrt);
 				// A derate that does not parse or exceeds 255 does not fit byte 25, so the labels
 				// show the unknown text instead.
-				if (vDrt > 255 || !okks)
+				if (vDrt > 255 || !ok)
 				{
 					lbMXLX.Text = suplTexts["msgK30"];
 					lbLXNTE.Text = suplTexts["msgK30"];
@@ -345,10 +345,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 
 			if (displayType == 1)
 			{
-				okks &= long.TryParse(textBox10.Text, out vMin);
-				okks &= long.TryParse(textBox11.Text, out vMax);
+				ok &= long.TryParse(textBox10.Text, out vMin);
+				ok &= long.TryParse(textBox11.Text, out vMax);
 
-				if (!okks)
+				if (!ok)
 				{
 					lbMXLX.Text = suplTexts["msgK30"];
 					lbLXNTE.Text = suplTexts["msgK30"];
@@ -560,7 +560,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 			if (actDevice.Banks[INP_CTRL_BANK + InstNo].Memory.Count < ExpectBankSize) return;
 
 			stopHandleEvents = true;
-			ulong abcd;
+			ulong bound;
 
 			if (sender == textBox3)
 			{
@@ -571,15 +571,15 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
 			}
 			if (sender == textBox10)
 			{
-				abcd = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[62];
-				abcd = (abcd << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[63];
-				textBox10.Text = "" + abcd;
+				bound = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[62];
+				bound = (bound << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[63];
+				textBox10.Text = "" + bound;
 			}
 			if (sender == textBox11)
 			{
-				abcd = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[60];
-				abcd = (abcd << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[61];
-				textBox11.Text = "" + abcd;
+				bound = (ulong)actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[60];
+				bound = (bound << 8) + actDevice.Banks[INP_CTRL_BANK + InstNo].Memory[61];
+				textBox11.Text = "" + bound;
 			}
 
 			stopHandleEvents = false;
