@@ -327,7 +327,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
         private void applyChanges()
         {
 
-            int aa;
+            int onLevel;
             //
             if (opMotion.Checked || opSmart.Checked)
             {
@@ -425,15 +425,15 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                         updateMemoryBank(INP_CTRL_BANK + OccupancyIndex, 0x3B, (0b00000000), ref unlockedOC);
                         updateMemoryBank(INP_CTRL_BANK + OccupancyIndex, 0x31, (0b00000000), ref unlockedOC);
                         updateMemoryBank(INP_CTRL_BANK + OccupancyIndex, 0x32, (0b00000000), ref unlockedOC); //操控控制
-                        aa = 254;
+                        onLevel = 254;
                         // An unparsable turn-on arc is reset to 254, both on screen and in offset
                         // 0x33.
-                        if (false == int.TryParse(lgOnLv.Text, out aa))
+                        if (false == int.TryParse(lgOnLv.Text, out onLevel))
                         {
                             lgOnLv.Text = "254";
-                            aa = 254;
+                            onLevel = 254;
                         }//
-                        updateMemoryBank(INP_CTRL_BANK + OccupancyIndex, 0x33, (aa), ref unlockedOC); //操控控制
+                        updateMemoryBank(INP_CTRL_BANK + OccupancyIndex, 0x33, (onLevel), ref unlockedOC); //操控控制
 
                     }
                     // Motion or smart mode enables only the occupancy instance. In smart mode the
@@ -488,8 +488,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                     //
                     updateMemoryBank(INP_CTRL_BANK + LightIndex, 0x05, 0b00001000, ref unlockedLT);
                     //
-                    aa = 254;
-                    int.TryParse(lgOnLv.Text, out aa);
+                    onLevel = 254;
+                    int.TryParse(lgOnLv.Text, out onLevel);
                     //
                     int wkface;
                     //
