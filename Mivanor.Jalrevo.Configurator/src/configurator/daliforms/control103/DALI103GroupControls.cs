@@ -342,10 +342,10 @@ namespace mivanor.jalrevo.configurator.daliforms.control103
                 return;
             }
             DALIAutoAddressing daa = new DALIAutoAddressing() { Gateway = this.gateway };
-            int rest = daa.startOneInputDeviceAddress(pm, chg.ChannelID, oaddr, DALIAddress.fromIndividualShortAddress(toNo));
+            int res = daa.startOneInputDeviceAddress(pm, chg.ChannelID, oaddr, DALIAddress.fromIndividualShortAddress(toNo));
             // A result of zero or less is reported as no device found. A positive result is
             // reported as one device assigned to toNo.
-            if (rest <= 0)
+            if (res <= 0)
             {
                 // Each result box runs on its own thread. That way this callback returns without
                 // waiting for the user to close it.
