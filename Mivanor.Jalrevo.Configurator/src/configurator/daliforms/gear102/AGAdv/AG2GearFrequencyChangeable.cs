@@ -122,16 +122,16 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
 
                 // Integer division: the shown frequency is rounded down to whole hertz.
                 int RealFreq = this.BaseFrequency / div;
-                int Rosul = RealFreq / valL;
+                int PWMFreq = RealFreq / valL;
 
-                this.dmFGTxt.Text = Rosul.ToString();
+                this.dmFGTxt.Text = PWMFreq.ToString();
 
                 this.label1.Text = txtText
                     .Replace("%1%", (this.BaseFrequency / 1000000).ToString())
                     .Replace("%2%", div.ToString())
                     .Replace("%3%", (RealFreq / 1000000).ToString())
                     .Replace("%4%", valL.ToString())
-                    .Replace("%5%", Rosul.ToString());
+                    .Replace("%5%", PWMFreq.ToString());
 
                 this.spLimit.Text = this.actDevice.Banks[3].Memory[27].ToString();
                 valL = this.actDevice.Banks[3].Memory[29] & 0xFF;
@@ -694,16 +694,16 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
                 }
 
                 int RealFreq = this.BaseFrequency / div;
-                int Rosul = RealFreq / valL;
+                int PWMFreq = RealFreq / valL;
 
-                this.dmFGTxt.Text = Rosul.ToString();
+                this.dmFGTxt.Text = PWMFreq.ToString();
 
                 this.label1.Text = txtText
                     .Replace("%1%", (this.BaseFrequency / 1000000).ToString())
                     .Replace("%2%", div.ToString())
                     .Replace("%3%", (RealFreq / 1000000).ToString())
                     .Replace("%4%", valL.ToString())
-                    .Replace("%5%", Rosul.ToString());
+                    .Replace("%5%", PWMFreq.ToString());
             }
 
             //Protection
