@@ -1547,13 +1547,13 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
             int rd = (int)(actDevice[0].DT8Color.CurrentColorRGBWAF & 0xFF);
             int gd = (int)((actDevice[0].DT8Color.CurrentColorRGBWAF >> 8) & 0xFF);
             int bd = (int)((actDevice[0].DT8Color.CurrentColorRGBWAF >> 16) & 0xFF);
-            int wai = (int)((actDevice[0].DT8Color.CurrentColorRGBWAF >> 24) & 0xFF);
+            int wi = (int)((actDevice[0].DT8Color.CurrentColorRGBWAF >> 24) & 0xFF);
             int ai = (int)((actDevice[0].DT8Color.CurrentColorRGBWAF >> 32) & 0xFF);
             int fi = (int)((actDevice[0].DT8Color.CurrentColorRGBWAF >> 40) & 0xFF);
 
-            rd = rd + wai;
-            gd = gd + wai;
-            bd = bd + wai;
+            rd = rd + wi;
+            gd = gd + wi;
+            bd = bd + wi;
             rd = rd + ai * 255 / 254;
             gd = gd + ai * 191 / 254;
             int ma = 0;
