@@ -219,15 +219,15 @@ namespace mivanor.jalrevo.configurator.daliforms.others
 
             while (cpos != tmp.Length)
             {
-                int redd = svrStream.Read(tmp, cpos, tmp.Length - cpos);
-                if (redd <= 0)
+                int readCount = svrStream.Read(tmp, cpos, tmp.Length - cpos);
+                if (readCount <= 0)
                 {
                     svrTcp.Close();
 
                     nver = null;
                     return null;
                 }
-                cpos += redd;
+                cpos += readCount;
             }
 
             nver = ss;
@@ -248,11 +248,11 @@ namespace mivanor.jalrevo.configurator.daliforms.others
 
         public static bool isSupportedModels(MivanorGateway config)
         {
-            string ssdk = config.Cache.DeviceInformation.LORBETOR3Extend.ModelName.ToUpper().Trim(new char[] { ' ', '\t', '\r', '\n' });
+            string modelName = config.Cache.DeviceInformation.LORBETOR3Extend.ModelName.ToUpper().Trim(new char[] { ' ', '\t', '\r', '\n' });
             foreach (string s in HWModelCodeAdv1)
             {
                 string ss = s.ToUpper();
-                if (ssdk.Equals(ss))
+                if (modelName.Equals(ss))
                 {
                     return true;
                 }
