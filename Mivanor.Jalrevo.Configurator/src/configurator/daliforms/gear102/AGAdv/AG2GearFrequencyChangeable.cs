@@ -286,8 +286,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
             if (div <= 0) {
                 div = 1;
             }
-            int uivf = BaseFrequency / idvs2;
-            int uivfv = uivf / div;
+            int RealFreq = BaseFrequency / idvs2;
+            int PWMFreq = RealFreq / div;
 
             //Fill to UI
             string txtText = this.suplTexts["msgK03"];
@@ -297,9 +297,9 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
             this.label1.Text = txtText
                 .Replace("%1%", (this.BaseFrequency / 1000000).ToString())
                 .Replace("%2%", idvs2.ToString())
-                .Replace("%3%", (uivf / 1000000).ToString())
+                .Replace("%3%", (RealFreq / 1000000).ToString())
                 .Replace("%4%", div.ToString())
-                .Replace("%5%", uivfv.ToString());
+                .Replace("%5%", PWMFreq.ToString());
             //end fill
 
             idvs2--;
