@@ -28,8 +28,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
 
         private int BaseFrequency = 16000000;
 
-        private readonly int PWMRosul_POS_L = 22;
-        private readonly int PWMRosul_POS_H = 23;
+        private readonly int PWMResolution_POS_L = 22;
+        private readonly int PWMResolution_POS_H = 23;
         /// <summary>
         /// POS24
         /// </summary>
@@ -105,8 +105,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
             if (this.actDevice.Banks[3].Memory.Count >= 32) {
                 string txtText = this.suplTexts["msgK03"];
 
-                int valL = this.actDevice.Banks[3].Memory[PWMRosul_POS_H] & 0xFF;
-                valL = (valL * 0x100) + (this.actDevice.Banks[3].Memory[PWMRosul_POS_L] & 0xFF);
+                int valL = this.actDevice.Banks[3].Memory[PWMResolution_POS_H] & 0xFF;
+                valL = (valL * 0x100) + (this.actDevice.Banks[3].Memory[PWMResolution_POS_L] & 0xFF);
 
                 // Offset 24 holds the prescaler minus one. With 1 at 24 and 40000 at 22/23 on a 16
                 // MHz base, the label reads 16MHz/2 - 8MHZ, resolution 40000, PWM 200 Hz.
@@ -312,8 +312,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
 
             // The count is stored low byte at 22 and high byte at 23. For example, 40000 is stored
             // as 0x40 at 22 and 0x9C at 23.
-            this.actDevice.Banks[3].Memory[PWMRosul_POS_H] = (byte)((div >> 8) & 0xff);
-            this.actDevice.Banks[3].Memory[PWMRosul_POS_L] = (byte)(div & 0xff);
+            this.actDevice.Banks[3].Memory[PWMResolution_POS_H] = (byte)((div >> 8) & 0xff);
+            this.actDevice.Banks[3].Memory[PWMResolution_POS_L] = (byte)(div & 0xff);
             this.actDevice.Banks[3].Memory[PWMScale_POS] = (byte)(idvs2);
 
             // Only the first queued edit after a load or device change passes 0. That tells
@@ -680,8 +680,8 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.AGAdv {
             if (this.dmFGTxt == sender) {
                 string txtText = this.suplTexts["msgK03"];
 
-                int valL = this.actDevice.Banks[3].Memory[PWMRosul_POS_H] & 0xFF;
-                valL = (valL * 0x100) + (this.actDevice.Banks[3].Memory[PWMRosul_POS_L] & 0xFF);
+                int valL = this.actDevice.Banks[3].Memory[PWMResolution_POS_H] & 0xFF;
+                valL = (valL * 0x100) + (this.actDevice.Banks[3].Memory[PWMResolution_POS_L] & 0xFF);
 
                 int div = this.actDevice.Banks[3].Memory[PWMScale_POS];
                 div++;
