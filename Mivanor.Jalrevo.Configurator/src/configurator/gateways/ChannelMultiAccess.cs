@@ -59,25 +59,25 @@ namespace mivanor.jalrevo.configurator.gateways
             // message.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             // The cast succeeds on null, and null selects the all-channels branch. Any other type
             // throws InvalidCastException.
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
             // Cleared first so that a stop flag left over from an earlier job does not end this
             // one before it starts.
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             // Null Parameter2 means all channels. The per-channel check on CancelReading and
             // isCancel only runs in this branch.
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
                     // Checked once per channel, so a cancel takes effect at the next channel
                     // boundary. Inside a channel the callee gets pm and handles cancellation
                     // itself.
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
                     // The template is passed unformatted because the callee fills %1% for each
                     // device.
                     DALIQuickAccess.loadAllDALI102Status(chan, pm, ChannelMultiAccess.suplTexts["msgK13"]);
@@ -99,18 +99,18 @@ namespace mivanor.jalrevo.configurator.gateways
             // channel in Parameter2.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
                     // Breaking here skips the remaining channels. The return inside the device
                     // loop ends the whole job at once.
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Visits every cached gear slot of the channel. The read result is stored
                     // through the gear object passed in.
@@ -127,7 +127,7 @@ namespace mivanor.jalrevo.configurator.gateways
                                 ((char)('A' + chan.ChannelID)).ToString() + j.ToString()));
                         // The cancel flag is passed by ref so the callee can stop partway through
                         // a device and the caller sees the same value.
-                        art.DALIQuicks.loadDALI102MostData(chan, chan.Cache.Gears[j], ref pm.Cancel.Value);
+                        gateway.DALIQuicks.loadDALI102MostData(chan, chan.Cache.Gears[j], ref pm.Cancel.Value);
                     }
                 }
             }
@@ -142,7 +142,7 @@ namespace mivanor.jalrevo.configurator.gateways
                     pm.setMessage(
                         ChannelMultiAccess.suplTexts["msgK1"].Replace("%1%",
                             ((char)('A' + channel.ChannelID)).ToString() + j.ToString()));
-                    art.DALIQuicks.loadDALI102MostData(channel, channel.Cache.Gears[j], ref pm.Cancel.Value);
+                    gateway.DALIQuicks.loadDALI102MostData(channel, channel.Cache.Gears[j], ref pm.Cancel.Value);
                 }
             }
         }
@@ -155,16 +155,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     for (int j = 0; j < chan.Cache.Gears.Length; j++)
                     {
@@ -175,7 +175,7 @@ namespace mivanor.jalrevo.configurator.gateways
                                 .Replace("%1%", ((char)('A' + chan.ChannelID)).ToString() + j.ToString()));
                         // Banks are read only when the attribute read returned true, so a device
                         // that did not answer does not add a full bank scan.
-                        if (art.DALIQuicks.loadDALI102MostData(chan, chan.Cache.Gears[j], ref pm.Cancel.Value))
+                        if (gateway.DALIQuicks.loadDALI102MostData(chan, chan.Cache.Gears[j], ref pm.Cancel.Value))
                         {
                             // CommonAttributes.DALI_102LoadAllBanks is a global setting read at
                             // call time, so changing it affects jobs that start later.
@@ -196,7 +196,7 @@ namespace mivanor.jalrevo.configurator.gateways
                         .Replace("%1%", ((char)('A' + channel.ChannelID)).ToString() + j.ToString()));
                     // Same gating as the all-channels branch: banks are read only after a
                     // successful attribute read.
-                    if (art.DALIQuicks.loadDALI102MostData(channel, channel.Cache.Gears[j], ref pm.Cancel.Value))
+                    if (gateway.DALIQuicks.loadDALI102MostData(channel, channel.Cache.Gears[j], ref pm.Cancel.Value))
                     {
                         DALIQuickAccess.loadAllDALI102Banks(channel, channel.Cache.Gears[j],
                             CommonAttributes.DALI_102LoadAllBanks, pm, ref pm.Cancel.Value,
@@ -214,16 +214,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Checked once per channel before the device loop. Inside the loop, cancel is
                     // checked after each write, never before the first one.
@@ -279,16 +279,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     for (int i = 0; i < chan.Cache.Gears.Length; i++)
                     {
@@ -370,16 +370,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     for (int i = 0; i < chan.Cache.Gears.Length; i++)
                     {
@@ -440,16 +440,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     for (int i = 0; i < chan.Cache.Gears.Length; i++)
                     {
@@ -515,16 +515,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // the current one partly written.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     for (int i = 0; i < chan.Cache.Gears.Length; i++)
                     {
@@ -698,16 +698,16 @@ namespace mivanor.jalrevo.configurator.gateways
         {
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Addressed to all short addresses, so every gear on the channel is reset,
                     // including gear that is not in the cache.
@@ -731,16 +731,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // channel.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // The template is passed unformatted, and the callee fills %1% for each input.
                     DALIQuickAccess.loadAllDALI103Status(chan, pm, ChannelMultiAccess.suplTexts["msgK14"]);
@@ -761,16 +761,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Iterates the cached input devices. Results are stored through the passed
                     // input object.
@@ -779,7 +779,7 @@ namespace mivanor.jalrevo.configurator.gateways
                         if (pm.Cancel.Value) return;
 
                         pm.setMessage(ChannelMultiAccess.suplTexts["msgK8"].Replace("%1%", ((char)('A' + chan.ChannelID)).ToString() + (j).ToString()));
-                        art.DALIQuicks.loadDALI103MostData(chan, chan.Cache.Inputs[j], ref pm.Cancel.Value);
+                        gateway.DALIQuicks.loadDALI103MostData(chan, chan.Cache.Inputs[j], ref pm.Cancel.Value);
                     }
                 }
             }
@@ -790,7 +790,7 @@ namespace mivanor.jalrevo.configurator.gateways
                     if (pm.Cancel.Value) return;
 
                     pm.setMessage(ChannelMultiAccess.suplTexts["msgK8"].Replace("%1%", ((char)('A' + channel.ChannelID)).ToString() + (j).ToString()));
-                    art.DALIQuicks.loadDALI103MostData(channel, channel.Cache.Inputs[j], ref pm.Cancel.Value);
+                    gateway.DALIQuicks.loadDALI103MostData(channel, channel.Cache.Inputs[j], ref pm.Cancel.Value);
                 }
             }
 
@@ -804,16 +804,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     for (int j = 0; j < chan.Cache.Inputs.Length; j++)
                     {
@@ -823,13 +823,13 @@ namespace mivanor.jalrevo.configurator.gateways
                         pm.setMessage(ChannelMultiAccess.suplTexts["msgK9"].Replace("%1%", ((char)('A' + chan.ChannelID)).ToString() + (j).ToString()));
                         // Instances are read only after a successful device read, and cancel is
                         // checked in between.
-                        if (art.DALIQuicks.loadDALI103MostData(chan, chan.Cache.Inputs[j], ref pm.Cancel.Value))
+                        if (gateway.DALIQuicks.loadDALI103MostData(chan, chan.Cache.Inputs[j], ref pm.Cancel.Value))
                         {
                             if (pm.Cancel.Value) return;
 
                             // The msgK16 template is filled by the callee with device, instance
                             // and total.
-                            art.DALIQuicks.loadDALI103Instances(chan, chan.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
+                            gateway.DALIQuicks.loadDALI103Instances(chan, chan.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
                         }
                     }
                 }
@@ -841,11 +841,11 @@ namespace mivanor.jalrevo.configurator.gateways
                     if (pm.Cancel.Value) return;
 
                     pm.setMessage(ChannelMultiAccess.suplTexts["msgK9"].Replace("%1%", ((char)('A' + channel.ChannelID)).ToString() + (j).ToString()));
-                    if (art.DALIQuicks.loadDALI103MostData(channel, channel.Cache.Inputs[j], ref pm.Cancel.Value))
+                    if (gateway.DALIQuicks.loadDALI103MostData(channel, channel.Cache.Inputs[j], ref pm.Cancel.Value))
                     {
                         if (pm.Cancel.Value) return;
 
-                        art.DALIQuicks.loadDALI103Instances(channel, channel.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
+                        gateway.DALIQuicks.loadDALI103Instances(channel, channel.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
                     }
                 }
             }
@@ -860,16 +860,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     for (int j = 0; j < chan.Cache.Inputs.Length; j++)
                     {
@@ -878,13 +878,13 @@ namespace mivanor.jalrevo.configurator.gateways
                         pm.setMessage(ChannelMultiAccess.suplTexts["msgK10"].Replace("%1%", ((char)('A' + chan.ChannelID)).ToString() + (j).ToString()));
                         // Order per input: device attributes, then instances, then memory banks.
                         // The later steps run only if the device read succeeded.
-                        if (art.DALIQuicks.loadDALI103MostData(chan, chan.Cache.Inputs[j], ref pm.Cancel.Value))
+                        if (gateway.DALIQuicks.loadDALI103MostData(chan, chan.Cache.Inputs[j], ref pm.Cancel.Value))
                         {
                             if (pm.Cancel.Value) return;
-                            art.DALIQuicks.loadDALI103Instances(chan, chan.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
+                            gateway.DALIQuicks.loadDALI103Instances(chan, chan.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
 
                             if (pm.Cancel.Value) return;
-                            art.DALIQuicks.loadAllDALI103Banks(chan, chan.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK17"]);
+                            gateway.DALIQuicks.loadAllDALI103Banks(chan, chan.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK17"]);
                             if (pm.Cancel.Value) return;
                         }
                     }
@@ -898,12 +898,12 @@ namespace mivanor.jalrevo.configurator.gateways
                     if (pm.Cancel.Value) return;
 
                     pm.setMessage(ChannelMultiAccess.suplTexts["msgK10"].Replace("%1%", ((char)('A' + channel.ChannelID)).ToString() + (j).ToString()));
-                    if (art.DALIQuicks.loadDALI103MostData(channel, channel.Cache.Inputs[j], ref pm.Cancel.Value))
+                    if (gateway.DALIQuicks.loadDALI103MostData(channel, channel.Cache.Inputs[j], ref pm.Cancel.Value))
                     {
                         if (pm.Cancel.Value) return;
-                        art.DALIQuicks.loadDALI103Instances(channel, channel.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
+                        gateway.DALIQuicks.loadDALI103Instances(channel, channel.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK16"]);
                         if (pm.Cancel.Value) return;
-                        art.DALIQuicks.loadAllDALI103Banks(channel, channel.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK17"]);
+                        gateway.DALIQuicks.loadAllDALI103Banks(channel, channel.Cache.Inputs[j], pm, ref pm.Cancel.Value, ChannelMultiAccess.suplTexts["msgK17"]);
                         if (pm.Cancel.Value) return;
                     }
                 }
@@ -918,17 +918,17 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
 
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
                     // Inputs on the channel are put into quiescent mode before the uploads. This
                     // keeps them from sending their own frames while configuration commands are on
                     // the bus.
@@ -940,9 +940,9 @@ namespace mivanor.jalrevo.configurator.gateways
 
                         // Cleared again before each device so that a stop set during the previous
                         // device's upload does not affect this one. Only pm.Cancel ends the loop.
-                        art.DALIQuicks.CancelReading = false;
+                        gateway.DALIQuicks.CancelReading = false;
 
-                        art.DALIQuicks.uploadDALI103Device(chan, chan.Cache.Inputs[i], ref pm.Cancel.Value, false);
+                        gateway.DALIQuicks.uploadDALI103Device(chan, chan.Cache.Inputs[i], ref pm.Cancel.Value, false);
                         // Break rather than return, so quiescent mode is still released below
                         // after a cancel.
                         if (pm.Cancel.Value) break;
@@ -965,9 +965,9 @@ namespace mivanor.jalrevo.configurator.gateways
                 {
                     pm.setMessage(ChannelMultiAccess.suplTexts["msgK11"].Replace("%1%", ((char)('A' + channel.ChannelID)).ToString() + (i).ToString()));
 
-                    art.DALIQuicks.CancelReading = false;
+                    gateway.DALIQuicks.CancelReading = false;
 
-                    art.DALIQuicks.uploadDALI103Device(channel, channel.Cache.Inputs[i], ref pm.Cancel.Value, false);
+                    gateway.DALIQuicks.uploadDALI103Device(channel, channel.Cache.Inputs[i], ref pm.Cancel.Value, false);
                     if (pm.Cancel.Value) break;
                 }
 
@@ -987,16 +987,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // and then its instances.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Quiescent mode is held while devices and instances are written, and released
                     // after the loop unless muting is configured.
@@ -1006,9 +1006,9 @@ namespace mivanor.jalrevo.configurator.gateways
                     {
                         pm.setMessage(ChannelMultiAccess.suplTexts["msgK12"].Replace("%1%", ((char)('A' + chan.ChannelID)).ToString() + (i).ToString()));
 
-                        art.DALIQuicks.CancelReading = false;
+                        gateway.DALIQuicks.CancelReading = false;
 
-                        art.DALIQuicks.uploadDALI103Device(chan, chan.Cache.Inputs[i], ref pm.Cancel.Value, false);
+                        gateway.DALIQuicks.uploadDALI103Device(chan, chan.Cache.Inputs[i], ref pm.Cancel.Value, false);
                         // Break, not return, so that the stopQuiescent step still runs.
                         if (pm.Cancel.Value) break;
 
@@ -1016,7 +1016,7 @@ namespace mivanor.jalrevo.configurator.gateways
                         // cancel inside the instance loop also ends the outer loop.
                         for (int j = 0; j < chan.Cache.Inputs[i].Instances.Count; j++)
                         {
-                            art.DALIQuicks.uploadDALI103Instance(chan, chan.Cache.Inputs[i].Instances[j], ref pm.Cancel.Value, false);
+                            gateway.DALIQuicks.uploadDALI103Instance(chan, chan.Cache.Inputs[i].Instances[j], ref pm.Cancel.Value, false);
                             if (pm.Cancel.Value) break;
                         }
                         if (pm.Cancel.Value) break;
@@ -1038,14 +1038,14 @@ namespace mivanor.jalrevo.configurator.gateways
                 {
                     pm.setMessage(ChannelMultiAccess.suplTexts["msgK12"].Replace("%1%", ((char)('A' + channel.ChannelID)).ToString() + (i).ToString()));
 
-                    art.DALIQuicks.CancelReading = false;
+                    gateway.DALIQuicks.CancelReading = false;
 
-                    art.DALIQuicks.uploadDALI103Device(channel, channel.Cache.Inputs[i], ref pm.Cancel.Value, false);
+                    gateway.DALIQuicks.uploadDALI103Device(channel, channel.Cache.Inputs[i], ref pm.Cancel.Value, false);
                     if (pm.Cancel.Value) break;
 
                     for (int j = 0; j < channel.Cache.Inputs[i].Instances.Count; j++)
                     {
-                        art.DALIQuicks.uploadDALI103Instance(channel, channel.Cache.Inputs[i].Instances[j], ref pm.Cancel.Value, false);
+                        gateway.DALIQuicks.uploadDALI103Instance(channel, channel.Cache.Inputs[i].Instances[j], ref pm.Cancel.Value, false);
                         if (pm.Cancel.Value) break;
                     }
                     if (pm.Cancel.Value) break;
@@ -1066,16 +1066,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Broadcast reset of all input devices on the channel. The cache is left
                     // unchanged.
@@ -1097,16 +1097,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Broadcast to all short addresses on the channel.
                     chan.CtrlInput.disableAppController(DALIAddress.fromAllShortAddress());
@@ -1127,16 +1127,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Broadcast to all short addresses on the channel.
                     chan.CtrlInput.enableAppController(DALIAddress.fromAllShortAddress());
@@ -1157,16 +1157,16 @@ namespace mivanor.jalrevo.configurator.gateways
             // Same parameter contract as GearLoadAllStatus.
             if (pm.Parameter1 == null) return;
 
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gateway = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
 
-            art.DALIQuicks.CancelReading = false;
+            gateway.DALIQuicks.CancelReading = false;
 
             if (channel == null)
             {
-                foreach (DALIChannelControl chan in art.Channels)
+                foreach (DALIChannelControl chan in gateway.Channels)
                 {
-                    if (art.DALIQuicks.CancelReading || pm.isCancel()) break;
+                    if (gateway.DALIQuicks.CancelReading || pm.isCancel()) break;
 
                     // Broadcast so that every input on the channel clears its power cycle flag
                     // with one command.

@@ -255,9 +255,9 @@ namespace mivanor.jalrevo.configurator.gateways
         public void uploadAdvance(ProcessingMessage pm)
         {
             ChannelMultiAccess.InputUploadAttributesInstances(pm);
-            MivanorGateway art = (MivanorGateway)pm.Parameter1;
+            MivanorGateway gw = (MivanorGateway)pm.Parameter1;
             DALIChannelControl channel = (DALIChannelControl)pm.Parameter2;
-            foreach (DALIChannelControl chan in channel == null ? art.Channels : new DALIChannelControl[] { channel })
+            foreach (DALIChannelControl chan in channel == null ? gw.Channels : new DALIChannelControl[] { channel })
             {
                 foreach (DALI103Inputs dev in chan.Cache.Inputs)
                 {
@@ -265,7 +265,7 @@ namespace mivanor.jalrevo.configurator.gateways
                     {
                         // The page uploads the device it is bound to: bind it to this instance, on the UI thread.
                         UserControl ctrl = null;
-                        Invoke(new Action(() => ctrl = ControlInstanceParser.getInstanceAdvAppController(art, dev.Instances[j], true)));
+                        Invoke(new Action(() => ctrl = ControlInstanceParser.getInstanceAdvAppController(gw, dev.Instances[j], true)));
                         if (ctrl is ControlInstanceFullUploader)
                         {
                             ((ControlInstanceFullUploader)ctrl).doUploadInstanceAdvance(dev, j, false, pm);
