@@ -98,10 +98,10 @@ namespace mivanor.jalrevo.configurator.gateways
         /// background tasks, and the firmware and reboot handlers read gateway.AccessLayer
         /// directly.
         /// </summary>
-        public void setAccessDevice(mivanor.jalrevo.dali.MivanorGateway daligateway, mivanor.jalrevo.dali.DALIChannelControl chnlNo)
+        public void setAccessDevice(mivanor.jalrevo.dali.MivanorGateway daligateway, mivanor.jalrevo.dali.DALIChannelControl channel)
         {
             this.gateway = daligateway;
-            this.chnl = chnlNo;
+            this.chnl = channel;
             // The group box layout is recomputed each time another gateway or channel is shown.
             gboxReoder.changeGroupBox(groupBoxs);
         }

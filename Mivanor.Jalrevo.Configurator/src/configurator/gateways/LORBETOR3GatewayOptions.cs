@@ -270,7 +270,7 @@
             /**
              * <param name="daligateway">get the gateway object which connected and contains cache with all settings and read from the gateway.</param>
              */
-            public void setAccessDevice(MivanorConfiguration cfil, MivanorGateway daligateway, IntermediaAccessLayer chnlNo)
+            public void setAccessDevice(MivanorConfiguration cfil, MivanorGateway daligateway, IntermediaAccessLayer accessLayer)
             {
                 // The configuration and gateway must be stored before the calls below, which read
                 // them.

@@ -19,8 +19,8 @@ namespace mivanor.jalrevo.configurator.gateways {
             gboxReoder.changeGroupBox(new GroupBox[] { gbp2_1, gbp2_2, gbp2_3, gbp2_4, gbp2_5, gbp2_6 });
         }
 
-        public void setAccessDevice(MivanorGateway daligateway, IntermediaAccessLayer chnlNo) {
-            setAccessDevice(null, daligateway, chnlNo);
+        public void setAccessDevice(MivanorGateway daligateway, IntermediaAccessLayer accessLayer) {
+            setAccessDevice(null, daligateway, accessLayer);
         }
 
         /// <summary>

@@ -56,10 +56,10 @@ namespace mivanor.jalrevo.configurator.gateways {
         /// starts after that, so the timer never ticks against fields that have not been filled in
         /// yet.
         /// </summary>
-        public void setAccessDevice(MivanorConfiguration cnf, MivanorGateway daligateway, IntermediaAccessLayer chnlNo) {
+        public void setAccessDevice(MivanorConfiguration cnf, MivanorGateway daligateway, IntermediaAccessLayer accessLayer) {
             Configs = cnf;
             gateway = daligateway;
-            accLayer = chnlNo;
+            accLayer = accessLayer;
 
             updateViews();
             timer1.Enabled = true;
