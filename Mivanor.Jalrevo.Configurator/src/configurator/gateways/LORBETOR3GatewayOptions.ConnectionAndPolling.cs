@@ -161,8 +161,8 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 		}
 		else if (cnnCloud.Checked)
 		{
-			LORBETOR3ServerParameters lorbeTor3Extend2 = gateway.Cache.DeviceInformation.LORBETOR3Extend;
-			lorbetor3Imp.lorbetor3Imp.changeServerConnection(lorbeTor3Extend2.ServerIP, lorbeTor3Extend2.TCPPort, lorbeTor3Extend2.AGCloudServer.NATIP, lorbeTor3Extend2.AGCloudServer.NATPort, lorbeTor3Extend2.AGCloudServer.ServerIP, lorbeTor3Extend2.AGCloudServer.ServerPort, lorbeTor3Extend2.CloudServiceKeys[0], lorbeTor3Extend2.CloudServiceKeys[1], lorbeTor3Extend2.CloudServiceKeys[2], lorbeTor3Extend2.CloudServiceKeys[3]);
+			LORBETOR3ServerParameters lorbeTor3Extend = gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			lorbetor3Imp.lorbetor3Imp.changeServerConnection(lorbeTor3Extend.ServerIP, lorbeTor3Extend.TCPPort, lorbeTor3Extend.AGCloudServer.NATIP, lorbeTor3Extend.AGCloudServer.NATPort, lorbeTor3Extend.AGCloudServer.ServerIP, lorbeTor3Extend.AGCloudServer.ServerPort, lorbeTor3Extend.CloudServiceKeys[0], lorbeTor3Extend.CloudServiceKeys[1], lorbeTor3Extend.CloudServiceKeys[2], lorbeTor3Extend.CloudServiceKeys[3]);
 			lorbetor3Imp.lorbetor3Imp.changeToCloudMode();
 		}
 	}
@@ -207,10 +207,10 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 		// the source of the grid settings.
 		foreach (MivanorGateway gateway in configFile.Gateways)
 		{
-			LORBETOR3ServerParameters lorbeTor3Extend2 = gateway.Cache.DeviceInformation.LORBETOR3Extend;
-			if (lorbeTor3Extend2.FirmwareVersion.StartsWith("30.1.") && gateway.AccessLayer is MivanorV3AccessImp)
+			LORBETOR3ServerParameters targetExtend = gateway.Cache.DeviceInformation.LORBETOR3Extend;
+			if (targetExtend.FirmwareVersion.StartsWith("30.1.") && gateway.AccessLayer is MivanorV3AccessImp)
 			{
-				LORBETOR3ServerTCP lorbeTor3ServerTCP = ((MivanorV3AccessImp)gateway.AccessLayer).lorbetor3Imp;
+				LORBETOR3ServerTCP targetServer = ((MivanorV3AccessImp)gateway.AccessLayer).lorbetor3Imp;
 				if (gateway == null)
 				{
 					break;
@@ -222,26 +222,26 @@ public partial class LORBETOR3GatewayOptions : UserControl, LanguagChangable
 				{
 					continue;
 				}
-				lorbeTor3ServerTCP.SmartGrid.setSmartGridEnableness(lorbeTor3Extend.SmartGrid.CopyEnableTo());
-				lorbeTor3ServerTCP.SmartGrid.setSmartGridIPGroup(lorbeTor3Extend.SmartGrid.GRIDMulticastIP);
-				lorbeTor3ServerTCP.SmartGrid.setSmartGridPort(lorbeTor3Extend.SmartGrid.GRIDMulticastPort);
+				targetServer.SmartGrid.setSmartGridEnableness(lorbeTor3Extend.SmartGrid.CopyEnableTo());
+				targetServer.SmartGrid.setSmartGridIPGroup(lorbeTor3Extend.SmartGrid.GRIDMulticastIP);
+				targetServer.SmartGrid.setSmartGridPort(lorbeTor3Extend.SmartGrid.GRIDMulticastPort);
 				// The target's server list is cleared before rewriting, so entries beyond the
 				// copied ones do not survive.
-				lorbeTor3ServerTCP.SmartGrid.clearAllGridServers();
-				uint gridServerCount = lorbeTor3ServerTCP.SmartGrid.getGridServerCount();
-				int num = 0;
+				targetServer.SmartGrid.clearAllGridServers();
+				uint gridServerCount = targetServer.SmartGrid.getGridServerCount();
+				int serverIndex = 0;
 				// Bounded by both the target's reported slot count and the source array. For
 				// example, 4 slots and 6 source entries copy only the first 4.
-				while (num < gridServerCount && num < lorbeTor3Extend.SmartGrid.GRIDServers.Length)
+				while (serverIndex < gridServerCount && serverIndex < lorbeTor3Extend.SmartGrid.GRIDServers.Length)
 				{
-					lorbeTor3ServerTCP.SmartGrid.setGridServer(num, lorbeTor3Extend.SmartGrid.GRIDServers[num]);
+					targetServer.SmartGrid.setGridServer(serverIndex, lorbeTor3Extend.SmartGrid.GRIDServers[serverIndex]);
 					// The entry whose ID equals the target's own myGRIDID also becomes that
 					// target's own grid entry.
-					if (lorbeTor3Extend.SmartGrid.GRIDServers[num].GRIDID == lorbeTor3Extend2.SmartGrid.myGRIDID)
+					if (lorbeTor3Extend.SmartGrid.GRIDServers[serverIndex].GRIDID == targetExtend.SmartGrid.myGRIDID)
 					{
-						lorbeTor3ServerTCP.SmartGrid.setMySmartGrid(lorbeTor3Extend.SmartGrid.GRIDServers[num]);
+						targetServer.SmartGrid.setMySmartGrid(lorbeTor3Extend.SmartGrid.GRIDServers[serverIndex]);
 					}
-					num++;
+					serverIndex++;
 				}
 			}
 		}
