@@ -69,11 +69,11 @@ namespace mivanor.jalrevo.configurator.util
         public static void startProcessFormWithReport(ProcessingStatusReport.ProcessHandler handle, SimpleHandler displayupdate,
             object parameter1 = null, object parameter2 = null, object parameter3 = null)
         {
-            ProcessingStatusReport stuff = new ProcessingStatusReport(handle);
-            stuff.Parameter1 = parameter1;
-            stuff.Parameter2 = parameter2;
-            stuff.Parameter3 = parameter3;
-            stuff.ShowDialog();
+            ProcessingStatusReport report = new ProcessingStatusReport(handle);
+            report.Parameter1 = parameter1;
+            report.Parameter2 = parameter2;
+            report.Parameter3 = parameter3;
+            report.ShowDialog();
             if (displayupdate != null) displayupdate();
         }
         /// <summary>
