@@ -269,7 +269,7 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
         /// </summary>
         private void findInputControlObject(UICnfRegionUserInputControl ctrl=null)
         {
-            int num = region.UserInputControls.Count;
+            int controlCount = region.UserInputControls.Count;
 
             this.selCtrl = ctrl;
 

@@ -464,8 +464,8 @@ namespace mivanor.jalrevo.configurator.engines.UICtrl
             int doub = parseTimeString(pbtnDoubClick.Text, 1);
             int long_ = parseTimeString(pbtnLongRepeat.Text, 1);
             int stuck = parseTimeString(pbtnStuck.Text, 1000);
-            string sar = selCtrl.InputTiming;
-            string[] bars = sar.Split(new char[] { ';' });
+            string timing = selCtrl.InputTiming;
+            string[] bars = timing.Split(new char[] { ';' });
             // Only the first ';'-separated section is examined, and only when it starts with
             // "BTN:".
             if (bars[0].StartsWith("BTN:"))
