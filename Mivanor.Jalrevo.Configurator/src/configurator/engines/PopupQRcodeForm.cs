@@ -36,21 +36,21 @@ namespace mivanor.jalrevo.configurator.engines
       this.changeLanguageTextAtPost();
       this.cnfFile = cf;
       this.gateway = org;
-      bool flag = false;
+      bool qrGenerated = false;
       if (this.gateway != null && this.gateway.AccessLayer != null)
       {
         if (this.gateway.AccessLayer is LORBETOR4BLEAccessImp)
         {
           this.generateQRCodeBLE();
-          flag = true;
+          qrGenerated = true;
         }
         if (this.gateway.AccessLayer is LORBETOR4SimpleIPAccessImp)
         {
           this.generateQRCodeIPV4();
-          flag = true;
+          qrGenerated = true;
         }
       }
-      if (flag)
+      if (qrGenerated)
         return;
       this.generateQRCode();
     }
