@@ -317,11 +317,11 @@ namespace mivanor.jalrevo.uipages.daemons
 
             ArraySegment<byte> inSeg = new ArraySegment<byte>(new byte[1024]);
 
-            System.Threading.Tasks.Task<System.Net.WebSockets.WebSocketReceiveResult> alp = client.ReceiveAsync(inSeg, token);
-            alp.Wait(5000);
-            int size = alp.Result.Count;
+            System.Threading.Tasks.Task<System.Net.WebSockets.WebSocketReceiveResult> receiveTask = client.ReceiveAsync(inSeg, token);
+            receiveTask.Wait(5000);
+            int size = receiveTask.Result.Count;
 
-            string lap = System.Text.Encoding.UTF8.GetString(inSeg.Array, 0, size);
+            string receivedText = System.Text.Encoding.UTF8.GetString(inSeg.Array, 0, size);
 
             System.Threading.Thread.Sleep(5000);
         }
