@@ -910,7 +910,7 @@ namespace mivanor.jalrevo.uipages.simpleui
 						}
 						bool haslumi = Lamps.Count > 0;
 						var lImg = this.LuminaireIconsOff[0];
-						int lop = 0;
+						int iconIndex = 0;
 						int pressedID = -1;
 
 						SolidBrush forecolor = new SolidBrush(ColorUtil.TextColor);
@@ -924,11 +924,11 @@ namespace mivanor.jalrevo.uipages.simpleui
 
 								if (lamp.LuminaireIconType == "LAMP")
 								{
-									lop = 0;
+									iconIndex = 0;
 								}
 								else
 								{
-									lop = 0;
+									iconIndex = 0;
 								}
 
 								// Maps a floor-plan coordinate into the drawn rectangle using
@@ -941,15 +941,15 @@ namespace mivanor.jalrevo.uipages.simpleui
 								// Levels 1..254 show as on, and 0 shows as off.
 								if (lamp.MemberGear.ArcLevel == 255 || lamp.MemberGear.Status.HasError || lamp.MemberGear.Status.LampFailure || lamp.MemberGear.Status.GearFailure || lamp.MemberGear.Status.NoReply)
 								{
-									lImg = this.LuminaireIconsAlert[lop];
+									lImg = this.LuminaireIconsAlert[iconIndex];
 								}
 								else if (lamp.MemberGear.ArcLevel >= 1 && lamp.MemberGear.ArcLevel < 255)
 								{
-									lImg = this.LuminaireIconsOn[lop];
+									lImg = this.LuminaireIconsOn[iconIndex];
 								}
 								else
 								{
-									lImg = this.LuminaireIconsOff[lop];
+									lImg = this.LuminaireIconsOff[iconIndex];
 								}
 								// The icon is a square of 2 * DisplySize pixels centred on the
 								// lamp, with the name box drawn just below it.
