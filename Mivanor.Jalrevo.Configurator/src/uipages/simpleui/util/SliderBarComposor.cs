@@ -102,7 +102,7 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             // Maps 0..254 onto colour intensity 0..255; e.g. 127 gives 127 and 254 gives 255.
             int intensity = unitVal * 255 / 254;
             // Thumb offset along the gradient; e.g. value 127 with SliderWidth 260 gives 130.
-            int run = unitVal * SliderWidth / 254;
+            int thumbOffset = unitVal * SliderWidth / 254;
             if (intensity > 255)
                 intensity = 255;
             if (intensity < 0)
@@ -112,8 +112,8 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             var green = intensity * IconeColor.G / 255;
             SolidBrush br = new SolidBrush(Color.FromArgb(red, green, blue));
             // 填充
-            gts.FillRectangle(br, new Rectangle(run + half - bhei, topdis, bhei * 2 , (rgbBitMap.Height - topdis  * 2)));
-            gts.DrawRectangle(transBrush, new Rectangle(run + half - bhei, topdis, bhei * 2, (rgbBitMap.Height - topdis * 2)));
+            gts.FillRectangle(br, new Rectangle(thumbOffset + half - bhei, topdis, bhei * 2 , (rgbBitMap.Height - topdis  * 2)));
+            gts.DrawRectangle(transBrush, new Rectangle(thumbOffset + half - bhei, topdis, bhei * 2, (rgbBitMap.Height - topdis * 2)));
             // Clears a bhei-wide band on each side of the thumb so the gradient is cut away around
             // it. SetPixel throws if these columns leave the bitmap, so bhei must fit within the
             // half-height margin at each end.
@@ -121,8 +121,8 @@ namespace mivanor.jalrevo.uipages.simpleui.util
             {
                 for (int y = 0; y < bhei; y++)
                 {
-                    buffBox.SetPixel(run + half - bhei - 1 - y, topdis + x, Color.Transparent);
-                    buffBox.SetPixel(run + half + bhei + 1 + y, topdis + x, Color.Transparent);
+                    buffBox.SetPixel(thumbOffset + half - bhei - 1 - y, topdis + x, Color.Transparent);
+                    buffBox.SetPixel(thumbOffset + half + bhei + 1 + y, topdis + x, Color.Transparent);
                 }
             }
             // 刷新并显示
