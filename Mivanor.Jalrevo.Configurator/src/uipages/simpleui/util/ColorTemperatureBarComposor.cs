@@ -182,12 +182,12 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 return;
             if (!(sender is Button))
                 return;
-            Object obj = ((Button)sender).Tag;
-            if (obj == null)
+            Object tag = ((Button)sender).Tag;
+            if (tag == null)
                 return;
-            if (!(obj is DimmerBarValues)) return;
+            if (!(tag is DimmerBarValues)) return;
 
-            DimmerBarValues vl = (DimmerBarValues)obj;
+            DimmerBarValues vl = (DimmerBarValues)tag;
             
             if (vl.Type != DimmerBarValues.DimmerBarType.CT)
                 return;
@@ -203,12 +203,12 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 return;
             if (!(sender is Button))
                 return;
-            Object obj = ((Button)sender).Tag;
-            if (obj == null)
+            Object tag = ((Button)sender).Tag;
+            if (tag == null)
                 return;
-            if (!(obj is DimmerBarValues)) return;
+            if (!(tag is DimmerBarValues)) return;
 
-            DimmerBarValues vl = (DimmerBarValues)obj;
+            DimmerBarValues vl = (DimmerBarValues)tag;
 
             if (vl.Type != DimmerBarValues.DimmerBarType.CT)
                 return;
@@ -278,12 +278,12 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 return;
             if (!(sender is Button))
                 return;
-            Object obj = ((Button)sender).Tag;
-            if (obj == null)
+            Object tag = ((Button)sender).Tag;
+            if (tag == null)
                 return;
-            if (!(obj is DimmerBarValues)) return;
+            if (!(tag is DimmerBarValues)) return;
 
-            DimmerBarValues vl = (DimmerBarValues)obj;
+            DimmerBarValues vl = (DimmerBarValues)tag;
 
             
             if (vl.Type != DimmerBarValues.DimmerBarType.CT)
@@ -306,12 +306,12 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 return;
             if (!(sender is Button))
                 return;
-            Object obj = ((Button)sender).Tag;
-            if (obj == null)
+            Object tag = ((Button)sender).Tag;
+            if (tag == null)
                 return;
-            if (!(obj is DimmerBarValues)) return;
+            if (!(tag is DimmerBarValues)) return;
 
-            DimmerBarValues vl = (DimmerBarValues)obj;
+            DimmerBarValues vl = (DimmerBarValues)tag;
             
             if (vl.Type != DimmerBarValues.DimmerBarType.CT)
                 return;
@@ -333,12 +333,12 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 return;
             if (!(sender is Button))
                 return;
-            Object obj = ((Button)sender).Tag;
-            if (obj == null)
+            Object tag = ((Button)sender).Tag;
+            if (tag == null)
                 return;
-            if (!(obj is DimmerBarValues)) return;
+            if (!(tag is DimmerBarValues)) return;
 
-            DimmerBarValues vl = (DimmerBarValues)obj;
+            DimmerBarValues vl = (DimmerBarValues)tag;
             
             if (vl.Type != DimmerBarValues.DimmerBarType.CT)
                 return;
@@ -367,12 +367,12 @@ namespace mivanor.jalrevo.uipages.simpleui.util
                 return;
             if (!(sender is Button))
                 return;
-            Object obj = ((Button)sender).Tag;
-            if (obj == null)
+            Object tag = ((Button)sender).Tag;
+            if (tag == null)
                 return;
-            if (!(obj is DimmerBarValues)) return;
+            if (!(tag is DimmerBarValues)) return;
 
-            DimmerBarValues vl = (DimmerBarValues)obj;
+            DimmerBarValues vl = (DimmerBarValues)tag;
 
             if (vl.Type != DimmerBarValues.DimmerBarType.CT)
                 return;

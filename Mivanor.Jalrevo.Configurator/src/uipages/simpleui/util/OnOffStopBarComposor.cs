@@ -149,10 +149,10 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
                 if (!(sender is Button)) { return; }
                 if (!(((Control)sender).Tag is DimmerBarValues)) { return; }
-                DimmerBarValues obj = (DimmerBarValues)((Control)sender).Tag;
-                if (obj.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
+                DimmerBarValues vl = (DimmerBarValues)((Control)sender).Tag;
+                if (vl.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
 
-                obj.WorkState = 1;
+                vl.WorkState = 1;
             }
         }
 
@@ -162,14 +162,14 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
                 if (!(sender is Button)) { return; }
                 if (!(((Control)sender).Tag is DimmerBarValues)) { return; }
-                DimmerBarValues obj = (DimmerBarValues)((Control)sender).Tag;
-                if (obj.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
+                DimmerBarValues vl = (DimmerBarValues)((Control)sender).Tag;
+                if (vl.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
                 // The release position is applied as a final move before WorkState is cleared,
                 // because the move handler ignores events once WorkState is 0.
                 this.button4_MouseMove(sender, e);
-                obj.WorkState = 0;
+                vl.WorkState = 0;
                 // A command is queued on every release, even when the drag changed nothing.
-                BackDaemonDimmer.addCommand(obj.Driver, 0);
+                BackDaemonDimmer.addCommand(vl.Driver, 0);
             }
         }
 
@@ -179,12 +179,12 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
                 if (!(sender is Button)) { return; }
                 if (!(((Control)sender).Tag is DimmerBarValues)) { return; }
-                DimmerBarValues obj = (DimmerBarValues)((Control)sender).Tag;
-                if (obj.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
+                DimmerBarValues vl = (DimmerBarValues)((Control)sender).Tag;
+                if (vl.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
 
                 // Moves only act between MouseDown, which sets WorkState to 1, and MouseUp, which
                 // sets it back to 0, so hovering without a press does nothing.
-                if (obj.WorkState != 1) { return; }
+                if (vl.WorkState != 1) { return; }
                 int curpos = e.X - LeftDistance;
                 if (curpos < 0) { curpos = 0; }
                 if (curpos > SliderWidth) { curpos = SliderWidth; }
@@ -194,18 +194,18 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
                 if(curpos < (SliderWidth / 3)) {
                     // An unchanged value returns early, so SyncSubOpt fires once per change rather
                     // than on every mouse move.
-                    if (obj.Value == 0) { return;  }
-                    obj.Value = 0;
+                    if (vl.Value == 0) { return;  }
+                    vl.Value = 0;
                 } else if(curpos > (SliderWidth * 2 / 3)) {
                     // Any nonzero value already counts as on, so only a change from 0 sets it to
                     // 254.
-                    if (obj.Value > 0) { return;  }
-                    obj.Value = 254;
+                    if (vl.Value > 0) { return;  }
+                    vl.Value = 254;
                 } else {
                     return;
                 }
 
-                SyncSubOpt(obj);
+                SyncSubOpt(vl);
             }
         }
 
@@ -215,15 +215,15 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
                 if (!(sender is Button)) { return; }
 
-                object otp = ((Control)sender).Tag;
-                if (!(otp is DimmerBarValues)) { return; }
-                DimmerBarValues obj = (DimmerBarValues)otp;
-                if (obj.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
+                object tag = ((Control)sender).Tag;
+                if (!(tag is DimmerBarValues)) { return; }
+                DimmerBarValues vl = (DimmerBarValues)tag;
+                if (vl.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
 
-                obj.Value = 0;
+                vl.Value = 0;
 
-                SyncSubOpt(obj);
-                BackDaemonDimmer.addCommand(obj.Driver, 0);
+                SyncSubOpt(vl);
+                BackDaemonDimmer.addCommand(vl.Driver, 0);
             }
         }
 
@@ -233,14 +233,14 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
                 if (!(sender is Button)) { return; }
 
-                object otp = ((Control)sender).Tag;
-                if (!(otp is DimmerBarValues)) { return; }
-                DimmerBarValues obj = (DimmerBarValues)otp;
-                if (obj.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
+                object tag = ((Control)sender).Tag;
+                if (!(tag is DimmerBarValues)) { return; }
+                DimmerBarValues vl = (DimmerBarValues)tag;
+                if (vl.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
 
-                obj.Value = 254;
-                SyncSubOpt(obj);
-                BackDaemonDimmer.addCommand(obj.Driver,  0);
+                vl.Value = 254;
+                SyncSubOpt(vl);
+                BackDaemonDimmer.addCommand(vl.Driver,  0);
             }
         }
 
@@ -250,13 +250,13 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
                 if (!(sender is Button)) { return; }
 
-                object otp = ((Control)sender).Tag;
-                if (!(otp is DimmerBarValues)) { return; }
-                DimmerBarValues obj = (DimmerBarValues)otp;
-                if (obj.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
+                object tag = ((Control)sender).Tag;
+                if (!(tag is DimmerBarValues)) { return; }
+                DimmerBarValues vl = (DimmerBarValues)tag;
+                if (vl.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
 
                 // The middle button never changes Value; it only queues command 26 for the driver.
-                BackDaemonDimmer.addCommand(obj.Driver, 26);
+                BackDaemonDimmer.addCommand(vl.Driver, 26);
             }
         }
         private void button4_MouseWheel(object sender, MouseEventArgs e) {
@@ -265,26 +265,26 @@ namespace mivanor.jalrevo.uipages.simpleui.util {
 
                 if (!(sender is Button)) { return; }
 
-                object otp = ((Control)sender).Tag;
-                if (!(otp is DimmerBarValues)) { return; }
-                DimmerBarValues obj = (DimmerBarValues)otp;
-                if (obj.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
+                object tag = ((Control)sender).Tag;
+                if (!(tag is DimmerBarValues)) { return; }
+                DimmerBarValues vl = (DimmerBarValues)tag;
+                if (vl.Type != DimmerBarValues.DimmerBarType.OnOffStop) { return; }
 
                 if(e.Delta < 0) {
                     // A wheel turn jumps straight to either range end instead of stepping; the
                     // command is only queued when the value actually changes, but SyncSubOpt still
                     // runs on every turn.
-                    if(obj.Value != obj.RangeFrom) {
-                        obj.Value = obj.RangeFrom;
-                        BackDaemonDimmer.addCommand(obj.Driver, 0);
+                    if(vl.Value != vl.RangeFrom) {
+                        vl.Value = vl.RangeFrom;
+                        BackDaemonDimmer.addCommand(vl.Driver, 0);
                     }
                 } else if(e.Delta > 0) {
-                    if (obj.Value != obj.RangeEnd) {
-                        obj.Value = obj.RangeEnd;
-                        BackDaemonDimmer.addCommand(obj.Driver,  0);
+                    if (vl.Value != vl.RangeEnd) {
+                        vl.Value = vl.RangeEnd;
+                        BackDaemonDimmer.addCommand(vl.Driver,  0);
                     }
                 }
-                SyncSubOpt(obj);
+                SyncSubOpt(vl);
                 // Marking the wheel event handled keeps the parent panel from scrolling while the
                 // pointer is over the bar.
                 if (e is HandledMouseEventArgs) {
