@@ -92,16 +92,16 @@ namespace mivanor.jalrevo.uipages.daemons
                 {
                     lc = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
                 }
-                Object obj = "";
-                Object objR = "";
+                Object setting = "";
+                Object regions = "";
                 if (lc != null)
                 {
-                    obj = lc.GetValue("EnergyManagerSetting", "");
-                    objR = lc.GetValue("EnergyManagerregions", "");
+                    setting = lc.GetValue("EnergyManagerSetting", "");
+                    regions = lc.GetValue("EnergyManagerregions", "");
                 }
                 root.Close();
 
-                string[] sts = obj.ToString().Split(';');
+                string[] sts = setting.ToString().Split(';');
                 if (sts.Length < 4) return false;
 
                 Active = "T".Equals(sts[0]);
@@ -111,7 +111,7 @@ namespace mivanor.jalrevo.uipages.daemons
                 CO2eKW = sts[3];
 
                 RegionIndexs.Clear();
-                foreach (string st in objR.ToString().Split(';'))
+                foreach (string st in regions.ToString().Split(';'))
                 {
                     int n;
                     if (int.TryParse(st, out n) && n >= 0)
@@ -173,14 +173,14 @@ namespace mivanor.jalrevo.uipages.daemons
                 {
                     lc = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
                 }
-                Object obj = "";
+                Object setting = "";
                 if (lc != null)
                 {
-                    obj = lc.GetValue("ModBusTCPSetting", "");
+                    setting = lc.GetValue("ModBusTCPSetting", "");
                 }
                 root.Close();
 
-                string[] sts = obj.ToString().Split(';');
+                string[] sts = setting.ToString().Split(';');
                 if (sts.Length < 2) return false;
                 Active = "T".Equals(sts[0]);
                 if (!int.TryParse(sts[1], out TCPPort) || TCPPort < 1 || TCPPort > 65535) TCPPort = 502;

@@ -86,19 +86,19 @@ namespace mivanor.jalrevo.uipages.daemons
                     mivanorSubKey = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
                 }
 
-                Object obj = "";
-                Object objR = "";
+                Object setting = "";
+                Object regions = "";
 
                 if (mivanorSubKey != null)
                 {
-                    obj = mivanorSubKey.GetValue("CircadianSetting", "");
-                    objR = mivanorSubKey.GetValue("Circadianregions", "");
+                    setting = mivanorSubKey.GetValue("CircadianSetting", "");
+                    regions = mivanorSubKey.GetValue("Circadianregions", "");
                 }
                 root.Close();
 
-                if (obj == null)
+                if (setting == null)
                     return false;
-                string[] rettxts = obj.ToString().Split(';');
+                string[] rettxts = setting.ToString().Split(';');
                 int pptIndex = 0;
 
                 if (rettxts.Length < 1)
@@ -108,7 +108,7 @@ namespace mivanor.jalrevo.uipages.daemons
 
                 // Indexes are stored as "0;3;". The trailing empty part and any non-numeric or
                 // negative entry are skipped.
-                rettxts = objR.ToString().Split(';');
+                rettxts = regions.ToString().Split(';');
                 RegionIndexs.Clear();
                 for (int i = 0; i < rettxts.Length; i++)
                 {
@@ -286,19 +286,19 @@ namespace mivanor.jalrevo.uipages.daemons
                     mivanorSubKey = root.CreateSubKey(CommonAttributes.LastConnectionRegKey, true);
                 }
 
-                Object obj = "";
-                Object objR = "";
+                Object setting = "";
+                Object regions = "";
 
                 if (mivanorSubKey != null)
                 {
-                    obj = mivanorSubKey.GetValue("MidRestCCTSetting", "");
-                    objR = mivanorSubKey.GetValue("MidRestCCTregions", "");
+                    setting = mivanorSubKey.GetValue("MidRestCCTSetting", "");
+                    regions = mivanorSubKey.GetValue("MidRestCCTregions", "");
                 }
                 root.Close();
 
-                if (obj == null)
+                if (setting == null)
                     return false;
-                string[] rettxts = obj.ToString().Split(';');
+                string[] rettxts = setting.ToString().Split(';');
                 int pptIndex = 0;
 
                 // At least 8 fields are required. The two fading times are read only when 10 or
@@ -361,7 +361,7 @@ namespace mivanor.jalrevo.uipages.daemons
 
                 // Region indexes are parsed as in the daylight settings: empty, non-numeric and
                 // negative parts are skipped.
-                rettxts = objR.ToString().Split(';');
+                rettxts = regions.ToString().Split(';');
                 RegionIndexs.Clear();
                 for (int i = 0; i < rettxts.Length; i++)
                 {
