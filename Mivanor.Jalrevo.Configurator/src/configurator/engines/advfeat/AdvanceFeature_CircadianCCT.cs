@@ -349,13 +349,13 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
             }
 
             // Nodes whose Tag is not an input instance are ignored.
-            object obj = e.Node.Tag;
-            if (!(obj is DALI103InputInstance))
+            object tag = e.Node.Tag;
+            if (!(tag is DALI103InputInstance))
             {
                 return;
             }
 
-            var ins = (DALI103InputInstance)obj;
+            var ins = (DALI103InputInstance)tag;
             if (e.Node.Checked)
             {
                 this.selCtrl.addInputInstance(ins, true);

@@ -167,10 +167,10 @@ namespace com.zalderel.tool.configurator.UIForms
             // Selections set in code, such as a duplicate found by ADD or the move after Delete,
             // leave them alone.
             if (!listBox1.Focused) return;
-            object obj = listBox1.SelectedItem;
-            if (obj == null) return;
+            object item = listBox1.SelectedItem;
+            if (item == null) return;
 
-            string sel = (string)obj;
+            string sel = (string)item;
             string left = null;
             string right = null;
 
@@ -235,10 +235,10 @@ namespace com.zalderel.tool.configurator.UIForms
         /// </summary>
         private bool loopLeft(TreeView tv, TreeNode tn, string str)
         {
-            object obj = tn.Tag;
-            if (obj != null && obj is string)
+            object tag = tn.Tag;
+            if (tag != null && tag is string)
             {
-                string id = (string)obj;
+                string id = (string)tag;
                 if (id == str)
                 {
                     tv.SelectedNode = tn;
