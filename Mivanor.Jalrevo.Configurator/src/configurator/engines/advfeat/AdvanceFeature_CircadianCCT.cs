@@ -682,7 +682,7 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
 
             // Pads the list with 2700K so the slot exists before it is indexed. Example: an empty
             // list and slot 109 ends up with 110 entries.
-            for (int xxx = this.selCtrl.ControlAdditionParameters.Count; xxx <= valinx; xxx++)
+            for (int slot = this.selCtrl.ControlAdditionParameters.Count; slot <= valinx; slot++)
             {
                 this.selCtrl.ControlAdditionParameters.Add("2700K");
             }
