@@ -375,10 +375,10 @@ namespace mivanor.jalrevo.configurator.gateways {
             ThreadControlInformation tci = gateway.SmartEngineV4.getSmartEngineInformation();
             if (tci == null) return false;
             for (int kk = 0; kk < tci.MaxThread; kk++) {
-                var ttt = gateway.SmartEngineV4.getThreadConfigs(kk);
-                if (ttt.AutoStart) {
-                    ttt.AutoStart = false;
-                    gateway.SmartEngineV4.setThreadConfigs(kk, ttt);
+                var threadConfig = gateway.SmartEngineV4.getThreadConfigs(kk);
+                if (threadConfig.AutoStart) {
+                    threadConfig.AutoStart = false;
+                    gateway.SmartEngineV4.setThreadConfigs(kk, threadConfig);
                 };
             };
             gateway.SmartEngineV4.stopAllThread();
