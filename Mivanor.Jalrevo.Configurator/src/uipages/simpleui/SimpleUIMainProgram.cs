@@ -148,42 +148,42 @@ namespace mivanor.jalrevo.uipages.simpleui
         /// </summary>
         public void changeToLoginPage()
         {
-            StartSelectGatewayPage wac = new StartSelectGatewayPage(this.Size);
+            StartSelectGatewayPage loginPage = new StartSelectGatewayPage(this.Size);
 
-            wac.Dock = DockStyle.Fill;
-            wac.Font = this.Font;
-            wac.Location = new Point(0, 0);
-            wac.Margin = new Padding(8, 9, 8, 9);
-            wac.Name = "Login Page";
-            wac.TabIndex = 1;
-            wac.setConfigurationFile(cnfFile);
+            loginPage.Dock = DockStyle.Fill;
+            loginPage.Font = this.Font;
+            loginPage.Location = new Point(0, 0);
+            loginPage.Margin = new Padding(8, 9, 8, 9);
+            loginPage.Name = "Login Page";
+            loginPage.TabIndex = 1;
+            loginPage.setConfigurationFile(cnfFile);
 
             // Replaces the current page with one layout pass.
             SuspendLayout();
             Controls.Clear();
-            this.Controls.Add(wac);
+            this.Controls.Add(loginPage);
             this.ResumeLayout();
         }
 
         public void changeToEnterUsernamePage(MivanorGateway gwy)
         {
-            StartUsernamePasswordPage wac = new StartUsernamePasswordPage(this.Size);
+            StartUsernamePasswordPage loginPage = new StartUsernamePasswordPage(this.Size);
 
-            wac.Dock = DockStyle.Fill;
-            wac.Font = this.Font;
-            wac.Location = new Point(0, 0);
-            wac.Margin = new Padding(8, 9, 8, 9);
-            wac.Name = "Login Page";
-            wac.TabIndex = 1;
-            wac.setConfigurationFile(cnfFile, gwy);
+            loginPage.Dock = DockStyle.Fill;
+            loginPage.Font = this.Font;
+            loginPage.Location = new Point(0, 0);
+            loginPage.Margin = new Padding(8, 9, 8, 9);
+            loginPage.Name = "Login Page";
+            loginPage.TabIndex = 1;
+            loginPage.setConfigurationFile(cnfFile, gwy);
 
             SuspendLayout();
             Controls.Clear();
-            this.Controls.Add(wac);
+            this.Controls.Add(loginPage);
             this.ResumeLayout();
 
             // Focus is set after the page is added, so the username box can take it.
-            wac.cop3.Focus();
+            loginPage.cop3.Focus();
         }
 
         public void changeToTabletMainPage()
