@@ -130,8 +130,8 @@ namespace mivanor.jalrevo.configurator.engines.advfeat
 
         private bool isInputInstanceUsed(DALI103InputInstance inst)
         {
-            var iiinsc = this.selCtrl.InputInstance;
-            return iiinsc.Contains(inst);
+            var inputInstances = this.selCtrl.InputInstance;
+            return inputInstances.Contains(inst);
         }
 
         /// <summary>
