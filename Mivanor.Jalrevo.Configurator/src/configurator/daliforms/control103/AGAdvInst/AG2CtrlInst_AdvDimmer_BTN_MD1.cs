@@ -483,15 +483,15 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             AGCheckBox ucCk = (AGCheckBox)sender;
             bool check = ucCk.Checked;
             Object tagobj = ucCk.Tag;
-            int LEDD = 0;
+            int groupNo = 0;
             if (tagobj != null)
             {
-                int.TryParse(tagobj.ToString(), out LEDD);
+                int.TryParse(tagobj.ToString(), out groupNo);
             }
             // Each group checkbox owns one bit of bank bytes 48 and 49: group N sets bit N % 8 of
             // byte 48 + N / 8, so group 10 is bit 2 of byte 49.
-            int bkadr = 48 + LEDD / 8;
-            int bkbt = LEDD % 8;
+            int bkadr = 48 + groupNo / 8;
+            int bkbt = groupNo % 8;
             //write bit of zone addresss
             if(check)
                 actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + InstNo].Memory[bkadr] |= (byte)(255 & (1 << bkbt));
