@@ -152,6 +152,22 @@ namespace mivanor.jalrevo.tests
             }
         }
         [Fact]
+        public void V4FirmwareBlockTransferReportsFramesTheGatewayDidNotTake()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 0);
+                gw.setOnline();
+                Assert.True(gw.signIn("", host.Gateway.Password));
+                byte[] block = { 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+                Assert.True(gw.Channels[0].CtrlFirmwareUpdate.TransferBlocks(block));
+                // The gateway goes away in the middle of an update.
+                host.Gateway.Stop();
+                Assert.False(gw.Channels[0].CtrlFirmwareUpdate.TransferBlocks(block));
+                gw.setOffline();
+            }
+        }
+        [Fact]
         public void V3GatewayConnectionTestSignInAndDALIFrames()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())

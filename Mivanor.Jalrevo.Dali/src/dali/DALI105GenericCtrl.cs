@@ -330,10 +330,9 @@ namespace mivanor.jalrevo.dali
                 }
             }
 
-             // The result of the final check is discarded, and this method returns true in every
-             // case.
-             physicalLaer.checkResponse(ChannelID,last_dali_command, out ret, out replyTime, 1000);
-            return true;
+            // A frame whose reply never came holds last_dali_command back, so its final check
+            // fails and the block is reported as not transferred.
+            return physicalLaer.checkResponse(ChannelID,last_dali_command, out ret, out replyTime, 1000);
         }
     }
 }
