@@ -137,6 +137,14 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(cl.compileCodes("LV#1 = LV#1 + (LV#2 * LV#3)\n").Codes, compound);
         }
         [Fact]
+        public void V4BracedIfBodyKeepsTheStatementAfterAnInnerIf()
+        {
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            ScriptTokenBlock stb = cl.compileCodes("IF (LV#0 != 0) {\nIF (LV#1 > 0) LV#2 = 1\nLV#3 = 4\n}\n");
+            Assert.Empty(cl.CompileErrorLines);
+            Assert.Contains("LV#3", stb.SubBlocks[0].SubBlocks.Select(b => b.FuncToken[0].Token));
+        }
+        [Fact]
         public void V4FlashReadOverIPTakesACountOfNoWholeBlocks()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())

@@ -200,9 +200,9 @@ namespace mivanor.jalrevo.smartengine {
                     if (result.SubBlocks[i].SubBlocks.Count == 0) {
                         if (i + 1 < result.SubBlocks.Count) {
                             if (result.SubBlocks[i + 1].FuncToken[0].Token == "{") {
-                                regroupBlocks(result.SubBlocks[i + 1]);
-                                // A braced body is flattened, so the keyword's SubBlocks hold the
-                                // statements rather than the "{" block itself.
+                                // A braced body, already regrouped by the first loop, is
+                                // flattened, so the keyword's SubBlocks hold the statements rather
+                                // than the "{" block itself.
                                 result.SubBlocks[i].SubBlocks.AddRange(result.SubBlocks[i + 1].SubBlocks);
                             } else {
                                 result.SubBlocks[i].SubBlocks.Add(result.SubBlocks[i + 1]);
@@ -227,7 +227,6 @@ namespace mivanor.jalrevo.smartengine {
                 if (tk == "IF" && result.SubBlocks[i].ElseBlock != null) {
                     if (i + 1 < result.SubBlocks.Count) {
                         if (result.SubBlocks[i + 1].FuncToken[0].Token == "{") {
-                            regroupBlocks(result.SubBlocks[i + 1]);
                             result.SubBlocks[i].ElseBlock.SubBlocks.AddRange(result.SubBlocks[i + 1].SubBlocks);
                             result.SubBlocks.RemoveAt(i + 1);
                         } else {
