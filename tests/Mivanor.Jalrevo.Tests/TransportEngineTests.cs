@@ -137,6 +137,15 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(cl.compileCodes("LV#1 = LV#1 + (LV#2 * LV#3)\n").Codes, compound);
         }
         [Fact]
+        public void V4StoreOfAConstantIntoATypedLocalNamesThatLocal()
+        {
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            ScriptTokenBlock stb = cl.compileCodes("MC#.STORE LV#3.S1 , 7\n");
+            Assert.Empty(cl.CompileErrorLines);
+            // 7 is loaded into local 0, then stored to local 3 as its upper short (type code 2).
+            Assert.Equal(new byte[] { 0x1C, 0, 7, 0, 0x21, 3, 0, 2, 0, 0 }, stb.Codes.ToArray());
+        }
+        [Fact]
         public void V4BracedIfBodyKeepsTheStatementAfterAnInnerIf()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();

@@ -134,8 +134,8 @@ namespace mivanor.jalrevo.smartengine
                     if (svDest.VariableDataType == SerialVariables.DATA_TYPE.INT) return true;
 
                     blk.Codes.Add((byte)0x21);
-                    blk.Codes.Add((byte)(svDest.DefaultValue >> 8));
-                    blk.Codes.Add((byte)(svDest.DefaultValue >> 16));
+                    blk.Codes.Add((byte)(svDest.VariableAddress));
+                    blk.Codes.Add((byte)(svDest.VariableAddress >> 8));
 
                     // The last argument is the number of bytes this block has emitted so far. It
                     // is measured from the size the block had on entry, not from zero.
