@@ -212,6 +212,16 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void V3TracerTargetsTellADeviceFromAGroupAsTheBusFramesDo()
+        {
+            // Frames to gear 1 and to group 1, as the tracer reports their targets.
+            LORBETOR3DALITraceNotice frame = new LORBETOR3DALITraceNotice { DataSize = 2, DataBuf = new byte[] { 0x03, 0x90 } };
+            Assert.Equal(frame.getTargetAddress(), LORBETOR3SmartDALITracerSubCtrl.TargetDevice(1));
+            frame.DataBuf = new byte[] { 0x83, 0x90 };
+            Assert.Equal(frame.getTargetAddress(), LORBETOR3SmartDALITracerSubCtrl.TargetGropup(1));
+        }
+
+        [Fact]
         public void V3SignInIsRepeatedOnANewConnection()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())

@@ -39,8 +39,8 @@ namespace mivanor.jalrevo.implement.v3old
         public static readonly int ACTIVE_RETRIEVAL_INTERVAL_30S = 30000;
 
         /// <summary>
-        /// Target codes: 65535 and 65534 are reserved; group and device targets set bit 256 above
-        /// the address.
+        /// Target codes: 65535 and 65534 are reserved; a group target sets bit 256 above the group
+        /// number, and a device target is its short address, as the trace notices report them.
         /// </summary>
         public static int TargetAll()
         {
@@ -58,12 +58,11 @@ namespace mivanor.jalrevo.implement.v3old
             return 256 | (add % 16);
         }
         /// <summary>
-        /// The address is reduced modulo 64, so 70 maps to 256 | 6 = 262; device and group targets
-        /// share the same 256 marker.
+        /// The address is reduced modulo 64, so 70 maps to 6.
         /// </summary>
         public static int TargetDevice(int add)
         {
-            return 256 | (add % 64);
+            return add % 64;
         }
 
         private LORBETOR3Server server;
