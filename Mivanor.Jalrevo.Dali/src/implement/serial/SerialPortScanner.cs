@@ -17,7 +17,7 @@ namespace mivanor.jalrevo.implement.serial
             return SerialPort.GetPortNames();
         }
 
-        public void checkGateways(string username, string password)
+        public List<MivanorGateway> checkGateways(string username, string password)
         {
             List<MivanorGateway> found_gateway = new List<MivanorGateway>();
             string[] ports = this.listAvailablePorts();
@@ -36,7 +36,7 @@ namespace mivanor.jalrevo.implement.serial
                 }
             }
 
-
+            return found_gateway;
         }
 
         public MivanorGateway testComPort(string portName, string username, string password)
