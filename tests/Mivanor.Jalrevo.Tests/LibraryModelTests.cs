@@ -1,6 +1,8 @@
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.objs;
+using mivanor.jalrevo.dali.util;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -97,6 +99,23 @@ namespace mivanor.jalrevo.tests
                 // No gear at address 4: the read stops at the status and leaves the data invalid.
                 Assert.False(gw.DALIQuicks.loadDALI102AllAttributes(chnl, chnl.Cache.Gears[4], ref cancel));
                 Assert.True(chnl.Cache.Gears[4].Status.NoReply);
+                gw.AccessLayer.closeConnection();
+            }
+        }
+
+        [Fact]
+        public void ColourSensorValuesAreAskedWithTheColourValueQuery()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost("I3:4"))
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 1);
+                gw.AccessLayer.setOnline();
+                Assert.True(gw.signIn("", host.Gateway.Password));
+                List<uint> frames = new List<uint>();
+                host.Gateway.Channels[0].Traffic += (c, bits, data, sent, collided) => { if (bits == 24) frames.Add(data); };
+                gw.Channels[0].CtrlInstance.getColorSensorValues(DALIAddress.fromIndividualShortAddress(3), 0, 2);
+                // Address 3 with the instance bit, instance 0, then the colour value query.
+                Assert.Contains((uint)(0x07 << 16 | DALIOpCodes.DALI103INSTANCE_COLOR_QUERY_COLOR_SENSOR), frames);
                 gw.AccessLayer.closeConnection();
             }
         }

@@ -832,7 +832,7 @@ namespace mivanor.jalrevo.dali
             // The para byte goes out as DTR0 ahead of the query. The result uses the usual
             // encoding, with negative values meaning no reply or a corrupted reply.
             return daliQueryCommand(addr, (byte)inst,
-                        (byte)DALIOpCodes.DALI103INSTANCE_COLOR_QUERY_HYSTERESIS, (byte)para);
+                        (byte)DALIOpCodes.DALI103INSTANCE_COLOR_QUERY_COLOR_SENSOR, (byte)para);
         }
 
         // [GPCODE_ftChStx_Mtd146]
