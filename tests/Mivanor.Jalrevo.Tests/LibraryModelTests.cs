@@ -141,6 +141,15 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void DeratingFactorSumsTheLevelsOfTheEnabledChannelsOnly()
+        {
+            // Red 200 and green 100, packed as the gear's levels are read (red in the low byte),
+            // with only those two channels enabled.
+            DALI209Color c = new DALI209Color { PowerRatio = 32, EnabledChannels = 0x03, CurrentColorRGBWAF = 100 << 8 | 200 };
+            Assert.Equal(200.0 / 300.0, c.getDeratingFactor(), 6);
+        }
+
+        [Fact]
         public void StatusBytesRoundTripAndKeepTheReplyFlagsApart()
         {
             DALI102GearStatus st = new DALI102GearStatus();

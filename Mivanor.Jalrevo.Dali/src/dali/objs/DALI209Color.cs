@@ -362,12 +362,12 @@ public class DALI209Color
 		int enabledCount = 0;
 		int[] levels = new int[6]
 		{
-			getCurrentRGBWAF(0),
-			getCurrentRGBWAF(1),
-			getCurrentRGBWAF(2),
-			getCurrentRGBWAF(3),
+			getCurrentRGBWAF(5),
 			getCurrentRGBWAF(4),
-			getCurrentRGBWAF(5)
+			getCurrentRGBWAF(3),
+			getCurrentRGBWAF(2),
+			getCurrentRGBWAF(1),
+			getCurrentRGBWAF(0)
 		};
 		for (int i = 0; i < levels.Length; i++)
 		{
