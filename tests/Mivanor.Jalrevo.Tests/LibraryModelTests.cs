@@ -1,4 +1,5 @@
 using mivanor.jalrevo.dali;
+using mivanor.jalrevo.dali.ems;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.dali.util;
 using System;
@@ -118,6 +119,18 @@ namespace mivanor.jalrevo.tests
                 Assert.Contains((uint)(0x07 << 16 | DALIOpCodes.DALI103INSTANCE_COLOR_QUERY_COLOR_SENSOR), frames);
                 gw.AccessLayer.closeConnection();
             }
+        }
+
+        [Fact]
+        public void EnergyManagerStartsOverAConfigurationWithAnEmptyGatewayEntry()
+        {
+            MivanorConfiguration cnf = new MivanorConfiguration();
+            cnf.Gateways.Add(null);
+            cnf.Gateways.Add(MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", 8011, "", "pw", 1));
+            EMSLocalManager ems = new EMSLocalManager();
+            Assert.True(ems.initManagerWithLocalFile(TestHome.Ensure(), cnf, 15));
+            Assert.Single(ems.EMSChannels);
+            ems.releaseResource();
         }
 
         [Fact]

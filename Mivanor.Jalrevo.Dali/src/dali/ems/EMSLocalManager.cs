@@ -103,6 +103,10 @@ namespace mivanor.jalrevo.dali.ems
             for (Int32 i = 0; i < emsCNF.Gateways.Count; i++)
             {
                 MivanorGateway gw = emsCNF.Gateways[i];
+                if (gw == null)
+                {
+                    continue;
+                }
                 for (Int32 j = 0; j < gw.UIConfig.Regions.Count; j++)
                 {
                     foreach (UICnfDeviceAccessParameter ap in gw.UIConfig.Regions[j].MemberUIs)
