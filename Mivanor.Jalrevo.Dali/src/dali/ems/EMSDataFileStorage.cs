@@ -96,6 +96,7 @@ namespace mivanor.jalrevo.dali.ems
                 accFile.Close();
                 accFile = null;
             }
+            accDate = 0;
             return true;
         }
 
