@@ -56,11 +56,12 @@ namespace mivanor.jalrevo.dali.ems
                     yy = yy.Substring(0, yy.Length - 5);
                 }
                 yy = yy.Substring(EMSRecordFile.Length);
-                // A file whose middle part is not a number is kept with year 0, so it still counts
-                // in totals and sorts first.
+                // A file whose middle part is not a number holds no year's records, so it is left
+                // out of both lists.
                 if (!int.TryParse(yy, out x))
                 {
-                    x = 0;
+                    wrkFiles.RemoveAt(i--);
+                    continue;
                 }
                 idxs.Add(x);
             }
