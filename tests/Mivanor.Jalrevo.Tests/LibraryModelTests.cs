@@ -163,6 +163,15 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void UkAddressRangeEndsWithItsOwnBlock()
+        {
+            // The region lookup is internal to the library.
+            Func<string, bool> inUK = ip => (bool)typeof(DALIOpCodes).Assembly.GetType("mivanor.jalrevo.dali.util.IPRangesUK").GetMethod("isIPinUK").Invoke(null, new object[] { ip });
+            Assert.True(inUK("134.154.10.1"));
+            Assert.False(inUK("135.0.0.1"));
+        }
+
+        [Fact]
         public void StatusBytesRoundTripAndKeepTheReplyFlagsApart()
         {
             DALI102GearStatus st = new DALI102GearStatus();
