@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator.daliforms.control103;
+using mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev;
 using mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst;
 using mivanor.jalrevo.configurator.gateways;
 using mivanor.jalrevo.configurator.util;
@@ -190,6 +191,19 @@ namespace mivanor.jalrevo.tests
             // The product has no page for its occupancy instance: the tab goes.
             page.setAccessDevice(gateway, downloadedInstance(page, 1, 1));
             Assert.DoesNotContain(tab, find<TabControl>(page, "tabControl1").TabPages.Cast<TabPage>());
+        }
+
+        [Fact]
+        public void WallSwitchPageWritesAnInputControlByteToThatBank()
+        {
+            AG2CtrlDevice_AdvWallSwitchPad page = show(new AG2CtrlDevice_AdvWallSwitchPad());
+            DALI103Inputs dev = gateway.Channels[1].Cache.Inputs[3];
+            bool cancel = false;
+            gateway.DALIQuicks.loadAllDALI103Banks(gateway.Channels[1], dev, null, ref cancel);
+            page.changeEngagedDevice(gateway, dev);
+            // Instance 0's input control bank is bank 4.
+            page.updateAndSendMemoryIfNeeded(0, 40, 0x21);
+            Assert.True(Ui.waitFor(() => gateway.Channels[1].CtrlInput.readBankMemoryRange(dev.ShortAddress, 4, 40, 1)[0] == 0x21));
         }
 
         [Fact]

@@ -34,8 +34,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
         public delegate void SimpleHandler();
 
         /// <summary>
-        /// Operation ids for BackendUpdateRoutine. Bank writes use 0x3000 plus the offset and are
-        /// recognised by masking with 0xFF00, so named ids must stay outside 0x3000 to 0x30FF.
+        /// Operation ids for BackendUpdateRoutine. Option bank writes use 0x3000 plus the offset and
+        /// input control bank writes 0x4000 plus the offset; both are recognised by masking with
+        /// 0xFF00, so named ids must stay outside 0x3000 to 0x30FF and 0x4000 to 0x40FF.
         /// </summary>
         private const int INPUT_NODE_FUNCTION_OP_ID_INPUT_INST_PRIMARY_GROUP = 1000;
         private const int INPUT_NODE_FUNCTION_OP_ID_INPUT_INST_GROUP1 = 1001;
@@ -49,6 +50,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
         private const int INPUT_NODE_FUNCTION_OP_ID_WRITE_INITCTC = 1009;
         private const int INPUT_NODE_FUNCTION_OP_ID_RPPHTM = 1010;
         private const int INPUT_NODE_FUNCTION_OP_ID_DALI20_BANK_MEMORY = 0x3000;
+        private const int INPUT_NODE_FUNCTION_OP_ID_DALI20_INPCTRL_BANK_MEMORY = 0x4000;
 
         //According to the process treatment priority, here are assigned value.
         private bool stopHandleEvents = false;
@@ -484,6 +486,17 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
                 );
                 unlocked = true;
                 return;
+            } else if ((p2 & 0xFF00) == INPUT_NODE_FUNCTION_OP_ID_DALI20_INPCTRL_BANK_MEMORY) {
+                // The same for input control bank INP_CTRL_BANK + p4, which p4 carries.
+                int locaddr = p2 & 0xFF;
+                int bankNo = AdvanceButtonOptions.INP_CTRL_BANK + p4;
+                if (!unlocked) {
+                    gateway.Channels[(int)dselect.ChannelID].CtrlInput.writeBankMemory(srtaddr, bankNo, 2, 0x55);
+                }
+                gateway.Channels[(int)dselect.ChannelID].CtrlInput.writeBankMemory(srtaddr, bankNo,
+                    locaddr, (int)dselect.Banks[bankNo].Memory[locaddr]
+                );
+                return;
             }
         }
 
@@ -501,7 +514,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev {
             actDevice.Banks[AdvanceButtonOptions.INP_CTRL_BANK + isNo].Memory[loc] = (byte)data;
             if(mkUpd) {
                 DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0,
-                    actDevice, INPUT_NODE_FUNCTION_OP_ID_DALI20_BANK_MEMORY + loc, unlocked ? 1 : 0, isNo
+                    actDevice, INPUT_NODE_FUNCTION_OP_ID_DALI20_INPCTRL_BANK_MEMORY + loc, unlocked ? 1 : 0, isNo
                 );
             }
             unlocked = true;
