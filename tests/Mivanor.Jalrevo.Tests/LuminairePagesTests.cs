@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -288,15 +289,33 @@ namespace mivanor.jalrevo.tests
             Assert.True(chnl.CtrlGear.isDeviceExist(gear(0).ShortAddress));
         }
 
-        [Fact]
-        public void DeviceFirmwareIsSentToALuminaireWhichThenReportsTheNewVersion()
+        /// <summary>
+        /// A placeholder image in the decoder's format: the header (block 0) counts three blocks
+        /// and ends with the new version 3.4; two blocks of data follow.
+        /// </summary>
+        private static Firmware105FileDecoder placeholderFirmware()
         {
-            // A placeholder image in the decoder's format: the header (block 0) counts three
-            // blocks and ends with the new version 3.4; two blocks of data follow.
             byte[] header = new byte[65];
             header[1] = 65; header[16] = 3; header[63] = 3; header[64] = 4;
             string image = "2026-01-20 LED-PLACEHOLDER 3.4\r\n--------------------\r\n00 " + BitConverter.ToString(header).Replace("-", "")
                 + "\r\n01 0102030405060708090A\r\n02 0B0C0D\r\n";
+            Firmware105FileDecoder file = new Firmware105FileDecoder();
+            file.decodeFirmwareFile(new StringReader(image));
+            return file;
+        }
+
+        /// <summary>The packed addresses the DALI-105 Finish Update frames on channel A go to, as the bus carries them.</summary>
+        private List<uint> finishTargets()
+        {
+            List<uint> to = new List<uint>();
+            host.Gateway.Channels[0].Traffic += (c, bits, data, sent, collided) => { if (bits == 32 && (data >> 8 & 0xFFFF) == 0xFB03) lock (to) to.Add(data >> 24); };
+            return to;
+        }
+
+        [Fact]
+        public void DeviceFirmwareIsSentToALuminaireWhichThenReportsTheNewVersion()
+        {
+            List<uint> finish = finishTargets();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -304,9 +323,7 @@ namespace mivanor.jalrevo.tests
                 if (form == null) return;
                 timer.Stop();
                 // Open File decodes the chosen file into the form; a click on label 1 picks the luminaire.
-                Firmware105FileDecoder file = new Firmware105FileDecoder();
-                file.decodeFirmwareFile(new StringReader(image));
-                typeof(DALIFirmwareUpdateForm).GetField("file105", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
+                typeof(DALIFirmwareUpdateForm).GetField("file105", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, placeholderFirmware());
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(child<Label>(form, "addr1"), new object[] { EventArgs.Empty });
                 form.Runner();
                 click(form, "btnClose");
@@ -318,6 +335,24 @@ namespace mivanor.jalrevo.tests
             // Bank 0 bytes 9 and 10 hold the firmware version; the other luminaire keeps its own.
             Assert.Equal(new byte[] { 3, 4 }, chnl.CtrlGear.readWholeBank(gear(1).ShortAddress, 0).Skip(9).Take(2));
             Assert.Equal(new byte[] { 1, 2 }, chnl.CtrlGear.readWholeBank(gear(0).ShortAddress, 0).Skip(9).Take(2));
+            // Finish Update goes to the luminaire alone (address 1 packed as 2), sent twice.
+            Assert.Equal(new uint[] { 2, 2 }, finish);
+        }
+
+        [Fact]
+        public void AG4FirmwareUpdateOfOneLuminaireFinishesItAlone()
+        {
+            List<uint> finish = finishTargets();
+            DALIFirmwareUpdateFormAG4 form = new DALIFirmwareUpdateFormAG4 { passedGateway = gateway };
+            // As the form stands after its download for luminaire 1, the all-gears box unchecked.
+            Action<string, object> set = (name, value) => typeof(DALIFirmwareUpdateFormAG4).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
+            set("file105", placeholderFirmware());
+            set("selAddr", 1);
+            set("selType", 102);
+            form.Show();
+            form.firmwareUpdateStart(chnl);
+            form.Close();
+            Assert.Equal(new uint[] { 2, 2 }, finish);
         }
 
         [Fact]

@@ -429,7 +429,10 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             }
             else
             {
-                chnl.CtrlFirmwareUpdate.FinishFirmwareUpdate(DALI105GenericCtrl.packToAllAddress(do102Devices));
+                for (int i = 0; i < selectIndividuals.Count; i++)
+                {
+                    chnl.CtrlFirmwareUpdate.FinishFirmwareUpdate(DALI105GenericCtrl.packIndividualAddress(do102Devices, selectIndividuals[i]));
+                }
             }
 
             if (Cancelled) return;

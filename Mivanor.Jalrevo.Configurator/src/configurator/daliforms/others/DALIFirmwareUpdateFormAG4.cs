@@ -394,7 +394,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             if (TargetAll || selAddr < 0)
             { chnl.CtrlFirmwareUpdate.FinishFirmwareUpdate(DALI105GenericCtrl.packToAllAddress(selType == 102)); }
             else
-            { chnl.CtrlFirmwareUpdate.FinishFirmwareUpdate(DALI105GenericCtrl.packToAllAddress(selType == 102)); }
+            { chnl.CtrlFirmwareUpdate.FinishFirmwareUpdate(DALI105GenericCtrl.packIndividualAddress(selType == 102, selAddr)); }
 
             if (Cancelled) { return; }
 
