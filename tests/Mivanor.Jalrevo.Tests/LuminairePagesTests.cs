@@ -384,5 +384,42 @@ namespace mivanor.jalrevo.tests
                 monitor.closeThread();
             }
         }
+
+        /// <summary>Stops the monitor's polling thread and lets its last list update in before the window goes.</summary>
+        private static void stop(AGDALIMonitorForm monitor)
+        {
+            System.Threading.Thread poll = (System.Threading.Thread)typeof(AGDALIMonitorForm).GetField("localThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(monitor);
+            monitor.closeThread();
+            Ui.waitFor(() => !poll.IsAlive);
+        }
+
+        [Fact]
+        public void BusMonitorKeepsListingWhenCleanLogsAndActiveAreClickedWhileItWritesTheLog()
+        {
+            AGDALIMonitorForm monitor = new AGDALIMonitorForm();
+            window.Controls.Add(monitor);
+            monitor.BringToFront();
+            try
+            {
+                monitor.setWorkingGateway(cnf);
+                // Many sent frames keep the polling thread writing the log file while the user clicks.
+                Func<byte, byte[]> dim = a => new byte[] { 0xD5, 0xD5, 11, 0xC0, 0, 0, 0xFF, 0x90, 0, 0, 0, a, 0xFE, 0xD5 };
+                for (int i = 0; i < 5000; i++) monitor.DALIEventListener(gateway, dim(2), DateTime.Now);
+                CheckBox active = child<CheckBox>(monitor, "mmAct");
+                for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; )
+                {
+                    child<Button>(monitor, "btnCNL").PerformClick();
+                    active.Checked = !active.Checked;
+                }
+                active.Checked = true;
+
+                monitor.DALIEventListener(gateway, dim(4), DateTime.Now);
+                Assert.True(Ui.waitFor(() => monitor.listView1.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text == "Direct Dim #2 To 100% (254/254)")));
+            }
+            finally
+            {
+                stop(monitor);
+            }
+        }
     }
 }

@@ -229,8 +229,8 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             bool hasIncomeData = false;
 
             bool updated = false;
-            // Same lock as DALIEventListener, which enqueues from gateway callbacks; the whole
-            // queue is drained in one pass.
+            // Same lock as DALIEventListener, which enqueues from gateway callbacks, and as Clear
+            // and Active, which swap the log file; the whole queue is drained in one pass.
             lock (eventMsgs)
             {
                 while (eventMsgs.Count > 0)
@@ -427,12 +427,15 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             tmpcnt = 0;
             this.Text = suplTexts["msgK09"] + tmpcnt.ToString();
 
-            if(logStream != null)
+            lock (eventMsgs)
             {
-                logStream.Close();
+                if(logStream != null)
+                {
+                    logStream.Close();
+                }
+                logFile.Text = DefaultLogFile();
+                logStream = new FileStream(logFile.Text, FileMode.Create, FileAccess.Write, FileShare.Read);
             }
-            logFile.Text = DefaultLogFile();
-            logStream = new FileStream(logFile.Text, FileMode.Create, FileAccess.Write, FileShare.Read);
         }
 
         /// <summary>
@@ -516,17 +519,20 @@ namespace mivanor.jalrevo.configurator.daliforms.others
         /// </summary>
         private void mmAct_CheckedChanged(object sender, EventArgs e)
         {
-            if (mmAct.Checked)
+            lock (eventMsgs)
             {
-                if (logStream != null)
+                if (mmAct.Checked)
                 {
+                    if (logStream != null)
+                    {
+                        logStream.Close();
+                    }
+                    logFile.Text = DefaultLogFile();
+                    logStream = new FileStream(logFile.Text, FileMode.Create, FileAccess.Write, FileShare.Read);
+                }else{
                     logStream.Close();
+                    logStream = null;
                 }
-                logFile.Text = DefaultLogFile();
-                logStream = new FileStream(logFile.Text, FileMode.Create, FileAccess.Write, FileShare.Read);
-            }else{
-                logStream.Close();
-                logStream = null;
             }
         }
 
