@@ -15,6 +15,7 @@ using mivanor.jalrevo.configurator.util;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
 using mivanor.jalrevo.dali.objs;
+using mivanor.jalrevo.implement.smpip;
 using Xunit;
 
 namespace mivanor.jalrevo.tests
@@ -418,6 +419,30 @@ namespace mivanor.jalrevo.tests
             }
             finally
             {
+                stop(monitor);
+            }
+        }
+
+        [Fact]
+        public void BusMonitorMutesTheInputsOnReceivedDataAlsoWithAGatewayWithoutChannels()
+        {
+            AGDALIMonitorForm monitor = new AGDALIMonitorForm();
+            window.Controls.Add(monitor);
+            monitor.BringToFront();
+            MivanorConfiguration both = new MivanorConfiguration();
+            both.Gateways.Add(new MivanorGateway(new LORBETOR4SimpleIPAccessImp("127.0.0.1", host.Gateway.TcpPort)));
+            both.Gateways.Add(gateway);
+            CommonAttributes.DALI_MuteAllDevices = true;
+            try
+            {
+                monitor.setWorkingGateway(both);
+                // A 24-bit frame received on channel A: an input device's event.
+                monitor.DALIEventListener(gateway, new byte[] { 0xD5, 0xD5, 11, 0xC0, 0, 0, 0xFF, 24, 0, 0, 0x81, 0x00, 0x00, 0xD5 }, DateTime.Now);
+                Assert.True(Ui.waitFor(() => monitor.listView1.Items.Cast<ListViewItem>().Any(i => i.SubItems[7].Text.EndsWith("Start Quiescent Mode (Mute)"))));
+            }
+            finally
+            {
+                CommonAttributes.DALI_MuteAllDevices = false;
                 stop(monitor);
             }
         }

@@ -404,7 +404,7 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                 {
                     for (int i = 0; i < daligateway.Length; i++)
                     {
-                        for (int ix = 0; ix < daligateway[i].Channels.Length; ix++)
+                        for (int ix = 0; daligateway[i].Channels != null && ix < daligateway[i].Channels.Length; ix++)
                         {
                             daligateway[i].Channels[ix].CtrlInput.startQuiescent(
                                 DALIAddress.fromAllShortAddress());
