@@ -225,6 +225,23 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void UserInterfacePageShowsEachGatewayItIsGivenWithoutAChannel()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway first = connectIP(host), second = connectIP(host);
+                second.UIConfig.ConifgOptions.ResetAllAttributes = !first.UIConfig.ConifgOptions.ResetAllAttributes;
+                LORBETOR4UI_Main page = new LORBETOR4UI_Main();
+                // The node's channel may be null, and no renew flag is raised here.
+                page.setAccessDevice(new MivanorConfiguration(), first, null);
+                page.setAccessDevice(new MivanorConfiguration(), second, null);
+                Assert.Equal(second.UIConfig.ConifgOptions.ResetAllAttributes, field<CheckBox>(page, "cbRstAllLum").Checked);
+                first.closeConnection();
+                second.closeConnection();
+            }
+        }
+
+        [Fact]
         public void DeleteOnARegionsControlOptionKeepsEveryRegion()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())

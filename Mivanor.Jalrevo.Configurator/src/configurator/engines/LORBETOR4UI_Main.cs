@@ -116,7 +116,7 @@ namespace mivanor.jalrevo.configurator.engines
                 cF.RenewFlags[0] = false;
             }
 
-            if (this.gateway != daligateway && this.channel != chnl)  //Do not allow empty item and allow channel = null
+            if (this.gateway != daligateway || this.channel != chnl)  //Do not allow empty item and allow channel = null
             {
                 NeedRefreshViews = true;
             }
