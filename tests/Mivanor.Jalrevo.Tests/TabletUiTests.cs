@@ -244,6 +244,38 @@ namespace mivanor.jalrevo.tests
 
             Assert.Single(details.Items);
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd") + " 09:00 1234.00WH", details.Items[0].SubItems[10].Text);
+            EMSDaemon.ems.releaseResource();
+        }
+
+        [Fact]
+        public void EmsDaemonStartTakesTheLastRecordBeforeTodayAsThePreviousDayBaseline()
+        {
+            UICnfDeviceAccessParameter metered = hall.MemberUIs[0];
+            metered.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.DALI_DATA);
+            gateway.UIConfig.AdvEnergyManager.Enabled = true;
+            ConfigurationFile.EnergyManagerParameters.Active = true;
+            ConfigurationFile.EnergyManagerParameters.RegionIndexs.Clear();
+            ConfigurationFile.EnergyManagerParameters.RegionIndexs.Add(0);
+            // The daemon thread of an earlier test closes the record file as it ends; the
+            // manager keeps the channels of earlier tests' gateways.
+            Assert.True(Ui.waitFor(() => EMSDaemon.ems.file == null, 30000));
+            EMSDaemon.ems.UsedEMSChannels.Clear();
+            // A new record file, whose newest 300 periods, the ones the start walks, are of
+            // yesterday up to 23:45 and then today's first, at midnight.
+            string folder = ConfigurationFile.getWorkingFolder().FullName;
+            File.Delete(folder + @"\" + EMSFileDiskStorage.EMSRecordFile);
+            Assert.True(EMSDaemon.ems.initManagerWithLocalFile(folder, cnf, 15));
+            for (int k = 299; k >= 0; k--) EMSDaemon.ems.savePeriodicRecords(DateTime.Today.AddMinutes(-15).AddSeconds(-k));
+            EMSDaemon.ems.savePeriodicRecords(DateTime.Today);
+            EMSDaemon.ems.releaseResource();
+            DateTime started = DateTime.Now;
+
+            DaemonServer.startDaemons(cnf);
+            Assert.True(Ui.waitFor(() => metered.ReservedLastEMSChangeTime > started, 30000));
+            DaemonServer.stopAllDaemon();
+            Assert.True(Ui.waitFor(() => EMSDaemon.ems.file == null, 30000));
+
+            Assert.Equal(DateTime.Today.AddMinutes(-15), metered.tmpLastDayEMSRecord.getRecordTime());
         }
 
         [Fact]

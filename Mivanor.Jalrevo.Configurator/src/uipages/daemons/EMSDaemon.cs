@@ -101,8 +101,9 @@ namespace mivanor.jalrevo.uipages.daemons
                     }
                 }
             }   // recordsEnu
-            // Midnight today, built by removing seconds, minutes and hours. Milliseconds are kept.
+            // Midnight today, built by removing the fraction of a second, seconds, minutes and hours.
             DateTime firstTaskDate = DateTime.Now;
+            firstTaskDate = firstTaskDate.AddTicks(0 - firstTaskDate.Ticks % TimeSpan.TicksPerSecond);
             firstTaskDate = firstTaskDate.AddSeconds(0 - (double)firstTaskDate.Second);
             firstTaskDate = firstTaskDate.AddMinutes(0 - (double)firstTaskDate.Minute);
             firstTaskDate = firstTaskDate.AddHours(0 - (double)firstTaskDate.Hour);
@@ -110,15 +111,15 @@ namespace mivanor.jalrevo.uipages.daemons
             {
                 if (EMSGearList[i].tmpLastDayEMSRecord == null)
                 {   // local file not exist
-                    // Walks up to 300 stored records and keeps the last one seen, stopping once a
-                    // record dated today or later is reached.
+                    // Walks up to 300 stored records, oldest first, and keeps the last one dated
+                    // before today, stopping once a record dated today or later is reached.
                     recordsEnu = ems.file.getLastRecords(EMSGearList[i].MemberGear, 300);
                     while (recordsEnu.nextRecord())
                     {
                         DateTime lstEMSDate = recordsEnu.getRecordDate();
-                        EMSGearList[i].tmpLastDayEMSRecord = recordsEnu.getEMSRecord(0);
                         if (lstEMSDate >= firstTaskDate)
                             break;
+                        EMSGearList[i].tmpLastDayEMSRecord = recordsEnu.getEMSRecord(0);
                     }
                 }
             }
@@ -484,20 +485,21 @@ namespace mivanor.jalrevo.uipages.daemons
                         if(dev.tmpLastDayEMSRecord == null)
                         {   // last day record not exist
                             DateTime firstTaskDate = DateTime.Now;
+                            firstTaskDate = firstTaskDate.AddTicks(0 - firstTaskDate.Ticks % TimeSpan.TicksPerSecond);
                             firstTaskDate = firstTaskDate.AddSeconds(0 - (double)firstTaskDate.Second);
                             firstTaskDate = firstTaskDate.AddMinutes(0 - (double)firstTaskDate.Minute);
                             firstTaskDate = firstTaskDate.AddHours(0 - (double)firstTaskDate.Hour);
 
-                            // Searches up to 1000 stored records for the first one dated before
-                            // today's midnight and uses it as the previous-day baseline.
+                            // Searches up to 1000 stored records, oldest first, for the last one dated
+                            // before today's midnight and uses it as the previous-day baseline.
                             EMSRecordEnumeration recordsEnu = ems.file.getLastRecords(dev.MemberGear, 1000);
                             while (recordsEnu.nextRecord())
                             {
-                                if (recordsEnu.getRecordDate() < firstTaskDate)
+                                if (recordsEnu.getRecordDate() >= firstTaskDate)
                                 {
-                                    dev.tmpLastDayEMSRecord = recordsEnu.getEMSRecord(0);
                                     break;
                                 }
+                                dev.tmpLastDayEMSRecord = recordsEnu.getEMSRecord(0);
                             }
                             // With no stored history, the gear's current values become the
                             // baseline, dated yesterday.
