@@ -279,6 +279,12 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void Co2UnderATenthOfAGramShowsInMilligrams()
+        {
+            Assert.Equal("50.000mg", DisplayTextFormat.convertCarton(0.05));
+        }
+
+        [Fact]
         public void EnergyReadByTheEmsManagerGrowsWhileTheGearIsOnOnly()
         {
             // The EMS daemon's manager on the channel of a metered gear whose bank list nothing
