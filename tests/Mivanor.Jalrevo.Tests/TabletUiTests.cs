@@ -256,10 +256,8 @@ namespace mivanor.jalrevo.tests
             ConfigurationFile.EnergyManagerParameters.Active = true;
             ConfigurationFile.EnergyManagerParameters.RegionIndexs.Clear();
             ConfigurationFile.EnergyManagerParameters.RegionIndexs.Add(0);
-            // The daemon thread of an earlier test closes the record file as it ends; the
-            // manager keeps the channels of earlier tests' gateways.
+            // The daemon thread of an earlier test closes the record file as it ends.
             Assert.True(Ui.waitFor(() => EMSDaemon.ems.file == null, 30000));
-            EMSDaemon.ems.UsedEMSChannels.Clear();
             // A new record file, whose newest 300 periods, the ones the start walks, are of
             // yesterday up to 23:45 and then today's first, at midnight.
             string folder = ConfigurationFile.getWorkingFolder().FullName;

@@ -53,6 +53,7 @@ namespace mivanor.jalrevo.dali.ems
             }
             emsCNF = null;
             EMSChannels = null;
+            UsedEMSChannels.Clear();
         }
         
         public EMSStorageInterface file;
