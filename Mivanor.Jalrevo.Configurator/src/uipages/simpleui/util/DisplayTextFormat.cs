@@ -44,11 +44,11 @@ namespace mivanor.jalrevo.uipages.simpleui.util
 
         public static String convertCarton(double curCo2Today)
         {
-            // Input is in grams. Negative values show as a placeholder; 0.05 shows as 50.000mg, and
-            // 250000 shows as 0.25T.
+            // Input is in grams. Negative values show as a placeholder; 0 shows as 0.000g, 0.05 as
+            // 50.000mg, and 250000 as 0.25T.
             if (curCo2Today < 0)
                 return "---";
-            else if (curCo2Today < 0.1)
+            else if (curCo2Today > 0 && curCo2Today < 0.1)
                 return (curCo2Today * 1000).ToString("0.000") + "mg";
             else if (curCo2Today < 100)
                 return (curCo2Today ).ToString("0.000") + "g";
