@@ -96,7 +96,6 @@ namespace mivanor.jalrevo.smartengine {
                             tok = tokens[i];
                         }
                     } else if (tok.Token == "}") {
-                        i++;
                         return bl;
                     } else {
                         if (tok.Token == "(") br++;
