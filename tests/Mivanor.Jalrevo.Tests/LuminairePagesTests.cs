@@ -292,12 +292,13 @@ namespace mivanor.jalrevo.tests
 
         /// <summary>
         /// A placeholder image in the decoder's format: the header (block 0) counts three blocks
-        /// and ends with the new version 3.4; two blocks of data follow.
+        /// and ends with the new version 3.4; two blocks of data follow. A header length under 65
+        /// makes a header the luminaire rejects.
         /// </summary>
-        private static Firmware105FileDecoder placeholderFirmware()
+        private static Firmware105FileDecoder placeholderFirmware(byte length = 65)
         {
             byte[] header = new byte[65];
-            header[1] = 65; header[16] = 3; header[63] = 3; header[64] = 4;
+            header[1] = length; header[16] = 3; header[63] = 3; header[64] = 4;
             string image = "2026-01-20 LED-PLACEHOLDER 3.4\r\n--------------------\r\n00 " + BitConverter.ToString(header).Replace("-", "")
                 + "\r\n01 0102030405060708090A\r\n02 0B0C0D\r\n";
             Firmware105FileDecoder file = new Firmware105FileDecoder();
@@ -317,6 +318,7 @@ namespace mivanor.jalrevo.tests
         public void DeviceFirmwareIsSentToALuminaireWhichThenReportsTheNewVersion()
         {
             List<uint> finish = finishTargets();
+            string rejected = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -324,14 +326,22 @@ namespace mivanor.jalrevo.tests
                 if (form == null) return;
                 timer.Stop();
                 // Open File decodes the chosen file into the form; a click on label 1 picks the luminaire.
-                typeof(DALIFirmwareUpdateForm).GetField("file105", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, placeholderFirmware());
+                Action<Firmware105FileDecoder> openFile = file => typeof(DALIFirmwareUpdateForm).GetField("file105", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(child<Label>(form, "addr1"), new object[] { EventArgs.Empty });
+                // With "Stop when block 0 is failed." ticked, a header the luminaire rejects ends the update there.
+                openFile(placeholderFirmware(64));
+                child<CheckBox>(form, "ckStopBlock0").Checked = true;
+                form.Runner();
+                rejected = string.Join("|", child<TextBox>(form, "fmSNT").Lines.Where(l => l != ""));
+                openFile(placeholderFirmware());
                 form.Runner();
                 click(form, "btnClose");
             };
             timer.Start();
             click(open(gear(1)), "btnFMUP");
             timer.Dispose();
+
+            Assert.EndsWith("Transfer Block #0/3|Cancel", rejected);
 
             // Bank 0 bytes 9 and 10 hold the firmware version; the other luminaire keeps its own.
             Assert.Equal(new byte[] { 3, 4 }, chnl.CtrlGear.readWholeBank(gear(1).ShortAddress, 0).Skip(9).Take(2));

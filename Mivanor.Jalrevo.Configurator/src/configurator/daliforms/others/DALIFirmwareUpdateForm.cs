@@ -388,6 +388,11 @@ namespace mivanor.jalrevo.configurator.daliforms.others
                     }
 
                     if (Cancelled) return;
+                    if (!res && ckStopBlock0.Checked)
+                    {
+                        setMessage(suplTexts["msgK10"]);
+                        return;
+                    }
                 }
                 else
                 {
