@@ -306,20 +306,27 @@ namespace mivanor.jalrevo.tests
             return file;
         }
 
-        /// <summary>The packed addresses the DALI-105 Finish Update frames on channel A go to, as the bus carries them.</summary>
-        private List<uint> finishTargets()
+        /// <summary>
+        /// The packed addresses the DALI-105 transfer command frames of the code (1 Restart, 3 Finish
+        /// Update, 4 Cancel) on channel A go to, as the bus carries them.
+        /// </summary>
+        private List<uint> commandTargets(uint code)
         {
             List<uint> to = new List<uint>();
-            host.Gateway.Channels[0].Traffic += (c, bits, data, sent, collided) => { if (bits == 32 && (data >> 8 & 0xFFFF) == 0xFB03) lock (to) to.Add(data >> 24); };
+            host.Gateway.Channels[0].Traffic += (c, bits, data, sent, collided) => { if (bits == 32 && (data >> 8 & 0xFFFF) == (0xFB00 | code)) lock (to) to.Add(data >> 24); };
             return to;
         }
 
         [Fact]
         public void DeviceFirmwareIsSentToALuminaireWhichThenReportsTheNewVersion()
         {
-            List<uint> finish = finishTargets();
+            List<uint> finish = commandTargets(3), cancel = commandTargets(4), restart = commandTargets(1);
             string rejected = null;
+            uint[] cancelled = null, restarted = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            // Answers the upgrade's confirmation with Yes.
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 };
+            yes.Tick += (s, e) => { Form box = Ui.openForms().FirstOrDefault(f => f.Text == "Firmware Upgrade"); if (box != null) box.DialogResult = DialogResult.Yes; };
             timer.Tick += (s, e) =>
             {
                 DALIFirmwareUpdateForm form = Ui.openForms().OfType<DALIFirmwareUpdateForm>().FirstOrDefault(f => f.Visible);
@@ -333,15 +340,30 @@ namespace mivanor.jalrevo.tests
                 child<CheckBox>(form, "ckStopBlock0").Checked = true;
                 form.Runner();
                 rejected = string.Join("|", child<TextBox>(form, "fmSNT").Lines.Where(l => l != ""));
+                // An upgrade cancelled at once; after Go Back the Commands tab cancels and restarts the luminaire's update.
                 openFile(placeholderFirmware());
+                yes.Start();
+                click(form, "btnUpgrade");
+                yes.Stop();
+                click(form, "btnCancel");
+                Ui.waitFor(() => "2".Equals(child<Button>(form, "btnCancel").Tag));
+                click(form, "btnCancel");
+                click(form, "button1");
+                click(form, "button2");
+                lock (cancel) cancelled = cancel.ToArray();
+                lock (restart) restarted = restart.ToArray();
                 form.Runner();
                 click(form, "btnClose");
             };
             timer.Start();
             click(open(gear(1)), "btnFMUP");
             timer.Dispose();
+            yes.Dispose();
 
             Assert.EndsWith("Transfer Block #0/3|Cancel", rejected);
+            // Both sent twice to the luminaire (address 1 packed as 2).
+            Assert.Equal(new uint[] { 2, 2 }, cancelled);
+            Assert.Equal(new uint[] { 2, 2 }, restarted);
 
             // Bank 0 bytes 9 and 10 hold the firmware version; the other luminaire keeps its own.
             Assert.Equal(new byte[] { 3, 4 }, chnl.CtrlGear.readWholeBank(gear(1).ShortAddress, 0).Skip(9).Take(2));
@@ -353,7 +375,7 @@ namespace mivanor.jalrevo.tests
         [Fact]
         public void AG4FirmwareUpdateOfOneLuminaireFinishesItAlone()
         {
-            List<uint> finish = finishTargets();
+            List<uint> finish = commandTargets(3);
             DALIFirmwareUpdateFormAG4 form = new DALIFirmwareUpdateFormAG4 { passedGateway = gateway };
             // As the form stands after its download for luminaire 1, the all-gears box unchecked.
             Action<string, object> set = (name, value) => typeof(DALIFirmwareUpdateFormAG4).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);

@@ -614,7 +614,11 @@ namespace mivanor.jalrevo.configurator.daliforms.others
             }
             else if (tag == "2")
             {
-                // Tag "2" is set by Runner once all workers are done. It restores the idle layout.
+                // Tag "2" is set by Runner once all workers are done. It restores the idle layout,
+                // clears the run's cancel and puts the gateway's access layer back online (a run
+                // on that layer leaves it offline), so the Commands tab reaches the devices again.
+                Cancelled = false;
+                passedGateway.AccessLayer.setOnline();
                 btnOpenFile.Enabled = true;
                 tabControl1.Enabled = true;
                 btnUpgrade.Enabled = true;
