@@ -152,7 +152,8 @@ namespace mivanor.jalrevo.tests
             ScriptTokenBlock stb = cl.compileCodes("IF (LV#0 != 0) {\nIF (LV#1 > 0) LV#2 = 1\nLV#3 = 4\n}\n");
             Assert.Empty(cl.CompileErrorLines);
             Assert.Contains("LV#3", stb.SubBlocks[0].SubBlocks.Select(b => b.FuncToken[0].Token));
-            // A closing brace may end a statement's line.
+            // A braced inner body ends at its own brace, and a closing brace may end a statement's line.
+            Assert.Equal(stb.Codes, cl.compileCodes("IF (LV#0 != 0) {\nIF (LV#1 > 0) {\nLV#2 = 1\n}\nLV#3 = 4\n}\n").Codes);
             Assert.Equal(stb.Codes, cl.compileCodes("IF (LV#0 != 0) {\nIF (LV#1 > 0) LV#2 = 1\nLV#3 = 4 }\n").Codes);
         }
         [Fact]

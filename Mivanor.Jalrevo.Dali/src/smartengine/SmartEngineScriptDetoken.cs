@@ -118,7 +118,7 @@ namespace mivanor.jalrevo.smartengine {
             }
 
             // A bare "{" block keeps "{" as its first token, which regroupBlocks uses to recognise
-            // it. The closing "}" is left at i for the caller to consume.
+            // it. The closing "}" is consumed here, so an enclosing block goes on after it.
             if (tok.Token == "{") {
                 ScriptTokenBlock bl = new ScriptTokenBlock();
                 bl.FuncToken.Add(tok);
@@ -130,6 +130,7 @@ namespace mivanor.jalrevo.smartengine {
                     if (tx != null) bl.SubBlocks.Add(tx);
                     tok = tokens[i];
                 }
+                i++;
                 return bl;
             }
             // Collects a parenthesised group, nested parentheses included, as one flat block. For
