@@ -18,10 +18,11 @@ namespace mivanor.jalrevo.tests
     // The DALI-103 control device pages as the gateway tree opens them: the instance page, the
     // device page and the channel's input group page, against the stand-in gateway whose two
     // channels hold an input device at address 3 with a push button and an occupancy instance;
-    // on channel B it is an advanced wall-switch module whose button has an 80-byte bank 4.
+    // on channel B it is an advanced wall-switch module whose button has an 80-byte bank 4, and at
+    // address 4 one whose button bank picks the button page (byte 1 is 0).
     public class ControlDevicePagesTests : IDisposable
     {
-        private readonly StandInGatewayHost host = new StandInGatewayHost("I3:13", "I3:13@4718008310279/4:80:1=16:33=180");
+        private readonly StandInGatewayHost host = new StandInGatewayHost("I3:13", "I3:13@4718008310279/4:80:1=16:33=180,I4:1@4718008310279/4:80:1=0");
         private readonly MivanorGateway gateway;
         private readonly Form window = new Form();
 
@@ -64,9 +65,9 @@ namespace mivanor.jalrevo.tests
             return host.Gateway.Channels[channel].Inputs.Single(d => d.ShortAddress == 3).Instances[instance];
         }
 
-        private DALI103InputInstance downloadedInstance(DALI103InstancesControls page, int instance, int channel = 0)
+        private DALI103InputInstance downloadedInstance(DALI103InstancesControls page, int instance, int channel = 0, int address = 3)
         {
-            DALI103Inputs dev = gateway.Channels[channel].Cache.Inputs[3];
+            DALI103Inputs dev = gateway.Channels[channel].Cache.Inputs[address];
             while (dev.Instances.Count <= instance) dev.Instances.Add(new DALI103InputInstance(dev, dev.Instances.Count));
             page.setAccessDevice(gateway, dev.Instances[instance]);
             find<Button>(page, "btnDWN").PerformClick();
@@ -191,6 +192,26 @@ namespace mivanor.jalrevo.tests
             // The product has no page for its occupancy instance: the tab goes.
             page.setAccessDevice(gateway, downloadedInstance(page, 1, 1));
             Assert.DoesNotContain(tab, find<TabControl>(page, "tabControl1").TabPages.Cast<TabPage>());
+        }
+
+        [Fact]
+        public void ButtonPageKeepsTheTwoWayValueWhenItsSimpleModeIsRebuilt()
+        {
+            DALI103InstancesControls page = show(new DALI103InstancesControls());
+            DALI103Inputs dev = gateway.Channels[1].Cache.Inputs[4];
+            bool cancel = false;
+            gateway.DALIQuicks.loadAllDALI103Banks(gateway.Channels[1], dev, null, ref cancel);
+            page.setAccessDevice(gateway, downloadedInstance(page, 0, 1, 4));
+            AG2CtrlInst_AdvButton_BTN_MD1 button = Assert.IsType<AG2CtrlInst_AdvButton_BTN_MD1>(find<TabPage>(page, "tbcAPPCTRL").Controls.Cast<Control>().Single());
+            // With two-way tracking on, the on/off mode's rebuild puts 0x04 in byte 50 while it
+            // clears the target scenes around it.
+            find<CheckBox>(button, "smpUseTwoWay").Checked = true;
+            find<RadioButton>(button, "smpOnOff").Checked = true;
+            // The device is read once the queued writes are done.
+            bool written = false;
+            DaemonBackAccessManager.addQueueControl(() => written = true);
+            Assert.True(Ui.waitFor(() => written, 60000));
+            Assert.Equal(0x04, gateway.Channels[1].CtrlInput.readBankMemoryRange(dev.ShortAddress, 4, 50, 1)[0]);
         }
 
         [Fact]

@@ -50,10 +50,9 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvInst
             // Escenas de destino
             for (int i = 0; i < 12; i++)
             {
-                // The loop clears bytes 48 to 59, which includes byte 50 set just above, so the
-                // two-way value in byte 50 never survives. The two checkboxes that follow
-                // therefore always read back as cleared.
-                this.updateMemoryBank(48 + i, 0);
+                // The loop clears bytes 48 to 59 but byte 50, which holds the two-way value set
+                // just above.
+                if (48 + i != 50) this.updateMemoryBank(48 + i, 0);
             }
 
             // These checkboxes mirror bits 0x01 and 0x02 of byte 50 after the target scenes have
