@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using mivanor.jalrevo.configurator.daliforms.control103;
 using mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev;
@@ -225,6 +226,21 @@ namespace mivanor.jalrevo.tests
             // Instance 0's input control bank is bank 4.
             page.updateAndSendMemoryIfNeeded(0, 40, 0x21);
             Assert.True(Ui.waitFor(() => gateway.Channels[1].CtrlInput.readBankMemoryRange(dev.ShortAddress, 4, 40, 1)[0] == 0x21));
+        }
+
+        [Fact]
+        public void DimmerDevicePageShowsTheInstanceItsEditsGoTo()
+        {
+            AG2CtrlDevice_AdvDimmer_MD1 page = show(new AG2CtrlDevice_AdvDimmer_MD1());
+            DALI103Inputs dev = gateway.Channels[0].Cache.Inputs[3];
+            while (dev.Instances.Count < 2) dev.Instances.Add(new DALI103InputInstance(dev, dev.Instances.Count));
+            // A fresh device: its instance banks are all zero, so the page works on instance 0.
+            page.changeEngagedDevice(gateway, dev, AdvanceButtonOptions.FeedbackTypes.FEEDBACKTYPE_COLOR);
+            TextBox shortT = find<TextBox>(page, "shortT");
+            shortT.Text = "600";
+            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shortT, new object[] { EventArgs.Empty });
+            Assert.Equal("600", shortT.Text);
+            Assert.True(Ui.waitFor(() => standIn(0, 0).Settings.TryGetValue(DALIOpCodes.DALI103INSTANCE_BTN_SET_SHORT_TIMER, out int v) && v == 30));
         }
 
         [Fact]

@@ -30,8 +30,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
         int DimDownInst = 2;
         int workingInstance = 0;
         /// <summary>
-        /// Instance whose values the fields show and restore. Quick setup gives instance 1 the
-        /// on/off role.
+        /// Instance whose values the fields show and restore: the working instance, which edits
+        /// go to. Quick setup gives instance 1 the on/off role.
         /// </summary>
         int AccessInstanceNo = 1;
 
@@ -251,6 +251,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             if (OnOffInst >= 0) { workingInstance = OnOffInst; }
             else if (DimUpInst >= 0) { workingInstance = DimUpInst; }
             else if (DimDownInst >= 0) { workingInstance = DimDownInst; }
+            AccessInstanceNo = workingInstance;
             // This prevents the list refills below from firing the change handlers.
             stopHandleEvents = true;
 
@@ -1133,8 +1134,8 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
             updateAndSendMemoryIfNeeded(2, 24, (a & 0xfe),mkUpd);
             updateAndSendMemoryIfNeeded(2, 25, (b & 0xfe),mkUpd);
             updateAndSendMemoryIfNeeded(2, 26, (c & 0xfe),mkUpd);
-            // Refreshes the fields from instance 1, the instance AccessInstanceNo shows.
-            updateInstData(1);
+            // Refreshes the fields from the instance AccessInstanceNo shows.
+            updateInstData(AccessInstanceNo);
         }//End updateToQuikSetupDimmerDefault()
 
         /// <summary>
