@@ -614,6 +614,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                     this.actDevice.ShortAddress, 3, 255);
                 if(bank != null && bank.Length >= STATIC_LOGS_OFFSET + 6)
                 { 
+                    if (this.actDevice.Banks[3].Memory == null) { this.actDevice.Banks[3].Memory = new List<byte>(); }
                     this.actDevice.Banks[3].Memory.Clear();
                     this.actDevice.Banks[3].Memory.AddRange(bank);
                     logsReadSuccess = true;

@@ -1587,6 +1587,7 @@ namespace mivanor.jalrevo.configurator.daliforms.control103.AGAdvDev
                 byte[] bufBnk3 = tpChnl.CtrlInput.readWholeBank(actDevice.ShortAddress, 3, 0xFF);
                 if ((bufBnk3 != null) && (bufBnk3.Length > STATIC_LOGS_OFFSET + 6))
                 {
+                    if (actDevice.Banks[3].Memory == null) { actDevice.Banks[3].Memory = new List<byte>(); }
                     actDevice.Banks[3].Memory.Clear();
                     actDevice.Banks[3].Memory.AddRange(bufBnk3);
                     isGetInputs = true;
