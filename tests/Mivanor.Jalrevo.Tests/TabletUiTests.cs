@@ -331,6 +331,24 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void ModBusServesTheNextClientAfterOneThatSendsNothing()
+        {
+            gear(1).ArcLevel = 200;
+            int port = freePort();
+            DaemonServer.ServiceAllStop = false;
+            ModBusTCPServerDaemon.startServer("127.0.0.1", port, cnf);
+
+            using (TcpClient idle = new TcpClient())
+            {
+                idle.Connect(IPAddress.Loopback, port);
+                idle.ReceiveTimeout = 5000;
+                // The server's receive times out after a second and closes this client.
+                Assert.Equal(0, idle.GetStream().Read(new byte[1], 0, 1));
+            }
+            Assert.Equal(new byte[] { 0x20, 0x03, 2, 0, 200 }, modbus(port, 0x20, 0x03, 0, 64, 0, 1).Skip(6).ToArray());
+        }
+
+        [Fact]
         public void OfficeOffSwitchesOffInsideItsWindowAndNotOutside()
         {
             AdvanceOfficeOffControlParameters off = ConfigurationFile.OfficeOffParameters;

@@ -71,11 +71,12 @@ namespace mivanor.jalrevo.uipages.daemons
 
         private static void ModBusThreadExecutor()
         {
-            try
+            Socket s = null;
+            while (!DaemonServer.ServiceAllStop && serverListener != null)
             {
-                while (!DaemonServer.ServiceAllStop && serverListener != null)
+                try
                 {
-                    Socket s = null;
+                    s = null;
                     try { s = serverListener.AcceptSocket(); }
                     catch (SocketException t) { continue; }
                     if (s == null) { break; }
@@ -246,10 +247,12 @@ namespace mivanor.jalrevo.uipages.daemons
                     s.Shutdown(SocketShutdown.Both);
 
                 }
-            }
-            catch (Exception t)
-            {
-
+                catch (Exception t)
+                {
+                    // A client that sends nothing in time, or a request that fails, closes that
+                    // client alone; the loop goes on accepting the next one.
+                    if (s != null) s.Close();
+                }
             }
 
             lock (clients)
