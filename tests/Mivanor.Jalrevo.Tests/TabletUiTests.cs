@@ -277,6 +277,35 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void HourlyQueriesTakeTheirPlaceInTheHourlyFile()
+        {
+            // One slot per period; the hourly file holds ten hours up to the last full hour, in
+            // its sections 0 to 9.
+            string folder = Path.Combine(TestHome.Ensure(), "hourly");
+            Directory.CreateDirectory(folder);
+            EMSFileDisakStorageImpHrDy storage = new EMSFileDisakStorageImpHrDy();
+            Assert.True(storage.initManager(folder, 1, 1));
+            DateTime now = DateTime.Now;
+            DateTime hour = now.Date.AddHours(now.Hour);
+            for (int k = 9; k >= 0; k--)
+            {
+                EMSHourRecordPerDay r = new EMSHourRecordPerDay();
+                r.setRecordTime(hour.AddHours(-k));
+                Assert.True(storage.saveOnePeriodHourlyRecords(new System.Collections.Generic.List<EMSHourRecordPerDay> { r }));
+            }
+            Func<EMSHourRecordEnumeration, string, long> cursor = (e, name) => Convert.ToInt64(typeof(FileEMSHourRecordEnumeration)
+                .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(e));
+
+            // From half an hour before section 4 the walk starts at section 4.
+            EMSHourRecordEnumeration range = storage.getLastHourRecords(gear(0), hour.AddHours(-5.5), DateTime.Now);
+            Assert.Equal(4, cursor(range, "myRecordIndex"));
+            Assert.Equal(5000, cursor(range, "maxcount"));
+            // The newest three hours start at section 7.
+            Assert.Equal(7, cursor(storage.getLastHourRecords(gear(0), 3), "myRecordIndex"));
+            storage.releaseResource();
+        }
+
+        [Fact]
         public void Co2UnderATenthOfAGramShowsInMilligrams()
         {
             Assert.Equal("50.000mg", DisplayTextFormat.convertCarton(0.05));

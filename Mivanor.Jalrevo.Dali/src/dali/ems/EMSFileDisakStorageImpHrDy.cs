@@ -860,6 +860,24 @@ namespace mivanor.jalrevo.dali.ems
             return index;
         }
 
+        /// <summary>
+        /// The same two steps for the hourly file, whose sections hold one hour each, start from
+        /// HourlyStartIndex and wrap at MaxHourlyDayCount.
+        /// </summary>
+        public long caculateHourSectionIndex(long backoffset)
+        {
+            long v2 = (this.HourlyStartIndex / sectorSize) - backoffset - 1;
+            if (v2 < 0) v2 += (MaxHourlyDayCount / sectorSize);
+            return v2;
+        }
+
+        public long roundHourSectionIndex(long index)
+        {
+            if (index < 0) index += (MaxHourlyDayCount / sectorSize);
+            else index %= (MaxHourlyDayCount / sectorSize);
+            return index;
+        }
+
         public bool setHourRecordCount(long cnt)
         {
             lock (this)
@@ -1171,9 +1189,8 @@ namespace mivanor.jalrevo.dali.ems
             recordLister.source = this;
             recordLister.wasRecordIndex = this.RecordStartIndex;
             recordLister.gears.AddRange(grs);
-            // Section positions here come from the periodic record file (RecordStartIndex), not
-            // from HourlyStartIndex.
-            recordLister.myRecordIndex = caculateSectionIndex(cnt - 1);
+            // Section positions here are hourly file sections, counted back from HourlyStartIndex.
+            recordLister.myRecordIndex = caculateHourSectionIndex(cnt - 1);
             recordLister.maxcount = cnt;
             if (recordLister.myRecordIndex < 0)
             {
@@ -1204,9 +1221,9 @@ namespace mivanor.jalrevo.dali.ems
             }
 
             TimeSpan ts1 = DateTime.Now - from;
-            // This estimates 4 sections per hour back from now, using whole days and hours. For
-            // example, 1 day 3 hours back gives 108 sections.
-            long index = caculateSectionIndex((ts1.Days) * 24 * 4 + (ts1.Hours) * 4);
+            // The hourly file holds one section per hour, so this estimates the sections back from
+            // now from whole days and hours. For example, 1 day 3 hours back gives 27 sections.
+            long index = caculateHourSectionIndex((ts1.Days) * 24 + (ts1.Hours));
             if (index < 0)
             {
                 return recordLister;
@@ -1221,8 +1238,8 @@ namespace mivanor.jalrevo.dali.ems
             DateTime hc = re.getRecordTime();
             if (hc > from)
             {
-                int len = (4 * 1);
-                index = roundSectionIndex(index - len);
+                int len = 1;
+                index = roundHourSectionIndex(index - len);
                 while (readHourRecord(index, 0, re))
                 {
                     hc = re.getRecordTime();
@@ -1232,10 +1249,10 @@ namespace mivanor.jalrevo.dali.ems
                     }
                     // Only the Hours part of the gap is used, so gaps of a day or more step back
                     // by less than the full span.
-                    len = ((hc - from).Hours + 1) * 4;
-                    index = roundSectionIndex(index - len);
+                    len = (hc - from).Hours + 1;
+                    index = roundHourSectionIndex(index - len);
                 }
-                index = roundSectionIndex(index + 1);
+                index = roundHourSectionIndex(index + 1);
                 while (readHourRecord(index, 0, re))
                 {
                     hc = re.getRecordTime();
@@ -1243,13 +1260,13 @@ namespace mivanor.jalrevo.dali.ems
                     {
                         break;
                     }
-                    index = roundSectionIndex(index + 1);
+                    index = roundHourSectionIndex(index + 1);
                 }
             }
             else
             {
-                int len = 4 * 1;
-                index = roundSectionIndex(index + len);
+                int len = 1;
+                index = roundHourSectionIndex(index + len);
                 while (readHourRecord(index, 0, re))
                 {
                     hc = re.getRecordTime();
@@ -1257,19 +1274,19 @@ namespace mivanor.jalrevo.dali.ems
                     {
                         break;
                     }
-                    len = ((from - hc).Hours + 1) * 4;
-                    index = roundSectionIndex(index - len);
+                    len = (from - hc).Hours + 1;
+                    index = roundHourSectionIndex(index - len);
                 }
-                index = roundSectionIndex(index - 1);
+                index = roundHourSectionIndex(index - 1);
                 while (readHourRecord(index, 0, re))
                 {
                     hc = re.getRecordTime();
                     if (hc < from)
                     {
-                        index = roundSectionIndex(index + 1);
+                        index = roundHourSectionIndex(index + 1);
                         break;
                     }
-                    index = roundSectionIndex(index - 1);
+                    index = roundHourSectionIndex(index - 1);
                 }
             }
             recordLister.myRecordIndex = index;
