@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using mivanor.jalrevo.dali;
 using mivanor.jalrevo.dali.api;
+using mivanor.jalrevo.dali.config;
 using mivanor.jalrevo.dali.config.codegen;
 using mivanor.jalrevo.dali.objs;
 using mivanor.jalrevo.implement.v3old;
@@ -87,6 +88,23 @@ namespace mivanor.jalrevo.tests
             bool cancel = false;
             Assert.True(gen.step6GenerateCodes(ref cancel));
             Assert.Equal(-1, gen.step7CompileCodes(false, ref cancel));
+        }
+
+        [Fact]
+        public void GeneratedV3UserInterfacePackageLoadsBack()
+        {
+            MivanorGateway g = MivanorGatewayManager.createGatewayConnectionByLORBETOR3("127.0.0.1", 1, 1, "gw", "gw", "belnovan", "pass");
+            g.UIConfig.Regions.Add(new UICnfRegion { Name = "Hall" });
+            MivanorConfiguration c = new MivanorConfiguration();
+            c.Gateways.Add(g);
+            System.IO.MemoryStream ui = new System.IO.MemoryStream(), full = new System.IO.MemoryStream();
+            bool cancel = false;
+            Assert.True(LORBETOR3UIScriptGeneratorV3.step_GenerateSmartPhoneUIDescription(c, g, new List<string>(), ui, full, ref cancel, false, false, false));
+
+            MivanorConfiguration loaded = new MivanorConfiguration();
+            Assert.True(LORBETOR3UIScriptGeneratorV3.loadStreamFile(ui, full, loaded));
+            Assert.Equal("Hall", loaded.Gateways[0].UIConfig.Regions[0].Name);
+            loaded.Gateways[0].stopDaemonNotifier();
         }
 
         [Fact]

@@ -351,11 +351,14 @@ namespace mivanor.jalrevo.configurator.gateways
             bool loaded = false;
             try
             {
+                MemoryStream uims = new MemoryStream();
                 MemoryStream ms = new MemoryStream();
-                // Generic file slot 0 holds the whole configuration. Any failure while reading or
-                // parsing counts as a failed load.
+                // The configuration file holds the UI description and generic file slot 0 the
+                // whole configuration. Any failure while reading or parsing counts as a failed
+                // load.
+                lorbetor3Imp.lorbetor3Imp.FileStorage.readConfigurationWholeFile(uims);
                 lorbetor3Imp.lorbetor3Imp.FileStorage.readGenericWholeFile(0u, ms);
-                loaded = LORBETOR3UIScriptGeneratorV3.loadStreamFile(ms, configFile);
+                loaded = LORBETOR3UIScriptGeneratorV3.loadStreamFile(uims, ms, configFile);
             }
             catch (Exception) { loaded = false; }
             // The result is stored in a field because the completion callback takes no arguments

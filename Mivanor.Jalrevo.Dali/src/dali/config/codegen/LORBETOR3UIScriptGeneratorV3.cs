@@ -2127,18 +2127,20 @@ namespace mivanor.jalrevo.dali.config.codegen
         }
 
         /// <summary>
-        /// Reads back a package from step_GenerateSmartPhoneUIDescription. Both entries must exist;
-        /// the full configuration is loaded first, then the "#n" names are filled in from the
-        /// gateway's parameter slots.
+        /// Reads back a package from step_GenerateSmartPhoneUIDescription, whose two entries come
+        /// each in its own archive: uims holds UIV1Cnf.ini and ms FullConfig2.txt. Both entries
+        /// must exist; the full configuration is loaded first, then the "#n" names are filled in
+        /// from the gateway's parameter slots.
         /// </summary>
-        public static bool loadStreamFile(MemoryStream ms, MivanorConfiguration cnfF)
+        public static bool loadStreamFile(MemoryStream uims, MemoryStream ms, MivanorConfiguration cnfF)
         {
+            ZipArchive uiarc = new ZipArchive(uims, ZipArchiveMode.Read, leaveOpen: true);
             ZipArchive ziparc = new ZipArchive(ms, ZipArchiveMode.Read, leaveOpen: true);
-            if (ziparc.Entries.Count < 2)
+            if (uiarc.Entries.Count < 1 || ziparc.Entries.Count < 1)
             {
                 return false;
             }
-            ZipArchiveEntry ent = ziparc.GetEntry("UIV1Cnf.ini");
+            ZipArchiveEntry ent = uiarc.GetEntry("UIV1Cnf.ini");
             if (ent == null)
             {
                 return false;
@@ -2147,6 +2149,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             byte[] readStrData = new byte[ent.Length];
             readFully(st, readStrData);
             st.Close();
+            uiarc.Dispose();
             ent = ziparc.GetEntry("FullConfig2.txt");
             if (ent == null)
             {
