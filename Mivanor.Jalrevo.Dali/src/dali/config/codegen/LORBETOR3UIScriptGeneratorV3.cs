@@ -862,7 +862,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             }
             // LV21 counts down seconds since the last input event. At 0 the region states are
             // written to NVM, so saving happens about 360 s after activity stops, not on every
-            // press.
+            // press, and once until the next event.
             Codes.AppendLine("If (LV21 == 0) Jump #SaveGlobalVarToNVMs"); //check if saving data to NVm is required..
             Codes.AppendLine("GetTime LV0, LV1, LV2, LV3"); //get the current second
             // LV21 is only decremented when the second value changes, so the loop can spin many
@@ -870,10 +870,11 @@ namespace mivanor.jalrevo.dali.config.codegen
             Codes.AppendLine("If (LV2 == LV22) Jump #DALIEventCheckPoint"); //check if same second..
             Codes.AppendLine("LV22 = LV2");
             Codes.AppendLine("LV21 = LV21 - 1");
-            // After a normal decrement LV21 is below 360 and the loop goes on. The reset below
-            // only applies when LV21 held a larger value.
+            // After a normal decrement LV21 is below 360 and the loop goes on. A larger value
+            // means the states are saved: LV21 is held at 361, so the countdown waits for the
+            // next event.
             Codes.AppendLine("If (LV21 < 360) Jump #DALIEventCheckPoint");
-            Codes.AppendLine("LV21 = 360");
+            Codes.AppendLine("LV21 = 361");
             Codes.AppendLine("Jump #DALIEventCheckPoint");
 
             Codes.AppendLine("#NewDALIEvents_Handler");
@@ -1412,8 +1413,9 @@ namespace mivanor.jalrevo.dali.config.codegen
                 // more than once. The same GV-to-NVM copy repeats harmlessly.
                 Codes.AppendLine("NVM" + tMem.ControlRegion.ReservedRegionStateVar + " = GV" + tMem.ControlRegion.ReservedRegionStateVar);
             }
-            // LV21 is reset so the save does not run again on the next pass.
-            Codes.AppendLine("LV21 = 360");//avoid repeating...
+            // LV21 is set above the countdown so the save does not run again until an event
+            // restarts it.
+            Codes.AppendLine("LV21 = 361");//avoid repeating...
             Codes.AppendLine("Jump #DALIEventCheckPoint");
 
             Codes.AppendLine("##End of input event handler codes##");
