@@ -102,6 +102,12 @@ namespace mivanor.jalrevo.tests
             b.PerformClick();
         }
 
+        /// <summary>Presses the key in the box, as a user does.</summary>
+        private static void press(Control box, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(key) });
+        }
+
         private static TabPage[] pages(Control page)
         {
             return child<TabControl>(page).TabPages.Cast<TabPage>().ToArray();
@@ -195,6 +201,11 @@ namespace mivanor.jalrevo.tests
 
             // The stand-in's gear is at 250 mirek (4000 K) between 370 (2702 K) and 153 (6535 K).
             Assert.Equal(new[] { "370", "250", "153" }, new[] { "warmCT", "currntCT", "coolCT" }.Select(n => child<TextBox>(colour, n).Text));
+
+            // Return sets a typed warmest limit, and in each box leaves its own value in mirek.
+            child<TextBox>(colour, "warmCT").Text = "360";
+            foreach (string n in new[] { "warmCT", "currntCT" }) press(child<TextBox>(colour, n), Keys.Return);
+            Assert.Equal(new[] { "360", "250" }, new[] { "warmCT", "currntCT" }.Select(n => child<TextBox>(colour, n).Text));
         }
 
         [Fact]

@@ -2152,11 +2152,11 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
                 {
                     if (currntCT == sender)
                     {
-                        currntCT.Text = actDevice[0].DT8Color.currentCTinKelvin().ToString();
+                        currntCT.Text = actDevice[0].DT8Color.CurrentColorTemperature.ToString();
                     }
                     if (warmCT == sender)
                     {
-                        warmCT.Text = actDevice[0].DT8Color.CurrentColorTemperature.ToString();
+                        warmCT.Text = actDevice[0].DT8Color.CurrentWarmestColorTemperature.ToString();
                     }
                     if (coolCT == sender)
                     {
