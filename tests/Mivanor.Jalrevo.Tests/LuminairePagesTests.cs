@@ -209,6 +209,23 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void ColourPickerWithNoLuminaireBoundTakesTheUsersInputWithoutFailing()
+        {
+            DALIFullColorPicker colour = new DALIFullColorPicker();
+            window.Controls.Add(colour);
+            colour.BringToFront();
+            Func<Type, string, MethodInfo> on = (t, name) => t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+
+            // None of these throws: a click on the colour wheel, the temperature and a primary's
+            // slider moved, a warmest limit entered with Return and a control type picked.
+            on(typeof(Control), "OnMouseDown").Invoke(child<PictureBox>(colour, "colorBoard"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 190, 100, 0) });
+            foreach (string n in new[] { "rgbCTBar", "pbar0" }) on(typeof(TrackBar), "OnScroll").Invoke(child<TrackBar>(colour, n), new object[] { EventArgs.Empty });
+            child<TextBox>(colour, "warmCT").Text = "360";
+            press(child<TextBox>(colour, "warmCT"), Keys.Return);
+            child<ComboBox>(colour, "rgbCtrl").SelectedIndex = 1;
+        }
+
+        [Fact]
         public void DeviceTypePagesWriteAValueThatTheirDownloadReadsBack()
         {
             DALI102Gear led = gear(1), emergency = gateway.Channels[1].Cache.Gears[0], converter = gateway.Channels[1].Cache.Gears[1];

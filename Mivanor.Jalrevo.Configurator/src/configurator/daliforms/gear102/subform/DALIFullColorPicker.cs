@@ -532,6 +532,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
         {
             if (sender == null) return;
             if (this.stopHandleEvents) return;
+            if (actDevice == null) return;
             int v = this.rgbCTBar.Value;
             if (v == 0) v = 2000;
             // The guard keeps the currntCT update from reaching ColorValue_TextChanged under tag
@@ -571,6 +572,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
         {
             if (sender == null) return;
             if (stopHandleEvents) return;
+            if (actDevice == null) return;
             object obj_tag = ((Control)sender).Tag;
             if (obj_tag == null) return;
             int act_tag = 0;
@@ -1713,6 +1715,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
         private void colorBoard_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left) return;
+            if (actDevice == null) return;
             rgbKeydown = true;
             ActiveControl = null;
             updateRGBBoardAndSend(e.X, e.Y);
@@ -1731,6 +1734,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
         private void pbar0_Scroll(object sender, EventArgs e)
         {
             if (stopHandleEvents) return;
+            if (actDevice == null) return;
             if (sender == null) return;
             int act_tag = 0;
             if (!int.TryParse(((Control)sender).Tag.ToString(), out act_tag))
@@ -1938,6 +1942,7 @@ namespace mivanor.jalrevo.configurator.daliforms.gear102.subform
         private void rgbCtrl_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (stopHandleEvents) return;
+            if (actDevice == null) return;
             short tCtrlType = (short)rgbCtrl.SelectedIndex;
             foreach (DALI102Gear gr in actDevice)
             {
