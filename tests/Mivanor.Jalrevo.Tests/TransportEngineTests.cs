@@ -164,6 +164,18 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(new byte[] { 0x1C, 0, 7, 0, 0x21, 3, 0, 2, 0, 0 }, stb.Codes.ToArray());
         }
         [Fact]
+        public void V4StoreToAGlobalOrNVMAddressAbove65535KeepsItsThirdByte()
+        {
+            // 70000 is 0x011170, so the address bytes are 70 11 01.
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            Assert.Equal(new byte[] { 0x1A, 0x70, 0x11, 1 }, cl.compileCodes("MC#.STORE GV#70000 , LV#5\n").Codes.GetRange(6, 4).ToArray());
+            Assert.Equal(new byte[] { 0x18, 0x70, 0x11, 1 }, cl.compileCodes("MC#.STORE NVM#70000 , LV#5\n").Codes.GetRange(6, 4).ToArray());
+            Assert.Equal(new byte[] { EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32, 0x70, 0x11, 1, 0, 5 }, cl.compileCodes("GV#70000 = LV#5\n").Codes.ToArray());
+            List<byte> added = cl.compileCodes("NVM#70000 += LV#2\n").Codes;
+            Assert.Equal(new byte[] { EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32, 0x70, 0x11, 1 }, added.GetRange(added.Count - 6, 4).ToArray());
+            Assert.Empty(cl.CompileErrorLines);
+        }
+        [Fact]
         public void V4BracedIfBodyKeepsTheStatementAfterAnInnerIf()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();

@@ -363,7 +363,7 @@ namespace mivanor.jalrevo.smartengine
                 codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                 codes.Add((byte)(tvar.VariableAddress));
                 codes.Add((byte)(tvar.VariableAddress >> 8));
-                codes.Add((byte)(tvar.VariableAddress >> 18));
+                codes.Add((byte)(tvar.VariableAddress >> 16));
                 if (!packDataTypeCode(codes, tvar, 0))
                 {
                     return false;
@@ -376,7 +376,7 @@ namespace mivanor.jalrevo.smartengine
                 codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                 codes.Add((byte)(tvar.VariableAddress));
                 codes.Add((byte)(tvar.VariableAddress >> 8));
-                codes.Add((byte)(tvar.VariableAddress >> 18));
+                codes.Add((byte)(tvar.VariableAddress >> 16));
                 if (!packDataTypeCode(codes, tvar, 0))
                 {
                     return false;
@@ -467,7 +467,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -482,7 +482,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -551,7 +551,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress ));
                     blk.Codes.Add((byte)(tvar.VariableAddress>>8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress>> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress>> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -573,7 +573,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -642,7 +642,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -664,7 +664,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -788,7 +788,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                        blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                        blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                         if (!packDataTypeCode(blk.Codes, tvar, 0))
                         {
                             return false;
@@ -810,7 +810,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                        blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                        blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                         if (!packDataTypeCode(blk.Codes, tvar, 0))
                         {
                             return false;
@@ -826,7 +826,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                        blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                        blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                         if (!packDataTypeCode(blk.Codes, tvar, 0))
                         {
                             return false;
@@ -848,7 +848,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                         blk.Codes.Add((byte)(tvar.VariableAddress));
                         blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                        blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                        blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                         if (!packDataTypeCode(blk.Codes, tvar, 0))
                         {
                             return false;
@@ -925,7 +925,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -948,7 +948,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -1069,7 +1069,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_GDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;
@@ -1101,7 +1101,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add(EngineConstants.CODE_MOVE_ADD_LV32_TO_NVMDATA_32);
                     blk.Codes.Add((byte)(tvar.VariableAddress));
                     blk.Codes.Add((byte)(tvar.VariableAddress >> 8));
-                    blk.Codes.Add((byte)(tvar.VariableAddress >> 18));
+                    blk.Codes.Add((byte)(tvar.VariableAddress >> 16));
                     if (!packDataTypeCode(blk.Codes, tvar, 0))
                     {
                         return false;

@@ -314,7 +314,7 @@ namespace mivanor.jalrevo.smartengine
                 blk.Codes.Add((byte)0x1A);
                 blk.Codes.Add((byte)(svDest.VariableAddress));
                 blk.Codes.Add((byte)(svDest.VariableAddress >> 8));
-                blk.Codes.Add((byte)(svDest.VariableAddress >> 18));
+                blk.Codes.Add((byte)(svDest.VariableAddress >> 16));
                 if (!EngineArithmatic.packDataTypeCode(blk.Codes, svDest, blk.Codes.Count - nOldCodeSize)) return false;
                 blk.Codes.Add((byte)0x00);
                 return true;
@@ -324,7 +324,7 @@ namespace mivanor.jalrevo.smartengine
                 blk.Codes.Add((byte)0x18);
                 blk.Codes.Add((byte)(svDest.VariableAddress));
                 blk.Codes.Add((byte)(svDest.VariableAddress >> 8));
-                blk.Codes.Add((byte)(svDest.VariableAddress >> 18));
+                blk.Codes.Add((byte)(svDest.VariableAddress >> 16));
                 if (!EngineArithmatic.packDataTypeCode(blk.Codes, svDest, blk.Codes.Count - nOldCodeSize)) return false;
                 blk.Codes.Add((byte)0x00);
                 return true;
