@@ -176,6 +176,20 @@ namespace mivanor.jalrevo.tests
             Assert.Empty(cl.CompileErrorLines);
         }
         [Fact]
+        public void V4ConditionalJumpWithTheConstantOnTheLeftComparesLikeItsMirror()
+        {
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            string[][] mirrors = { new[] { ">", "<" }, new[] { "<", ">" }, new[] { ">=", "<=" }, new[] { "<=", ">=" } };
+            foreach (string v in new[] { "LV#3", "GV#1" })
+            {
+                foreach (string[] m in mirrors)
+                {
+                    // "5 > v" jumps when v < 5, so it compiles as "v < 5" does.
+                    Assert.Equal(cl.compileCodes("MC#.CJUMP " + v + " " + m[1] + " 5 , 0\n").Codes, cl.compileCodes("MC#.CJUMP 5 " + m[0] + " " + v + " , 0\n").Codes);
+                }
+            }
+        }
+        [Fact]
         public void V4BracedIfBodyKeepsTheStatementAfterAnInnerIf()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();

@@ -504,7 +504,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0xA0 + svRight.VariableAddress));
+                        blk.Codes.Add((byte)(0x90 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -518,7 +518,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x80 + svRight.VariableAddress));
+                        blk.Codes.Add((byte)(0x70 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -532,7 +532,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x90 + svRight.VariableAddress));
+                        blk.Codes.Add((byte)(0xA0 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -546,7 +546,7 @@ namespace mivanor.jalrevo.smartengine
                             blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                         }
                         blk.Codes.Add((byte)(0x00));
-                        blk.Codes.Add((byte)(0x70 + svRight.VariableAddress));
+                        blk.Codes.Add((byte)(0x80 + svRight.VariableAddress));
                         blk.Codes.Add((byte)(svLeft.DefaultValue));
                         blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                         blk.Codes.Add((byte)(nCommandUID));
@@ -763,7 +763,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x00));
-                    blk.Codes.Add((byte)(0xA0));
+                    blk.Codes.Add((byte)(0x90));
                     blk.Codes.Add((byte)(svLeft.DefaultValue));
                     blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
@@ -777,7 +777,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x00));
-                    blk.Codes.Add((byte)(0x80));
+                    blk.Codes.Add((byte)(0x70));
                     blk.Codes.Add((byte)(svLeft.DefaultValue));
                     blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
@@ -791,7 +791,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x00));
-                    blk.Codes.Add((byte)(0x90));
+                    blk.Codes.Add((byte)(0xA0));
                     blk.Codes.Add((byte)(svLeft.DefaultValue));
                     blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
@@ -805,7 +805,7 @@ namespace mivanor.jalrevo.smartengine
                         blk.JumpToLabelCode = strLaber + "." + blk.Codes.Count + ".42JUMP." + blk.FuncToken[0].LineNo;
                     }
                     blk.Codes.Add((byte)(0x00));
-                    blk.Codes.Add((byte)(0x70));
+                    blk.Codes.Add((byte)(0x80));
                     blk.Codes.Add((byte)(svLeft.DefaultValue));
                     blk.Codes.Add((byte)(svLeft.DefaultValue >> 8));
                     blk.Codes.Add((byte)(nCommandUID));
