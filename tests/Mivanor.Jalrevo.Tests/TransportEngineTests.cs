@@ -176,7 +176,7 @@ namespace mivanor.jalrevo.tests
             Assert.Empty(cl.CompileErrorLines);
         }
         [Fact]
-        public void V4ConditionalJumpWithTheConstantOnTheLeftComparesLikeItsMirror()
+        public void V4AssemblerConditionalJumpComparesTheOperandsAsWritten()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
             string[][] mirrors = { new[] { ">", "<" }, new[] { "<", ">" }, new[] { ">=", "<=" }, new[] { "<=", ">=" } };
@@ -188,6 +188,9 @@ namespace mivanor.jalrevo.tests
                     Assert.Equal(cl.compileCodes("MC#.CJUMP " + v + " " + m[1] + " 5 , 0\n").Codes, cl.compileCodes("MC#.CJUMP 5 " + m[0] + " " + v + " , 0\n").Codes);
                 }
             }
+            // Local 20 does not fit the compare byte, so it goes to local 1 and local 5 to local 0.
+            Assert.Equal(new byte[] { 0x11, 1, 20, 0, 0x11, 0, 5, 0, 0x03, 0x01, 0, 0 }, cl.compileCodes("MC#.CJUMP LV#5 > LV#20 , 0\n").Codes.ToArray());
+            Assert.Empty(cl.CompileErrorLines);
         }
         [Fact]
         public void V4BracedIfBodyKeepsTheStatementAfterAnInnerIf()

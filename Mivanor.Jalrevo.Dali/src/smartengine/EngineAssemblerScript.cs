@@ -557,7 +557,7 @@ namespace mivanor.jalrevo.smartengine
                 }
             }
             // both of them are local variables
-            if(svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 16 && svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.DefaultValue<16)
+            if(svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 16 && svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.VariableAddress<16)
             {
                 if (strComp == "==")
                 {
@@ -896,7 +896,7 @@ namespace mivanor.jalrevo.smartengine
                 return false;
             }
             else if ((svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 2) ||
-                (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.DefaultValue < 2))
+                (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.VariableAddress < 2))
             {
                 return false;
             }
@@ -944,7 +944,7 @@ namespace mivanor.jalrevo.smartengine
             }
 
             if ((svLeft.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svLeft.VariableAddress < 2) ||
-               (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.DefaultValue < 2))
+               (svRight.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svRight.VariableAddress < 2))
             {
                 return false;
             }
