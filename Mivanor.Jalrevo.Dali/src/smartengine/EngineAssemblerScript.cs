@@ -1289,10 +1289,9 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (svLeft.VariableRegion != SerialVariables.DATA_REGION.LOCAL || svLeft.VariableAddress > 15)
                 {
-                    EngineArithmatic.moveLocalVarToVariables(blk.Codes, svLeft, nLeftLocal);
-                    return false;
+                    return EngineArithmatic.moveLocalVarToVariables(blk.Codes, svLeft, nLeftLocal);
                 }
-                return false;
+                return true;
             }
 
             // With six tokens the form is "dest = a op b". a is loaded into local 0, combined with
