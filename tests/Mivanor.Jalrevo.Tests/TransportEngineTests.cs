@@ -155,13 +155,15 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(cl.compileCodes("LV#1 = LV#1 + (LV#2 * LV#3)\n").Codes, compound);
         }
         [Fact]
-        public void V4AssemblerCompoundArithmeticIsNoErrorLine()
+        public void V4AssemblerArithmeticIsNoErrorLine()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
             // Local 1 is worked on in place; global 1 is loaded into local 0, worked on there and written back.
             ScriptTokenBlock stb = cl.compileCodes("MC#.ARITH LV#1 += 2\nMC#.ARITH GV#1 -= LV#2\n");
             Assert.Empty(cl.CompileErrorLines);
             Assert.Equal(new byte[] { 0x0F, 0xC1, 2, 0 }, stb.Codes.GetRange(0, 4).ToArray());
+            cl.compileCodes("MC#.ARITH LV#3 = LV#1 + 3\nMC#.ARITH LV#3 = LV#1 % 3\nMC#.ARITH LV#3 = LV#1 % LV#2\n");
+            Assert.Empty(cl.CompileErrorLines);
         }
         [Fact]
         public void V4StoreOfAConstantIntoATypedLocalNamesThatLocal()

@@ -1374,8 +1374,7 @@ namespace mivanor.jalrevo.smartengine
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(svThird.DefaultValue));
                     blk.Codes.Add((byte)(svThird.DefaultValue >> 8));
-                    EngineArithmatic.moveLocalVarToVariables(blk.Codes, svLeft, 0);
-                    return false;
+                    return EngineArithmatic.moveLocalVarToVariables(blk.Codes, svLeft, 0);
                 }
             }
             else
@@ -1445,11 +1444,10 @@ namespace mivanor.jalrevo.smartengine
                     if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svThird, 1)) return false;
                     blk.Codes.Add((byte)(0x30));
                     blk.Codes.Add((byte)(0x01));
-                    EngineArithmatic.moveLocalVarToVariables(blk.Codes, svLeft, 0);
-                    return false;
+                    return EngineArithmatic.moveLocalVarToVariables(blk.Codes, svLeft, 0);
                 }
             }
-            return false;
+            return true;
         }
 
         private static bool parseDALICommandBlock(SerialSmartEngineCompiler compiler, ScriptTokenBlock blk)
