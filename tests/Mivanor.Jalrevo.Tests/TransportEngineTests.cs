@@ -166,6 +166,17 @@ namespace mivanor.jalrevo.tests
             Assert.Empty(cl.CompileErrorLines);
         }
         [Fact]
+        public void V4AssemblerLineWithAnUndeclaredNameIsAnErrorLine()
+        {
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            foreach (string line in new[] { "MC#.CJUMP NOSUCH > 5 , 0", "MC#.ARITH NOSUCH ++", "MC#.ARITH LV#1 += NOSUCH", "MC#.ARITH LV#1 = LV#2 + NOSUCH",
+                "MC#.DALI.SEND NOSUCH , 16 , 0", "MC#.DALI.SEND 1 , 16 , NOSUCH", "MC#.DALI.SENDTWICE NOSUCH , 16 , 0", "MC#.DALI.SENDTWICE 1 , 16 , NOSUCH", "MC#.TIMER NOSUCH , 500MS" })
+            {
+                cl.compileCodes(line + "\n");
+                Assert.Equal(new[] { 0 }, cl.CompileErrorLines.ToArray());
+            }
+        }
+        [Fact]
         public void V4StoreOfAConstantIntoATypedLocalNamesThatLocal()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();

@@ -347,6 +347,7 @@ namespace mivanor.jalrevo.smartengine
 
             SerialVariables svLeft = compiler.getVariable(blk.FuncToken[1].Token);
             SerialVariables svRight = compiler.getVariable(blk.FuncToken[3].Token);
+            if (svLeft == null || svRight == null) return false;
             string  strComp = blk.FuncToken[2].Token;
             string strLaber = blk.FuncToken[5].Token;
             // 0x0FFF0000 marks a label target that is still unresolved. Its low 16 bits are zero,
@@ -1083,6 +1084,7 @@ namespace mivanor.jalrevo.smartengine
 
             // seatch for the possible combination
             svLeft = compiler.getVariable(blk.FuncToken[1].Token);
+            if (svLeft == null) return false;
             strOper = blk.FuncToken[2].Token;
             
             // With three tokens the operation is unary (++ or --). It uses the immediate add or
@@ -1126,6 +1128,7 @@ namespace mivanor.jalrevo.smartengine
 
             if (blk.FuncToken.Count < 4) return false;
             svRight = compiler.getVariable(blk.FuncToken[3].Token);
+            if (svRight == null) return false;
             if (blk.FuncToken.Count == 4)
             {
                 int nLeftLocal = svLeft.VariableAddress;
@@ -1298,6 +1301,7 @@ namespace mivanor.jalrevo.smartengine
             // b, and the result in local 0 is moved to dest.
             if (blk.FuncToken.Count < 6) return false;
             svThird = compiler.getVariable(blk.FuncToken[5].Token);
+            if (svThird == null) return false;
             strOper = blk.FuncToken[4].Token;
             if (svThird.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svThird.DefaultValue < 65536)
             {
@@ -1474,6 +1478,7 @@ namespace mivanor.jalrevo.smartengine
 
                 svAdrs= compiler.getVariable(blk.FuncToken[1].Token);
                 svAbit = compiler.getVariable(blk.FuncToken[3].Token);
+                if (svAdrs == null || svAbit == null) return false;
                 // The short SEND form has no data token. The registers holding the address and the
                 // bit count are packed as two nibbles after 0x92, so both must be below 16 or
                 // first be loaded into locals 0 and 1.
@@ -1497,6 +1502,7 @@ namespace mivanor.jalrevo.smartengine
                 }
 
                 svData  = compiler.getVariable(blk.FuncToken[5].Token);
+                if (svData == null) return false;
 
                 // When all three operands are constants they are emitted inline after 0x90:
                 // address, bit count, then the data most significant byte first. 8 bits use one
@@ -1583,6 +1589,7 @@ namespace mivanor.jalrevo.smartengine
 
                 svAdrs= compiler.getVariable(blk.FuncToken[1].Token);
                 svAbit = compiler.getVariable(blk.FuncToken[3].Token);
+                if (svAdrs == null || svAbit == null) return false;
                 if (blk.FuncToken.Count < 5)
                 {
                     if(svAdrs.VariableRegion == SerialVariables.DATA_REGION.LOCAL && svAdrs.VariableAddress <16)
@@ -1610,6 +1617,7 @@ namespace mivanor.jalrevo.smartengine
                 }
 
                 svData  = compiler.getVariable(blk.FuncToken[5].Token);
+                if (svData == null) return false;
 
                 if (svAdrs.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svAbit.VariableRegion == SerialVariables.DATA_REGION.CONSTANT && svData.VariableRegion == SerialVariables.DATA_REGION.CONSTANT)
                 {
@@ -1806,6 +1814,7 @@ namespace mivanor.jalrevo.smartengine
                 long cTimer = 0;
                 string var = blk.FuncToken[1].Token;
                 SerialVariables svVariable = compiler.getVariable(var);
+                if (svVariable == null) return false;
                 // The timer register must be an INT local below 256, because it is written as a
                 // single byte.
                 if (svVariable.VariableDataType != SerialVariables.DATA_TYPE.INT) return false;
