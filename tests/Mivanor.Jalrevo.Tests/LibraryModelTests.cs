@@ -134,6 +134,24 @@ namespace mivanor.jalrevo.tests
         }
 
         [Fact]
+        public void PeriodSummariesCountSwitchesOnceInThePeriodOfTheNewerRecord()
+        {
+            // Records at 10:02, 10:07 and 10:40 with driver start counts 1, 3 and 7, in 15 minute
+            // periods; the 33 minute interval is shared over 10:30, 10:15 and 10:00.
+            List<EMSRecord> records = new List<EMSRecord>();
+            foreach (int[] r in new[] { new[] { 2, 1 }, new[] { 7, 3 }, new[] { 40, 7 } })
+            {
+                EMSRecord rec = new EMSRecord();
+                rec.setRecordTime(new DateTime(2024, 3, 4, 10, r[0], 0));
+                rec.Data[EMSRecord.Bank205Start + 10] = (byte)r[1];
+                records.Add(rec);
+            }
+            List<EMSSummaryData> sums = EMSSummaryData.analysisEMSRecords_PerOneGear(new List<EMSSummaryData>(), new DALI102Gear(null), records, 15, 10);
+            Assert.Equal(new long[] { 2, 0, 4 }, sums.ConvertAll(s => s.DriverOnCount));
+            Assert.Equal(new[] { 1, 0, 1 }, sums.ConvertAll(s => s.OnDateRecordCount));
+        }
+
+        [Fact]
         public void ArcLevelAndPercentageFollowTheLogarithmicCurve()
         {
             Assert.Equal(0, DALI102Gear.getDimmingPercentage(0));

@@ -353,9 +353,9 @@ namespace mivanor.jalrevo.dali.ems
 
             sm.LumenUsedTime += longTime;
 
-            // Switch counts are added only when the record falls exactly on the period start. This
-            // keeps a split interval from counting the same switches in every share.
-            if (sm.getSummaryTime() == curt.getRecordTime())
+            // Switch counts are added only to the period that holds the newer record, the first
+            // share. This keeps a split interval from counting the same switches in every share.
+            if (curt.getRecordTime() < sm.getSummaryTime().AddSeconds(maxSec))
             {
                 sm.OnDateRecordCount++;
                 sm.DriverOnCount += getEMSDataDifference(last.getDriverStartCount(0), curt.getDriverStartCount(0));
