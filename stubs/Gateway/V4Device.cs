@@ -605,6 +605,8 @@ namespace mivanor.jalrevo.standin
         private readonly Dictionary<int, byte> blockFill = new Dictionary<int, byte>();
         private readonly Dictionary<int, byte[]> cache = new Dictionary<int, byte[]>();
         private int descriptionBlock;
+        /// <summary>Blocks whose erase fails (result 1) and leaves their pages as they are.</summary>
+        public readonly HashSet<int> WornBlocks = new HashSet<int>();
 
         public NandFlash()
         {
@@ -663,7 +665,7 @@ namespace mivanor.jalrevo.standin
                 int start = (int)arg3;
                 switch (p[2])
                 {
-                    case 0x00: if (start / Pages < Blocks) erase(start / Pages); send(result(0)); return;
+                    case 0x00: if (WornBlocks.Contains(start / Pages)) { send(result(1)); return; } if (start / Pages < Blocks) erase(start / Pages); send(result(0)); return;
                     case 0x01: if (p.Length >= 6 + 1024) { cache[start] = p.Skip(6).Take(1024).ToArray(); send(header.Concat(new byte[4]).ToArray()); } return;
                     case 0x02: send(header.Concat(cache.ContainsKey(start) ? cache[start] : new byte[1024]).ToArray()); return;
                     case 0x04: cache[0] = readHalf(start * 2); cache[1] = readHalf(start * 2 + 1); send(header.Concat(new byte[] { 1 }).ToArray()); return;

@@ -241,6 +241,28 @@ namespace mivanor.jalrevo.tests
             }
         }
         [Fact]
+        public void V4ParameterSaveFailsWhenTheOldSlotIsNotErased()
+        {
+            using (StandInGatewayHost host = new StandInGatewayHost())
+            {
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", host.Gateway.TcpPort, "", host.Gateway.Password, 0);
+                gw.setOnline();
+                Assert.True(gw.signIn("", host.Gateway.Password));
+                // The stand-in's table puts the parameter slots at blocks 4 and 5; the first save
+                // goes to block 4, the next to block 5, and then block 4 is erased.
+                Assert.True(gw.SmartEngineV4.Flash.initExtFlash());
+                Assert.True(gw.SmartEngineV4.Flash.setParameter(0, "old"));
+                Assert.True(gw.SmartEngineV4.Flash.saveParameters());
+                host.Gateway.Device.ExternalFlash.WornBlocks.Add(4);
+                Assert.True(gw.SmartEngineV4.Flash.setParameter(0, "new"));
+                Assert.False(gw.SmartEngineV4.Flash.saveParameters());
+                // Block 4 is still marked valid, so a load takes the old text.
+                Assert.True(gw.SmartEngineV4.Flash.initParameters());
+                Assert.Equal("old", gw.SmartEngineV4.Flash.getParameter(0));
+                gw.setOffline();
+            }
+        }
+        [Fact]
         public void V4FirmwareBlockTransferReportsFramesTheGatewayDidNotTake()
         {
             using (StandInGatewayHost host = new StandInGatewayHost())

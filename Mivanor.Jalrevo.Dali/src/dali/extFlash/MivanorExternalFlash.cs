@@ -1094,8 +1094,9 @@ namespace mivanor.jalrevo.dali.extFlash
         }
         /// <summary>
         /// Writes to the slot not currently in use, then marks it valid by writing zeros to page
-        /// 63, and only after that erases the other slot. A power loss at any point leaves one
-        /// valid copy.
+        /// 63, and only after that erases the other slot. A power loss or a failed erase there
+        /// leaves both slots marked valid, and a load then takes block P even when it is the older
+        /// copy; a failed erase returns false.
         /// </summary>
         public bool saveParameters()
         {
@@ -1117,13 +1118,12 @@ namespace mivanor.jalrevo.dali.extFlash
             }
             if (FlashParameterBlock_P == FlashParameterBlock)
             {
-                eraseBlockByPageID((FlashParameterBlock_P + 1) * 64);
+                return eraseBlockByPageID((FlashParameterBlock_P + 1) * 64);
             }
             else
             {
-                eraseBlockByPageID(FlashParameterBlock * 64);
+                return eraseBlockByPageID(FlashParameterBlock * 64);
             }
-            return true;
         }
 
         /// <summary>
