@@ -35,6 +35,8 @@ namespace mivanor.jalrevo.standin
         public string Name, BleName, Password;
         public bool SigninRequired, UsbGrid, BleGridEvents, DaliPlusUdp, BusPower = true, ApplicationController, Paused;
         public int DownTemperature = 85, RestoreTemperature = 70;
+        /// <summary>How many more engine-information queries are answered; later ones go unanswered.</summary>
+        public int EngineInformationReplies = int.MaxValue;
         public readonly ulong Uuid1, Uuid2;
         public uint VersionCode = 0x04020103, VersionDate = 20250912;
         public ulong Mac;
@@ -490,7 +492,7 @@ namespace mivanor.jalrevo.standin
             bool valid = tid < MaxThreads;
             switch (id)
             {
-                case LORBETOR4BlckID_SmartEngine.Read_Smart_Engine_Information: send(engineInformation()); return;
+                case LORBETOR4BlckID_SmartEngine.Read_Smart_Engine_Information: if (EngineInformationReplies-- > 0) send(engineInformation()); return;
                 case LORBETOR4BlckID_SmartEngine.Suspend_Smart_Engine: Paused = true; send(engineInformation()); return;
                 case LORBETOR4BlckID_SmartEngine.Resume_Smart_Engine: Paused = false; send(engineInformation()); return;
                 case LORBETOR4BlckID_SmartEngine.Restart_Smart_Engine:

@@ -220,6 +220,14 @@ namespace mivanor.jalrevo.tests
                     MivanorConfiguration stored = new MivanorConfiguration();
                     Assert.True(stored.decompressContent(cnf));
                     Assert.Equal("Hall", stored.Gateways[0].UIConfig.Regions[0].Name);
+
+                    // Step 2's query is answered and the compile step's is not: the compile step
+                    // goes on with the thread information step 2 cached.
+                    host.Gateway.Device.EngineInformationReplies = 1;
+                    field<TextBox>(page, "xF2_Note").Text = "";
+                    call(page, "button4_Click", null, EventArgs.Empty);
+                    Assert.NotEmpty(field<TextBox>(page, "xF2_Note").Text);
+                    Assert.DoesNotContain("Error", field<TextBox>(page, "xF2_Note").Text);
                 }
             }
         }

@@ -1005,6 +1005,9 @@ namespace mivanor.jalrevo.dali.config.codegen
             maxThread = engine.getSmartEngineInformation();
             if (maxThread != null)
                 gateway.Cache.DeviceInformation.ThreadInfo = maxThread;
+            else
+                maxThread = gateway.Cache.DeviceInformation.ThreadInfo;
+            if (maxThread == null) return -2;
             // backup other thread codes.
             if (cancel) return -2;
             gateway.Cache.Threads.Clear();
