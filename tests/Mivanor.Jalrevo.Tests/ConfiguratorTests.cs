@@ -220,6 +220,8 @@ namespace mivanor.jalrevo.tests
                     MivanorConfiguration stored = new MivanorConfiguration();
                     Assert.True(stored.decompressContent(cnf));
                     Assert.Equal("Hall", stored.Gateways[0].UIConfig.Regions[0].Name);
+                    Assert.True(gw.SmartEngineV4.Flash.initParameters(true));
+                    Assert.Equal("Hall", gw.SmartEngineV4.Flash.getParameter(0));
 
                     // Step 2's query is answered and the compile step's is not: the compile step
                     // goes on with the thread information step 2 cached.

@@ -1218,6 +1218,7 @@ namespace mivanor.jalrevo.dali.config.codegen
             {
                 gateway.SmartEngineV4.Flash.setParameter(i, EditableText[i]);
             }
+            gateway.SmartEngineV4.Flash.saveParameters();
             return ret;
         }
 
