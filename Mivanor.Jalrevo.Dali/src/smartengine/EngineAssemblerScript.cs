@@ -1832,9 +1832,12 @@ namespace mivanor.jalrevo.smartengine
                 }
                 if (!long.TryParse(tmrVal, out cTimer)) return false;
 
-                if ((cTimer & 1000) == 0)
+                // A whole number of seconds goes to the seconds timer 0x63, which takes the count
+                // in seconds.
+                if ((cTimer % 1000) == 0)
                 {
                     if ((cTimer / 1000) >= 65536 ) return false;
+                    cTimer /= 1000;
                     if ((cTimer>>8) >= 255 ) return false;
                     blk.Codes.Add(0x63);
                     blk.Codes.Add((byte)(svVariable.VariableAddress));
