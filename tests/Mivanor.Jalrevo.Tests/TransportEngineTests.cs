@@ -180,10 +180,10 @@ namespace mivanor.jalrevo.tests
         public void V4AssemblerTimerTakesWholeSecondsOnTheSecondsTimer()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
-            // 3000 ms is a whole number of seconds, so 0x63 carries 3; 20 ms stays on the millisecond timer 0x62.
-            ScriptTokenBlock stb = cl.compileCodes("MC#.TIMER LV#3 , 3000MS\nMC#.TIMER LV#3 , 20MS\n");
+            // 3000 ms and 2 s are whole numbers of seconds, so 0x63 carries 3 and 2; 20 ms stays on the millisecond timer 0x62.
+            ScriptTokenBlock stb = cl.compileCodes("MC#.TIMER LV#3 , 3000MS\nMC#.TIMER LV#3 , 20MS\nMC#.TIMER LV#3 , 2S\n");
             Assert.Empty(cl.CompileErrorLines);
-            Assert.Equal(new byte[] { 0x63, 3, 3, 0, 0x62, 3, 20, 0 }, stb.Codes.ToArray());
+            Assert.Equal(new byte[] { 0x63, 3, 3, 0, 0x62, 3, 20, 0, 0x63, 3, 2, 0 }, stb.Codes.ToArray());
         }
         [Fact]
         public void V4StoreOfAConstantIntoATypedLocalNamesThatLocal()

@@ -1811,6 +1811,7 @@ namespace mivanor.jalrevo.smartengine
 
             if (str == "TIMER")
             {
+                int multiples = 1;
                 long cTimer = 0;
                 string var = blk.FuncToken[1].Token;
                 SerialVariables svVariable = compiler.getVariable(var);
@@ -1828,9 +1829,12 @@ namespace mivanor.jalrevo.smartengine
                 }
                 else if (tmrVal.EndsWith("S"))
                 {
-                    tmrVal = tmrVal.Substring(0, tmrVal.Length - (2));
+                    // A value in seconds is counted in milliseconds, as WAIT does.
+                    tmrVal = tmrVal.Substring(0, tmrVal.Length - (1));
+                    multiples = 1000;
                 }
                 if (!long.TryParse(tmrVal, out cTimer)) return false;
+                cTimer *= multiples;
 
                 // A whole number of seconds goes to the seconds timer 0x63, which takes the count
                 // in seconds.
