@@ -186,6 +186,14 @@ namespace mivanor.jalrevo.tests
             Assert.Equal(new byte[] { 0x63, 3, 3, 0, 0x62, 3, 20, 0, 0x63, 3, 2, 0 }, stb.Codes.ToArray());
         }
         [Fact]
+        public void V4AssemblerSendTwiceFlagsTheBitCountRegister()
+        {
+            SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
+            // The flag is ORed into the bit count, here local 5, and not into the address in local 4.
+            Assert.Equal(new byte[] { 0x0F, 0x35, 0, 0x80, 0x92, 0x45 }, cl.compileCodes("MC#.DALI.SENDTWICE LV#4 , LV#5\n").Codes.ToArray());
+            Assert.Empty(cl.CompileErrorLines);
+        }
+        [Fact]
         public void V4StoreOfAConstantIntoATypedLocalNamesThatLocal()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();

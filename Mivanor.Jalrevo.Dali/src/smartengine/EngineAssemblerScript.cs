@@ -1604,11 +1604,11 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svAbit, nRegBit)) return false;
 
-                    // SENDTWICE reuses the SEND encodings. Before sending, it ORs 0x8000 into a
-                    // register (immediate bytes 00 80, low byte first) using the 0x0F 0x3n OR
-                    // form.
+                    // SENDTWICE reuses the SEND encodings. Before sending, it ORs 0x8000 into the
+                    // bit-count register (immediate bytes 00 80, low byte first) using the 0x0F
+                    // 0x3n OR form, as the long form does.
                     blk.Codes.Add((byte)(0x0F));
-                    blk.Codes.Add((byte)(0x30 + nRegAdr));
+                    blk.Codes.Add((byte)(0x30 + nRegBit));
                     blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x80));
                     blk.Codes.Add((byte)(0x92));
