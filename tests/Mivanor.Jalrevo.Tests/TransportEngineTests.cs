@@ -189,8 +189,9 @@ namespace mivanor.jalrevo.tests
         public void V4AssemblerSendTwiceFlagsTheBitCountRegister()
         {
             SerialSmartEngineCompiler cl = new SerialSmartEngineCompiler();
-            // The flag is ORed into the bit count, here local 5, and not into the address in local 4.
-            Assert.Equal(new byte[] { 0x0F, 0x35, 0, 0x80, 0x92, 0x45 }, cl.compileCodes("MC#.DALI.SENDTWICE LV#4 , LV#5\n").Codes.ToArray());
+            // As in the constant form and DALI.SENDTWICE, 0x80 is ORed into the bit count, here local 5, and not into the address in local 4.
+            Assert.Equal(new byte[] { 0x0F, 0x35, 0x80, 0, 0x92, 0x45 }, cl.compileCodes("MC#.DALI.SENDTWICE LV#4 , LV#5\n").Codes.ToArray());
+            Assert.Equal(new byte[] { 0x0F, 0x35, 0x80, 0, 0x91, 4, 5, 6 }, cl.compileCodes("MC#.DALI.SENDTWICE LV#4 , LV#5 , LV#6\n").Codes.ToArray());
             Assert.Empty(cl.CompileErrorLines);
         }
         [Fact]

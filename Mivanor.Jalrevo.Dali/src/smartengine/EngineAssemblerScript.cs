@@ -1604,13 +1604,14 @@ namespace mivanor.jalrevo.smartengine
                     }
                     else if (!EngineArithmatic.moveVariablesToLocalX(blk.Codes, svAbit, nRegBit)) return false;
 
-                    // SENDTWICE reuses the SEND encodings. Before sending, it ORs 0x8000 into the
-                    // bit-count register (immediate bytes 00 80, low byte first) using the 0x0F
-                    // 0x3n OR form, as the long form does.
+                    // SENDTWICE reuses the SEND encodings. Before sending, it ORs 0x80 into the
+                    // bit-count register (immediate bytes 80 00, low byte first) using the 0x0F
+                    // 0x3n OR form, as the long form does, so the bit count carries the same
+                    // send-twice bit 7 as in the constant form.
                     blk.Codes.Add((byte)(0x0F));
                     blk.Codes.Add((byte)(0x30 + nRegBit));
-                    blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x80));
+                    blk.Codes.Add((byte)(0x00));
                     blk.Codes.Add((byte)(0x92));
                     blk.Codes.Add((byte)((nRegAdr << 4) | (nRegBit & 0xf)));
                     return true;
@@ -1683,8 +1684,8 @@ namespace mivanor.jalrevo.smartengine
 
                 blk.Codes.Add((byte)(0x0F));
                 blk.Codes.Add((byte)(0x30 + nRegBit));
-                blk.Codes.Add((byte)(0x00));
                 blk.Codes.Add((byte)(0x80));
+                blk.Codes.Add((byte)(0x00));
                 blk.Codes.Add((byte)(0x91));
                 blk.Codes.Add((byte)(nRegAdr));
                 blk.Codes.Add((byte)(nRegBit));
