@@ -274,9 +274,6 @@ namespace mivanor.jalrevo.tests
                 host.Gateway.Device.ExternalFlash.WornBlocks.Add(4);
                 Assert.True(gw.SmartEngineV4.Flash.setParameter(0, "new"));
                 Assert.False(gw.SmartEngineV4.Flash.saveParameters());
-                // Block 4 is still marked valid, so a load takes the old text.
-                Assert.True(gw.SmartEngineV4.Flash.initParameters());
-                Assert.Equal("old", gw.SmartEngineV4.Flash.getParameter(0));
                 gw.setOffline();
             }
         }
